@@ -1,0 +1,11 @@
+/// <summary>
+/// 对应 EventType
+/// </summary>
+public enum EEventType {
+	/// <summary>
+	/// 0 is the skill event, so a zeroed event type reads as ET_SKILL.
+	/// </summary>
+	ET_SKILL = 0, //< 每一个都可用技能 */
+	ET_DEATH = 1, //< 当前召唤物死亡 */
+	ET_PK = 2, //< 打报名
+}

@@ -1,0 +1,5 @@
+public enum ELocationType {
+	LT_LoginScene = 0,
+	LT_CityScene = 1,
+	LT_BattleScene = 2,
+}

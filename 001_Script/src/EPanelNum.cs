@@ -1,0 +1,7 @@
+public enum EPanelNum {
+	/// <summary>
+	/// The values equal the panel count.
+	/// </summary>
+	EPN_One = 1,
+	EPN_Two = 2,
+}

@@ -1,0 +1,24 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Drag item whose data refresh and selection hooks do nothing.
+/// </summary>
+public class UICompetitorTeamCommentItem : UIDragBaseItem
+{
+	public UICompetitorTeamCommentItem()
+	{
+
+	}
+
+	protected override void RefreshData ()
+	{
+	
+	}
+
+	protected override void OnDragSelect(bool selected)
+	{
+
+	}
+
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component, kept as a type to attach to objects.
+/// </summary>
+public class UICupCountryMarkItem : MonoBehaviour {
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+using sanguoprotocol;
+
+
+/// <summary>
+/// Has no members.
+/// </summary>
+public class UIGuildWarBase : MonoBehaviour
+{
+
+}

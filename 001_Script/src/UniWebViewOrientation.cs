@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Portrait is 0 and is therefore the default.
+/// </summary>
+public enum UniWebViewOrientation {
+	Portrait,
+	LandScape
+}

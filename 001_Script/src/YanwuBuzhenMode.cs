@@ -1,0 +1,8 @@
+/// <summary>
+/// AwayFighting is 0 and is therefore the default.
+/// </summary>
+public enum YanwuBuzhenMode
+{
+    AwayFighting,
+    PendingFighting,
+}

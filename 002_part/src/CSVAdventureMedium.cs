@@ -1,0 +1,284 @@
+using UnityEngine;
+using System.Collections.Generic;
+using System;
+using System.IO;
+using System.Text;
+
+/// <summary>
+/// CSVAdventureMedium是根据策划配置表CSVAdventureMedium.csv自动生成的表格对应的读取工具类
+/// </summary>
+public class CSVAdventureMedium
+{
+    /// <summary>
+    /// All tables share this bundle name; ASSET_NAME picks this table's text asset inside it.
+    /// </summary>
+    public const string UAB_NAME = "CSV";
+    public const string ASSET_NAME = "CSVAdventureMedium";
+
+    /// <summary>
+    /// Built on first Instance() call. The table is read once, in the constructor, and never
+    /// reloaded.
+    /// </summary>
+    private static CSVAdventureMedium ms_kInstance = null;
+    /// <summary>
+    /// Keyed by the first column. Each id maps to exactly one row, because the load stops at the
+    /// first repeated id.
+    /// </summary>
+    public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
+
+    public class Item
+    {
+        public int id;
+        public string strMsgText;
+        public string strSprite;
+        public int nRewardType;
+        public int nRewardValue;
+    }
+
+    /// <summary>
+    /// Must be assigned, and IsLoaded set to true, before the first Instance() call. Otherwise the
+    /// singleton is created with an empty table and stays that way.
+    /// </summary>
+    public static TextAsset _asset = null;
+    public static bool IsLoaded = false;
+
+    private CSVAdventureMedium()
+    {
+        InitCSV();
+    }
+
+    /// <summary>
+    /// Lazy singleton. The first call triggers InitCSV, so it pays the full decode and parse cost.
+    /// </summary>
+    public static CSVAdventureMedium Instance()
+    {
+        if (null == ms_kInstance)
+        {
+            ms_kInstance = new CSVAdventureMedium();
+        }
+        return ms_kInstance;
+    }
+
+    /// <summary>
+    /// Returns null for an unknown id. The Get* helpers below turn that null into a false result.
+    /// </summary>
+    public Item GetItem(int nIndex)
+    {
+        Item item;
+        if (m_kItems.TryGetValue(nIndex, out item))
+        {
+            return item;
+        }
+
+        return null;
+    }
+        
+    private void InitCSV()
+    {
+        if (_asset == null)
+        {
+            Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAdventureMedium");
+        }
+
+        // Returns before touching _asset, leaving m_kItems empty for the life of the instance.
+        if (!IsLoaded)
+        {
+            Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");
+            return;
+        }
+
+        string str = null;
+
+        // Tries AES first. If that fails, the asset is treated as XOR-scrambled text.
+        if (!AESEncryptor.TryDecrypt(_asset.bytes, out str))
+        {
+            char[] c = _asset.text.ToCharArray();
+            for (int i = 0; i < c.Length; ++i)
+            {
+                // XOR with 0xFF flips only the low byte of each char, e.g. 'A' (0x41) becomes
+                // 0xBE. Applying it twice restores the char. 0x00 and 0xFF are skipped because
+                // each would turn into the other.
+                if (c[i] != (char)0xFF && c[i] != (char)0x0) // 0xFF和0x0不加密
+                {
+			        //按位异或运算。按位异或(^) 是一种类似于按位或(|)的算法，但有一个不同之处，当两位都为 1 时，异或会产生一个 0。 
+                    c[i] = (char)(c[i] ^ (char)0xFF);
+                }
+            }
+            str = new string(c);
+        }
+        byte[] byteArray = Encoding.UTF8.GetBytes(str);
+        MemoryStream ms = new MemoryStream(byteArray);
+        StreamReader reader = null;
+        // Three header lines come before the data, so the first data row is line 4 of the file.
+        // Used only in log messages.
+        int nRow = 4;
+        // 1-based index of the column being parsed. The catch block reports it.
+        int nCol = 0;
+        try
+        {
+            reader = new StreamReader(ms, Encoding.UTF8);
+            string noUsed = reader.ReadLine(); // 表格名称
+            noUsed = reader.ReadLine(); // 表格描述
+            string szLine = reader.ReadLine(); // 表头行
+            string[] dataList = CSVReader.SplitCsvLine(szLine);
+            // Header width is the expected width for every data row.
+            int nColumnNum = dataList.Length;
+            szLine = reader.ReadLine();
+            while (szLine != null)
+            {
+                dataList = CSVReader.SplitCsvLine(szLine);
+                // A width mismatch is only logged. A short row then fails on the index access
+                // below and ends the whole load.
+                if (dataList.Length != nColumnNum)
+                {
+                    Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAdventureMedium: {1} != {2}", nRow, dataList.Length, nColumnNum));
+                }
+
+                Item item = new Item();
+
+                nCol = 1;
+                if (0 >= dataList.Length)
+                {
+                    Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventureMedium", nRow));
+                }
+                // An empty or non-numeric id throws FormatException, which stops the load at this
+                // row.
+                item.id = Convert.ToInt32(dataList[0]);
+
+    
+
+                nCol = 2;
+                if (1 >= dataList.Length)
+                {
+                    Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventureMedium", nRow));
+                }
+                item.strMsgText = dataList[1].Trim();
+
+    
+
+                nCol = 3;
+                if (2 >= dataList.Length)
+                {
+                    Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureMedium", nRow));
+                }
+                item.strSprite = dataList[2].Trim();
+
+    
+
+                nCol = 4;
+                if (3 >= dataList.Length)
+                {
+                    Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureMedium", nRow));
+                }
+                item.nRewardType = Convert.ToInt32(dataList[3]);
+
+    
+
+                nCol = 5;
+                if (4 >= dataList.Length)
+                {
+                    Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventureMedium", nRow));
+                }
+                item.nRewardValue = Convert.ToInt32(dataList[4]);
+
+
+
+                // After the log, Add throws on the duplicate key. The catch block reports it, and
+                // no later rows are loaded.
+                if (m_kItems.ContainsKey(item.id))
+                {
+                    Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventureMedium, line {1}", item.id, nRow));
+                }
+                m_kItems.Add(item.id, item);
+                szLine = reader.ReadLine();
+                nRow++;
+            }
+            reader.Close(); reader.Dispose();
+        }
+        catch (Exception e)
+        {
+            Debug.LogError("CSVAdventureMedium load failed");
+            Debug.LogError(e.Message);
+            Debug.LogError(string.Format("Error in CSVAdventureMedium row:{0} col:{1} ", nRow, nCol));
+            reader.Close(); 
+            reader.Dispose();
+        }
+        finally
+        {
+            // Runs on success and on failure. The asset is released because the table is never
+            // parsed again.
+            Resources.UnloadAsset(_asset);
+            _asset = null;
+        }
+    }
+        /// <summary>
+        /// Returns the id itself, so the result only tells whether the id exists.
+        /// </summary>
+        public bool Getd(int csvid, out int nValue)
+        {
+            Item item = GetItem(csvid);
+            if (null == item)
+            {
+                nValue = 0;
+                return false;
+            }
+            nValue = item.id;
+            return true;
+        }
+
+        /// <summary>
+        /// On a miss, the out value is string.Empty and the result is false. Callers should check
+        /// the bool rather than the string.
+        /// </summary>
+        public bool GetMsgText(int csvid, out string strValue)
+        {
+            Item item = GetItem(csvid);
+            if (null == item)
+            {
+                strValue = string.Empty;
+                return false;
+            }
+            strValue = item.strMsgText;
+            return true;
+        }
+
+        public bool GetSprite(int csvid, out string strValue)
+        {
+            Item item = GetItem(csvid);
+            if (null == item)
+            {
+                strValue = string.Empty;
+                return false;
+            }
+            strValue = item.strSprite;
+            return true;
+        }
+
+        /// <summary>
+        /// On a miss, the out value is 0. Check the bool, because 0 can also be a real value.
+        /// </summary>
+        public bool GetRewardType(int csvid, out int nValue)
+        {
+            Item item = GetItem(csvid);
+            if (null == item)
+            {
+                nValue = 0;
+                return false;
+            }
+            nValue = item.nRewardType;
+            return true;
+        }
+
+        public bool GetRewardValue(int csvid, out int nValue)
+        {
+            Item item = GetItem(csvid);
+            if (null == item)
+            {
+                nValue = 0;
+                return false;
+            }
+            nValue = item.nRewardValue;
+            return true;
+        }
+
+}

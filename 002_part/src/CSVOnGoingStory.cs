@@ -1,0 +1,261 @@
+using System;
+using UnityEngine;
+using System.IO;
+using System.Text;
+using System.Collections.Generic;
+
+/// <summary>
+/// Singleton table of ongoing-story rows keyed by id, filled once from the CSV text asset when
+/// first requested.
+/// </summary>
+public class CSVOnGoingStory
+{
+    public const string UAB_NAME = "CSV";
+    public const string ASSET_NAME = "CSVOnGoingStory";
+
+	/// <summary>
+	/// One data row: id, then the title and body columns in file order.
+	/// </summary>
+	public class Item
+	{	
+		public int id;// id
+		public string sTitle;// 标题
+		public string sContent;// 正文
+	}
+
+    /// <summary>
+    /// Built lazily by Instance(). Since the load runs only in the constructor, a failed or partial
+    /// load is never retried.
+    /// </summary>
+    private static CSVOnGoingStory ms_kInstance = null;
+
+    public static TextAsset _asset = null;
+
+	public static bool IsLoaded = false;
+	
+
+    /// <summary>
+    /// Filled only by InitCSV. After a failed load it keeps the rows parsed before the failing
+    /// line.
+    /// </summary>
+    public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
+	
+	private CSVOnGoingStory()
+	{
+        InitCSV();
+	}
+	
+	/// <summary>
+	/// The first call parses the whole table, so _asset and IsLoaded must be set before it.
+	/// </summary>
+	public static CSVOnGoingStory Instance()
+	{
+		if( null == ms_kInstance ) {
+			ms_kInstance = new CSVOnGoingStory();
+		}
+		return ms_kInstance;
+	}
+	
+	/// <summary>
+	/// Returns null for an unknown id instead of throwing.
+	/// </summary>
+	public Item GetItem(int nIndex)
+	{
+		Item kItem = null;
+		if( m_kItems.TryGetValue(nIndex, out kItem) ) {
+			return kItem;
+		}
+        
+        return null;
+    }
+
+    /// <summary>
+    /// Decodes _asset, skips the three header lines and adds one Item per remaining line. On any
+    /// exception it logs the line and column and stops, keeping the rows already added.
+    /// </summary>
+    void InitCSV()
+    {
+            if (_asset == null)
+            {
+                Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVOnGoingStory");
+            }
+
+        // Returning here skips the finally block, so the asset is not unloaded and the table stays
+        // empty.
+        if (!IsLoaded)
+        {
+            Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");
+            return;
+        }
+
+        string content = null;
+        // Falls back to a per-char XOR when AES decryption fails.
+        if (!AESEncryptor.TryDecrypt(_asset.bytes, out content))
+        {
+            // 如果不是Python格式的CSV，则进行其他格式的解密
+            char[] tmp = _asset.text.ToCharArray();
+            for (int i = 0; i < tmp.Length; ++i)
+            {
+                // 0x00 and 0xff are left as they are, so neither turns into the other. Every other
+                // char is flipped, e.g. 0x41 ^ 0xff = 0xBE.
+                if (tmp[i] == (char)0xff || tmp[i] == (char)0x00)
+                {
+                    continue;
+                }
+                tmp[i] = (char)(tmp[i] ^ 0xff);
+            }
+            content = new String(tmp);
+        }
+        // The text is turned back into UTF-8 bytes so a StreamReader can split it into lines.
+        byte[] bytes = Encoding.UTF8.GetBytes(content);
+        MemoryStream ms = new MemoryStream(bytes);
+        StreamReader reader = null;
+        // Three lines are consumed before the loop, so the first data row is line 4 of the file.
+        int iLine = 4;
+        int col = 0;  // 当前问题列
+        try
+        {
+            reader = new StreamReader(ms, Encoding.UTF8);
+            {
+                reader.ReadLine();	//表头
+                reader.ReadLine();
+
+                //主表都不根据类型读取
+                String sourceline = reader.ReadLine(); //类型行
+
+                // The type row only sets the expected column count; its contents are not used to
+                // parse values.
+                String[] source = CSVReader.SplitCsvLine(sourceline);
+                int columns = source.Length;	//总列数
+
+                //Read content
+                String str = reader.ReadLine();
+                while (str != null)
+                {
+
+                    String[] kData = CSVReader.SplitCsvLine(str);
+                    // A mismatch is only logged. Too few columns then throws on indexing below,
+                    // and the exception is reported with col.
+                    if (kData.Length != columns)
+                    {
+                        Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVOnGoingStory: {1} != {2}", iLine, kData.Length, columns));
+                    }
+
+                    Item kItem = new Item();
+                    // col tracks the column being parsed so the catch block can report it.
+                    col = 1;
+                    if (0 >= kData.Length)
+                    {
+                        Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVOnGoingStory", iLine));
+                    }
+                    // A non-numeric id throws FormatException and ends the load at this line.
+                    kItem.id = Convert.ToInt32(kData[0]);
+
+                    col = 2;
+                    if (1 >= kData.Length)
+                    {
+                        Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVOnGoingStory", iLine));
+                    }
+                    kItem.sTitle = kData[1].Trim();
+
+                    col = 3;
+                    if (2 >= kData.Length)
+                    {
+                        Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVOnGoingStory", iLine));
+                    }
+                    kItem.sContent = kData[2].Trim();
+
+                    // A duplicate is logged, then Add throws ArgumentException, so loading stops
+                    // at the first repeated id.
+                    if (m_kItems.ContainsKey(kItem.id))
+                    {
+                        Debug.LogError(String.Format("The id {0} is duplicated in CSVOnGoingStory, line {1}", kItem.id, iLine));
+                    }
+
+                    m_kItems.Add(kItem.id, kItem);
+
+                    //读取下一行数据
+                    str = reader.ReadLine();	//读取数据
+                    ++iLine;
+                }
+                reader.Close();
+                reader.Dispose();
+            }
+        }
+        catch (Exception ex)
+        {
+            Debug.LogError("CSVOnGoingStory load failed");
+            Debug.LogError(ex.Message);
+            Debug.LogError(String.Format("Error in CSVOnGoingStory row:{0} col:{1} ", iLine, col));
+            // Rows added before the failure stay in m_kItems.
+            reader.Close();
+            reader.Dispose();
+        }
+        finally
+        {
+            // Runs on success and failure alike. The asset is released and cleared, so the text
+            // cannot be parsed again.
+            Resources.UnloadAsset(_asset);
+            _asset = null;
+        }
+    }
+            
+    /// <summary>
+    /// Returns the stored id itself, which only confirms that the row exists; out is 0 when it is
+    /// missing.
+    /// </summary>
+    public bool Getd(int csvid, out int nValue)
+    {
+        Item kItem = GetItem(csvid);
+        nValue = 0;
+        if (kItem != null)
+        {
+            nValue = kItem.id;
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+            
+    }
+            
+    /// <summary>
+    /// On a missing id this returns false with an empty string, not null.
+    /// </summary>
+    public bool Gettle(int csvid, out string strValue)
+    {
+        Item kItem = GetItem(csvid);
+        strValue = "";
+        if (kItem != null)
+        {
+            strValue = kItem.sTitle;
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+            
+    }
+            
+    /// <summary>
+    /// On a missing id this returns false with an empty string, not null.
+    /// </summary>
+    public bool Getntent(int csvid, out string strValue)
+    {
+        Item kItem = GetItem(csvid);
+        strValue = "";
+        if (kItem != null)
+        {
+            strValue = kItem.sContent;
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+            
+    }
+            
+}

@@ -1,0 +1,19 @@
+using System.Collections.Generic;
+using ProtoBuf;
+
+namespace sanguoprotocol
+{
+	// C->S Client request message
+	[global::ProtoBuf.ProtoContract()]
+	public class CSCardDecompose
+	{
+		// Fields
+		[global::ProtoBuf.ProtoMember(1, IsRequired = true)]
+		public int prototype;
+		
+		[global::ProtoBuf.ProtoMember(2)]
+		public List<int> cardguid;
+		
+	
+	}
+}

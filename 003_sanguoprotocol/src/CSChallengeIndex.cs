@@ -1,0 +1,15 @@
+using ProtoBuf;
+
+namespace sanguoprotocol
+{
+	// C->S Client request message
+	[global::ProtoBuf.ProtoContract()]
+	public class CSChallengeIndex
+	{
+		// Fields
+		[global::ProtoBuf.ProtoMember(1, IsRequired = true)]
+		public int nChallengeIndex;
+		
+	
+	}
+}

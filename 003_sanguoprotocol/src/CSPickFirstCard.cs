@@ -1,0 +1,18 @@
+using ProtoBuf;
+
+namespace sanguoprotocol
+{
+	// C->S Client request message
+	[global::ProtoBuf.ProtoContract()]
+	public class CSPickFirstCard
+	{
+		// Fields
+		[global::ProtoBuf.ProtoMember(1, IsRequired = true)]
+		public int prototype;
+		
+		[global::ProtoBuf.ProtoMember(2, IsRequired = true)]
+		public int cardcsvid;
+		
+	
+	}
+}

@@ -1,0 +1,16 @@
+using ProtoBuf;
+using System.Collections.Generic;
+namespace sanguoprotocol
+{
+  /// <summary>
+  /// The all_players list can be null when it arrives empty.
+  /// </summary>
+  [ProtoContract]
+  public class SSGlobalWarNotifyBuildingConquereState
+  {
+    [ProtoMember(1)]
+    public SCGlobalWarNotifyBuildingConquereState conquere_info;
+    [ProtoMember(2)]
+    public List<uint> all_players;
+  }
+}

@@ -1,0 +1,13 @@
+using ProtoBuf;
+namespace sanguoprotocol
+{
+  /// <summary>
+  /// player_id reads as zero when absent.
+  /// </summary>
+  [ProtoContract]
+  public class SSNotifyGlobalWarLeaveAutoState
+  {
+    [ProtoMember(1)]
+    public uint player_id;
+  }
+}

@@ -1,0 +1,19 @@
+using ProtoBuf;
+namespace sanguoprotocol
+{
+  /// <summary>
+  /// Tag 4 is skipped, and server_id uses tag 5, so its number must stay 5.
+  /// </summary>
+  [ProtoContract]
+  public class SSReqGuildWarAct
+  {
+    [ProtoMember(1)]
+    public uint player_id;
+    [ProtoMember(2)]
+    public uint guild_id;
+    [ProtoMember(3)]
+    public CSReqGuildWarAct act_info;
+    [ProtoMember(5)]
+    public uint server_id;
+  }
+}

@@ -1,0 +1,14 @@
+using ProtoBuf;
+using System.Collections.Generic;
+namespace sanguoprotocol
+{
+  /// <summary>
+  /// Can be null when the list arrives empty.
+  /// </summary>
+  [ProtoContract]
+  public class TrainingBookInfo
+  {
+    [ProtoMember(1)]
+    public List<TrainingBookData> kTrainingBookInfo;
+  }
+}

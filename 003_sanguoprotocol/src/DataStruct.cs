@@ -723,53 +723,8 @@ namespace sanguoprotocol
 		}
 //-------------------------------------------S2CRuneLevelBattle命令---------------------------
 //神魔界战斗(服务器-客户端)
-		[ProtoContract]
-		public class RuneLevelBattleInfo
-		{
-			/// <summary>
-			/// 0 means a normal stage and 1 a guard stage. iParam changes meaning with it:
-			/// difficulty for normal stages, taunt count for guard stages.
-			/// </summary>
-			[ProtoMember(1, IsRequired = false)]
-        	public System.Int32 iType = default(System.Int32);			//战斗类型 0：普通关卡 1：守卫关卡
-			[ProtoMember(2, IsRequired = false)]
-        	public System.Int32 iLevel = default(System.Int32);			//关卡号
-			[ProtoMember(3, IsRequired = false)]
-        	public System.Int32 iParam = default(System.Int32);			//关卡参数 普通关卡：难度 守卫关卡：挑衅次数
-			[ProtoMember(4, IsRequired = false)]
-        	public System.Int32 iZhanli = default(System.Int32);			//防守方战力
-			[ProtoMember(5, IsRequired = false)]
-        	public System.String strName = default(System.String);		//防守方名字
-			[ProtoMember(6, IsRequired = false)]
-        	public PVPRegister kTroopInfo = null;			//防守方buff信息
-		}
 //-------------------------------------------S2CRuneLevel命令---------------------------
 //神魔界查询奖励关卡是否开启(服务器-客户端)
-		[ProtoContract]
-		public class RuneLevelInfo 
-		{
-			[ProtoMember(1, IsRequired = false)]
-        	public System.Int32 iCurLevel = default(System.Int32);			// 当前关卡数
-			[ProtoMember(2, IsRequired = false)]
-        	public System.Int32 iMaxLevel = default(System.Int32);			//历史最高关卡数
-			[ProtoMember(3, IsRequired = false)]
-        	public System.Int32 iResetCount = default(System.Int32);		//重置次数
-			[ProtoMember(4, IsRequired = false)]
-        	public System.Int32 iFailCount = default(System.Int32);		//失败次数
-			/// <summary>
-			/// A signed int, unlike the UInt32 end times in the arena types.
-			/// </summary>
-			[ProtoMember(5, IsRequired = false)]
-        	public System.Int32 iSeasonEndTime = default(System.Int32);	//赛季结束时间
-		}
-		[ProtoContract]
-		public class RuneLevelShowInfo
-		{
-			[ProtoMember(1, IsRequired = false)]
-			public System.Collections.Generic.List<Int32> kLevels = null;
-			[ProtoMember(2, IsRequired = false)]
-			public System.Collections.Generic.List<Int32> kShowCards = null;
-		}
 //-------------------------------------------S2SCAccreditCardInfoCommand命令---------------------------
 //密武令卡牌信息(服务器-客户端)
 		[ProtoContract]

@@ -3,34 +3,6 @@ using ProtoBuf;
 namespace sanguoprotocol
 {
 	/// <summary>
-	/// The fifth member is a required string, so a null strName is not treated as simply omitted
-	/// the way an optional field would be.
-	/// </summary>
-	[ProtoContract]
-	public class ArenaBattleInfo
-	{
-		[ProtoMember(1, IsRequired = true)]
-		public int iType { get; set; }
-		[ProtoMember(2, IsRequired = true)]
-		public int iParam { get; set; }
-		[ProtoMember(3, IsRequired = true)]
-		public int iZhanli { get; set; }
-		[ProtoMember(4, IsRequired = true)]
-		public int iArenaLevel { get; set; }
-		[ProtoMember(5, IsRequired = true)]
-		public string strName { get; set; }
-		/// <summary>
-		/// iCardID and iCardAdvLevel are separate parallel lists, so keeping them the same length
-		/// and order is up to whoever writes them.
-		/// </summary>
-		[ProtoMember(6)]
-		public List<int> iCardID { get; set; }
-		[ProtoMember(7)]
-		public List<int> iCardAdvLevel { get; set; }
-		[ProtoMember(8)]
-		public List<OneCard> kTroopInfo { get; set; }
-	}
-	/// <summary>
 	/// Unlike the other arena messages, every field here is optional, so each one can arrive at its
 	/// default.
 	/// </summary>
@@ -96,40 +68,5 @@ namespace sanguoprotocol
 		public ulong iBattleCountLastRefreshTime { get; set; }
 		[ProtoMember(14)]
 		public int iBuyBattleCount { get; set; }
-	}
-	[ProtoContract]
-	public class ArenaTotalRankData
-	{
-		[ProtoMember(1, IsRequired = true)]
-		public int iZhanli { get; set; }
-		[ProtoMember(2, IsRequired = true)]
-		public int iTotalValue { get; set; }
-		[ProtoMember(3, IsRequired = true)]
-		public string strName { get; set; }
-		[ProtoMember(4)]
-		public string guildName { get; set; }
-		[ProtoMember(5)]
-		public int playerID { get; set; }
-		[ProtoMember(6)]
-		public int avatarID { get; set; }
-		[ProtoMember(7)]
-		public SelfAvatar avatarInfo { get; set; }
-	}
-	/// <summary>
-	/// iMyRank is required and always written, but the list of ranks may be null when none are
-	/// sent.
-	/// </summary>
-	[ProtoContract]
-	public class ArenaTotalRank
-	{
-		[ProtoMember(1)]
-		public List<ArenaTotalRankData> kTotalRank { get; set; }
-		[ProtoMember(2, IsRequired = true)]
-		public int iMyRank { get; set; }
-		/// <summary>
-		/// Despite the i prefix, this is a uint.
-		/// </summary>
-		[ProtoMember(3)]
-		public uint iCloseTime { get; set; }
 	}
 }

@@ -77,7 +77,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
             // packed form; a null list writes nothing and an empty list writes nothing either, so
             // both read back as null.
             foreach(int propertyval in tmpplayerid) {
-                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, sink);
                 // Negative ids are encoded as ten-byte varints because WriteInt32 sign-extends to
                 // 64 bits.
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
@@ -105,7 +105,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
                         // Reads varints until the packed block's declared length is used up; a
                         // block of length zero adds nothing but still leaves a non-null list on
                         // the instance.
-                        while (pb::ProtoReader.HasSubValue(pb::WireType.Varint, source)) {
+                        while (pb::ProtoReader.HasSubValue(pb::WireType.Variant, source)) {
                             tmpplayerid.Add(source.ReadInt32());
                         }
                         pb::ProtoReader.EndSubItem(token_tmpplayerid, source);
@@ -153,19 +153,19 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
         if (instance.GetType() != typeof(global::sanguoprotocol.RemotePlayerInfo)) pb::Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.RemotePlayerInfo), instance.GetType());
         // playerid
         {   int propertyval = instance.playerid;
-                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // zhanLevel
         {   int propertyval = instance.zhanLevel;
-                pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // avatarid
         {   int propertyval = instance.avatarid;
-                pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
@@ -180,13 +180,13 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
         }
         // coreWarriorCardId
         {   int propertyval = instance.coreWarriorCardId;
-                pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // coreWarriorSkillId
         {   int propertyval = instance.coreWarriorSkillId;
-                pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
@@ -309,19 +309,19 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
         if (instance.GetType() != typeof(global::sanguoprotocol.ShrinkedCard)) pb::Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.ShrinkedCard), instance.GetType());
         // iCardCSVId
         {   int propertyval = instance.iCardCSVId;
-                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iCardLvl
         {   int propertyval = instance.iCardLvl;
-                pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(2, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iCardAdvLvl
         {   int propertyval = instance.iCardAdvLvl;
-                pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
@@ -382,7 +382,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
         if (instance.GetType() != typeof(global::sanguoprotocol.SCRemotePlayerDetailedInfo)) pb::Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCRemotePlayerDetailedInfo), instance.GetType());
         // iRemotePlayerID
         {   int propertyval = instance.iRemotePlayerID;
-                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(1, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
@@ -395,37 +395,37 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
         }
         // iTechGong
         {   int propertyval = instance.iTechGong;
-                pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(3, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iTechQiang
         {   int propertyval = instance.iTechQiang;
-                pb::ProtoWriter.WriteFieldHeader(4, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(4, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iTechQi
         {   int propertyval = instance.iTechQi;
-                pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(5, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iZhanValue
         {   int propertyval = instance.iZhanValue;
-                pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(6, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iZhanLvl
         {   int propertyval = instance.iZhanLvl;
-                pb::ProtoWriter.WriteFieldHeader(7, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(7, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
         // iArenaLvl
         {   int propertyval = instance.iArenaLvl;
-                pb::ProtoWriter.WriteFieldHeader(8, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(8, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             
         }
@@ -459,7 +459,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
             // reader then leaves the field at its default, so zero round-trips the same either
             // way.
             if (propertyval != default(int)) {
-                pb::ProtoWriter.WriteFieldHeader(11, pb::WireType.Varint, sink);
+                pb::ProtoWriter.WriteFieldHeader(11, pb::WireType.Variant, sink);
                 pb::ProtoWriter.WriteInt32(propertyval, sink);
             }
         }

@@ -79,7 +79,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     else
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CSReqMixerLottery), instance.GetType());
     int val1 = instance.activity_id;
-    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+    global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
     // A null list writes nothing. An empty list also writes nothing, so after a round trip the
     // reader leaves the property as whatever the fresh instance holds, not an empty list. Each
@@ -90,7 +90,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::System.Collections.Generic.List<int> headids = instance.card_list;
       for (int val = 0; val < headids.Count; val++) {
         int bodyMember = headids[val];
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(bodyMember, writer);
       }
     }
@@ -123,7 +123,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
            // 0x01 0x02, and the same list unpacked is 0x10 0x01 0x10 0x02. Values append to an
            // existing list, so reading into a populated instance merges rather than replaces. The
            // list is assigned only when it was newly created.
-           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance2.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) oldInstance2.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue3 = __oldInstance2 == oldInstance2 ? null : oldInstance2; if (__newValue3 != null) instance.card_list = __newValue3;
+           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance2.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) oldInstance2.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue3 = __oldInstance2 == oldInstance2 ? null : oldInstance2; if (__newValue3 != null) instance.card_list = __newValue3;
           break;
         default:
           if (instance == null)
@@ -152,7 +152,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     // A zero value is omitted from the stream. The reader then never assigns the field, so zero
     // survives a round trip only while a fresh instance also starts at zero.
     if (val1 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
     }
   }
@@ -203,7 +203,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     }
     int val2 = instance.sheet_id;
     if (val2 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val2, writer);
     }
     // Fields are written in ascending field-number order. Readers do not depend on that order.
@@ -212,13 +212,13 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::System.Collections.Generic.List<int> index = instance.rewarded_cell_idxs;
       for (int index2 = 0; index2 < index.Count; index2++) {
         int index1 = index[index2];
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(index1, writer);
       }
     }
     int val4 = instance.lucy_count;
     if (val4 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val4, writer);
     }
     if (instance.rewarded_bingo_idxs != null)
@@ -226,7 +226,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::System.Collections.Generic.List<int> index = instance.rewarded_bingo_idxs;
       for (int index2 = 0; index2 < index.Count; index2++) {
         int index1 = index[index2];
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(index1, writer);
       }
     }
@@ -271,7 +271,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           var __oldInstance3 = oldInstance3; if (oldInstance3 == null) oldInstance3 = new global::System.Collections.Generic.List<int>();
            // This uses the same dual-encoding list read as the other repeated int fields. Cell
            // indices append to any list already present.
-           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance3.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) oldInstance3.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue4 = __oldInstance3 == oldInstance3 ? null : oldInstance3; if (__newValue4 != null) instance.rewarded_cell_idxs = __newValue4;
+           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance3.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) oldInstance3.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue4 = __oldInstance3 == oldInstance3 ? null : oldInstance3; if (__newValue4 != null) instance.rewarded_cell_idxs = __newValue4;
           break;
         case 4:
           if (instance == null)
@@ -291,7 +291,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           var __oldInstance5 = oldInstance5; if (oldInstance5 == null) oldInstance5 = new global::System.Collections.Generic.List<int>();
            // Bingo indices follow the same rule. Both forms are accepted, and values append to an
            // existing list.
-           if (reader.WireType != global::ProtoBuf.WireType.String) { int num5 = reader.FieldNumber; do { oldInstance5.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num5)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) oldInstance5.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue6 = __oldInstance5 == oldInstance5 ? null : oldInstance5; if (__newValue6 != null) instance.rewarded_bingo_idxs = __newValue6;
+           if (reader.WireType != global::ProtoBuf.WireType.String) { int num5 = reader.FieldNumber; do { oldInstance5.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num5)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) oldInstance5.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue6 = __oldInstance5 == oldInstance5 ? null : oldInstance5; if (__newValue6 != null) instance.rewarded_bingo_idxs = __newValue6;
           break;
         default:
           if (instance == null)
@@ -322,47 +322,47 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCHolidayInfo), instance.GetType());
     int val1 = instance.self_jifen;
     if (val1 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
     }
     int val2 = instance.self_guild_contribution;
     if (val2 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val2, writer);
     }
     int val3 = instance.guild_contribution;
     if (val3 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val3, writer);
     }
     int val4 = instance.guild_rewarded;
     if (val4 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val4, writer);
     }
     int val5 = instance.server_contribution;
     if (val5 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val5, writer);
     }
     int val6 = instance.server_rewarded;
     if (val6 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val6, writer);
     }
     int val7 = instance.left_challenge_count;
     if (val7 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val7, writer);
     }
     int val8 = instance.cur_challenge_buy_count;
     if (val8 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val8, writer);
     }
     int val9 = instance.unlock_mapid;
     if (val9 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val9, writer);
     }
     // Shop ids are written unpacked, one header per id, under field 10, whose header byte is 0x50.
@@ -371,7 +371,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::System.Collections.Generic.List<int> headids = instance.shop_ids;
       for (int val = 0; val < headids.Count; val++) {
         int bodyMember = headids[val];
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(bodyMember, writer);
       }
     }
@@ -464,7 +464,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           var __oldInstance10 = oldInstance10; if (oldInstance10 == null) oldInstance10 = new global::System.Collections.Generic.List<int>();
            // Shop ids accept both the packed and the unpacked form, and they append to an existing
            // list.
-           if (reader.WireType != global::ProtoBuf.WireType.String) { int num10 = reader.FieldNumber; do { oldInstance10.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num10)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) oldInstance10.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue11 = __oldInstance10 == oldInstance10 ? null : oldInstance10; if (__newValue11 != null) instance.shop_ids = __newValue11;
+           if (reader.WireType != global::ProtoBuf.WireType.String) { int num10 = reader.FieldNumber; do { oldInstance10.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num10)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) oldInstance10.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue11 = __oldInstance10 == oldInstance10 ? null : oldInstance10; if (__newValue11 != null) instance.shop_ids = __newValue11;
           break;
         default:
           if (instance == null)
@@ -495,7 +495,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::System.Collections.Generic.List<int> headids = instance.box_ids;
       for (int val = 0; val < headids.Count; val++) {
         int bodyMember = headids[val];
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(bodyMember, writer);
       }
     }
@@ -516,7 +516,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           var __oldInstance1 = oldInstance1; if (oldInstance1 == null) oldInstance1 = new global::System.Collections.Generic.List<int>();
            // Box ids accept both the packed and the unpacked form, and they append to an existing
            // list.
-           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance1.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) oldInstance1.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue2 = __oldInstance1 == oldInstance1 ? null : oldInstance1; if (__newValue2 != null) instance.box_ids = __newValue2;
+           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance1.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) oldInstance1.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue2 = __oldInstance1 == oldInstance1 ? null : oldInstance1; if (__newValue2 != null) instance.box_ids = __newValue2;
           break;
         default:
           if (instance == null)
@@ -543,12 +543,12 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.stGoods), instance.GetType());
     int val1 = instance.goodType;
     if (val1 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val1, writer);
     }
     int val2 = instance.count;
     if (val2 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val2, writer);
     }
     // Params are written unpacked under field 3, whose header byte is 0x18.
@@ -557,7 +557,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::System.Collections.Generic.List<int> headids = instance.param;
       for (int val = 0; val < headids.Count; val++) {
         int bodyMember = headids[val];
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
         global::ProtoBuf.ProtoWriter.WriteInt32(bodyMember, writer);
       }
     }
@@ -594,7 +594,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           var __oldInstance3 = oldInstance3; if (oldInstance3 == null) oldInstance3 = new global::System.Collections.Generic.List<int>();
            // Params accept both the packed and the unpacked form, and they append to an existing
            // list.
-           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance3.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Varint, reader)) oldInstance3.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue4 = __oldInstance3 == oldInstance3 ? null : oldInstance3; if (__newValue4 != null) instance.param = __newValue4;
+           if (reader.WireType != global::ProtoBuf.WireType.String) { int num1 = reader.FieldNumber; do { oldInstance3.Add(reader.ReadInt32()); } while (reader.TryReadFieldHeader(num1)); } else { global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader); while (global::ProtoBuf.ProtoReader.HasSubValue(global::ProtoBuf.WireType.Variant, reader)) oldInstance3.Add(reader.ReadInt32()); global::ProtoBuf.ProtoReader.EndSubItem(token, reader); } var __newValue4 = __oldInstance3 == oldInstance3 ? null : oldInstance3; if (__newValue4 != null) instance.param = __newValue4;
           break;
         default:
           if (instance == null)
@@ -637,7 +637,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     // A zero reward source is omitted, so on read it stays at the fresh instance's default.
     int val7 = instance.nRewardSource;
     if (val7 != default(int)) {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
       global::ProtoBuf.ProtoWriter.WriteInt32(val7, writer);
     }
   }

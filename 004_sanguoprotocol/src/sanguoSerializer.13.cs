@@ -12,13 +12,13 @@ public sealed partial class sanguoSerializer : TypeModel
         // is rejected instead.
         if (instance.GetType() != typeof(sanguoprotocol.CSOpenResUnit)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSOpenResUnit), instance.GetType());
         int num1 = instance.prototype;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.unitindex;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         int num3 = instance.ipaytype;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num3, dest);
     }
     /// <summary>
@@ -69,10 +69,10 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (instance.GetType() != typeof(sanguoprotocol.CSHarvestResUnit)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSHarvestResUnit), instance.GetType());
         int num1 = instance.prototype;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.unitindex;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
     }
     private static sanguoprotocol.CSHarvestResUnit Read(sanguoprotocol.CSHarvestResUnit instance, ProtoBuf.ProtoReader source)
@@ -109,13 +109,13 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (instance.GetType() != typeof(sanguoprotocol.CSSetResUnitAttribute)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSSetResUnitAttribute), instance.GetType());
         int num1 = instance.prototype;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.attrtindex;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         int num3 = instance.cardguid;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num3, dest);
     }
     private static sanguoprotocol.CSSetResUnitAttribute Read(sanguoprotocol.CSSetResUnitAttribute instance, ProtoBuf.ProtoReader source)
@@ -164,13 +164,13 @@ public sealed partial class sanguoSerializer : TypeModel
         int num1 = instance.iGuid;
         if (num1 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num1, dest);
         }
         int num2 = instance.iCsvId;
         if (num2 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num2, dest);
         }
     }
@@ -212,17 +212,17 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (instance.GetType() != typeof(sanguoprotocol.ResTask)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.ResTask), instance.GetType());
         int num1 = instance.iTaskId;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.iCsvTaskId;
         if (num2 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num2, dest);
         }
         // Written as a signed varint of 64 bits; a negative value takes ten bytes on the wire.
         long num3 = instance.iStartTime;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num3, dest);
         {
             // A null list writes nothing, the same as an empty list, so after a round trip a null
@@ -251,7 +251,7 @@ public sealed partial class sanguoSerializer : TypeModel
                 var listItem = arr;
                 foreach (var item in listItem)
                 {
-                    ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                    ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(item, dest);
                 }
             }
@@ -261,7 +261,7 @@ public sealed partial class sanguoSerializer : TypeModel
                 var listItem = arr;
                 foreach (var item in listItem)
                 {
-                    ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                    ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(item, dest);
                 }
             }
@@ -348,7 +348,7 @@ public sealed partial class sanguoSerializer : TypeModel
                             else
                             {
                                 var tok = ProtoReader.StartSubItem(source);
-                                while (ProtoReader.HasSubValue(WireType.Varint, source)) arr.Add(source.ReadInt32());
+                                while (ProtoReader.HasSubValue(WireType.Variant, source)) arr.Add(source.ReadInt32());
                                 ProtoReader.EndSubItem(tok, source);
                             }
                             var __pbn__arrres = arr != __pbn__listorig ? arr : null;
@@ -378,7 +378,7 @@ public sealed partial class sanguoSerializer : TypeModel
                             else
                             {
                                 var tok = ProtoReader.StartSubItem(source);
-                                while (ProtoReader.HasSubValue(WireType.Varint, source)) arr.Add(source.ReadInt32());
+                                while (ProtoReader.HasSubValue(WireType.Variant, source)) arr.Add(source.ReadInt32());
                                 ProtoReader.EndSubItem(tok, source);
                             }
                             var __pbn__arrres = arr != __pbn__listorig ? arr : null;
@@ -410,7 +410,7 @@ public sealed partial class sanguoSerializer : TypeModel
         int num1 = instance.iTaskId;
         if (num1 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num1, dest);
         }
         {
@@ -420,7 +420,7 @@ public sealed partial class sanguoSerializer : TypeModel
                 var listItem = arr;
                 foreach (var item in listItem)
                 {
-                    ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                    ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(item, dest);
                 }
             }
@@ -462,7 +462,7 @@ public sealed partial class sanguoSerializer : TypeModel
                             else
                             {
                                 var tok = ProtoReader.StartSubItem(source);
-                                while (ProtoReader.HasSubValue(WireType.Varint, source)) arr.Add(source.ReadInt32());
+                                while (ProtoReader.HasSubValue(WireType.Variant, source)) arr.Add(source.ReadInt32());
                                 ProtoReader.EndSubItem(tok, source);
                             }
                             var __pbn__arrres = arr != __pbn__listorig ? arr : null;
@@ -493,7 +493,7 @@ public sealed partial class sanguoSerializer : TypeModel
         int num1 = instance.iTaskId;
         if (num1 != default(int))
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteInt32(num1, dest);
         }
     }
@@ -553,19 +553,19 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (instance.GetType() != typeof(sanguoprotocol.SCResourceProduceAsset)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCResourceProduceAsset), instance.GetType());
         int num1 = instance.prototype;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num1, dest);
         int num2 = instance.successcount;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(num2, dest);
         long num3 = instance.lastsuccesstime;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num3, dest);
         long num4 = instance.lastplundertime;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num4, dest);
         long num5 = instance.lastlosttime;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteInt64(num5, dest);
         {
             var arr = instance.arrUnit;
@@ -586,7 +586,7 @@ public sealed partial class sanguoSerializer : TypeModel
             // A refresh count of 0 is left off the wire, so a reader sees the default for it.
             if (num6 != default(int))
             {
-                ProtoWriter.WriteFieldHeader(10, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(10, WireType.Variant, dest);
                 ProtoWriter.WriteInt32(num6, dest);
             }
             var arrTask = instance.arrTask;

@@ -148,19 +148,19 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		// Fields 1 to 5 are always written, even when zero, so a round trip sets every member
 		// explicitly.
 		int bValid = item.bValid;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(bValid, writer);
 		int leftRes = item.leftRes;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(leftRes, writer);
 		long harvesttime = item.harvesttime;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(harvesttime, writer);
 		int iLevel = item.iLevel;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(iLevel, writer);
 		int iEventFlag = item.iEventFlag;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(iEventFlag, writer);
     }
 
@@ -253,7 +253,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			// writes nothing, and an empty list also writes nothing.
 			foreach (int part in IntFlag)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(part, writer);
 			}
 		}
@@ -293,7 +293,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 				if (reader.WireType == ProtoBuf.WireType.String)
 				{
 					var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader))
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 						list.Add(reader.ReadInt32());
 					ProtoBuf.ProtoReader.EndSubItem(token, reader);
 				}
@@ -336,22 +336,22 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		int bNew = item.bNew;
 		// Fields 1 to 7 and 12 are written unconditionally. Fields 14 to 17 are left out when
 		// zero, which reads back the same because a missing field keeps the member's default.
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(bNew, writer);
 		int iEnemyPID = item.iEnemyPID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(iEnemyPID, writer);
 		long LastTime = item.LastTime;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt64(LastTime, writer);
 		int iType = item.iType;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(iType, writer);
 		int LostRes = item.LostRes;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(LostRes, writer);
 		int RecordID = item.RecordID;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(RecordID, writer);
 		System.Collections.Generic.List<int> WarriorID = item.WarriorID;
 		if (WarriorID == null)
@@ -360,12 +360,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		{
 			foreach (int part in WarriorID)
 			{
-				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 				ProtoBuf.ProtoWriter.WriteInt32(part, writer);
 			}
 		}
 		int iMaxZhanli = item.iMaxZhanli;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteInt32(iMaxZhanli, writer);
 		string strName = item.strName;
 		// A null name is left out, and the reader keeps its default. An empty string is still
@@ -384,7 +384,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(14, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(serverID, writer);
 		}
 		int showCard = item.showCard;
@@ -392,7 +392,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(15, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(showCard, writer);
 		}
 		int iLostResTask = item.iLostResTask;
@@ -400,7 +400,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(16, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(iLostResTask, writer);
 		}
 		int iLostRewardLevel = item.iLostRewardLevel;
@@ -408,7 +408,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(17, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(iLostRewardLevel, writer);
 		}
 		sanguoprotocol.SelfAvatar avatarInfo = item.avatarInfo;
@@ -496,7 +496,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 				if (reader.WireType == ProtoBuf.WireType.String)
 				{
 					var token = ProtoBuf.ProtoReader.StartSubItem(reader);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, reader))
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, reader))
 						list.Add(reader.ReadInt32());
 					// EndSubItem checks that the packed block was read to exactly its declared
 					// length before the outer loop goes on.
@@ -625,7 +625,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(defenceRewardCount, writer);
 		}
     }
@@ -705,7 +705,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(targetPlayerID, writer);
 		}
 		int fromGetSoul = item.fromGetSoul;
@@ -713,7 +713,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(fromGetSoul, writer);
 		}
 		bool fromWin = item.fromWin;
@@ -723,7 +723,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteBoolean(fromWin, writer);
 		}
 		sanguoprotocol.EnemyItem enemyInfo = item.enemyInfo;
@@ -743,7 +743,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(targetTaskId, writer);
 		}
 		int targetTaskLevel = item.targetTaskLevel;
@@ -751,7 +751,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			;
 		else
 		{
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteInt32(targetTaskLevel, writer);
 		}
     }

@@ -172,7 +172,7 @@ public sealed partial class sanguoSerializer : TypeModel
 								SubItemToken token = ProtoReader.StartSubItem(source);
 								// Passing null always makes a fresh element, so nothing from
 								// earlier elements carries over into this one.
-								EquipGrowth item = sanguoSerializer.Read(null, source);
+								EquipGrowth item = sanguoSerializer.Read((EquipGrowth)null, source);
 								// EndSubItem checks that the nested read stopped exactly at the
 								// sub-item's length, so a short or overlong element throws here.
 								ProtoReader.EndSubItem(token, source);
@@ -633,7 +633,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				{
 					List<SkillDesc> list3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					SkillDesc item = sanguoSerializer.Read(null, source);
+					SkillDesc item = sanguoSerializer.Read((SkillDesc)null, source);
 					ProtoReader.EndSubItem(token, source);
 					list3.Add(item);
 				}
@@ -725,7 +725,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				{
 					List<point2> list3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					point2 item = sanguoSerializer.Read(null, source);
+					point2 item = sanguoSerializer.Read((point2)null, source);
 					ProtoReader.EndSubItem(token, source);
 					list3.Add(item);
 				}
@@ -816,7 +816,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				{
 					List<Path> list3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
-					Path item = sanguoSerializer.Read(null, source);
+					Path item = sanguoSerializer.Read((Path)null, source);
 					ProtoReader.EndSubItem(token, source);
 					list3.Add(item);
 				}

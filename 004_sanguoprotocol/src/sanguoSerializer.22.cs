@@ -13,19 +13,19 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     // Fields 1 to 5 are written even when zero. A negative int32 is sign-extended by varint
     // encoding and takes ten bytes.
     int num1 = obj.iGoodsId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
     int num2 = obj.iGoodsCount;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
     int num3 = obj.iPlatformMoney;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
     int num4 = obj.iPlatformType;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
     int num5 = obj.iZoneID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num5, dest);
     string str = obj.strNote;
     // A null note writes nothing; an empty string is still written as a zero-length field.
@@ -39,7 +39,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     // the constructor sets.
     if (num6 == 0)
       return;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num6, dest);
   }
 
@@ -152,13 +152,13 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj.GetType() != typeof (sanguoprotocol.SCRltBuyGoods))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.SCRltBuyGoods), obj.GetType());
     int num1 = obj.iGoodsId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
     int num2 = obj.iGoodsCount;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
     int num3 = obj.iPlatformMoney;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
     string str1 = obj.strNote;
     if (str1 != null)
@@ -304,12 +304,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj.GetType() != typeof (sanguoprotocol.ActivityPlayerData))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.ActivityPlayerData), obj.GetType());
     int num1 = obj.iID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
     // The start time goes out as a 64-bit varint. The matching read uses ReadInt64, which keeps
     // the full range.
     long num2 = obj.iStartTime;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(num2, dest);
     List<int> intList = obj.iParam;
     if (intList == null)
@@ -323,7 +323,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
       while (enumerator.MoveNext())
       {
         int num3 = enumerator.Current;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
         ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
       }
     }
@@ -379,7 +379,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           else
           {
             ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
-            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source))
+            while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source))
               iParam1.Add(source.ReadInt32());
             ProtoBuf.ProtoReader.EndSubItem(token, source);
           }
@@ -502,16 +502,16 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj.GetType() != typeof (sanguoprotocol.AccumulationActivityPlayerData))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.AccumulationActivityPlayerData), obj.GetType());
     int num1 = obj.iActivityId;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
     int num2 = obj.iAccumulationAmount;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
     int num3 = obj.iRewardedTimes;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num3, dest);
     int num4 = obj.byteStepRewardedFlag;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num4, dest);
   }
 
@@ -654,18 +654,18 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj.GetType() != typeof (sanguoprotocol.ActivityInfoData))
       ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.ActivityInfoData), obj.GetType());
     int num1 = obj.iID;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num1, dest);
     int num2 = obj.iType;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt32(num2, dest);
     // Start and close times are always written, zero included, whereas fields 6 and 7 are sent
     // only when non-zero.
     long num3 = obj.iStartTime;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(num3, dest);
     long num4 = obj.iCloseTime;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteInt64(num4, dest);
     // A null buffer writes nothing; an empty array is still sent as a zero-length field.
     byte[] buffer = obj.exBuffer;
@@ -679,20 +679,20 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     long num5 = obj.inextopentime;
     if (num5 != 0L)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt64(num5, dest);
     }
     long num6 = obj.inextclosetime;
     if (num6 != 0L)
     {
-      ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+      ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
       ProtoBuf.ProtoWriter.WriteInt64(num6, dest);
     }
     // Only true is written. False is left off the wire and reads back as the class default.
     bool flag = obj.bNeccessary;
     if (!flag)
       return;
-    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+    ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
     ProtoBuf.ProtoWriter.WriteBoolean(flag, dest);
   }
 

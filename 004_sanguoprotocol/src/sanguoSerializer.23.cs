@@ -30,7 +30,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		int iChannelType = obj.iChannelType;
 		// Field 2 as a varint has header byte (2<<3)|0 = 16. A negative value takes ten bytes on
 		// the wire, because Int32 is sign-extended.
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(iChannelType, writer);
 		string deviceModel = obj.deviceModel;
 		if (deviceModel != null)
@@ -51,7 +51,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			ProtoWriter.WriteString(operatingSystem, writer);
 		}
 		int processorCount = obj.processorCount;
-		ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(processorCount, writer);
 		string processorType = obj.processorType;
 		if (processorType != null)
@@ -60,10 +60,10 @@ public sealed partial class sanguoSerializer : TypeModel
 			ProtoWriter.WriteString(processorType, writer);
 		}
 		int supportedRenderTargetCount = obj.supportedRenderTargetCount;
-		ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(supportedRenderTargetCount, writer);
 		int systemMemorySize = obj.systemMemorySize;
-		ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(systemMemorySize, writer);
 		string sdkuid = obj.sdkuid;
 		if (sdkuid != null)
@@ -397,7 +397,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			ThrowUnexpectedSubtype(typeof(IdentifyInfo), obj.GetType());
 		}
 		int iFlag = obj.iFlag;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(iFlag, writer);
 		string deviceMac = obj.deviceMac;
 		if (deviceMac != null)
@@ -661,10 +661,10 @@ public sealed partial class sanguoSerializer : TypeModel
 			ThrowUnexpectedSubtype(typeof(GMLoginResult), obj.GetType());
 		}
 		int result = obj.result;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(result, writer);
 		int dsignature = obj.dsignature;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(dsignature, writer);
 		string signature = obj.signature;
 		if (signature != null)
@@ -673,7 +673,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			ProtoWriter.WriteString(signature, writer);
 		}
 		int charSetCount = obj.charSetCount;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(charSetCount, writer);
 		// Written unpacked: each element gets its own header, byte (5<<3)|0 = 40. A null list and
 		// an empty list produce the same bytes.
@@ -685,7 +685,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				while (enumerator.MoveNext())
 				{
 					int num = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+					ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 					ProtoWriter.WriteInt32(num, writer);
 				}
 			}
@@ -776,7 +776,7 @@ public sealed partial class sanguoSerializer : TypeModel
 					if (reader.WireType == WireType.String)
 					{
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 						{
 							list.Add(reader.ReadInt32());
 						}
@@ -863,10 +863,10 @@ public sealed partial class sanguoSerializer : TypeModel
 			ThrowUnexpectedSubtype(typeof(GMClientUpdateRequest), obj.GetType());
 		}
 		int destServer = obj.destServer;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(destServer, writer);
 		int srcClient = obj.srcClient;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteInt32(srcClient, writer);
 		string signature = obj.signature;
 		if (signature != null)
@@ -884,7 +884,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				while (enumerator.MoveNext())
 				{
 					int num = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+					ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 					ProtoWriter.WriteInt32(num, writer);
 				}
 			}

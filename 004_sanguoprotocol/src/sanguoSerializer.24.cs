@@ -239,37 +239,37 @@ public sealed partial class sanguoSerializer : TypeModel
 		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		switch (value)
 		{
-		case EPlayerAssetType.Gold:
+		case EPlayerAssetType.PAT_PLAYER_NAME:
 			ProtoWriter.WriteInt32(1, writer);
 			break;
-		case EPlayerAssetType.Money:
+		case EPlayerAssetType.PAT_PLAYER_DIAMOND:
 			ProtoWriter.WriteInt32(2, writer);
 			break;
-		case EPlayerAssetType.Vip:
+		case EPlayerAssetType.PAT_PLAYER_CARD_SOUL:
 			ProtoWriter.WriteInt32(3, writer);
 			break;
-		case EPlayerAssetType.ResetStone:
+		case EPlayerAssetType.PAT_PLAYER_MILI_ORDER:
 			ProtoWriter.WriteInt32(4, writer);
 			break;
-		case EPlayerAssetType.MeriteExp:
+		case EPlayerAssetType.PAT_PLAYER_TECH_POWER:
 			ProtoWriter.WriteInt32(5, writer);
 			break;
-		case EPlayerAssetType.LevelUpStone:
+		case EPlayerAssetType.PAT_PLAYER_ARENA_LEVEL:
 			ProtoWriter.WriteInt32(6, writer);
 			break;
-		case EPlayerAssetType.Honor:
+		case EPlayerAssetType.PAT_PLAYER_MAX_ZHANLI:
 			ProtoWriter.WriteInt32(7, writer);
 			break;
-		case EPlayerAssetType.Stage:
+		case EPlayerAssetType.PAT_PLAYER_LAST_LOGIN:
 			ProtoWriter.WriteInt32(8, writer);
 			break;
-		case EPlayerAssetType.Resource:
+		case EPlayerAssetType.PAT_PLAYER_LAST_LOGOUT:
 			ProtoWriter.WriteInt32(9, writer);
 			break;
-		case EPlayerAssetType.Food:
+		case EPlayerAssetType.PAT_PLAYER_DEVICE_INFO:
 			ProtoWriter.WriteInt32(10, writer);
 			break;
-		case EPlayerAssetType.Level:
+		case EPlayerAssetType.PAT_CREATE_TIME:
 			ProtoWriter.WriteInt32(11, writer);
 			break;
 		// Any value outside the listed members, including an undefined cast or a zero default,
@@ -324,57 +324,57 @@ public sealed partial class sanguoSerializer : TypeModel
 														}
 														else
 														{
-															result = EPlayerAssetType.Level;
+															result = EPlayerAssetType.PAT_CREATE_TIME;
 														}
 													}
 													else
 													{
-														result = EPlayerAssetType.Food;
+														result = EPlayerAssetType.PAT_PLAYER_DEVICE_INFO;
 													}
 												}
 												else
 												{
-													result = EPlayerAssetType.Resource;
+													result = EPlayerAssetType.PAT_PLAYER_LAST_LOGOUT;
 												}
 											}
 											else
 											{
-												result = EPlayerAssetType.Stage;
+												result = EPlayerAssetType.PAT_PLAYER_LAST_LOGIN;
 											}
 										}
 										else
 										{
-											result = EPlayerAssetType.Honor;
+											result = EPlayerAssetType.PAT_PLAYER_MAX_ZHANLI;
 										}
 									}
 									else
 									{
-										result = EPlayerAssetType.LevelUpStone;
+										result = EPlayerAssetType.PAT_PLAYER_ARENA_LEVEL;
 									}
 								}
 								else
 								{
-									result = EPlayerAssetType.MeriteExp;
+									result = EPlayerAssetType.PAT_PLAYER_TECH_POWER;
 								}
 							}
 							else
 							{
-								result = EPlayerAssetType.ResetStone;
+								result = EPlayerAssetType.PAT_PLAYER_MILI_ORDER;
 							}
 						}
 						else
 						{
-							result = EPlayerAssetType.Vip;
+							result = EPlayerAssetType.PAT_PLAYER_CARD_SOUL;
 						}
 					}
 					else
 					{
-						result = EPlayerAssetType.Money;
+						result = EPlayerAssetType.PAT_PLAYER_DIAMOND;
 					}
 				}
 				else
 				{
-					result = EPlayerAssetType.Gold;
+					result = EPlayerAssetType.PAT_PLAYER_NAME;
 				}
 				value = result;
 				break;

@@ -100,20 +100,20 @@ public sealed partial class sanguoSerializer : TypeModel
         // overwrites them. For bPaid = true the first two bytes are 08 01, that is, tag (1 << 3) |
         // 0 followed by value 1.
         bool bPaid = instance.bPaid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteBoolean(bPaid, dest);
         int iActivityID = instance.iActivityID;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         // WriteInt32 encodes a negative ID as a 10-byte varint, so -1 costs 11 bytes including its
         // tag.
         ProtoWriter.WriteInt32(iActivityID, dest);
         // Times are 64-bit varints whose size grows with magnitude: a value below 128 takes one
         // byte.
         long iBuyEndTime = instance.iBuyEndTime;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt64(iBuyEndTime, dest);
         long iCDEndTime = instance.iCDEndTime;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteInt64(iCDEndTime, dest);
     }
 
@@ -293,10 +293,10 @@ public sealed partial class sanguoSerializer : TypeModel
         }
         // nPackageID and BoughtCount are always written, even when zero.
         int nPackageID = instance.nPackageID;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(nPackageID, dest);
         uint boughtCount = instance.BoughtCount;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(boughtCount, dest);
         bool checkConditionOK = instance.checkConditionOK;
         // checkConditionOK is written only when true and endTime only when nonzero, so false and 0
@@ -305,13 +305,13 @@ public sealed partial class sanguoSerializer : TypeModel
         // BoughtCount = 0, false and 0 encode as 08 05 10 00.
         if (checkConditionOK)
         {
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(checkConditionOK, dest);
         }
         uint endTime = instance.endTime;
         if (endTime != 0)
         {
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(endTime, dest);
         }
     }
@@ -387,7 +387,7 @@ public sealed partial class sanguoSerializer : TypeModel
         bool autoSend = instance.autoSend;
         if (autoSend)
         {
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteBoolean(autoSend, dest);
         }
         List<sanguoprotocol.SCGiftPackageItem> giftItems = instance.giftItems;
@@ -488,13 +488,13 @@ public sealed partial class sanguoSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.RepeatBattleResult), instance.GetType());
         }
         int index = instance.index;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteInt32(index, dest);
         int iCardID = instance.iCardID;
-        ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
         ProtoWriter.WriteInt32(iCardID, dest);
         int iCardSoup = instance.iCardSoup;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteInt32(iCardSoup, dest);
         // Weapon uses a guarded block rather than an early return because resources still has to
         // be written after it.
@@ -745,7 +745,7 @@ public sealed partial class sanguoSerializer : TypeModel
             TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildApplicantInfo), instance.GetType());
         }
         uint uid = instance.uid;
-        ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(uid, dest);
         string name = instance.name;
         // An empty name is still written, as field 2 with length 0. Only null omits the field.
@@ -755,18 +755,18 @@ public sealed partial class sanguoSerializer : TypeModel
             ProtoWriter.WriteString(name, dest);
         }
         uint level = instance.level;
-        ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(level, dest);
         uint fighting = instance.fighting;
-        ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(fighting, dest);
         // total_contribution is a 64-bit unsigned varint, so very large totals take up to 10
         // bytes.
         ulong total_contribution = instance.total_contribution;
-        ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
         ProtoWriter.WriteUInt64(total_contribution, dest);
         uint friend_warrior = instance.friend_warrior;
-        ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+        ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
         ProtoWriter.WriteUInt32(friend_warrior, dest);
         sanguoprotocol.SelfAvatar avatarinfo = instance.avatarinfo;
         // avatarinfo is optional and last, so a null avatar omits field 7 entirely. Any new field

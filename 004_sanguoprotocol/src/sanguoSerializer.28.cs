@@ -147,7 +147,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         uint id = obj.id;
         // Field 1 as a varint gives key byte (1 << 3) | 0 = 0x08. An id of 300 then follows as
         // 0xAC 0x02.
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(id, writer);
         string name = obj.name;
         if (name != null) {
@@ -155,7 +155,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             ProtoBuf.ProtoWriter.WriteString(name, writer);
         }
         uint level = obj.level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(level, writer);
         string desc = obj.desc;
         if (desc != null) {
@@ -168,24 +168,24 @@ public sealed partial class sanguoSerializer : TypeModel {
             ProtoBuf.ProtoWriter.WriteString(notice, writer);
         }
         uint exp = obj.exp;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(exp, writer);
         ulong money = obj.money;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         // money is 64-bit on the wire. The matching Read uses ReadUInt64 for field 7, so the two
         // must change together.
         ProtoBuf.ProtoWriter.WriteUInt64(money, writer);
         uint memCount = obj.mem_count;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(memCount, writer);
         uint masterUid = obj.master_uid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(masterUid, writer);
         uint totalFighting = obj.total_fighting;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(totalFighting, writer);
         uint ranking = obj.ranking;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(ranking, writer);
         string masterName = obj.master_name;
         if (masterName != null) {
@@ -203,13 +203,13 @@ public sealed partial class sanguoSerializer : TypeModel {
                     // Each label repeats the field-13 header. The reader's TryReadFieldHeader loop
                     // depends on these entries being consecutive to read them in one pass, though
                     // separated entries are still appended.
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
                     ProtoBuf.ProtoWriter.WriteUInt32(label, writer);
                 }
             }
         }
         uint winCount = obj.win_count;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(winCount, writer);
     }
 
@@ -291,7 +291,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                                                                     // length-prefixed block is exhausted. An empty block
                                                                     // adds no values, but it still leaves a new list on
                                                                     // target if there was none before.
-                                                                    while (ProtoReader.HasSubValue(WireType.Varint, reader)) {
+                                                                    while (ProtoReader.HasSubValue(WireType.Variant, reader)) {
                                                                         list.Add(reader.ReadUInt32());
                                                                     }
                                                                     ProtoReader.EndSubItem(token, reader);
@@ -445,7 +445,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildMemberInfo), obj.GetType());
         }
         uint uid = obj.uid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(uid, writer);
         string name = obj.name;
         if (name != null) {
@@ -453,13 +453,13 @@ public sealed partial class sanguoSerializer : TypeModel {
             ProtoBuf.ProtoWriter.WriteString(name, writer);
         }
         uint guildId = obj.guild_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(guildId, writer);
         uint level = obj.level;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(level, writer);
         uint fighting = obj.fighting;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(fighting, writer);
         string visitingList = obj.visiting_list;
         if (visitingList != null) {
@@ -474,22 +474,22 @@ public sealed partial class sanguoSerializer : TypeModel {
         // total_contribution and cur_contribution, fields 8 and 9, are 64-bit. The reader must use
         // ReadUInt64 for both.
         ulong totalContribution = obj.total_contribution;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt64(totalContribution, writer);
         ulong curContribution = obj.cur_contribution;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt64(curContribution, writer);
         uint title = obj.title;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(title, writer);
         uint lastOnlineTime = obj.last_online_time;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(lastOnlineTime, writer);
         uint lastDonateTime = obj.last_donate_time;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(lastDonateTime, writer);
         uint friendWarrior = obj.friend_warrior;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(friendWarrior, writer);
     }
 
@@ -662,13 +662,13 @@ public sealed partial class sanguoSerializer : TypeModel {
             TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildNewsInfo), obj.GetType());
         }
         uint newsId = obj.news_id;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(newsId, writer);
         uint opType = obj.op_type;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(opType, writer);
         uint opUid = obj.op_uid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(opUid, writer);
         string opName = obj.op_name;
         if (opName != null) {
@@ -676,7 +676,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             ProtoBuf.ProtoWriter.WriteString(opName, writer);
         }
         uint charUid = obj.char_uid;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(charUid, writer);
         string charName = obj.char_name;
         if (charName != null) {
@@ -684,13 +684,13 @@ public sealed partial class sanguoSerializer : TypeModel {
             ProtoBuf.ProtoWriter.WriteString(charName, writer);
         }
         uint opTime = obj.op_time;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(opTime, writer);
         uint newsData = obj.news_data;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(newsData, writer);
         uint newsData1 = obj.news_data1;
-        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+        ProtoBuf.ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
         ProtoBuf.ProtoWriter.WriteUInt32(newsData1, writer);
     }
 
@@ -847,7 +847,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     uint guildId = appliedEnumerator.Current;
                     // Field 2 as a varint gives key 2 * 8 + 0 = 16 (0x10). A guild id of 5 is
                     // written as 0x10 0x05, and each id repeats the header.
-                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                    ProtoBuf.ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoBuf.ProtoWriter.WriteUInt32(guildId, writer);
                 }
             }

@@ -57,7 +57,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		System.Collections.Generic.List<uint> list = obj.new_labels;
 		if (list != null) {
 			foreach (uint item in list) {
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 				ProtoWriter.WriteUInt32(item, writer);
 			}
 		}
@@ -86,7 +86,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 						} while (reader.TryReadFieldHeader(lastFieldNumber));
 					} else {
 						SubItemToken subToken = ProtoReader.StartSubItem(reader);
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							local.Add(reader.ReadUInt32());
 						ProtoReader.EndSubItem(subToken, reader);
 					}
@@ -112,7 +112,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		System.Collections.Generic.List<uint> list = obj.new_labels;
 		if (list != null) {
 			foreach (uint item in list) {
-				ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 				ProtoWriter.WriteUInt32(item, writer);
 			}
 		}
@@ -134,7 +134,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 						} while (reader.TryReadFieldHeader(lastFieldNumber));
 					} else {
 						SubItemToken subToken = ProtoReader.StartSubItem(reader);
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							local.Add(reader.ReadUInt32());
 						ProtoReader.EndSubItem(subToken, reader);
 					}
@@ -220,7 +220,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 	private static void Write(global::sanguoprotocol.CompetitorData obj, ProtoWriter writer) {
 		if (obj.GetType() != typeof(global::sanguoprotocol.CompetitorData)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorData), obj.GetType());
 		uint tmp0 = obj.id;
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(tmp0, writer);
 		string tmp1 = obj.strWinName;
 		if (tmp1 != null) {
@@ -233,14 +233,14 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			ProtoWriter.WriteString(tmp2, writer);
 		}
 		uint tmp3 = obj.iStreakWinCount;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(tmp3, writer);
 		uint tmp4 = obj.iPoint;
-		ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(tmp4, writer);
 		int tmp5 = obj.type;
 		if (tmp5 != (int)0) {
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp5, writer);
 		}
 	}
@@ -367,7 +367,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		if (obj.GetType() != typeof(global::sanguoprotocol.CompetitorTeamMember)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorTeamMember), obj.GetType());
 		int tmp0 = obj.playerID;
 		if (tmp0 != (int)0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp0, writer);
 		}
 		string tmp1 = obj.playerName;
@@ -377,12 +377,12 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		}
 		int tmp2 = obj.avatarID;
 		if (tmp2 != (int)0) {
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp2, writer);
 		}
 		int tmp3 = obj.zhanli;
 		if (tmp3 != (int)0) {
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp3, writer);
 		}
 		// cardCsvList is written unpacked; for example [3, 7] becomes two field-5 entries, each
@@ -390,7 +390,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		System.Collections.Generic.List<int> list = obj.cardCsvList;
 		if (list != null) {
 			foreach (int item in list) {
-				ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 				// Negative ints go out via WriteInt32 as ten-byte varints, since this is not a
 				// zigzag encoding.
 				ProtoWriter.WriteInt32(item, writer);
@@ -398,7 +398,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		}
 		int tmp5 = obj.memberRank;
 		if (tmp5 != (int)0) {
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp5, writer);
 		}
 		// avatarInfo is nested only when non-null; absence leaves the reader's value untouched.
@@ -454,7 +454,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 						} while (reader.TryReadFieldHeader(lastFieldNumber));
 					} else {
 						SubItemToken subToken = ProtoReader.StartSubItem(reader);
-						while (ProtoReader.HasSubValue(WireType.Varint, reader))
+						while (ProtoReader.HasSubValue(WireType.Variant, reader))
 							local.Add(reader.ReadInt32());
 						ProtoReader.EndSubItem(subToken, reader);
 					}
@@ -502,7 +502,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		if (obj.GetType() != typeof(global::sanguoprotocol.CompetitorTeam)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorTeam), obj.GetType());
 		int tmp0 = obj.teamID;
 		if (tmp0 != (int)0) {
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp0, writer);
 		}
 		string tmp1 = obj.teamName;

@@ -93,7 +93,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     // Every CSMove field is written, even when zero, so each message carries all six fields. A
     // negative int32 is sent as a ten-byte varint. For example, a prototype of -1 takes 11 bytes
     // with its header, while 1 takes 2 bytes.
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num, pw);
     float num2 = instance.posx;
     // A Fixed32 float always takes four bytes, plus a one-byte header for field numbers up to 15.
@@ -110,7 +110,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     ProtoWriter.WriteFieldHeader(5, WireType.Fixed32, pw);
     ProtoWriter.WriteSingle(num5, pw);
     int num6 = instance.mapid;
-    ProtoWriter.WriteFieldHeader(6, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(6, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num6, pw);
   }
 
@@ -202,20 +202,20 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance.GetType() != typeof (global::sanguoprotocol.CSBattle))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.CSBattle), instance.GetType());
     int num = instance.prototype;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num, pw);
     int num2 = instance.battleType;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num2, pw);
     int num3 = instance.battleValue;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num3, pw);
     bool decompose = instance.autoDecomposeMWeapon;
     // Only true is written, and false sends nothing. Reading into an existing instance whose flag
     // is already true leaves it true.
     if (decompose)
     {
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, pw);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, pw);
       ProtoWriter.WriteBoolean(decompose, pw);
     }
   }
@@ -293,7 +293,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance.GetType() != typeof (global::sanguoprotocol.SCBattleResult))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCBattleResult), instance.GetType());
     int num = instance.prototype;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num, pw);
     List<global::sanguoprotocol.SCBattleResult.Frame> frameList = instance.frames;
     if (frameList != null)
@@ -314,10 +314,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
       }
     }
     int num2 = instance.redwin;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num2, pw);
     int num3 = instance.battletype;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num3, pw);
   }
 
@@ -416,16 +416,16 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance.GetType() != typeof (global::sanguoprotocol.SCBattleResult.Action))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCBattleResult.Action), instance.GetType());
     int num = instance.warriorID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num, pw);
     int num2 = instance.actionType;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num2, pw);
     int num3 = instance.actionValue;
     // Zero is left out here. warriorID and actionType are always sent, even when zero.
     if (num3 != 0)
     {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, pw);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, pw);
       ProtoWriter.WriteInt32(num3, pw);
     }
     List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> targetDetailList = instance.targetWarriors;
@@ -574,12 +574,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance.GetType() != typeof (global::sanguoprotocol.SCBattleResult.Action.TargetDetail))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCBattleResult.Action.TargetDetail), instance.GetType());
     int num1 = instance.targetID;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num1, pw);
     int num2 = instance.nSkillIndex;
     if (num2 != 0)
     {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, pw);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, pw);
       ProtoWriter.WriteInt32(num2, pw);
     }
     float num3 = instance.detailValue;
@@ -591,7 +591,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     int num4 = instance.nParam1;
     if (num4 != 0)
     {
-      ProtoWriter.WriteFieldHeader(4, WireType.Varint, pw);
+      ProtoWriter.WriteFieldHeader(4, WireType.Variant, pw);
       ProtoWriter.WriteInt32(num4, pw);
     }
   }
@@ -669,7 +669,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance.GetType() != typeof (global::sanguoprotocol.SCBattleResult.Frame))
       global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCBattleResult.Frame), instance.GetType());
     int num1 = instance.index;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, pw);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, pw);
     ProtoWriter.WriteInt32(num1, pw);
     List<global::sanguoprotocol.SCBattleResult.Action> sourceActionlist = instance.actions;
     if (sourceActionlist != null)

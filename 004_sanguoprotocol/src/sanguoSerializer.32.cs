@@ -84,7 +84,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		// and absent mean the same thing.
 		if (bid_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(bid_count, writer);
 		}
 	}
@@ -141,7 +141,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint bid_left_time = obj.bid_left_time;
 		if (bid_left_time != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(bid_left_time, writer);
 		}
 		List<GuildWarBidSimpleNode> all_bid_guilds = obj.all_bid_guilds;
@@ -176,25 +176,25 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint guild_id = obj.guild_id;
 		if (guild_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_id, writer);
 		}
 		uint guild_title = obj.guild_title;
 		if (guild_title != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_title, writer);
 		}
 		uint guild_money = obj.guild_money;
 		if (guild_money != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_money, writer);
 		}
 		uint guild_bid_count = obj.guild_bid_count;
 		if (guild_bid_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_bid_count, writer);
 		}
 	}
@@ -340,10 +340,10 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint op_type = obj.op_type;
 		// Unlike the other writers, both fields are written even when zero, so the peer always
 		// finds op_type and bid_count on the wire.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(op_type, writer);
 		uint bid_count = obj.bid_count;
-		ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(bid_count, writer);
 	}
 
@@ -396,7 +396,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		}
 		uint bid_count = obj.bid_count;
 		// bid_count is always written, including zero.
-		ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+		ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(bid_count, writer);
 	}
 
@@ -449,7 +449,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint player_id = obj.player_id;
 		if (player_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(player_id, writer);
 		}
 		string player_name = obj.player_name;
@@ -461,55 +461,55 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint avatar_id = obj.avatar_id;
 		if (avatar_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(avatar_id, writer);
 		}
 		uint guild_id = obj.guild_id;
 		if (guild_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_id, writer);
 		}
 		uint guild_title = obj.guild_title;
 		if (guild_title != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_title, writer);
 		}
 		uint win_count = obj.win_count;
 		if (win_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(win_count, writer);
 		}
 		uint battle_count = obj.battle_count;
 		if (battle_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(battle_count, writer);
 		}
 		uint tired_layer = obj.tired_layer;
 		if (tired_layer != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(tired_layer, writer);
 		}
 		uint fighting = obj.fighting;
 		if (fighting != 0)
 		{
-			ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(fighting, writer);
 		}
 		uint buy_battle_count = obj.buy_battle_count;
 		if (buy_battle_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(buy_battle_count, writer);
 		}
 		uint round_contribution = obj.round_contribution;
 		if (round_contribution != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(round_contribution, writer);
 		}
 		SelfAvatar avatarInfo = obj.avatarInfo;
@@ -657,49 +657,49 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint player_id = obj.player_id;
 		if (player_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(player_id, writer);
 		}
 		uint from_building_id = obj.from_building_id;
 		if (from_building_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(from_building_id, writer);
 		}
 		uint to_building_id = obj.to_building_id;
 		if (to_building_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(to_building_id, writer);
 		}
 		uint state = obj.state;
 		if (state != 0)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(state, writer);
 		}
 		uint state_left_time = obj.state_left_time;
 		if (state_left_time != 0)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(state_left_time, writer);
 		}
 		uint guild_id = obj.guild_id;
 		if (guild_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(guild_id, writer);
 		}
 		uint target_id = obj.target_id;
 		if (target_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(target_id, writer);
 		}
 		uint tired_layer = obj.tired_layer;
 		if (tired_layer != 0)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(tired_layer, writer);
 		}
 		List<uint> path_nodes = obj.path_nodes;
@@ -710,7 +710,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			List<uint> list = path_nodes;
 			foreach (uint item in list)
 			{
-				ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+				ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 				ProtoWriter.WriteUInt32(item, writer);
 			}
 		}
@@ -723,31 +723,31 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint battle_count = obj.battle_count;
 		if (battle_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(battle_count, writer);
 		}
 		uint buy_battle_count = obj.buy_battle_count;
 		if (buy_battle_count != 0)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(buy_battle_count, writer);
 		}
 		uint fighting = obj.fighting;
 		if (fighting != 0)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(fighting, writer);
 		}
 		uint round_contribution = obj.round_contribution;
 		if (round_contribution != 0)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(round_contribution, writer);
 		}
 		uint buff_id = obj.buff_id;
 		if (buff_id != 0)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, writer);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, writer);
 			ProtoWriter.WriteUInt32(buff_id, writer);
 		}
 	}

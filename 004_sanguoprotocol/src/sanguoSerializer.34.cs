@@ -109,7 +109,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             {
                 // The header is (field << 3) | wire type. Field 1 as a varint encodes as 8, and
                 // field 6 as 48. A value of 127 takes one byte, while 128 takes two.
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -117,7 +117,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.round_idx;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -125,7 +125,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.stage_idx;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -133,7 +133,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.stage_end_time;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -141,7 +141,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.in_guild_war;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(5, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -149,7 +149,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.master_server;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(6, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -218,7 +218,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.player_id_A;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -226,7 +226,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.player_id_B;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -234,7 +234,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.winner_id;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -242,7 +242,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.left_time;
             if(_value != (uint)0)
             {
-                ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+                ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
             }
         }
@@ -316,7 +316,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.server_id;
             // Unlike the zero-skipping writers above, server_id is always written, even when it is
             // 0.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
         {
@@ -470,7 +470,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.guild_id;
             // guild_id is always sent, so a request for guild 0 is still distinguishable from an
             // empty message.
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
     }
@@ -507,12 +507,12 @@ public sealed partial class sanguoSerializer : TypeModel {
         if(value.GetType() != typeof(sanguoprotocol.SCGlobalGuildInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGlobalGuildInfo), value.GetType());
         {
             uint _value = value.avatar_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
         {
             uint _value = value.master_id;
-            ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
         {
@@ -525,7 +525,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.master_fighting;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
         {
@@ -604,7 +604,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         if(value.GetType() != typeof(sanguoprotocol.GuildWarRoundPairNode)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarRoundPairNode), value.GetType());
         {
             uint _value = value.round_id;
-            ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
         {
@@ -627,12 +627,12 @@ public sealed partial class sanguoSerializer : TypeModel {
             // Field 3 is written after the repeated field 2. Decoders match fields by number, so
             // this order is not required on the reading side.
             uint _value = value.stage_idx;
-            ProtoWriter.WriteFieldHeader(3, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
         {
             uint _value = value.stage_end_time;
-            ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest);
+            ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
             ProtoWriter.WriteUInt32(_value, dest);
         }
     }

@@ -141,10 +141,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		// 1 as a varint has header byte (1<<3)|0 = 0x08, and an id of 300 follows as the two bytes
 		// 0xAC 0x02.
 		uint value = obj.guild_id_a;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
 		uint value2 = obj.guild_id_b;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value2, writer);
 	}
 
@@ -198,10 +198,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarBattleFeed), obj.GetType());
 		}
 		uint value = obj.guild_id_a;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
 		uint value2 = obj.guild_id_b;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value2, writer);
 		// A null list and an empty list both write nothing. The reader cannot tell them apart and
 		// leaves the member unchanged when no field 3 arrives.
@@ -282,7 +282,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							// Passing null makes every element a fresh instance that is registered
 							// on its own.
-							sanguoprotocol.GuildWarBattleFeed item = Read(null, reader);
+							sanguoprotocol.GuildWarBattleFeed item = Read((sanguoprotocol.GuildWarBattleFeed)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							obj2.Add(item);
 						}
@@ -316,7 +316,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCNotifyPlayerBattle), obj.GetType());
 		}
 		uint value = obj.player_id;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
 		// Null strings are omitted. An empty string is still written and read back as empty.
 		if (obj.target_name != null)
@@ -330,7 +330,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		if (obj.tired_layer != 0)
 		{
 			uint value2 = obj.tired_layer;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 			ProtoBuf.ProtoWriter.WriteUInt32(value2, writer);
 		}
 		if (obj.battle_id != null)
@@ -503,10 +503,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		}
 		// The guild ids are written unconditionally, also when state_info is null.
 		uint value = obj.guild_id_a;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
 		uint value2 = obj.guild_id_b;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value2, writer);
 	}
 
@@ -545,7 +545,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 						{
 							List<sanguoprotocol.BuildingStateNode> obj2 = list;
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-							sanguoprotocol.BuildingStateNode item = Read(null, reader);
+							sanguoprotocol.BuildingStateNode item = Read((sanguoprotocol.BuildingStateNode)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							obj2.Add(item);
 						}
@@ -610,10 +610,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			}
 		}
 		uint value = obj.guild_id_a;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
 		uint value2 = obj.guild_id_b;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value2, writer);
 	}
 
@@ -652,7 +652,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 						{
 							List<sanguoprotocol.GuildWarPlayerState> obj2 = list;
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
-							sanguoprotocol.GuildWarPlayerState item = Read(null, reader);
+							sanguoprotocol.GuildWarPlayerState item = Read((sanguoprotocol.GuildWarPlayerState)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
 							obj2.Add(item);
 						}
@@ -762,10 +762,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 		// Winner and loser are always written, zero included, so the reader always gets both
 		// fields.
 		uint value = obj.guild_id_winner;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value, writer);
 		uint value2 = obj.guild_id_loser;
-		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, writer);
+		ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, writer);
 		ProtoBuf.ProtoWriter.WriteUInt32(value2, writer);
 	}
 

@@ -205,25 +205,25 @@ private static void Write(global::sanguoprotocol.SCDataUser obj, ProtoWriter wri
             // Integer fields 1 to 4 and 6 are always written, even when zero. Under standard
             // varint encoding, a negative int32 takes ten bytes.
             int valprototype = obj.prototype;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valprototype, writer);
 
 
 
             int valuiUID = obj.uiUID;
-    ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valuiUID, writer);
 
 
 
             int valuiPlayerID = obj.uiPlayerID;
-    ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valuiPlayerID, writer);
 
 
 
             int valavatarmodel = obj.avatarmodel;
-    ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valavatarmodel, writer);
 
 
@@ -238,7 +238,7 @@ private static void Write(global::sanguoprotocol.SCDataUser obj, ProtoWriter wri
     }
 
             int valrealServerID = obj.realServerID;
-    ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valrealServerID, writer);
 
 
@@ -247,7 +247,7 @@ private static void Write(global::sanguoprotocol.SCDataUser obj, ProtoWriter wri
             if (obj.showCardID != default(int))
         {
             int valshowCardID = obj.showCardID;
-        ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+        ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
                         ProtoWriter.WriteInt32(valshowCardID, writer);
 
     }
@@ -336,7 +336,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataLevels), ((object)obj).GetType());
         }
             int valprototype = obj.prototype;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valprototype, writer);
 
 
@@ -348,7 +348,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 var lst = obj.normalopen;
                         foreach (var val in lst)
             {
-                            ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                             ProtoWriter.WriteInt32(val, writer);
 
     }
@@ -358,7 +358,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 var lst = obj.normalstars;
                         foreach (var val in lst)
             {
-                            ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
                             ProtoWriter.WriteInt32(val, writer);
 
     }
@@ -368,7 +368,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 var lst = obj.hellstars;
                         foreach (var val in lst)
             {
-                            ProtoWriter.WriteFieldHeader(4, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                             ProtoWriter.WriteInt32(val, writer);
 
     }
@@ -378,7 +378,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 var lst = obj.holidaystars;
                         foreach (var val in lst)
             {
-                            ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
                             ProtoWriter.WriteInt32(val, writer);
 
     }
@@ -388,7 +388,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 var lst = obj.banditstars;
                         foreach (var val in lst)
             {
-                            ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+                            ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
                             ProtoWriter.WriteInt32(val, writer);
 
     }
@@ -426,7 +426,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 SubItemToken fsnormalopen__6 = ProtoReader.StartSubItem(reader);
                 // Packed integers are varints of varying length, so the loop runs to the block
                 // boundary rather than to a count.
-                while (ProtoReader.HasSubValue(WireType.Varint, reader)) {fsnormalopen.Add(reader.ReadInt32());}
+                while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsnormalopen.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsnormalopen__6, reader);
             }
 fsnormalopen=((object)fsnormalopen__2 == (object)fsnormalopen)?(null):fsnormalopen; if (fsnormalopen != null) {obj.normalopen = fsnormalopen;}
@@ -446,7 +446,7 @@ fsnormalopen=((object)fsnormalopen__2 == (object)fsnormalopen)?(null):fsnormalop
             else
             {
                 SubItemToken fsnormalstars__6 = ProtoReader.StartSubItem(reader);
-                while (ProtoReader.HasSubValue(WireType.Varint, reader)) {fsnormalstars.Add(reader.ReadInt32());}
+                while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsnormalstars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsnormalstars__6, reader);
             }
 fsnormalstars=((object)fsnormalstars__2 == (object)fsnormalstars)?(null):fsnormalstars; if (fsnormalstars != null) {obj.normalstars = fsnormalstars;}
@@ -466,7 +466,7 @@ fsnormalstars=((object)fsnormalstars__2 == (object)fsnormalstars)?(null):fsnorma
             else
             {
                 SubItemToken fshellstars__6 = ProtoReader.StartSubItem(reader);
-                while (ProtoReader.HasSubValue(WireType.Varint, reader)) {fshellstars.Add(reader.ReadInt32());}
+                while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fshellstars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fshellstars__6, reader);
             }
 fshellstars=((object)fshellstars__2 == (object)fshellstars)?(null):fshellstars; if (fshellstars != null) {obj.hellstars = fshellstars;}
@@ -486,7 +486,7 @@ fshellstars=((object)fshellstars__2 == (object)fshellstars)?(null):fshellstars; 
             else
             {
                 SubItemToken fsholidaystars__6 = ProtoReader.StartSubItem(reader);
-                while (ProtoReader.HasSubValue(WireType.Varint, reader)) {fsholidaystars.Add(reader.ReadInt32());}
+                while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsholidaystars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsholidaystars__6, reader);
             }
 fsholidaystars=((object)fsholidaystars__2 == (object)fsholidaystars)?(null):fsholidaystars; if (fsholidaystars != null) {obj.holidaystars = fsholidaystars;}
@@ -506,7 +506,7 @@ fsholidaystars=((object)fsholidaystars__2 == (object)fsholidaystars)?(null):fsho
             else
             {
                 SubItemToken fsbanditstars__6 = ProtoReader.StartSubItem(reader);
-                while (ProtoReader.HasSubValue(WireType.Varint, reader)) {fsbanditstars.Add(reader.ReadInt32());}
+                while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsbanditstars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsbanditstars__6, reader);
             }
 fsbanditstars=((object)fsbanditstars__2 == (object)fsbanditstars)?(null):fsbanditstars; if (fsbanditstars != null) {obj.banditstars = fsbanditstars;}
@@ -527,7 +527,7 @@ private static void Write(global::sanguoprotocol.SCDataSoldiresTech obj, ProtoWr
                 TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataSoldiresTech), ((object)obj).GetType());
         }
             int valprototype = obj.prototype;
-    ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+    ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
                     ProtoWriter.WriteInt32(valprototype, writer);
 
 

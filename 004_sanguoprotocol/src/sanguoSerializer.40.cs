@@ -9,7 +9,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// Zero is never written, and a reader leaves an absent field at its default. So 0 and "not
 		// sent" cannot be told apart, and a real room_state of 0 arrives as absent.
 		if ((roomState) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomState, protoWriter);
 		}
 		sanguoprotocol.GlobalRoomMemberList playerList = (inst).player_list;
@@ -27,19 +27,19 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		uint masterId = (inst).master_id;
 		if ((masterId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(masterId, protoWriter);
 		}
 		uint roomId = (inst).room_id;
 		if ((roomId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomId, protoWriter);
 		}
 		uint startMatchTime = (inst).start_match_time;
 		// Zero means unset here, so a start_match_time of 0 cannot be sent.
 		if ((startMatchTime) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(startMatchTime, protoWriter);
 		}
 	}
@@ -104,7 +104,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// An unset room_id of 0 is omitted. The receiver reads it back as 0.
 		if ((roomId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomId, protoWriter);
 		}
 	}
@@ -139,7 +139,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// A kicked_id of 0 is never sent. The receiver cannot tell it from a missing id.
 		if ((kickedId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(kickedId, protoWriter);
 		}
 	}
@@ -172,7 +172,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// An invitee_id of 0 is omitted and reads back as 0.
 		if ((inviteeId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(inviteeId, protoWriter);
 		}
 	}
@@ -205,7 +205,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// A room_id of 0 is omitted. The answer message then carries no fields at all.
 		if ((roomId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomId, protoWriter);
 		}
 	}
@@ -238,7 +238,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// A new_master_id of 0 is omitted and reads back as 0.
 		if ((newMasterId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(newMasterId, protoWriter);
 		}
 	}
@@ -270,13 +270,13 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		uint roomId = (inst).room_id;
 		// The two fields are written independently. Either one can be missing if its value is 0.
 		if ((roomId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomId, protoWriter);
 		}
 		uint masterId = (inst).master_id;
 		if ((masterId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(masterId, protoWriter);
 		}
 	}
@@ -313,7 +313,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// A master_id of 0 is omitted, which leaves the message empty on the wire.
 		if ((masterId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(masterId, protoWriter);
 		}
 	}
@@ -347,7 +347,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// The two are told apart only by the type the caller reads them as.
 		if ((masterId) == (default(uint))) {
 		} else {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(masterId, protoWriter);
 		}
 	}
@@ -380,7 +380,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// Every uint field below follows the same rule: 0 is not written and reads back as 0.
 		// Counters such as win_count or battle_count of 0 therefore cost no bytes.
 		if ((playerId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(playerId, protoWriter);
 		}
 		string playerName = (inst).player_name;
@@ -392,52 +392,52 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		uint avatarId = (inst).avatar_id;
 		if ((avatarId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(avatarId, protoWriter);
 		}
 		uint serverId = (inst).server_id;
 		if ((serverId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(serverId, protoWriter);
 		}
 		uint roomId = (inst).room_id;
 		if ((roomId) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomId, protoWriter);
 		}
 		uint roomTitle = (inst).room_title;
 		if ((roomTitle) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roomTitle, protoWriter);
 		}
 		uint winCount = (inst).win_count;
 		if ((winCount) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(winCount, protoWriter);
 		}
 		uint battleCount = (inst).battle_count;
 		if ((battleCount) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(battleCount, protoWriter);
 		}
 		uint tiredLayer = (inst).tired_layer;
 		if ((tiredLayer) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(9, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(tiredLayer, protoWriter);
 		}
 		uint fighting = (inst).fighting;
 		if ((fighting) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(10, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(fighting, protoWriter);
 		}
 		uint buyBattleCount = (inst).buy_battle_count;
 		if ((buyBattleCount) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(11, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(buyBattleCount, protoWriter);
 		}
 		uint roundContribution = (inst).round_contribution;
 		if ((roundContribution) != (default(uint))) {
-			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Varint, protoWriter);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(12, ProtoBuf.WireType.Variant, protoWriter);
 			ProtoBuf.ProtoWriter.WriteUInt32(roundContribution, protoWriter);
 		}
 		sanguoprotocol.SelfAvatar avatarInfo = (inst).avatarInfo;

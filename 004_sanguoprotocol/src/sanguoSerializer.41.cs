@@ -22,49 +22,49 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint player_id = a.player_id;
 		if (player_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(player_id, b);
 		}
 		uint from_building_id = a.from_building_id;
 		if (from_building_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(from_building_id, b);
 		}
 		uint to_building_id = a.to_building_id;
 		if (to_building_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(to_building_id, b);
 		}
 		uint state = a.state;
 		if (state != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(state, b);
 		}
 		uint state_left_time = a.state_left_time;
 		if (state_left_time != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(state_left_time, b);
 		}
 		uint room_id = a.room_id;
 		if (room_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(room_id, b);
 		}
 		uint target_id = a.target_id;
 		if (target_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(target_id, b);
 		}
 		uint tired_layer = a.tired_layer;
 		if (tired_layer != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(tired_layer, b);
 		}
 		// Each element gets its own header, tag byte 72 (9 << 3 | 0). Three one-byte ids cost 6
@@ -78,7 +78,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				while (enumerator.MoveNext())
 				{
 					uint num = enumerator.Current;
-					ProtoWriter.WriteFieldHeader(9, WireType.Varint, b);
+					ProtoWriter.WriteFieldHeader(9, WireType.Variant, b);
 					ProtoWriter.WriteUInt32(num, b);
 				}
 			}
@@ -93,31 +93,31 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint battle_count = a.battle_count;
 		if (battle_count != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(11, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(11, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(battle_count, b);
 		}
 		uint buy_battle_count = a.buy_battle_count;
 		if (buy_battle_count != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(12, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(12, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(buy_battle_count, b);
 		}
 		uint fighting = a.fighting;
 		if (fighting != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(13, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(13, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(fighting, b);
 		}
 		uint round_contribution = a.round_contribution;
 		if (round_contribution != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(14, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(14, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(round_contribution, b);
 		}
 		uint buff_id = a.buff_id;
 		if (buff_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(15, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(15, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(buff_id, b);
 		}
 	}
@@ -236,7 +236,7 @@ public sealed partial class sanguoSerializer : TypeModel
 				if (b.WireType == WireType.String)
 				{
 					SubItemToken subItemToken = ProtoReader.StartSubItem(b);
-					while (ProtoReader.HasSubValue(WireType.Varint, b))
+					while (ProtoReader.HasSubValue(WireType.Variant, b))
 					{
 						path_nodes.Add(b.ReadUInt32());
 					}
@@ -364,13 +364,13 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint room_id = a.room_id;
 		if (room_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(room_id, b);
 		}
 		uint total_fighting = a.total_fighting;
 		if (total_fighting != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(total_fighting, b);
 		}
 	}
@@ -455,21 +455,21 @@ public sealed partial class sanguoSerializer : TypeModel
 		// These scores carry no zero check, unlike every other scalar here. A 0 score still costs
 		// two bytes: tag 24 (3 << 3 | 0), then 0.
 		uint battle_score_a = a.battle_score_a;
-		ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(battle_score_a, b);
 		uint battle_score_b = a.battle_score_b;
-		ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+		ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 		ProtoWriter.WriteUInt32(battle_score_b, b);
 		uint stage_idx = a.stage_idx;
 		if (stage_idx != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(stage_idx, b);
 		}
 		uint stage_end_time = a.stage_end_time;
 		if (stage_end_time != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(stage_end_time, b);
 		}
 	}
@@ -598,31 +598,31 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint building_id = a.building_id;
 		if (building_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(building_id, b);
 		}
 		uint conquere_player_count = a.conquere_player_count;
 		if (conquere_player_count != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(conquere_player_count, b);
 		}
 		uint left_length = a.left_length;
 		if (left_length != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(left_length, b);
 		}
 		uint speed = a.speed;
 		if (speed != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(speed, b);
 		}
 		uint total_length = a.total_length;
 		if (total_length != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(total_length, b);
 		}
 	}
@@ -718,49 +718,49 @@ public sealed partial class sanguoSerializer : TypeModel
 		uint building_id = a.building_id;
 		if (building_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(1, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(1, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(building_id, b);
 		}
 		uint building_state = a.building_state;
 		if (building_state != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(2, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(2, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(building_state, b);
 		}
 		uint building_state_left_time = a.building_state_left_time;
 		if (building_state_left_time != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(3, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(3, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(building_state_left_time, b);
 		}
 		uint room_id_a = a.room_id_a;
 		if (room_id_a != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(4, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(4, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(room_id_a, b);
 		}
 		uint player_count_a = a.player_count_a;
 		if (player_count_a != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(5, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(5, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(player_count_a, b);
 		}
 		uint room_id_b = a.room_id_b;
 		if (room_id_b != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(6, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(6, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(room_id_b, b);
 		}
 		uint player_count_b = a.player_count_b;
 		if (player_count_b != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(7, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(7, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(player_count_b, b);
 		}
 		uint owner_room_id = a.owner_room_id;
 		if (owner_room_id != 0U)
 		{
-			ProtoWriter.WriteFieldHeader(8, WireType.Varint, b);
+			ProtoWriter.WriteFieldHeader(8, WireType.Variant, b);
 			ProtoWriter.WriteUInt32(owner_room_id, b);
 		}
 		sanguoprotocol.GlobalWarBuildingConquereState conquere_info = a.conquere_info;

@@ -23,28 +23,28 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		// bytes.
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.player_id_B;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.winner_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.left_time;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
@@ -151,28 +151,28 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		var hasValue = instance.cmd_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.cmd_type;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.building_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.send_time;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
@@ -287,7 +287,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		uint hasValue = instance.cur_building_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
@@ -310,7 +310,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		hasValue = instance.room_title;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
@@ -522,10 +522,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		// Unlike the other messages, every uint here is written even when zero, so rank 0 goes out
 		// as 0x08 0x00 and a reader sees it as present.
 		uint getValue = instance.rank;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue, writer);
 		uint getValue2 = instance.player_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue2, writer);
 		global::System.String getValue3 = instance.player_name;
 		if (getValue3 != null&& true)
@@ -535,16 +535,16 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		}
 
 		uint getValue4 = instance.server_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue4, writer);
 		uint getValue5 = instance.round_win;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue5, writer);
 		uint getValue6 = instance.round_contribution;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue6, writer);
 		uint getValue7 = instance.room_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue7, writer);
 	}
 
@@ -645,7 +645,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		// player_id is always written, even when zero. The score list after it follows the
 		// null-skipping rule.
 		uint getValue = instance.player_id;
-		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+		global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 		global::ProtoBuf.ProtoWriter.WriteUInt32(getValue, writer);
 		global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerScore> getValue2 = instance.PlayerScores;
 		if (getValue2 != null)
@@ -738,14 +738,14 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		uint hasValue = instance.building_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.act_type;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
@@ -757,7 +757,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 				global::System.UInt32 obj = (global::System.UInt32)getValue[i3];
 				// path_nodes are written unpacked, with one varint header per value. Three nodes
 				// therefore produce three 0x18 headers, each followed by its value.
-				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, writer);
+				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);
 				global::ProtoBuf.ProtoWriter.WriteUInt32(obj, writer);
 			}
 		}
@@ -765,21 +765,21 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		hasValue = instance.player_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.room_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 
 		hasValue = instance.server_id;
 		if (hasValue != default(uint))
 		{
-			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, writer);
+			global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteUInt32(hasValue, writer);
 		}
 

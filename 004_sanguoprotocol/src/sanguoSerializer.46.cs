@@ -21,42 +21,42 @@ public sealed partial class sanguoSerializer : TypeModel
     // nothing.
     if (val != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
     }
     else { }
     var val2 = obj.battleType;
     if (val2 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
     }
     else { }
     var val3 = obj.time;
     if (val3 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
     }
     else { }
     var val4 = obj.playerDmgs;
     if (val4 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
     }
     else { }
     var val5 = obj.chengfangDmgs;
     if (val5 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
     }
     else { }
     var val6 = obj.zhangong;
     if (val6 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
     }
     else { }
@@ -201,14 +201,14 @@ public sealed partial class sanguoSerializer : TypeModel
     var val = obj.attackerFaction;
     if (val != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
     }
     else { }
     var val2 = obj.attackerCity;
     if (val2 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
     }
     else { }
@@ -249,21 +249,21 @@ public sealed partial class sanguoSerializer : TypeModel
     var val = obj.cityId;
     if (val != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
     }
     else { }
     var val2 = obj.cityFromFaction;
     if (val2 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val2, dest);
     }
     else { }
     var val3 = obj.cityToFaction;
     if (val3 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
     }
     else { }
@@ -392,7 +392,7 @@ public sealed partial class sanguoSerializer : TypeModel
     var val = obj.playerID;
     if (val != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val, dest);
     }
     else { }
@@ -408,42 +408,42 @@ public sealed partial class sanguoSerializer : TypeModel
     var val3 = obj.faction;
     if (val3 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val3, dest);
     }
     else { }
     var val4 = obj.zhanli;
     if (val4 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val4, dest);
     }
     else { }
     var val5 = obj.zhangong;
     if (val5 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val5, dest);
     }
     else { }
     var val6 = obj.bingli;
     if (val6 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val6, dest);
     }
     else { }
     var val7 = obj.city;
     if (val7 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(7, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val7, dest);
     }
     else { }
     var val8 = obj.autoBuyBingliCnt;
     if (val8 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val8, dest);
     }
     else { }
@@ -455,7 +455,7 @@ public sealed partial class sanguoSerializer : TypeModel
     {
       foreach (var item in val9)
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(9, global::ProtoBuf.WireType.Variant, dest);
         // A negative value written through WriteInt32 as a varint takes ten bytes, while small
         // non-negative values take one.
         global::ProtoBuf.ProtoWriter.WriteInt32(item, dest);
@@ -466,42 +466,42 @@ public sealed partial class sanguoSerializer : TypeModel
     {
       foreach (var item in val10)
       {
-        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Varint, dest);
+        global::ProtoBuf.ProtoWriter.WriteFieldHeader(10, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(item, dest);
       }
     }
     var val11 = obj.equipQixie;
     if (val11 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(11, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val11, dest);
     }
     else { }
     var val12 = obj.buyResCnt;
     if (val12 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val12, dest);
     }
     else { }
     var val13 = obj.ba_level;
     if (val13 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(13, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val13, dest);
     }
     else { }
     var val14 = obj.ba_rank;
     if (val14 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(14, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val14, dest);
     }
     else { }
     var val15 = obj.voteTarget;
     if (val15 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val15, dest);
     }
     else { }
@@ -510,28 +510,28 @@ public sealed partial class sanguoSerializer : TypeModel
     var val16 = obj.impeachTarget;
     if (val16 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(16, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val16, dest);
     }
     else { }
     var val17 = obj.joinShanzeiCity;
     if (val17 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val17, dest);
     }
     else { }
     var val18 = obj.electMoney;
     if (val18 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(18, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val18, dest);
     }
     else { }
     var val19 = obj.prestige;
     if (val19 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(19, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val19, dest);
     }
     else { }
@@ -540,7 +540,7 @@ public sealed partial class sanguoSerializer : TypeModel
     var val20 = obj.isJoinedShanzei;
     if (val20 != default(bool))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(20, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteBoolean(val20, dest);
     }
     else { }
@@ -554,35 +554,35 @@ public sealed partial class sanguoSerializer : TypeModel
     var val22 = obj.impeachDate;
     if (val22 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(22, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val22, dest);
     }
     else { }
     var val23 = obj.serverID;
     if (val23 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(23, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val23, dest);
     }
     else { }
     var val24 = obj.followKingWillCount;
     if (val24 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(24, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val24, dest);
     }
     else { }
     var val25 = obj.shanzeiJoinBookFaction;
     if (val25 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(25, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val25, dest);
     }
     else { }
     var val26 = obj.shanzeiTreasureId;
     if (val26 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(26, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val26, dest);
     }
     else { }
@@ -592,7 +592,7 @@ public sealed partial class sanguoSerializer : TypeModel
     var val27 = obj.resourceSource;
     if (val27 != default(int))
     {
-      global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Varint, dest);
+      global::ProtoBuf.ProtoWriter.WriteFieldHeader(27, global::ProtoBuf.WireType.Variant, dest);
       global::ProtoBuf.ProtoWriter.WriteInt32(val27, dest);
     }
     else { }

@@ -17,7 +17,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			int __val = obj.nCsvId;
 			// Zero is not written. A reader leaves the field at its default, so zero and absent
 			// are indistinguishable on the wire.
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			float __val = obj.fPosX;
@@ -63,7 +63,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		SubItemToken expected;
 		{
 			int __val = obj.iTroopIndex;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			var tmp = obj.abstractTroop;
@@ -108,12 +108,12 @@ public sealed partial class sanguoSerializer : TypeModel
 		if(obj.GetType() != typeof (sanguoprotocol.CSLoadBattleTroop)) TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.CSLoadBattleTroop), obj.GetType());
 		{
 			int __val = obj.iBattleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			// Written unpacked, one header per value. A null list and an empty list both write
 			// nothing, and a reader leaves the list null when it started null.
-			var arr = obj.iTroopIndex;	if(arr!=null) { foreach (int __val in arr) {ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest);} }
+			var arr = obj.iTroopIndex;	if(arr!=null) { foreach (int __val in arr) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest);} }
 		}
 	}
 	private static sanguoprotocol.CSLoadBattleTroop Read(sanguoprotocol.CSLoadBattleTroop obj, ProtoReader source)
@@ -127,7 +127,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			// value) is read while the next header repeats the same field number. A packed block
 			// (WireType.String) holds varints up to its length prefix.
 			if(source.WireType != WireType.String) { int field = source.FieldNumber; do {val.Add(source.ReadInt32()); } while ( source.TryReadFieldHeader(field)); }
-			else { var tk = ProtoReader.StartSubItem(source); while(ProtoReader.HasSubValue(WireType.Varint, source)) { val.Add(source.ReadInt32());} ProtoReader.EndSubItem(tk, source); }
+			else { var tk = ProtoReader.StartSubItem(source); while(ProtoReader.HasSubValue(WireType.Variant, source)) { val.Add(source.ReadInt32());} ProtoReader.EndSubItem(tk, source); }
 			// Assignment is needed only when a new list was created here. An existing list was
 			// filled in place.
 			if((object)orig != (object)val) {tmp.iTroopIndex = val;} } break;
@@ -145,7 +145,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		if(obj.GetType() != typeof (sanguoprotocol.CSCopyBattleTroop)) TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.CSCopyBattleTroop), obj.GetType());
 		{
 			int __val = obj.dstBattleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 	}
 	private static sanguoprotocol.CSCopyBattleTroop Read(sanguoprotocol.CSCopyBattleTroop obj, ProtoReader source)
@@ -167,11 +167,11 @@ public sealed partial class sanguoSerializer : TypeModel
 		SubItemToken expected;
 		{
 			int __val = obj.battleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			int __val = obj.troopIndex;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			// Each warrior is its own length-prefixed field 3 record. A null list writes nothing.
@@ -184,7 +184,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		}
 		{
 			int __val = obj.jianghunIndex;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(4, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			var arr = obj.troopEquip;	if(arr!=null) { foreach (sanguoprotocol.TroopEquip __val in arr) {
@@ -225,10 +225,10 @@ public sealed partial class sanguoSerializer : TypeModel
 		if(obj.GetType() != typeof (sanguoprotocol.CSChangeBattleTroopOrder)) TypeModel.ThrowUnexpectedSubtype(typeof (sanguoprotocol.CSChangeBattleTroopOrder), obj.GetType());
 		{
 			int __val = obj.iBattleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
-			var arr = obj.iOrder;	if(arr!=null) { foreach (int __val in arr) {ProtoWriter.WriteFieldHeader(2, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest);} }
+			var arr = obj.iOrder;	if(arr!=null) { foreach (int __val in arr) {ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest);} }
 		}
 	}
 	private static sanguoprotocol.CSChangeBattleTroopOrder Read(sanguoprotocol.CSChangeBattleTroopOrder obj, ProtoReader source)
@@ -238,7 +238,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			case 2: if(obj==null){obj = new sanguoprotocol.CSChangeBattleTroopOrder();ProtoReader.NoteObject(obj, source);} {var tmp = obj; var val = obj.iOrder; var orig = val; if(val == null) {val = new List<int>();}
 			// Packed and unpacked input are both read, as in CSLoadBattleTroop.
 			if(source.WireType != WireType.String) { int field = source.FieldNumber; do {val.Add(source.ReadInt32()); } while ( source.TryReadFieldHeader(field)); }
-			else { var tk = ProtoReader.StartSubItem(source); while(ProtoReader.HasSubValue(WireType.Varint, source)) { val.Add(source.ReadInt32());} ProtoReader.EndSubItem(tk, source); }
+			else { var tk = ProtoReader.StartSubItem(source); while(ProtoReader.HasSubValue(WireType.Variant, source)) { val.Add(source.ReadInt32());} ProtoReader.EndSubItem(tk, source); }
 			if((object)orig != (object)val) {tmp.iOrder = val;} } break;
 			default: if(obj==null){obj = new sanguoprotocol.CSChangeBattleTroopOrder();ProtoReader.NoteObject(obj, source);} source.SkipField(); break;
 		}
@@ -255,7 +255,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		SubItemToken expected;
 		{
 			int __val = obj.iBattleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			var arr = obj.troopData;	if(arr!=null) { foreach (sanguoprotocol.TroopData __val in arr) {
@@ -290,7 +290,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		SubItemToken expected;
 		{
 			int __val = obj.dstBattleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			var arr = obj.troopData;	if(arr!=null) { foreach (sanguoprotocol.TroopData __val in arr) {
@@ -323,7 +323,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		SubItemToken expected;
 		{
 			int __val = obj.battleType;
-			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Varint, dest); ProtoWriter.WriteInt32(__val, dest); }
+			if (__val != default(int)) { ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest); ProtoWriter.WriteInt32(__val, dest); }
 		}
 		{
 			var tmp = obj.troopData;

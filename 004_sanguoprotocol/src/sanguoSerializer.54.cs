@@ -26,7 +26,7 @@ public sealed partial class sanguoSerializer : TypeModel
     // field as 0 anyway.
     if(zhanli != 0)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt32(zhanli, writer);
     }
     else
@@ -36,7 +36,7 @@ public sealed partial class sanguoSerializer : TypeModel
     totalWin = obj.iTotalWin;
     if(totalWin != 0)
     {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(totalWin, writer);
     }
     else
@@ -46,7 +46,7 @@ public sealed partial class sanguoSerializer : TypeModel
     totalFail = obj.iTotalFail;
     if(totalFail != 0)
     {
-      ProtoWriter.WriteFieldHeader(3, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
       ProtoWriter.WriteInt32(totalFail, writer);
     }
     else
@@ -68,7 +68,7 @@ public sealed partial class sanguoSerializer : TypeModel
     playerId = obj.iPlayerId;
     if(playerId != 0)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteInt32(playerId, writer);
     }
     else
@@ -78,7 +78,7 @@ public sealed partial class sanguoSerializer : TypeModel
     avatarId = obj.iAvatarID;
     if(avatarId != 0)
     {
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
       ProtoWriter.WriteInt32(avatarId, writer);
     }
     else
@@ -88,7 +88,7 @@ public sealed partial class sanguoSerializer : TypeModel
     regionId = obj.iRegionId;
     if(regionId != 0)
     {
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
       ProtoWriter.WriteInt32(regionId, writer);
     }
     else
@@ -98,7 +98,7 @@ public sealed partial class sanguoSerializer : TypeModel
     cliServerId = obj.iCliServerid;
     if(cliServerId != 0)
     {
-      ProtoWriter.WriteFieldHeader(8, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(8, WireType.Variant, writer);
       ProtoWriter.WriteInt32(cliServerId, writer);
     }
     else
@@ -123,7 +123,7 @@ public sealed partial class sanguoSerializer : TypeModel
           item = enumerator.Current;
           // WriteInt32 on a negative value emits a ten-byte varint, because the sign is extended
           // to 64 bits. That matches how protobuf int32 encodes negatives.
-          ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
           ProtoWriter.WriteInt32(item, writer);
         }
       }
@@ -139,7 +139,7 @@ public sealed partial class sanguoSerializer : TypeModel
     state = obj.iState;
     if(state != 0)
     {
-      ProtoWriter.WriteFieldHeader(11, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(11, WireType.Variant, writer);
       ProtoWriter.WriteInt32(state, writer);
     }
     else
@@ -149,7 +149,7 @@ public sealed partial class sanguoSerializer : TypeModel
     serverId = obj.iServerId;
     if(serverId != 0)
     {
-      ProtoWriter.WriteFieldHeader(12, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(12, WireType.Variant, writer);
       ProtoWriter.WriteInt32(serverId, writer);
     }
     else
@@ -166,7 +166,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
           int item;
           item = enumerator.Current;
-          ProtoWriter.WriteFieldHeader(13, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(13, WireType.Variant, writer);
           ProtoWriter.WriteInt32(item, writer);
         }
       }
@@ -189,7 +189,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
           int item;
           item = enumerator.Current;
-          ProtoWriter.WriteFieldHeader(14, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(14, WireType.Variant, writer);
           ProtoWriter.WriteInt32(item, writer);
         }
       }
@@ -236,7 +236,7 @@ public sealed partial class sanguoSerializer : TypeModel
     seasonId = obj.iSeasonId;
     if(seasonId != 0)
     {
-      ProtoWriter.WriteFieldHeader(16, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(16, WireType.Variant, writer);
       ProtoWriter.WriteInt32(seasonId, writer);
     }
     else
@@ -246,7 +246,7 @@ public sealed partial class sanguoSerializer : TypeModel
     challCount = obj.iChallCount;
     if(challCount != 0)
     {
-      ProtoWriter.WriteFieldHeader(17, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(17, WireType.Variant, writer);
       ProtoWriter.WriteInt32(challCount, writer);
     }
     else
@@ -256,7 +256,7 @@ public sealed partial class sanguoSerializer : TypeModel
     vip = obj.iVip;
     if(vip != 0)
     {
-      ProtoWriter.WriteFieldHeader(18, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(18, WireType.Variant, writer);
       ProtoWriter.WriteInt32(vip, writer);
     }
     else
@@ -273,7 +273,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
           int item;
           item = enumerator.Current;
-          ProtoWriter.WriteFieldHeader(19, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(19, WireType.Variant, writer);
           ProtoWriter.WriteInt32(item, writer);
         }
       }
@@ -296,7 +296,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
           int item;
           item = enumerator.Current;
-          ProtoWriter.WriteFieldHeader(20, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(20, WireType.Variant, writer);
           ProtoWriter.WriteInt32(item, writer);
         }
       }
@@ -319,7 +319,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
           int item;
           item = enumerator.Current;
-          ProtoWriter.WriteFieldHeader(21, WireType.Varint, writer);
+          ProtoWriter.WriteFieldHeader(21, WireType.Variant, writer);
           ProtoWriter.WriteInt32(item, writer);
         }
       }
@@ -336,7 +336,7 @@ public sealed partial class sanguoSerializer : TypeModel
     rewarded = obj.bRewarded;
     if(rewarded)
     {
-      ProtoWriter.WriteFieldHeader(22, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(22, WireType.Variant, writer);
       ProtoWriter.WriteBoolean(rewarded, writer);
     }
     else
@@ -348,7 +348,7 @@ public sealed partial class sanguoSerializer : TypeModel
     playerStateEndTime = obj.iPlayerStateEndTime;
     if(playerStateEndTime != 0u)
     {
-      ProtoWriter.WriteFieldHeader(23, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(23, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(playerStateEndTime, writer);
     }
     else
@@ -358,7 +358,7 @@ public sealed partial class sanguoSerializer : TypeModel
     head = obj.iHead;
     if(head != 0)
     {
-      ProtoWriter.WriteFieldHeader(24, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(24, WireType.Variant, writer);
       ProtoWriter.WriteInt32(head, writer);
     }
     else
@@ -368,7 +368,7 @@ public sealed partial class sanguoSerializer : TypeModel
     continueWin = obj.iContinueWin;
     if(continueWin != 0)
     {
-      ProtoWriter.WriteFieldHeader(25, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(25, WireType.Variant, writer);
       ProtoWriter.WriteInt32(continueWin, writer);
     }
     else
@@ -378,7 +378,7 @@ public sealed partial class sanguoSerializer : TypeModel
     continueWinCount = obj.iContinueWinCount;
     if(continueWinCount != 0)
     {
-      ProtoWriter.WriteFieldHeader(26, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(26, WireType.Variant, writer);
       ProtoWriter.WriteInt32(continueWinCount, writer);
     }
     else
@@ -572,7 +572,7 @@ public sealed partial class sanguoSerializer : TypeModel
                                                 // sub-item's length is used up. An empty packed
                                                 // block adds nothing but still leaves a non-null
                                                 // list behind.
-                                                while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                                while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                                   values.Add(reader.ReadInt32());
                                                 ProtoReader.EndSubItem(token, reader);
                                               }
@@ -610,7 +610,7 @@ public sealed partial class sanguoSerializer : TypeModel
                                             {
                                               SubItemToken token;
                                               token = ProtoReader.StartSubItem(reader);
-                                              while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                              while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                                 values.Add(reader.ReadInt32());
                                               ProtoReader.EndSubItem(token, reader);
                                             }
@@ -644,7 +644,7 @@ public sealed partial class sanguoSerializer : TypeModel
                                           {
                                             SubItemToken token;
                                             token = ProtoReader.StartSubItem(reader);
-                                            while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                            while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                               values.Add(reader.ReadInt32());
                                             ProtoReader.EndSubItem(token, reader);
                                           }
@@ -738,7 +738,7 @@ public sealed partial class sanguoSerializer : TypeModel
                                 {
                                   SubItemToken token;
                                   token = ProtoReader.StartSubItem(reader);
-                                  while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                  while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                     values.Add(reader.ReadInt32());
                                   ProtoReader.EndSubItem(token, reader);
                                 }
@@ -772,7 +772,7 @@ public sealed partial class sanguoSerializer : TypeModel
                               {
                                 SubItemToken token;
                                 token = ProtoReader.StartSubItem(reader);
-                                while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                                while (ProtoReader.HasSubValue(WireType.Variant, reader))
                                   values.Add(reader.ReadInt32());
                                 ProtoReader.EndSubItem(token, reader);
                               }
@@ -820,7 +820,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         {
                           SubItemToken token;
                           token = ProtoReader.StartSubItem(reader);
-                          while (ProtoReader.HasSubValue(WireType.Varint, reader))
+                          while (ProtoReader.HasSubValue(WireType.Variant, reader))
                             values.Add(reader.ReadInt32());
                           ProtoReader.EndSubItem(token, reader);
                         }
@@ -916,7 +916,7 @@ public sealed partial class sanguoSerializer : TypeModel
     roomId = obj.iRoomId;
     if(roomId != 0L)
     {
-      ProtoWriter.WriteFieldHeader(1, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
       ProtoWriter.WriteInt64(roomId, writer);
     }
     else
@@ -926,7 +926,7 @@ public sealed partial class sanguoSerializer : TypeModel
     masterServer = obj.iMasterServer;
     if(masterServer != 0)
     {
-      ProtoWriter.WriteFieldHeader(2, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
       ProtoWriter.WriteInt32(masterServer, writer);
     }
     else
@@ -967,7 +967,7 @@ public sealed partial class sanguoSerializer : TypeModel
     roomState = obj.iRoomState;
     if(roomState != 0)
     {
-      ProtoWriter.WriteFieldHeader(5, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
       ProtoWriter.WriteInt32(roomState, writer);
     }
     else
@@ -979,7 +979,7 @@ public sealed partial class sanguoSerializer : TypeModel
     stateEndTime = obj.iStateEndTime;
     if(stateEndTime != 0u)
     {
-      ProtoWriter.WriteFieldHeader(6, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
       ProtoWriter.WriteUInt32(stateEndTime, writer);
     }
     else
@@ -989,7 +989,7 @@ public sealed partial class sanguoSerializer : TypeModel
     fromWin = obj.bFromWin;
     if(fromWin)
     {
-      ProtoWriter.WriteFieldHeader(7, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(7, WireType.Variant, writer);
       ProtoWriter.WriteBoolean(fromWin, writer);
     }
     else
@@ -1015,7 +1015,7 @@ public sealed partial class sanguoSerializer : TypeModel
     randomSeed = obj.iRandomSeed;
     if(randomSeed != 0)
     {
-      ProtoWriter.WriteFieldHeader(9, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
       ProtoWriter.WriteInt32(randomSeed, writer);
     }
     else
@@ -1025,7 +1025,7 @@ public sealed partial class sanguoSerializer : TypeModel
     buzhenFinish = obj.iBuzhenFinish;
     if(buzhenFinish != 0)
     {
-      ProtoWriter.WriteFieldHeader(10, WireType.Varint, writer);
+      ProtoWriter.WriteFieldHeader(10, WireType.Variant, writer);
       ProtoWriter.WriteInt32(buzhenFinish, writer);
     }
     else

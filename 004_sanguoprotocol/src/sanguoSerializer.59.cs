@@ -388,9 +388,9 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
             return Read((sanguoprotocol.GMPlayerDiamondQueryResult)value, source);
         case 181:
             return Read((sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult)value, source);
-        // Keys 180 to 182 nest three levels deep, each level under its own key.
+        // Key 182 is the EPlayerAssetType enum, read through _182.
         case 182:
-            return Read((sanguoprotocol.GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult.GMOneDimondAssetInfo)value, source);
+            return _182(value, source);
         case 183:
             return Read((sanguoprotocol.GMPlayerAssetQuery)value, source);
         case 184:

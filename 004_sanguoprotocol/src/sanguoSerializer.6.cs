@@ -12,7 +12,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			// prototype is written even when it is 0, unlike the scalar fields of OneMagicWeapon,
 			// so a reader always sees field 1 and a zero value survives the round trip.
 			int tmp = value.prototype;
-			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+			ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 			ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 		}
 		{
@@ -136,14 +136,14 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		{
 			int tmp = value.guid;
 			if (tmp != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 			}
 		}
 		{
 			int tmp = value.csvID;
 			if (tmp != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 			}
 		}
@@ -153,7 +153,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				// Int lists are written unpacked, one Varint header per element; the reader
 				// accepts both this form and the packed form.
 				foreach (int tmp in list) {
-					ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.Variant, dest);
 					// WriteInt32 on a negative value emits a 10-byte varint, for example -1 takes
 					// 10 bytes, versus 1 byte for values 0 to 127.
 					ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
@@ -164,7 +164,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			System.Collections.Generic.List<int> list = value.ultraAttrs;
 			if (list != null) {
 				foreach (int tmp in list) {
-					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(4, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 				}
 			}
@@ -173,7 +173,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			System.Collections.Generic.List<int> list = value.ultraExps;
 			if (list != null) {
 				foreach (int tmp in list) {
-					ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Varint, dest);
+					ProtoBuf.ProtoWriter.WriteFieldHeader(5, ProtoBuf.WireType.Variant, dest);
 					ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 				}
 			}
@@ -181,14 +181,14 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		{
 			int tmp = value.formulaID;
 			if (tmp != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(6, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 			}
 		}
 		{
 			int tmp = value.enhanceLev;
 			if (tmp != 0) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(7, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
 			}
 		}
@@ -197,7 +197,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			// A locked value of false is never written, so on the wire false and absent look the
 			// same.
 			if (tmp != false) {
-				ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Varint, dest);
+				ProtoBuf.ProtoWriter.WriteFieldHeader(8, ProtoBuf.WireType.Variant, dest);
 				ProtoBuf.ProtoWriter.WriteBoolean(tmp, dest);
 			}
 		}
@@ -260,7 +260,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
 					// HasSubValue stops at the end of the packed block, so a zero-length packed
 					// block adds nothing but still leaves a new empty list assigned.
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) { list.Add(source.ReadInt32()); }
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { list.Add(source.ReadInt32()); }
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 				}
 				if (!ReferenceEquals(origList, list)) { obj.baseAttrs = list; }
@@ -278,7 +278,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				} else {
 					ProtoBuf.SubItemToken token;
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) { list.Add(source.ReadInt32()); }
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { list.Add(source.ReadInt32()); }
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 				}
 				if (!ReferenceEquals(origList, list)) { obj.ultraAttrs = list; }
@@ -296,7 +296,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				} else {
 					ProtoBuf.SubItemToken token;
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) { list.Add(source.ReadInt32()); }
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { list.Add(source.ReadInt32()); }
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 				}
 				if (!ReferenceEquals(origList, list)) { obj.ultraExps = list; }
@@ -467,7 +467,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				} else {
 					ProtoBuf.SubItemToken token;
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) { list.Add(source.ReadInt32()); }
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { list.Add(source.ReadInt32()); }
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 				}
 				if (!ReferenceEquals(origList, list)) { obj.arrStoneLevel = list; }
@@ -485,7 +485,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				} else {
 					ProtoBuf.SubItemToken token;
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) { list.Add(source.ReadInt32()); }
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { list.Add(source.ReadInt32()); }
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 				}
 				if (!ReferenceEquals(origList, list)) { obj.arrStoneStar = list; }
@@ -519,7 +519,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				} else {
 					ProtoBuf.SubItemToken token;
 					token = ProtoBuf.ProtoReader.StartSubItem(source);
-					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Varint, source)) { list.Add(source.ReadInt32()); }
+					while (ProtoBuf.ProtoReader.HasSubValue(ProtoBuf.WireType.Variant, source)) { list.Add(source.ReadInt32()); }
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
 				}
 				if (!ReferenceEquals(origList, list)) { obj.juexingTalent = list; }

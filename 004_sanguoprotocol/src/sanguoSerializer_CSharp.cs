@@ -265,7 +265,7 @@ public sealed partial class sanguoSerializer : TypeModel
                 Write((CSAdventureRequest)value, dest);
                 break;
             case 71:
-                Write((SCAdventureResult)value, dest);
+                Write((sanguoprotocol.SCAdventureResult)value, dest);
                 break;
             case 72:
                 Write((SCTimeAdventureInit)value, dest);
@@ -369,7 +369,7 @@ public sealed partial class sanguoSerializer : TypeModel
                 // Keys 327 to 385 cover the global war and room types, again 59 keys. Here too,
                 // the SC and SS notify types with matching endings each have separate keys. For
                 // example, SCGlobalWarNotifyStage is 362 and SSGlobalWarNotifyStage is 369.
-                Write((WarriorDesc)value, dest);
+                Write((sanguoprotocol.WarriorDesc)value, dest);
                 break;
             case 104:
                 Write((EquipGrowth)value, dest);

@@ -3,8 +3,6 @@ using ProtoBuf;
 using ProtoBuf.Meta;
 using System.Collections.Generic;
 
-namespace sanguoSerializer
-{
     public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -129,7 +127,7 @@ namespace sanguoSerializer
                             global::ProtoBuf.SubItemToken tmp = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Passing null forces a new OneCard for each element rather than
                             // merging into one that already exists.
-                            global::sanguoprotocol.OneCard item = global::sanguoSerializer.sanguoSerializer.Read((global::sanguoprotocol.OneCard)null, source);
+                            global::sanguoprotocol.OneCard item = global::sanguoSerializer.Read((global::sanguoprotocol.OneCard)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(tmp, source);
                             __pbn__source.Add(item);
                         } while (source.TryReadFieldHeader(__pbn__subLenSource));
@@ -210,7 +208,7 @@ namespace sanguoSerializer
                     // StartSubItem and EndSubItem wrap the nested write so its length prefix is
                     // filled in; they must stay paired.
                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(__pbn__avatarInfo, dest);
-                    global::sanguoSerializer.sanguoSerializer.Write(__pbn__avatarInfo, dest);
+                    global::sanguoSerializer.Write(__pbn__avatarInfo, dest);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
@@ -267,7 +265,7 @@ namespace sanguoSerializer
                         // it; only a non-null result replaces the property.
                         global::sanguoprotocol.SelfAvatar __pbn__avatarInfo = instance.avatarInfo;
                         global::ProtoBuf.SubItemToken tmp = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        global::sanguoprotocol.SelfAvatar avatarInfo_new = global::sanguoSerializer.sanguoSerializer.Read(__pbn__avatarInfo, source);
+                        global::sanguoprotocol.SelfAvatar avatarInfo_new = global::sanguoSerializer.Read(__pbn__avatarInfo, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(tmp, source);
                         if (avatarInfo_new != null)
                         {
@@ -308,7 +306,7 @@ namespace sanguoSerializer
                             global::sanguoprotocol.ArenaTotalRankData elem = en.Current;
                             {
                                 global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(elem, dest);
-                                global::sanguoSerializer.sanguoSerializer.Write(elem, dest);
+                                global::sanguoSerializer.Write(elem, dest);
                                 global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                             }
 
@@ -355,7 +353,7 @@ namespace sanguoSerializer
                             global::ProtoBuf.SubItemToken tmp = global::ProtoBuf.ProtoReader.StartSubItem(source);
                             // Every row is decoded into a fresh object, never merged into existing
                             // rows.
-                            global::sanguoprotocol.ArenaTotalRankData item = global::sanguoSerializer.sanguoSerializer.Read((global::sanguoprotocol.ArenaTotalRankData)null, source);
+                            global::sanguoprotocol.ArenaTotalRankData item = global::sanguoSerializer.Read((global::sanguoprotocol.ArenaTotalRankData)null, source);
                             global::ProtoBuf.ProtoReader.EndSubItem(tmp, source);
                             __pbn__source.Add(item);
                         } while (source.TryReadFieldHeader(__pbn__subLenSource));
@@ -438,7 +436,7 @@ namespace sanguoSerializer
                 {
                     global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(kTroopInfo, dest);
-                    global::sanguoSerializer.sanguoSerializer.Write(kTroopInfo, dest);
+                    global::sanguoSerializer.Write(kTroopInfo, dest);
                     global::ProtoBuf.ProtoWriter.EndSubItem(token, dest);
                 }
             }
@@ -482,7 +480,7 @@ namespace sanguoSerializer
                         if (instance == null) global::ProtoBuf.ProtoReader.NoteObject(instance = new global::sanguoprotocol.RuneLevelBattleInfo(), source);
                         global::sanguoprotocol.PVPRegister __pbn__kTroopInfo = instance.kTroopInfo;
                         global::ProtoBuf.SubItemToken tmp = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                        global::sanguoprotocol.PVPRegister kTroopInfo_new = global::sanguoSerializer.sanguoSerializer.Read(__pbn__kTroopInfo, source);
+                        global::sanguoprotocol.PVPRegister kTroopInfo_new = global::sanguoSerializer.Read(__pbn__kTroopInfo, source);
                         global::ProtoBuf.ProtoReader.EndSubItem(tmp, source);
                         if (kTroopInfo_new != null)
                         {
@@ -716,4 +714,3 @@ namespace sanguoSerializer
 
     }
 
-}

@@ -1,5 +1,4 @@
-namespace sanguoprotocol
-{
+using sanguoprotocol;
     public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
     {
         /// <summary>
@@ -663,4 +662,3 @@ namespace sanguoprotocol
             return obj;
         }
     }
-}

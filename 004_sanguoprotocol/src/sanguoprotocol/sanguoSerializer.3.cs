@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using sanguoprotocol;
-namespace sanguoprotocol
-{
 	public sealed partial class sanguoSerializer : TypeModel
 	{
 		/// <summary>
@@ -88,7 +86,7 @@ namespace sanguoprotocol
 					{
 						List<CCDailyEvent> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						CCDailyEvent item = sanguoSerializer.Read(null, reader);
+						CCDailyEvent item = sanguoSerializer.Read((CCDailyEvent)null, reader);
 						ProtoReader.EndSubItem(token, reader);
 						target.Add(item);
 					}
@@ -478,7 +476,7 @@ namespace sanguoprotocol
 					{
 						List<GuildMemberMsgNode> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						GuildMemberMsgNode item = sanguoSerializer.Read(null, reader);
+						GuildMemberMsgNode item = sanguoSerializer.Read((GuildMemberMsgNode)null, reader);
 						ProtoReader.EndSubItem(token, reader);
 						target.Add(item);
 					}
@@ -800,7 +798,7 @@ namespace sanguoprotocol
 					{
 						List<TrainingBookData> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
-						TrainingBookData item = sanguoSerializer.Read(null, reader);
+						TrainingBookData item = sanguoSerializer.Read((TrainingBookData)null, reader);
 						ProtoReader.EndSubItem(token, reader);
 						target.Add(item);
 					}
@@ -865,4 +863,3 @@ namespace sanguoprotocol
 			}
 		}
 	}
-}

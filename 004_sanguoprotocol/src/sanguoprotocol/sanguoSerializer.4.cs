@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 #pragma warning disable CS1591, CS0612, CS3021, IDE0079
-namespace sanguoprotocol {
+using sanguoprotocol;
   public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     /// <summary>
     /// Reads a DateRoom from the current message or sub-message. If a non-null instance is passed
@@ -33,7 +33,7 @@ namespace sanguoprotocol {
             // object instead of replacing it. For example, two field-2 blocks that set different
             // player fields produce one player holding both values.
             sanguoprotocol.GlobalPlayer val_kRed = instance.kRed;
-            val_kRed = sanguoprotocol.sanguoSerializer.Read(val_kRed, source);
+            val_kRed = sanguoSerializer.Read(val_kRed, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_kRed, source);
             // A null result leaves the existing kRed untouched, so a sub-message that fails to
             // produce an object never clears a value that was already there.
@@ -44,7 +44,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.DateRoom(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_kBlue = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.GlobalPlayer val_kBlue = instance.kBlue;
-            val_kBlue = sanguoprotocol.sanguoSerializer.Read(val_kBlue, source);
+            val_kBlue = sanguoSerializer.Read(val_kBlue, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_kBlue, source);
             if(val_kBlue!=null) instance.kBlue = val_kBlue;
             break;
@@ -66,7 +66,7 @@ namespace sanguoprotocol {
               global::ProtoBuf.SubItemToken token_kViewer = global::ProtoBuf.ProtoReader.StartSubItem(source);
               // Each element is read starting from null, so every entry on the wire becomes a
               // separate GlobalPlayer object.
-              tmp_kViewer.Add(sanguoprotocol.sanguoSerializer.Read((sanguoprotocol.GlobalPlayer)null, source));
+              tmp_kViewer.Add(sanguoSerializer.Read((sanguoprotocol.GlobalPlayer)null, source));
               global::ProtoBuf.ProtoReader.EndSubItem(token_kViewer, source);
             } while (source.TryReadFieldHeader(num));
             break;
@@ -75,7 +75,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.DateRoom(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_kBattleInfo = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.BattleInfo val_kBattleInfo = instance.kBattleInfo;
-            val_kBattleInfo = sanguoprotocol.sanguoSerializer.Read(val_kBattleInfo, source);
+            val_kBattleInfo = sanguoSerializer.Read(val_kBattleInfo, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_kBattleInfo, source);
             if(val_kBattleInfo!=null) instance.kBattleInfo = val_kBattleInfo;
             break;
@@ -102,7 +102,7 @@ namespace sanguoprotocol {
         // StartSubItem reserves the length prefix and EndSubItem fills it in, so the nested Write
         // between them must not write fields that belong to the parent message.
         global::ProtoBuf.SubItemToken token_kRoom = global::ProtoBuf.ProtoWriter.StartSubItem(tmp_kRoom, dest);
-        sanguoprotocol.sanguoSerializer.Write(tmp_kRoom, dest);
+        sanguoSerializer.Write(tmp_kRoom, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token_kRoom, dest);
       }
     }
@@ -121,7 +121,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.SCDateInfo(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_kRoom = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.DateRoom val_kRoom = instance.kRoom;
-            val_kRoom = sanguoprotocol.sanguoSerializer.Read(val_kRoom, source);
+            val_kRoom = sanguoSerializer.Read(val_kRoom, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_kRoom, source);
             if(val_kRoom!=null) instance.kRoom = val_kRoom;
             break;
@@ -143,7 +143,7 @@ namespace sanguoprotocol {
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, dest);
         global::ProtoBuf.SubItemToken token_kBattleData = global::ProtoBuf.ProtoWriter.StartSubItem(tmp_kBattleData, dest);
-        sanguoprotocol.sanguoSerializer.Write(tmp_kBattleData, dest);
+        sanguoSerializer.Write(tmp_kBattleData, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token_kBattleData, dest);
       }
       int val_iScore = instance.iScore;
@@ -184,7 +184,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.TopArenaRecord(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_kBattleData = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.BattleData val_kBattleData = instance.kBattleData;
-            val_kBattleData = sanguoprotocol.sanguoSerializer.Read(val_kBattleData, source);
+            val_kBattleData = sanguoSerializer.Read(val_kBattleData, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_kBattleData, source);
             if(val_kBattleData!=null) instance.kBattleData = val_kBattleData;
             break;
@@ -262,7 +262,7 @@ namespace sanguoprotocol {
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(8, global::ProtoBuf.WireType.String, dest);
         global::ProtoBuf.SubItemToken token_avatarInfo = global::ProtoBuf.ProtoWriter.StartSubItem(tmp_avatarInfo, dest);
-        sanguoprotocol.sanguoSerializer.Write(tmp_avatarInfo, dest);
+        sanguoSerializer.Write(tmp_avatarInfo, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token_avatarInfo, dest);
       }
     }
@@ -319,7 +319,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.TopArenaPlayer(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_avatarInfo = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.SelfAvatar val_avatarInfo = instance.avatarInfo;
-            val_avatarInfo = sanguoprotocol.sanguoSerializer.Read(val_avatarInfo, source);
+            val_avatarInfo = sanguoSerializer.Read(val_avatarInfo, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_avatarInfo, source);
             if(val_avatarInfo!=null) instance.avatarInfo = val_avatarInfo;
             break;
@@ -409,7 +409,7 @@ namespace sanguoprotocol {
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(12, global::ProtoBuf.WireType.String, dest);
         global::ProtoBuf.SubItemToken token_kBattleAbstract = global::ProtoBuf.ProtoWriter.StartSubItem(tmp_kBattleAbstract, dest);
-        sanguoprotocol.sanguoSerializer.Write(tmp_kBattleAbstract, dest);
+        sanguoSerializer.Write(tmp_kBattleAbstract, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token_kBattleAbstract, dest);
       }
       int val_iMyScore = instance.iMyScore;
@@ -436,7 +436,7 @@ namespace sanguoprotocol {
           ProtoBuf.ProtoWriter.WriteFieldHeader(15, global::ProtoBuf.WireType.String, dest);
           global::ProtoBuf.SubItemToken token_kTopArenaRecord = global::ProtoBuf.ProtoWriter.StartSubItem(obj, dest);
           // The list must not hold null entries: the record writer calls GetType() on each one.
-          sanguoprotocol.sanguoSerializer.Write(obj, dest);
+          sanguoSerializer.Write(obj, dest);
           global::ProtoBuf.ProtoWriter.EndSubItem(token_kTopArenaRecord, dest);
         }
       }
@@ -451,7 +451,7 @@ namespace sanguoprotocol {
       {
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(17, global::ProtoBuf.WireType.String, dest);
         global::ProtoBuf.SubItemToken token_avatarInfo = global::ProtoBuf.ProtoWriter.StartSubItem(tmp_avatarInfo, dest);
-        sanguoprotocol.sanguoSerializer.Write(tmp_avatarInfo, dest);
+        sanguoSerializer.Write(tmp_avatarInfo, dest);
         global::ProtoBuf.ProtoWriter.EndSubItem(token_avatarInfo, dest);
       }
       int val_iTargetScore = instance.iTargetScore;
@@ -547,7 +547,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.SCTopArena(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_kBattleAbstract = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.BattleAbstract val_kBattleAbstract = instance.kBattleAbstract;
-            val_kBattleAbstract = sanguoprotocol.sanguoSerializer.Read(val_kBattleAbstract, source);
+            val_kBattleAbstract = sanguoSerializer.Read(val_kBattleAbstract, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_kBattleAbstract, source);
             if(val_kBattleAbstract!=null) instance.kBattleAbstract = val_kBattleAbstract;
             break;
@@ -571,7 +571,7 @@ namespace sanguoprotocol {
             do
             {
               global::ProtoBuf.SubItemToken token_kTopArenaRecord = global::ProtoBuf.ProtoReader.StartSubItem(source);
-              tmp_kTopArenaRecord.Add(sanguoprotocol.sanguoSerializer.Read((sanguoprotocol.TopArenaRecord)null, source));
+              tmp_kTopArenaRecord.Add(sanguoSerializer.Read((sanguoprotocol.TopArenaRecord)null, source));
               global::ProtoBuf.ProtoReader.EndSubItem(token_kTopArenaRecord, source);
             } while (source.TryReadFieldHeader(num));
             break;
@@ -585,7 +585,7 @@ namespace sanguoprotocol {
           { if(instance==null){instance = new sanguoprotocol.SCTopArena(); global::ProtoBuf.ProtoReader.NoteObject(instance, source);}
             global::ProtoBuf.SubItemToken token_avatarInfo = global::ProtoBuf.ProtoReader.StartSubItem(source);
             sanguoprotocol.SelfAvatar val_avatarInfo = instance.avatarInfo;
-            val_avatarInfo = sanguoprotocol.sanguoSerializer.Read(val_avatarInfo, source);
+            val_avatarInfo = sanguoSerializer.Read(val_avatarInfo, source);
             global::ProtoBuf.ProtoReader.EndSubItem(token_avatarInfo, source);
             if(val_avatarInfo!=null) instance.avatarInfo = val_avatarInfo;
             break;
@@ -613,6 +613,5 @@ namespace sanguoprotocol {
     }
   }
 
-}
 
 #pragma warning restore CS1591, CS0612, CS3021, IDE0079

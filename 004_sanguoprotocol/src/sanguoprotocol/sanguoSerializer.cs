@@ -3,8 +3,7 @@ using System.Collections.Generic;
 using ProtoBuf;
 using ProtoBuf.Meta;
 
-namespace sanguoprotocol
-{
+using sanguoprotocol;
 	public sealed partial class sanguoSerializer : TypeModel
 	{
 		/// <summary>
@@ -267,7 +266,7 @@ namespace sanguoprotocol
 								SubItemToken token = ProtoReader.StartSubItem(source);
 								// Passing null makes the nested reader build a fresh node for each
 								// entry.
-								__fieldDataList.Add(Read(null, source));
+								__fieldDataList.Add(Read((sanguoprotocol.CardTransferBloodRankingNode)null, source));
 								ProtoReader.EndSubItem(token, source);
 							} while (source.TryReadFieldHeader(field));
 							// The member is assigned only when a new list was created; an existing
@@ -689,7 +688,7 @@ namespace sanguoprotocol
 							do
 							{
 								SubItemToken token = ProtoReader.StartSubItem(source);
-								__fieldDataList.Add(Read(null, source));
+								__fieldDataList.Add(Read((sanguoprotocol.CardTransferBloodNode)null, source));
 								ProtoReader.EndSubItem(token, source);
 							} while (source.TryReadFieldHeader(field));
 							List<sanguoprotocol.CardTransferBloodNode> newValue = __originalList == __fieldDataList ? null : __fieldDataList;
@@ -899,7 +898,7 @@ namespace sanguoprotocol
 							do
 							{
 								SubItemToken token = ProtoReader.StartSubItem(source);
-								__fieldDataList.Add(Read(null, source));
+								__fieldDataList.Add(Read((sanguoprotocol.RepeatChallengeResult)null, source));
 								ProtoReader.EndSubItem(token, source);
 							} while (source.TryReadFieldHeader(field));
 							List<sanguoprotocol.RepeatChallengeResult> newValue = __originalList == __fieldDataList ? null : __fieldDataList;
@@ -952,4 +951,3 @@ namespace sanguoprotocol
 			}
 		}
 	}
-}

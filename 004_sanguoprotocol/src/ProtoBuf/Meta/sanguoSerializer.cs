@@ -1,5 +1,5 @@
 using System;
-namespace ProtoBuf.Meta {
+using ProtoBuf.Meta;
     using ProtoBuf;
     using ProtoBuf.Serializers;
     public sealed partial class sanguoSerializer : TypeModel
@@ -960,4 +960,3 @@ namespace ProtoBuf.Meta {
             return obj;
         }
     }
-}

@@ -70,7 +70,7 @@ public class AssetBundleResource
         var hd = new HttpDownloader();
         using(hd)
         {
-            if (UabManager.UabMode == UabModeType.ClientDownload)
+            if (UabManager.UabMode == UabModeType.RemoteUab)
             {
 				// Download mode appends the version as a query string, so a new version gives a
 				// new URL.

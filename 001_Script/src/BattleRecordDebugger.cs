@@ -156,7 +156,7 @@ public class BattleRecordDebugger : MonoBehaviour
 
             }
             // Copy CSV
-            string strRootPath = Path.GetFullPath("..");
+            string strRootPath = System.IO.Path.GetFullPath("..");
             // These tables are copied from the client tree beside the working directory,
             // overwriting earlier copies in the case.
             List<string> kDataFiles = new List<string>();
@@ -243,7 +243,7 @@ public class BattleRecordDebugger : MonoBehaviour
             Debug.LogError("Record id should not be 0");
             return;
         }
-        string strSTPath = Path.GetFullPath("..") + "\\Bin\\ST\\";
+        string strSTPath = System.IO.Path.GetFullPath("..") + "\\Bin\\ST\\";
         string url = m_URLDict[m_UrlRegion];
         StartCoroutine(RequestDisplayBattleFromBattleCenter(url, m_RecordId, m_FromDefenceView, strSTPath));
     }
@@ -255,7 +255,7 @@ public class BattleRecordDebugger : MonoBehaviour
     public void OnGenerateBTGo()
     {
         string url = m_URLDict[m_UrlRegion];
-        string strBTPath = Path.GetFullPath("..") + "\\Bin\\BT\\";
+        string strBTPath = System.IO.Path.GetFullPath("..") + "\\Bin\\BT\\";
         string btFile = strBTPath + "BackTest.txt";
         FileStream fs = new FileStream(btFile, FileMode.Open, FileAccess.Read);
         StreamReader sr = new StreamReader(fs, System.Text.Encoding.Default);

@@ -179,7 +179,7 @@ public class BattleStateFighting : FSMState
             }
             // The file is overwritten each time a battle ends; only the most recent battle's
             // report is kept.
-            using (StreamWriter writer = new StreamWriter(Path.Combine(Application.persistentDataPath, "verify.txt")))
+            using (StreamWriter writer = new StreamWriter(System.IO.Path.Combine(Application.persistentDataPath, "verify.txt")))
             {
                 int nVerifyFrameCount = LogicDllInterface.GetVerifyFrameCount();
                 int nSrcID = -1;
@@ -1169,7 +1169,7 @@ public class BattleStateFighting : FSMState
         }
 
         WarriorDesc desc = new WarriorDesc(milityType, golem.strModel, string.Empty, hp, pos, 0, golemID, 0, 0.0f, 0, 0, false, 0, true, 1, 0, 0);
-        Game.Instance().GetBattlefield().GetWarriors().AddWarrior(detail.targetID, side, desc);
+        Game.Instance().GetBattlefield().GetWarriors().AddWarrior(detail.targetID, side, desc, false);
         Game.Instance().GetBattlefield().GetUIHPMgr().AddWarrior(detail.targetID, side);
         // Summoned or created units are added to the side gid list, so later frames' attribute
         // arrays line up with them by index.

@@ -59,7 +59,7 @@ public class BattleWarriors
     /// </summary>
     private MilitaryDesc _LoadWarriors(ESide eSide)
     {
-        List<WarriorDesc> lstWarriors = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(eSide, null);
+        List<sanguoprotocol.WarriorDesc> lstWarriors = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(eSide, null);
         if (lstWarriors == null)
         {
             return null;
@@ -149,7 +149,7 @@ public class BattleWarriors
     {
         ESide side = ESide.SIDE_Red;
         GameObject kSoldierRoot = Game.Instance().GetBattlefield().m_kSoldrieRoot;
-        List<WarriorDesc> lstWarriors = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(side, null);
+        List<sanguoprotocol.WarriorDesc> lstWarriors = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(side, null);
         // 这里要特殊处理一下
         // 因为之前已经是按mypos排序好的了  所以士兵名字一定是从1按顺序排好的
         // 这里是需要跟士兵的位置对应起来
@@ -212,7 +212,7 @@ public class BattleWarriors
     
 	private void initPathArrow(ESide eSide)
 	{	
-		List<WarriorDesc> lstWarriors = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(eSide, null);
+		List<sanguoprotocol.WarriorDesc> lstWarriors = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(eSide, null);
 		if (lstWarriors == null)
 		{
 			return;

@@ -50,7 +50,7 @@ public class BuzhenWarriors
 	private MilitaryDesc _LoadWarriors(ESide eSide)
 	{
 		// Returns null when the side has no formation data, which leaves that side's slot empty.
-		List<WarriorDesc> sanguoDef = Singleton<SYSBuzhen>.Instance().GetBuzhenWarriors(eSide);
+		List<sanguoprotocol.WarriorDesc> sanguoDef = Singleton<SYSBuzhen>.Instance().GetBuzhenWarriors(eSide);
 
 		if (sanguoDef == null)
 		{
@@ -112,7 +112,7 @@ public class BuzhenWarriors
 		/// </summary>
 		public void initPathArrow(ESide eSide)
 	{
-		List<WarriorDesc> listDef = new List<WarriorDesc>();
+		List<sanguoprotocol.WarriorDesc> listDef = new List<sanguoprotocol.WarriorDesc>();
 		listDef = Singleton<SYSBuzhen>.Instance().GetBuzhenWarriors(eSide);
 		if (null == listDef)
 		{

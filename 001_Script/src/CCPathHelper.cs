@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using sg.pvp;
 using UnityEngine;
 
 public class PathHelper

@@ -1,7 +1,6 @@
 using UnityEngine; 
 using System.Collections; 
 using System.Collections.Generic; 
-using DataTable; 
 
 /// <summary>
 /// NPC that receives a default collider and, for activity NPCs, is shown only while that activity

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using DataTable;
 
 /// <summary>
 /// Applies this object's fog to RenderSettings while enabled and restores the saved scene fog when

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Maps the zoom rate onto a 0 to 1 scale between the two limits.

@@ -46,7 +46,7 @@ public class Card
     /// Computes the three stats from the tables: base, plus base times the advancement factor, plus
     /// (level - 1) times the style per-level bonus.
     /// </summary>
-    public Card(int nCsvId, int nLevel, int nAdvancedLevel)
+    public Card(int nCsvId, int nLevel, int nAdvancedLevel = 0)
     {
         m_nCsvId = nCsvId;
         m_nLevel = nLevel;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using ProtoMSG;
 /// <summary>
 /// Static helpers for town NPC lookup, positions around NPCs and move points grouped by map.
 /// </summary>

@@ -1,4 +1,3 @@
-using sg;
 
 public static partial class ConstString
 {

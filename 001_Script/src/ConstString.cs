@@ -1,4 +1,3 @@
-using Ges = sanguoSerializer.GameData.GlobalString;
 
 /// <summary>
 /// our const string

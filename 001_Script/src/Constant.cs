@@ -124,6 +124,8 @@ public enum ESide
     SIDE_Blue,
     SIDE_Neutral,
     SIDE_Count,
+    SIDE_Max = SIDE_Count,
+    SIDE_Bot = SIDE_Neutral,
 }
 
 // 文字颜色

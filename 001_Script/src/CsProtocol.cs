@@ -1120,6 +1120,10 @@ public enum EDamageType
   DT_Reflect = 300,
   DT_LossOfHp,
   DT_Count,
+  DT_baofa,
+  DT_zhuixing,
+  DT_dandao,
+  DT_qiyan,
 }
 
 public enum EDataType

@@ -11,4 +11,5 @@ public enum EDllRunMode {
 	RM_AUTO = 4, //**< 自动进行推演 **
 	RM_REPLAY = 8, //**< 回放模式 **
 	RM_VERIFY = 16, //** 验算模式 **
+	RM_RECORDCENTER = 32,
 }

@@ -18,4 +18,5 @@ public enum ELevel {
 	LVL_ScenesTransition = 12, //转场动画过渡场景
 	LVL_Disconnection = 13, //战斗中断线之后显示的场景
 	LVL_Count = 14,
+	LVL_None = -1,
 }

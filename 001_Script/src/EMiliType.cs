@@ -20,4 +20,11 @@ public enum EMiliType {
 	MT_FangQi = 11,
 	MT_GongQi = 12,
 	MT_Count = 13,
+	MT_Max = MT_Count,
+	MT_BIGSWORD = MT_QiangBing,
+	MT_SPEAR = MT_QiBing,
+	MT_BIGSWORDHERO = MT_FangQiang,
+	MT_SNIPERHERO = MT_GongQi,
+	MT_Julu = MT_Renche,
+	MT_Zhanche = MT_QiBing,
 }

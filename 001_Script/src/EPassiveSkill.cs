@@ -86,6 +86,7 @@ public enum EPassiveSkill {
 	ES_AttackRange = 72, //< [增加攻击范围]
 	ES_TriggerSkill = 73, //< [触发被动技]
 	ES_Area = 74, //< [领域]
+	EPST_StaticArea = ES_Area,
 	/// <summary>
 	/// The third-series passives occupy 300 to 319 inclusive, which gives 20 ids. Both ends are
 	/// real values.

@@ -1,5 +1,4 @@
 using System.Security.Cryptography;
-using sg.lb.file;
 
 /// <summary>
 /// 技能条件

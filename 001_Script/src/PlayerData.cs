@@ -1,5 +1,4 @@
 using ProtoBuf; 
-using ZalveLor;
 using sanguoprotocol;
 using System;
 using System.Collections;

@@ -1174,4 +1174,14 @@ public enum ProtocolType
     CS_LUCKBAG_COST                         = 10304,
     SC_LUCKBAG_COST_RE                      = 10305,
 
+    // Replies the card and task systems wait for under these names. The lock and advance replies
+    // are the numbers above; the others have no number elsewhere and take the client's own.
+    SC_CARD_LOCK_ANSWER                     = SC_CARD_LOCK,
+    SC_CARD_ADVANCED_ANSWER                 = SC_CARD_ADV_RESULT,
+    SC_CARD_UPGRADE_ANSWER                  = 30101,
+    SC_CARD_ADVSTAR_ANSWER                  = 30102,
+    SC_CARDSTONE_UPGRADE_ANSWER             = 30103,
+    SC_CARD_SMRITI_ANSWER                   = 30104,
+    SC_DATA_EX_TASKS                        = 30105,
+
 };

@@ -45,7 +45,7 @@ public class RenderUtility
 	}
 
 	// load Tex
-	public static bool LoadUITexture(UITexture texture, string texAssetPathName, MATERIALTYPE matType, string defaultName = LOADFAILD_DEFAULT)
+	public static bool LoadUITexture(UITexture texture, string texAssetPathName, MATERIALTYPE matType = MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED, string defaultName = LOADFAILD_DEFAULT)
 	{
 		// A null texAssetPathName returns false before any material is created or any fallback is
 		// tried.

@@ -159,7 +159,7 @@ public class ResourceMgr {
         }
     }
 
-    public static void ReplayAnimatioinBackwards(UnityEngine.GameObject kGo, float fSpeedScale, bool inactive = false) {
+    public static void ReplayAnimatioinBackwards(UnityEngine.GameObject kGo, float fSpeedScale = 1f, bool inactive = false) {
         var kAnimArray = kGo.GetComponentsInChildren<UnityEngine.Animation>(inactive);
         foreach (var kAnim in kAnimArray) {
             var kState = string.Empty;
@@ -185,7 +185,7 @@ public class ResourceMgr {
         }
     }
 
-    public static void ReplayAnimatioinForwards(UnityEngine.GameObject kGo, float fSpeedScale) {
+    public static void ReplayAnimatioinForwards(UnityEngine.GameObject kGo, float fSpeedScale = 1f) {
         var kAnimArray = kGo.GetComponentsInChildren<UnityEngine.Animation>();
         foreach (var kAnim in kAnimArray) {
             var kState = string.Empty;

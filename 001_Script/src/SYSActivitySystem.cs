@@ -329,7 +329,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
             {
                 nZhanli = GetAcivity(nActivityId).GetZhanliLimit();
             }
-            SYSInfoSystem.Instance().AddUIMessageNotice(String.Format(SanguoLib.Compatible.ConstString.UI_Activity_JoinZhanli, nZhanli));
+            SYSInfoSystem.Instance().AddUIMessageNotice(String.Format(ConstString.UI_Activity_JoinZhanli, nZhanli));
             return;
         }
        
@@ -563,15 +563,15 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
                 }
                 if (nDay > 0)
                 {
-                    strTime = String.Format(SanguoLib.Compatible.ConstString.UI_ACTIVITY_OVER_DAY, nDay);
+                    strTime = String.Format(ConstString.UI_ACTIVITY_OVER_DAY, nDay);
                 }
                 else if (nHour > 0)
                 {
-                    strTime = String.Format(SanguoLib.Compatible.ConstString.UI_ACTIVITY_OVER_HOUR, nHour, nMinute);
+                    strTime = String.Format(ConstString.UI_ACTIVITY_OVER_HOUR, nHour, nMinute);
                 }
                 else
                 {
-                    strTime = String.Format(SanguoLib.Compatible.ConstString.UI_ACTIVITY_OVER_MIN, nMinute);
+                    strTime = String.Format(ConstString.UI_ACTIVITY_OVER_MIN, nMinute);
                 }
             }
         }
@@ -1024,7 +1024,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
             case EActivityType.EAT_FacebookInviteFriend:
             case EActivityType.EAT_FriendInvite:
             case EActivityType.EAT_ExtraReward:
-                strRet = SanguoLib.Compatible.ConstString.UI_ActivityNotice08;
+                strRet = ConstString.UI_ActivityNotice08;
                 break;
             case EActivityType.EAT_Accumulation:
                 {
@@ -1033,7 +1033,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
                     // challenge types.
                     if (nSubType == 2 || nSubType == 3 || nSubType == 4 || nSubType == 5 || nSubType == 11 || nSubType == 10)
                     {
-                        strRet = SanguoLib.Compatible.ConstString.UI_ActivityNotice08;
+                        strRet = ConstString.UI_ActivityNotice08;
                     }
                 }
                 break;
@@ -1053,14 +1053,14 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
             SYSActivityAccumulation.CYCLETYPE eType = kActivity.GetActivityCycType(nActivity);
             if (eType == SYSActivityAccumulation.CYCLETYPE.CYCLE_TYPE_NULL)
             {
-                strRet = SanguoLib.Compatible.ConstString.UI_ActivityNotice10;
+                strRet = ConstString.UI_ActivityNotice10;
             }
             else
             {
                 // Only step 0 is checked when choosing the notice.
                 if (kActivity.IsChooseRewardActivity(nActivity, 0))
                 {
-                    strRet = SanguoLib.Compatible.ConstString.UI_ActivityNotice11;
+                    strRet = ConstString.UI_ActivityNotice11;
                 }
             }
         }
@@ -1113,7 +1113,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
                         }
                         char iCharIndex = 'A';
                         iCharIndex += (char)(ID % 26);
-                        kData.strTitle = String.Format(SanguoLib.Compatible.ConstString.UI_Invite_ID, iUID.ToString() + (char)iCharIndex);
+                        kData.strTitle = String.Format(ConstString.UI_Invite_ID, iUID.ToString() + (char)iCharIndex);
                  }
                  break;                
             case (int)EActivityType.EAT_Accumulation:
@@ -1296,7 +1296,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
             }
             kData.kListData.Add(kReward);
             String strZhanliLevel = SYSInfoSystem.Instance().GetZhanliLevelTitle(nZhanliLevel);
-            kData.strTitle = String.Format(SanguoLib.Compatible.ConstString.UI_INVITE_STETE, strZhanliLevel, iNeed, kItem.nNeedCount);           
+            kData.strTitle = String.Format(ConstString.UI_INVITE_STETE, strZhanliLevel, iNeed, kItem.nNeedCount);           
             kData.eState = GetInviteFriendStateByIndex(i);
             kData.kListIntParams.Add(i);
             kData.m_kEventClickButton = this.OnGetInviteReward;
@@ -1754,8 +1754,8 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
                 continue;
             }
             kLevelInfo.m_strLevelName = kLevel.strSectionName;
-            kLevelInfo.m_strLevelDesc = String.Format(SanguoLib.Compatible.ConstString.UI_LevelInfo_Notice06, nLeftNum); 
-            kLevelInfo.m_strDropDesc = SanguoLib.Compatible.ConstString.UI_LevelInfo_Notice05;
+            kLevelInfo.m_strLevelDesc = String.Format(ConstString.UI_LevelInfo_Notice06, nLeftNum); 
+            kLevelInfo.m_strDropDesc = ConstString.UI_LevelInfo_Notice05;
             kLevelInfo.m_nMaxRewardCount = 1;
             kRetList.Add(kLevelInfo);
         }

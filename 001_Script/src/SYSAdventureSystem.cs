@@ -12,7 +12,7 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
 {
     bool m_bIsAdventureRunning = false;
     bool m_bIsTalking = false;
-    List<SCAdventureResult> m_kAdventureResultList = new List<SCAdventureResult>();
+    List<sanguoprotocol.SCAdventureResult> m_kAdventureResultList = new List<sanguoprotocol.SCAdventureResult>();
     float m_kTime = 0;
     /// <summary>
     /// Last card-system dirty flag seen; a mismatch means the cards changed and card triggers are
@@ -43,7 +43,7 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
         MessageHelper.AddListener<int>(MessageName.MN_StoryFinishMsgSend, CheckTaskAdventure);
         MessageHelper.AddListener<ELevel>(MessageName.MN_SceneChanged, OnSceneChanged);
         MessageHelper.AddListener<FULLSCREENUI>(MessageName.MN_CurrentFullscreenUIChanged, OnUIChanged);
-        MessageHelper.AddListener<SCAdventureResult>(MessageName.MN_FinishedAdventure, OnAdventureFinish);
+        MessageHelper.AddListener<sanguoprotocol.SCAdventureResult>(MessageName.MN_FinishedAdventure, OnAdventureFinish);
         MessageHelper.AddListener<bool>(MessageName.MN_StoryTypeChanged, OnStoryTypeChange);
 
         MessageDispatcher.GameMsgFunc func = OnRecieve_SCAdventureResult;
@@ -58,7 +58,7 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
         MessageHelper.RemoveListener<int>(MessageName.MN_StoryFinishMsgSend, CheckTaskAdventure);
         MessageHelper.RemoveListener<ELevel>(MessageName.MN_SceneChanged, OnSceneChanged);
         MessageHelper.RemoveListener<FULLSCREENUI>(MessageName.MN_CurrentFullscreenUIChanged, OnUIChanged);
-        MessageHelper.RemoveListener<SCAdventureResult>(MessageName.MN_FinishedAdventure, OnAdventureFinish);
+        MessageHelper.RemoveListener<sanguoprotocol.SCAdventureResult>(MessageName.MN_FinishedAdventure, OnAdventureFinish);
         MessageHelper.RemoveListener<bool>(MessageName.MN_StoryTypeChanged, OnStoryTypeChange);
     }
 
@@ -176,7 +176,7 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
         CheckAdventureRun();
     }
 
-    void OnAdventureFinish(SCAdventureResult kAdventureResult)
+    void OnAdventureFinish(sanguoprotocol.SCAdventureResult kAdventureResult)
     {
         // Removes the last entry, which matches the one CheckAdventureRun started; the argument is
         // not used to find it.
@@ -384,7 +384,7 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
     /// </summary>
     void OnRecieve_SCAdventureResult(int iMsgType, MemoryStream kStream)
     {
-        SCAdventureResult kResult = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(SCAdventureResult)) as SCAdventureResult;
+        sanguoprotocol.SCAdventureResult kResult = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(sanguoprotocol.SCAdventureResult)) as sanguoprotocol.SCAdventureResult;
 
         for (int i = 0; i < kResult.nAdventureResultList.Count; i++)
         {

@@ -1,5 +1,3 @@
-using GoogleCloudMessage;
-using sanguo;
 using sanguoprotocol;
 using System;
 using System.Collections.Generic;
@@ -704,7 +702,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 
     // 加入战将信息。战将信息关键在csvid。
     // 返回值是战将GID。后继的操作会用到。
-    private int AddWarriorInfo(int side, WarriorDesc kDes, bool bSummon = false)
+    private int AddWarriorInfo(int side, sanguoprotocol.WarriorDesc kDes, bool bSummon = false)
     {
         if (kDes == null)
         {
@@ -929,7 +927,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
             BattleTroop attack = battledata.attack;
             battledata.fromwin = !battledata.fromwin;
 
-            foreach (WarriorDesc item in defence.warriors)
+            foreach (sanguoprotocol.WarriorDesc item in defence.warriors)
             {
                 item.fStartPosX *= -1;
                 item.fStartPosY *= -1;
@@ -954,7 +952,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
             }
             battledata.attack = defence;
 
-            foreach (WarriorDesc item in attack.warriors)
+            foreach (sanguoprotocol.WarriorDesc item in attack.warriors)
             {
                 item.fStartPosX *= -1;
                 item.fStartPosY *= -1;
@@ -1612,7 +1610,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         {
             for (int i = 0; i < battledata.attack.warriors.Count; i++)
             {
-                WarriorDesc kde = battledata.attack.warriors[i];
+                sanguoprotocol.WarriorDesc kde = battledata.attack.warriors[i];
                 if (IsExistSkill(kde.nSkillID) == false)
                 {
                     Debug.LogError("battledata skill not exist " + kde.nSkillID);
@@ -1630,7 +1628,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         {
             for (int i = 0; i < battledata.defence.warriors.Count; i++)
             {
-                WarriorDesc kde = battledata.defence.warriors[i];
+                sanguoprotocol.WarriorDesc kde = battledata.defence.warriors[i];
                 if (IsExistSkill(kde.nSkillID) == false)
                 {
                     Debug.LogError("battledata skill not exist " + kde.nSkillID);
@@ -1646,7 +1644,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
             {
                 for (int i = 0; i < battledata.npc.warriors.Count; i++)
                 {
-                    WarriorDesc kde = battledata.npc.warriors[i];
+                    sanguoprotocol.WarriorDesc kde = battledata.npc.warriors[i];
                     if (IsExistSkill(kde.nSkillID) == false)
                     {
                         return;
@@ -2012,11 +2010,11 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         m_kBattleData = new BattleData();
 
         m_kBattleData.attack = new BattleTroop();
-        m_kBattleData.attack.warriors = new List<WarriorDesc>();
+        m_kBattleData.attack.warriors = new List<sanguoprotocol.WarriorDesc>();
         m_kBattleData.defence = new BattleTroop();
-        m_kBattleData.defence.warriors = new List<WarriorDesc>();
+        m_kBattleData.defence.warriors = new List<sanguoprotocol.WarriorDesc>();
         m_kBattleData.npc = new BattleTroop();
-        m_kBattleData.npc.warriors = new List<WarriorDesc>();
+        m_kBattleData.npc.warriors = new List<sanguoprotocol.WarriorDesc>();
 
         m_kBattleData.attack.tech = new TechRestraint();
         m_kBattleData.attack.tech.fGongToQiang = 1;
@@ -2048,7 +2046,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
                 {
                     continue;
                 }
-                WarriorDesc warrior = new WarriorDesc();
+                sanguoprotocol.WarriorDesc warrior = new sanguoprotocol.WarriorDesc();
 
                 _getPassiveSkillParams(attackWugeCsvIDList[n], ref skillID0, ref skillID1, ref skillID2);
                 _getGender(attackWugeCsvIDList[n], ref gender);
@@ -2097,7 +2095,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
                 {
                     continue;
                 }
-                WarriorDesc warrior = new WarriorDesc();
+                sanguoprotocol.WarriorDesc warrior = new sanguoprotocol.WarriorDesc();
 
                 _getPassiveSkillParams(defenceShuCsvIDList[n], ref skillID0, ref skillID1, ref skillID2);
                 _getGender(defenceShuCsvIDList[n], ref gender);
@@ -2140,7 +2138,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         return LogicDllInterface.GetWarriorState(nIndex, ref bDead, ref nFlag1, ref nFlag2, ref nFlag3, ref nFlag4);
     }
     
-    private void AddBattleWarrior(ESide side, WarriorDesc warroir)
+    private void AddBattleWarrior(ESide side, sanguoprotocol.WarriorDesc warroir)
     {
         GetBattleWarrior(side).Add(warroir);
     }
@@ -2150,7 +2148,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
     /// npcs. Other sides return null. It needs m_kBattleData or the given battleData to be
     /// non-null.
     /// </summary>
-    public List<WarriorDesc> GetBattleWarrior(ESide side, BattleData battleData = null)
+    public List<sanguoprotocol.WarriorDesc> GetBattleWarrior(ESide side, BattleData battleData = null)
     {
         if (battleData == null)
         {
@@ -2181,14 +2179,14 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
     /// Returns a new list of only the warriors present from the start, meaning nJoinRound is 0. Its
     /// indexes are the ones GetCardPassiveItemByIndex expects.
     /// </summary>
-    public List<WarriorDesc> GetInitBattleWarrior(ESide eSide, BattleData battleData = null)
+    public List<sanguoprotocol.WarriorDesc> GetInitBattleWarrior(ESide eSide, BattleData battleData = null)
     {
         var desc = GetBattleWarrior(eSide, battleData);
         if (desc == null)
         {
             return null;
         }
-        List<WarriorDesc> result = new List<WarriorDesc>();
+        List<sanguoprotocol.WarriorDesc> result = new List<sanguoprotocol.WarriorDesc>();
         for (int i = 0; i < desc.Count; ++i)
         {
             if (desc[i].nJoinRound == 0)
@@ -2549,7 +2547,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.BattleExecption + kGameEvent.intparam[0].ToString());
 
         //将这个战斗数据发到服务端报错
-        StreamReader sr = new StreamReader(Path.Combine(Application.persistentDataPath, "verify.txt"));
+        StreamReader sr = new StreamReader(System.IO.Path.Combine(Application.persistentDataPath, "verify.txt"));
         // verify.txt is read as an id line, then a win line, then the rest as battle data. The
         // file is released even if building the post throws.
         WWWForm formdata;
@@ -2582,7 +2580,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
             List<int> tempList = new List<int>() { (int)LogicSDK.FolderType.Lua, (int)LogicSDK.FolderType.Config, (int)LogicSDK.FolderType.BattleCommon };
             for (int i = 0; i < tempList.Count; ++i)
             {
-                string delpath = Path.GetDirectoryName(Singleton<UabManager>.Instance().LocalUabInfoListPaths[tempList[i]]);
+                string delpath = System.IO.Path.GetDirectoryName(Singleton<UabManager>.Instance().LocalUabInfoListPaths[tempList[i]]);
                 if (System.IO.Directory.Exists(delpath))
                 {
                     System.IO.File.Delete(Singleton<UabManager>.Instance().LocalUabInfoListPaths[tempList[i]]);//lua,config,battle
@@ -3072,7 +3070,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 		int force, int intelligence, int troops, float attackrange, int speed,
 		int skillid, int militype, int ability, int createEquip, int masterGID)
 	{
-		WarriorDesc kDes = new WarriorDesc();
+		sanguoprotocol.WarriorDesc kDes = new sanguoprotocol.WarriorDesc();
 
 		kDes.nForce = force;
 		kDes.nIntelligence = intelligence;
@@ -3383,7 +3381,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 
         string info = string.Empty;
         {
-            List<WarriorDesc> warriors = GetInitBattleWarrior(ESide.SIDE_Red);
+            List<sanguoprotocol.WarriorDesc> warriors = GetInitBattleWarrior(ESide.SIDE_Red);
             if (warriors != null)
             {
                 string realInfo = "Red:";
@@ -3431,7 +3429,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
             }
         }
         {
-            List<WarriorDesc> warriors = GetInitBattleWarrior(ESide.SIDE_Blue);
+            List<sanguoprotocol.WarriorDesc> warriors = GetInitBattleWarrior(ESide.SIDE_Blue);
             if (warriors != null)
             {
                 string realInfo = "Blue:";
@@ -3478,7 +3476,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         {
             if (m_kBattleData.npc != null)
             {
-                List<WarriorDesc> warriors = GetInitBattleWarrior(ESide.SIDE_Neutral);
+                List<sanguoprotocol.WarriorDesc> warriors = GetInitBattleWarrior(ESide.SIDE_Neutral);
                 if (warriors != null)
                 {
                     // Neutral passives are only listed, since their GIDs are not tracked for

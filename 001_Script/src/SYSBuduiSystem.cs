@@ -2765,7 +2765,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		if (flag)
 		{
 			int generalTeamMyPos = Singleton<SYSBuzhen>.Instance().GetGeneralTeamMyPos();
-			BuZhenBattleType buzhenBattleType = Singleton<SYSBuzhen>.Instance().GetBuzhenBattleType();
+			EBattleType buzhenBattleType = Singleton<SYSBuzhen>.Instance().GetBuzhenBattleType();
 			string info = string.Concat(new object[]
 			{
 				"Bandit BuZhen: Pos|",

@@ -365,12 +365,12 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
         InitCSVMaxCardLevel();
         InitLoadingCardList();
 
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_CARD_ADVSTAR_ANSWER, this.OnAdvStarSuccess);
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_CARD_UPGRADE_ANSWER, this.OnUpgradeSuccess);
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_CARD_ADVANCED_ANSWER, this.OnAdvanceSuccess);
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_CARDSTONE_UPGRADE_ANSWER, this.OnStoneUpgrade);
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_CARD_SMRITI_ANSWER, OnRecSmritiCard);
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_CARD_LOCK_ANSWER, OnRecLockCard);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_CARD_ADVSTAR_ANSWER, this.OnAdvStarSuccess);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_CARD_UPGRADE_ANSWER, this.OnUpgradeSuccess);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_CARD_ADVANCED_ANSWER, this.OnAdvanceSuccess);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_CARDSTONE_UPGRADE_ANSWER, this.OnStoneUpgrade);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_CARD_SMRITI_ANSWER, OnRecSmritiCard);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_CARD_LOCK_ANSWER, OnRecLockCard);
     }
 
     /// <summary>
@@ -1584,7 +1584,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     }
 
     //不能用 GetCardAbility 获取预览的数据
-    public bool GetCardAbility(int nGuid, Card kTempCard, ECardAbility eCardAbility, out int nAbility, List<ECardBonusType> kBonusTypeList, int nCommonderId = 0)
+    public bool GetCardAbility(int nGuid, Card kTempCard, ECardAbility eCardAbility, out int nAbility, List<ECardBonusType> kBonusTypeList = null, int nCommonderId = 0)
     {
         Dictionary<ECardBonusType, int> kRealBonusInfo = null;
         return GetCardAbility(nGuid, kTempCard, eCardAbility, out nAbility, kBonusTypeList, ref kRealBonusInfo, nCommonderId);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using System.Linq;
-using Pb = global::Protocol;
 
 public class SYSChat : Singleton<SYSChat>
 {
@@ -56,7 +55,7 @@ public class SYSChat : Singleton<SYSChat>
     /// </summary>
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditEventFunc(Pb.GameEvent.EET_WorldChatBanned, OnEventWorldChatBanned);
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_WorldChatBanned, OnEventWorldChatBanned);
         // 初始化聊天记录
         for (int i = 0; i < (int)EChatMsgType.CMT_TeamFight + 1; i++)
         {

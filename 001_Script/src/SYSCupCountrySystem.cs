@@ -6,7 +6,6 @@ using UnityEngine;
 using sanguoprotocol;
 using ProtoBuf;
 using UnityEngine.EventSystems;
-using GameLogic;
 
 public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
 {

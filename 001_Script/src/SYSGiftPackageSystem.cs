@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using ProtoBuf;
 using sanguoprotocol;
-using sanguoserializer;
 
 /// <summary>
 /// The client view of one gift package row, combining the CSV config with the server's

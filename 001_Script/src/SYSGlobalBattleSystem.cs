@@ -1,3 +1,5 @@
+using System.IO;
+using sanguoprotocol;
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -1025,4 +1027,515 @@ public class GlobalBattleWarriorData
     public Vector3 m_v3FightPosition = Vector3.zero;
 
     public string m_strName = "unknown!";
+}
+
+/// <summary>
+/// Cross-server war between two rooms: the guild war's counterpart, fed by the global war replies
+/// PlayerData stores and by the feed, ranking and result replies registered in Init.
+/// </summary>
+public class SYSGlobalBattleSystem : Singleton<SYSGlobalBattleSystem>
+{
+    private const float CmdValidTime = 120.0f;
+
+    public Dictionary<int, T_SYSBuildingData> m_kBuildInfoList = new Dictionary<int, T_SYSBuildingData>();
+    public Dictionary<int, T_BattleWarriorData> m_kWarriors = new Dictionary<int, T_BattleWarriorData>();
+    public Dictionary<int, PlayerInfo> m_kPlayers = new Dictionary<int, PlayerInfo>();
+    public List<T_RewardFeedData> m_kRewardFeedDataList = new List<T_RewardFeedData>();
+    public List<string> m_kNoticeTitle = new List<string>();
+    public List<string> m_kNoticeKillInfo = new List<string>();
+    public List<uint> m_lFocusCity = new List<uint>();
+    public int m_nBattleDirty { get; private set; }
+    public int m_nFeedDirty { get; private set; }
+
+    private T_SCBattleFeed m_kBattleFeed = null;
+    private T_PlayerRanking m_kKillRank = null;
+
+    public bool m_bInBattle = false;
+    public bool m_bMove = true;
+    public bool m_bKicked = false;
+    public bool m_bFightingWhenEnter = false;
+    public EGuideState m_ePreviewPath = EGuideState.Over;
+    public EActionStateType m_eMyStatyType = EActionStateType.EAST_None;
+
+    public int m_iMyState = -1;
+    public uint m_iStage = 0;
+    public uint m_iStageEndTime = 0;
+    public uint m_iMyCityID = 0;
+    public uint m_iMyTeamID = 0;
+    public int m_iGlobalTitle = 0;
+    public int m_iGlobalHonor = 0;
+    public uint m_iMyKillCount = 0;
+    public uint m_iMyBattleCount = 0;
+    public uint m_iBuyCount = 0;
+    public uint m_iRoundContribution = 0;
+    public uint m_iTired = 0;
+    public uint m_iTargetBuilding = 0;
+    public uint m_iDefenceCity = 0;
+    public int m_iCmdBuilding = 0;
+    public float m_fCmdTime = 0;
+    public float m_fLastCmdTime = 0;
+
+    public int m_iPointRed = 0;
+    public int m_iPointBlue = 0;
+    public uint m_iTeamIDRed = 0;
+    public uint m_iTeamIDBlue = 0;
+    public uint m_iTeamIDWin = 0;
+    public uint m_iServerIDRed = 0;
+    public uint m_iTotalMemberRed = 0;
+    public uint m_iTotalMemberBlue = 0;
+    public string m_strNameRed = string.Empty;
+    public string m_strNameBlue = string.Empty;
+
+    public void Init()
+    {
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_GLOBAL_WAR_BATTLE_FEED, OnBattleFeed);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_NOTIFY_GLOBAL_WAR_FEED, OnBattleInfo);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_GLOBAL_WAR_PLAYER_RANKING, OnRecKillList);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_NOTIFY_GLOBAL_WAR_BATTLE_RLT, OnBattleOver);
+    }
+
+    // The roads and fighting spots of the map are the guild war's; only the war state differs.
+    public PathData GetPath(int iSrcID, int iDstID)
+    {
+        return Singleton<SYSGuildBattleSystem>.Instance().GetPath(iSrcID, iDstID);
+    }
+
+    public BattlePair GetBattlePos(int from, int to, int id)
+    {
+        return Singleton<SYSGuildBattleSystem>.Instance().GetBattlePos(from, to, id);
+    }
+
+    public Vector3 GetPlacePos(int iPlace)
+    {
+        return Singleton<SYSGuildBattleSystem>.Instance().GetPlacePos(iPlace);
+    }
+
+    public void SetPlayer(int id, string name, int zhanli, List<int> csvids)
+    {
+        PlayerInfo player = null;
+        if (!m_kPlayers.TryGetValue(id, out player))
+        {
+            player = new PlayerInfo();
+            m_kPlayers.Add(id, player);
+        }
+        player.id = id;
+        player.name = name;
+        player.zhanli = zhanli;
+        player.csvids = csvids;
+    }
+
+    public PlayerInfo GetPlayer(int id)
+    {
+        PlayerInfo pi = null;
+        m_kPlayers.TryGetValue(id, out pi);
+        return pi;
+    }
+
+    public T_BattleWarriorData GetWarriorData(int iID)
+    {
+        T_BattleWarriorData pData = null;
+        m_kWarriors.TryGetValue(iID, out pData);
+        return pData;
+    }
+
+    public T_SYSBuildingData GetBuildingData(int iCityID = -1)
+    {
+        T_SYSBuildingData pData = null;
+        if (iCityID == -1)
+            iCityID = Singleton<SYSGuildAndGlobleInterface>.Instance().m_iCityID;
+        m_kBuildInfoList.TryGetValue(iCityID, out pData);
+        return pData;
+    }
+
+    public void ReEntryWar()
+    {
+        if (m_iTeamIDWin == 0)
+        {
+            Game.Instance().GetNetMsgSender().Send(new CSReqGlobalWarAct(), ProtocolType.CS_REQ_GLOBAL_WAR_INFO);
+        }
+        if (!m_bInBattle)
+        {
+            Singleton<SYSGuildAndGlobleInterface>.Instance().m_eCurrentView = EViewType.EVT_None;
+            m_bInBattle = true;
+            Singleton<SYSGuildAndGlobleInterface>.Instance().isInGuildBattle = false;
+            Game.Instance().LoadScene(ELevel.LVL_Guild_Battle, true, false, 1);
+        }
+    }
+
+    public void OnGlobalWarInfo()
+    {
+        SCGlobalWarInfo msg = PlayerData.Instance().GetDataObject<SCGlobalWarInfo>(DataTypeIndex.DTI_GlobalWarInfo);
+        if (msg == null)
+            return;
+        m_bFightingWhenEnter = false;
+        m_iTeamIDWin = 0;
+        m_ePreviewPath = EGuideState.Over;
+        m_iDefenceCity = 0;
+        m_iMyCityID = msg.cur_building_id;
+        m_iGlobalTitle = (int)msg.room_title;
+        if (msg.player_info != null)
+        {
+            m_iMyTeamID = msg.player_info.room_id;
+            m_iMyKillCount = msg.player_info.win_count;
+            m_iMyBattleCount = msg.player_info.battle_count;
+            m_iBuyCount = msg.player_info.buy_battle_count;
+            m_iRoundContribution = msg.player_info.round_contribution;
+            m_iTired = msg.player_info.tired_layer;
+            m_iServerIDRed = msg.player_info.server_id;
+        }
+        if (msg.pair_info != null)
+        {
+            m_iTeamIDRed = msg.pair_info.room_info_a != null ? msg.pair_info.room_info_a.room_id : 0;
+            m_iTeamIDBlue = msg.pair_info.room_info_b != null ? msg.pair_info.room_info_b.room_id : 0;
+            m_iStage = msg.pair_info.stage_idx;
+            m_iStageEndTime = msg.pair_info.stage_end_time;
+        }
+        m_kBuildInfoList.Clear();
+        if (msg.building_states != null)
+        {
+            foreach (GlobalWarBuildingStateNode node in msg.building_states)
+            {
+                if (node.building_id == 0)
+                    continue;
+                T_SYSBuildingData pData = new T_SYSBuildingData(node.building_id);
+                pData.SetBuildingStateNode(node);
+                m_kBuildInfoList[(int)node.building_id] = pData;
+            }
+            _RefreshWarData();
+        }
+        m_iTargetBuilding = 0;
+        if (msg.self_state != null && msg.self_state.state == (uint)EActionStateType.EAST_Move)
+        {
+            m_iTargetBuilding = msg.self_state.to_building_id;
+        }
+        m_kWarriors.Clear();
+        m_iTotalMemberRed = 0;
+        m_iTotalMemberBlue = 0;
+        if (msg.player_states != null)
+        {
+            foreach (GlobalWarPlayerState node in msg.player_states)
+            {
+                _UpdateWarrior(node);
+                if (node.room_id == m_iTeamIDRed)
+                    m_iTotalMemberRed++;
+                else if (node.room_id == m_iTeamIDBlue)
+                    m_iTotalMemberBlue++;
+                if (node.player_id == PlayerData.Instance().GetPlayerID())
+                {
+                    m_bFightingWhenEnter = node.state == (uint)EActionStateType.EAST_Fight;
+                }
+            }
+        }
+        m_lFocusCity.Clear();
+        if (msg.cmd != null && (int)Singleton<UT_TimeSystem>.Instance().GetServerTime() - (int)msg.cmd.send_time < CmdValidTime)
+        {
+            m_lFocusCity.Add(msg.cmd.building_id);
+        }
+        m_nBattleDirty++;
+        if (!m_bInBattle)
+        {
+            m_bInBattle = true;
+            Singleton<SYSGuildAndGlobleInterface>.Instance().m_eCurrentView = EViewType.EVT_None;
+            Singleton<SYSGuildAndGlobleInterface>.Instance().isInGuildBattle = false;
+            Game.Instance().LoadScene(ELevel.LVL_Guild_Battle, true, false, 1);
+        }
+    }
+
+    /// <summary>
+    /// Keeps one warrior per player; the player's own state also sets the city, target, fatigue
+    /// and counts the screens read.
+    /// </summary>
+    private void _UpdateWarrior(GlobalWarPlayerState node)
+    {
+        T_BattleWarriorData pData = GetWarriorData((int)node.player_id);
+        if (pData == null)
+        {
+            pData = new T_BattleWarriorData();
+            m_kWarriors[(int)node.player_id] = pData;
+        }
+        pData.m_iID = node.player_id;
+        pData.m_iGuildID = node.room_id;
+        pData.m_iState = (int)node.state;
+        pData.m_fEndTime = Time.time + ((int)node.state_left_time - (int)Singleton<UT_TimeSystem>.Instance().GetServerTime());
+        pData.m_iFromBuilding = (int)node.from_building_id;
+        pData.m_iToBuilding = (int)node.to_building_id;
+        pData.m_iFighting = (int)node.fighting;
+        if (node.player_id != PlayerData.Instance().GetPlayerID())
+            return;
+        m_iMyCityID = node.from_building_id == node.to_building_id ? node.from_building_id : 0;
+        m_iTired = node.tired_layer;
+        m_iTargetBuilding = node.state == (uint)EActionStateType.EAST_Move ? node.to_building_id : 0;
+        m_iBuyCount = node.buy_battle_count;
+        m_iMyBattleCount = node.battle_count;
+        m_iRoundContribution = node.round_contribution;
+        m_iMyState = (int)node.state;
+        if (node.state == 0)
+            m_eMyStatyType = node.from_building_id == node.to_building_id ? EActionStateType.EAST_Stay : EActionStateType.EAST_Move;
+        else if (node.state == 1)
+            m_eMyStatyType = EActionStateType.EAST_Fight;
+        else if (node.state == 3)
+            m_eMyStatyType = EActionStateType.EAST_Fight_City;
+    }
+
+    private void _RefreshWarData()
+    {
+        int iRed = 0;
+        int iBlue = 0;
+        foreach (T_SYSBuildingData buildingData in m_kBuildInfoList.Values)
+        {
+            CSVGlobalWarBuildings.Item data = CSVGlobalWarBuildings.Instance().GetItem((int)buildingData.m_iID);
+            if (data == null)
+                continue;
+            if (m_iTeamIDRed != 0 && buildingData.m_iOwnerID == m_iTeamIDRed)
+                iRed += data.nScore;
+            else if (m_iTeamIDBlue != 0 && buildingData.m_iOwnerID == m_iTeamIDBlue)
+                iBlue += data.nScore;
+        }
+        m_iPointRed = iRed;
+        m_iPointBlue = iBlue;
+    }
+
+    public void OnViewBuildingInfo()
+    {
+        SCGlobalWarViewBuilding info = PlayerData.Instance().GetDataObject<SCGlobalWarViewBuilding>(DataTypeIndex.DTI_GlobalWarBuildingView);
+        if (info == null || info.building_state == null)
+            return;
+        T_SYSBuildingData pData = null;
+        if (m_kBuildInfoList.TryGetValue((int)info.building_state.building_id, out pData) && pData != null)
+        {
+            pData.SetBuildPlayers(new T_SCViewBuilding(info));
+        }
+        m_nBattleDirty++;
+    }
+
+    public void OnNotifyBuildingState()
+    {
+        SCGlobalWarNotifyBuildingState info = PlayerData.Instance().GetDataObject<SCGlobalWarNotifyBuildingState>(DataTypeIndex.DTI_GlobalWarBuildingState);
+        if (info == null || info.state_info == null)
+            return;
+        T_SYSBuildingData pData = null;
+        foreach (GlobalWarBuildingStateNode node in info.state_info)
+        {
+            if (m_kBuildInfoList.TryGetValue((int)node.building_id, out pData) && pData != null)
+            {
+                pData.SetBuildingStateNode(node);
+            }
+        }
+        _RefreshWarData();
+        m_nBattleDirty++;
+    }
+
+    public void OnNotifyPlayerState()
+    {
+        SCGlobalWarNotifyPlayerState info = PlayerData.Instance().GetDataObject<SCGlobalWarNotifyPlayerState>(DataTypeIndex.DTI_GlobalWarPlayerState);
+        if (info == null || info.player_state == null)
+            return;
+        foreach (GlobalWarPlayerState node in info.player_state)
+        {
+            _UpdateWarrior(node);
+        }
+        m_nBattleDirty++;
+    }
+
+    public void OnNotifyWarStage()
+    {
+        SCGlobalWarNotifyStage info = PlayerData.Instance().GetDataObject<SCGlobalWarNotifyStage>(DataTypeIndex.DTI_GlobalWarStage);
+        if (info == null)
+            return;
+        m_iStage = info.stage_idx;
+        m_iStageEndTime = info.stage_end_time;
+        m_nBattleDirty++;
+    }
+
+    public void OnNotifyCmd()
+    {
+        SCGlobalWarMasterCmd info = PlayerData.Instance().GetDataObject<SCGlobalWarMasterCmd>(DataTypeIndex.DTI_GlobalWarCmd);
+        if (info == null || info.cmd == null)
+            return;
+        if ((int)Singleton<UT_TimeSystem>.Instance().GetServerTime() - (int)info.cmd.send_time < CmdValidTime)
+        {
+            m_lFocusCity.Add(info.cmd.building_id);
+        }
+        m_fLastCmdTime = m_fCmdTime;
+        T_SYSBuildingData pBD = GetBuildingData((int)info.cmd.building_id);
+        string strTitle = (pBD != null && pBD.m_iOwnerID == m_iMyTeamID) ? ConstString.UI_GuildWar_Defence : ConstString.UI_GuildWar_ActFight;
+        AddTitleNotice(string.Format(ConstString.UI_GuildWar_Focus, strTitle, GetCityName(info.cmd.building_id)));
+    }
+
+    public void OnReqClearDebuff(EChatMsgType eType)
+    {
+        if (eType == EChatMsgType.CMT_Team)
+        {
+            SSReqGlobalWarCLearTiredLayer msg = new SSReqGlobalWarCLearTiredLayer();
+            msg.player_id = (uint)PlayerData.Instance().GetPlayerID();
+            Game.Instance().GetNetMsgSender().Send(msg, ProtocolType.CS_REQ_GLOBAL_CLEAR_TIRED_LAYER);
+        }
+        else
+        {
+            SSReqClearTiredLayer msg = new SSReqClearTiredLayer();
+            msg.player_id = (uint)PlayerData.Instance().GetPlayerID();
+            msg.guild_id = Singleton<SYSGuildBattleSystem>.Instance().m_iMyGuildID;
+            msg.server_id = (uint)SYSServerSystem.Instance().GetRealServerID();
+            Game.Instance().GetNetMsgSender().Send(msg, ProtocolType.CS_REQ_CLEAR_TIRED_LAYER);
+        }
+    }
+
+    public void RequestFeed(uint iRedID, uint iBlueID)
+    {
+        if (iRedID == 0 || iBlueID == 0)
+            return;
+        CSReqGlobalWarBattleFeed msg = new CSReqGlobalWarBattleFeed();
+        msg.room_id_a = iRedID;
+        msg.room_id_b = iBlueID;
+        Game.Instance().GetNetMsgSender().Send(msg, ProtocolType.CS_REQ_GLOBAL_WAR_BATTLE_FEED);
+    }
+
+    private void OnBattleFeed(int iMsgType, MemoryStream kStream)
+    {
+        SCGlobalWarBattleFeed pData = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(SCGlobalWarBattleFeed)) as SCGlobalWarBattleFeed;
+        if (pData == null)
+            return;
+        m_kBattleFeed = new T_SCBattleFeed(pData);
+        m_nFeedDirty++;
+    }
+
+    /// <summary>
+    /// A kill or loss goes to the kill notices, anything else to the title notices; a reward for
+    /// this player is kept for the result screen.
+    /// </summary>
+    private void OnBattleInfo(int iMsgType, MemoryStream kStream)
+    {
+        SCGlobalWarBattleFeed pData = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(SCGlobalWarBattleFeed)) as SCGlobalWarBattleFeed;
+        if (pData == null || pData.feeds == null || pData.feeds.Count <= 0)
+            return;
+        T_BattleFeed kFeed = new T_BattleFeed(pData.feeds[0]);
+        if (kFeed.op_type == (uint)EGWBattleFeed.EGBF_Kill)
+        {
+            AddNoticeKillInfo(string.Format(ConstString.UI_GlobalWar_Info_1, kFeed.name_1, kFeed.name_2, kFeed.extra_data.ToString()));
+        }
+        else if (kFeed.op_type == (uint)EGWBattleFeed.EGBF_Lost)
+        {
+            AddNoticeKillInfo(string.Format(ConstString.UI_GlobalWar_Info_2, kFeed.name_1, kFeed.name_2, kFeed.name_2));
+        }
+        else if (kFeed.op_type == (uint)EGWBattleFeed.EGBF_OccupySuccess)
+        {
+            AddTitleNotice(string.Format(ConstString.UI_GuildWar_Occupy, GetCityName(kFeed.extra_data)));
+        }
+        if (kFeed.extra_data_1 > 0 && kFeed.extra_data_2 == PlayerData.Instance().GetPlayerID())
+        {
+            T_RewardFeedData rewardData = new T_RewardFeedData();
+            rewardData.round_contribute = m_iRoundContribution;
+            rewardData.reward_value = kFeed.extra_data_1;
+            rewardData.feedType = kFeed.op_type;
+            m_kRewardFeedDataList.Add(rewardData);
+        }
+    }
+
+    private void OnRecKillList(int iMsgType, MemoryStream kStream)
+    {
+        SCGlobalWarPlayerRanking pData = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(SCGlobalWarPlayerRanking)) as SCGlobalWarPlayerRanking;
+        if (pData == null)
+            return;
+        m_kKillRank = new T_PlayerRanking(pData);
+    }
+
+    private void OnBattleOver(int iMsgType, MemoryStream kStream)
+    {
+        SCGlobalWarNotifyBattleRlt pData = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(SCGlobalWarNotifyBattleRlt)) as SCGlobalWarNotifyBattleRlt;
+        if (pData == null)
+            return;
+        if (m_iTeamIDRed != pData.room_id_winner && m_iTeamIDBlue != pData.room_id_winner)
+            return;
+        m_bKicked = false;
+        m_kRewardFeedDataList.Clear();
+        m_iMyBattleCount = 0;
+        m_iTired = 0;
+        m_iTargetBuilding = 0;
+        m_lFocusCity.Clear();
+        m_eMyStatyType = EActionStateType.EAST_None;
+        m_iTeamIDWin = pData.room_id_winner;
+        m_nBattleDirty++;
+    }
+
+    public T_SCBattleFeed GetBattleFeed()
+    {
+        return m_kBattleFeed;
+    }
+
+    public T_PlayerRanking GetKillRank()
+    {
+        return m_kKillRank;
+    }
+
+    public int GetAliveCount(EGuildType type)
+    {
+        uint nTeamId = type == EGuildType.EGT_RED ? m_iTeamIDRed : m_iTeamIDBlue;
+        int iCount = 0;
+        foreach (T_SYSBuildingData d in m_kBuildInfoList.Values)
+        {
+            if (d.m_iIDRed == nTeamId)
+                iCount += d.m_iGuildPlayerCountRed;
+            else if (d.m_iIDBlue == nTeamId)
+                iCount += d.m_iGuildPlayerCountBlue;
+        }
+        return iCount;
+    }
+
+    public EGuildType GetMySide()
+    {
+        return m_iMyTeamID == m_iTeamIDBlue ? EGuildType.EGT_BLUE : EGuildType.EGT_RED;
+    }
+
+    public bool GetJoin()
+    {
+        return m_iMyTeamID != 0 && (m_iMyTeamID == m_iTeamIDRed || m_iMyTeamID == m_iTeamIDBlue);
+    }
+
+    public string GetCityName(uint nId)
+    {
+        CSVGlobalWarBuildings.Item pData = CSVGlobalWarBuildings.Instance().GetItem((int)nId);
+        return pData != null ? pData.strName : string.Empty;
+    }
+
+    public string GetBuildName(int id)
+    {
+        CSVGlobalWarBuildings.Item pData = CSVGlobalWarBuildings.Instance().GetItem(id);
+        return pData != null ? pData.strName : null;
+    }
+
+    public void ClearNotice()
+    {
+        m_kNoticeTitle.Clear();
+        m_kNoticeKillInfo.Clear();
+    }
+
+    public string GetTitleNotice()
+    {
+        if (m_kNoticeTitle.Count <= 0)
+            return string.Empty;
+        string strInfo = m_kNoticeTitle[0];
+        m_kNoticeTitle.RemoveAt(0);
+        return strInfo;
+    }
+
+    public string GetNoticeKillInfo()
+    {
+        if (m_kNoticeKillInfo.Count <= 0)
+            return string.Empty;
+        string strInfo = m_kNoticeKillInfo[0];
+        m_kNoticeKillInfo.RemoveAt(0);
+        return strInfo;
+    }
+
+    private void AddTitleNotice(string strText)
+    {
+        if (!string.IsNullOrEmpty(strText))
+            m_kNoticeTitle.Add(strText);
+    }
+
+    private void AddNoticeKillInfo(string strText)
+    {
+        if (!string.IsNullOrEmpty(strText))
+            m_kNoticeKillInfo.Add(strText);
+    }
 }

@@ -1,5 +1,4 @@
 using UnityEngine;
-using backtosrc;
 using sanguoprotocol;
 using UnityEngine.UI;
 using System.Collections.Generic;

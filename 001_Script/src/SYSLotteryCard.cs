@@ -648,7 +648,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 		return result_;
     }
     #region 十人同行
-    public bool CheckCard(bool isSingleLottery)
+    public bool CheckCard(bool isSingleLottery = true)
     {
         // A multi draw here needs 5 free slots out of a fixed cap of 500 cards.
         int needCapacity = isSingleLottery ? 1 : 5;

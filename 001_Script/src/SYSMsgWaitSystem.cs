@@ -7,7 +7,7 @@ public class SYSMsgWaitSystem : Singleton<SYSMsgWaitSystem>
 	public bool m_bShow = false;
     private int m_iFrameCount = 0;//显示时的帧数
 
-	public void DisableScreenWaitForMsg(int iMsgType, float fOpenDelay, float fCloseDelay)
+	public void DisableScreenWaitForMsg(int iMsgType, float fOpenDelay = 0.1f, float fCloseDelay = 5.0f)
 	{
         if (!CanShow())
         {
@@ -22,7 +22,7 @@ public class SYSMsgWaitSystem : Singleton<SYSMsgWaitSystem>
 		Debug.Log("DisableScreenWaitForMsg:" + iMsgType);
 	}
 
-	public void DisableScreenWaitForEvent(int iEventType, float fOpenDelay, float fCloseDelay)
+	public void DisableScreenWaitForEvent(int iEventType, float fOpenDelay = 0.1f, float fCloseDelay = 5.0f)
 	{
         if (!CanShow())
         {
@@ -48,7 +48,7 @@ public class SYSMsgWaitSystem : Singleton<SYSMsgWaitSystem>
 		Debug.Log("DisableScreenWaitForGameEvent:" + iEventType);
 	}
 
-	public void DisableScreenWaitForMsgOrEvent(int iMsgType, int iEventType, float fOpenDelay, float fCloseDelay)
+	public void DisableScreenWaitForMsgOrEvent(int iMsgType, int iEventType, float fOpenDelay = 0.1f, float fCloseDelay = 5.0f)
 	{
         if (!CanShow())
         {

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using ProtoBuf;
 using System.IO;
-using ScrollConfigEnum;
 
 /// <summary>
 /// Keeps server leaderboards per board type, builds arena and guild lists from other systems, and

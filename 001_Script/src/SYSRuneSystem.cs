@@ -978,8 +978,8 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
                         {
                             continue;
                         }    
-                        List<WarriorDesc> warriors = Singleton<SYSBuzhen>.Instance().GetBuzhenWarriors(ESide.SIDE_Red);//演武中为羁绊节点
-                        warriors.ForEach((WarriorDesc w) => {
+                        List<sanguoprotocol.WarriorDesc> warriors = Singleton<SYSBuzhen>.Instance().GetBuzhenWarriors(ESide.SIDE_Red);//演武中为羁绊节点
+                        warriors.ForEach((sanguoprotocol.WarriorDesc w) => {
                             if (w.csvid == card.GetCsvId())
                             {
                                 vec = SYSBuduiSystem.BattlePos2RelativePos(new Vector2(w.fStartPosX, w.fStartPosY));

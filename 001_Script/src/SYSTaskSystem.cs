@@ -31,7 +31,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
     public void Init()
     {
         m_FuncLevelUpdate = OnLevelDataUpdate;
-        MessageDispatcher.Instance().RegeditEventFunc(MessageDispatcher.GameEventID.GEI_LEVEL_DATA_CHANGED, m_FuncLevelUpdate);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventID.GEI_LEVEL_DATA_CHANGED, m_FuncLevelUpdate);
 
         MessageHelper.AddListener<int>(MessageName.MN_StoryIDChanged, OnMSGStoryIDChanged);
         m_nCurrentTaskIndex = -1;
@@ -44,12 +44,12 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
                 m_nTaskEnd = kPair.Key;
             }
         }
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ProtocolType.SC_DATA_EX_TASKS, OnExTaskDataUpdate);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_DATA_EX_TASKS, OnExTaskDataUpdate);
   }
     public void Exit()
     {
         MessageHelper.RemoveListener<int>(MessageName.MN_StoryIDChanged, OnMSGStoryIDChanged);
-        MessageDispatcher.Instance().UnRegeditEventFunc(MessageDispatcher.GameEventID.GEI_LEVEL_DATA_CHANGED, m_FuncLevelUpdate);
+        MessageDispatcher.Instance().UnRegeditEventFunc(GameEventID.GEI_LEVEL_DATA_CHANGED, m_FuncLevelUpdate);
         m_FuncLevelUpdate = null;
     }
 

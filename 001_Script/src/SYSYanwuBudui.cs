@@ -1,4 +1,3 @@
-using Global;
 using ProtoBuf;
 using sanguoprotocol;
 using System;

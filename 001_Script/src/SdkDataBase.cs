@@ -24,7 +24,7 @@ public class SdkDataBase
             case SdkSource.SelteNor_Dsm_GooglePlay:
             case SdkSource.SelteNor_DsmNew_GooglePlay:
             case SdkSource.SelteNor_Dsm3_GooglePlay:
-            case SdkSource.SelteNor_HMT_Hrg:
+            case SdkSource.SelteNor_HMT_Valsanex:
             case SdkSource.SelteNor_LINE_GooglePlay:
                 Language = RegionLanguage.TraditionalChinese;
                 break;
@@ -33,13 +33,13 @@ public class SdkDataBase
             case SdkSource.SelteNor_Korea_TSTORE:
             case SdkSource.SelteNor_Korea_KT:
             case SdkSource.SelteNor_Korea_Naver:
-            case SdkSource.SelteNor_Korea_HrgIOs:
+            case SdkSource.SelteNor_Korea_ValsanexIOs:
             case SdkSource.SelteNor_Kakao_GooglePlay:
             case SdkSource.SelteNor_Kakao_TSTORE:
             case SdkSource.SelteNor_Kakao_KT:
             case SdkSource.SelteNor_Kakao_Naver:
             case SdkSource.SelteNor_Kakao_Kakao:
-            case SdkSource.SelteNor_Korea_HrgAndroid:
+            case SdkSource.SelteNor_Korea_ValsanexAndroid:
                 Language = RegionLanguage.Korean;
                 break;
             case SdkSource.SelteNor_Japan_GooglePlay:

@@ -5,7 +5,7 @@ public class SdkInterface : AndroidSdkInterfaceBase<SdkInterface>
     public SdkInterface()
     {
         // Both source arguments carry the same value, and no extra data is passed.
-        Data = new SdkDataBase(SdkSource.SelteNor_Korea_HrgAndroid, SdkSource.SelteNor_Korea_HrgAndroid, null);
+        Data = new SdkDataBase(SdkSource.SelteNor_Korea_ValsanexAndroid, SdkSource.SelteNor_Korea_ValsanexAndroid, null);
     }
 
     public override bool HasObb()

@@ -19,7 +19,7 @@ abstract class StateMachineBase<STATE_ID_T>
         _states = new List<StateMachineStateBase<STATE_ID_T>>();
     }
 
-    public void AddState(StateMachineStateBase<STATE_ID_T> state ,bool asDefault)
+    public void AddState(StateMachineStateBase<STATE_ID_T> state ,bool asDefault = false)
     {
         _states.Add (state);
         if(asDefault)
@@ -31,6 +31,27 @@ abstract class StateMachineBase<STATE_ID_T>
     public StateMachineStateBase<STATE_ID_T> GetCurrentState()
     {
         return _currentState;
+    }
+
+    public void GoToState(STATE_ID_T id)
+    {
+        _GoToState(_states.Find(s => EqualityComparer<STATE_ID_T>.Default.Equals(s.ID, id)));
+    }
+
+    /// <summary>
+    /// Updates the current state and goes to the state it names when that differs from its own.
+    /// </summary>
+    public void Update()
+    {
+        if (_currentState == null)
+        {
+            return;
+        }
+        STATE_ID_T next = _currentState.Update();
+        if (!EqualityComparer<STATE_ID_T>.Default.Equals(next, _currentState.ID))
+        {
+            GoToState(next);
+        }
     }
 
     /// <summary>

@@ -1,4 +1,3 @@
-using SNetwork;
 
 using System;
 using System.Collections.Generic;

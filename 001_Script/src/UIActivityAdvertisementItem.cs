@@ -1,4 +1,3 @@
-using SNetwork;
 
 using System.IO;
 

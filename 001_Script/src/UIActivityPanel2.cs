@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using ResData = SysResourceUnitInfo.ResData;
 
 /// <summary>
 /// Panel for a cumulative-reward activity: shows the reward list of the first activity data entry

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ResData = SysResourceUnitInfo.ResData;
 
 /// <summary>
 /// One reward slot: the resource to show and its position in the reward list, which is the index

@@ -21,7 +21,7 @@ public class UIAnchorButtom : MonoBehaviour {
     {
         m_eHelpType = eType;
         // With NONE the content and help button stay hidden and no click handler is attached.
-        if (m_eHelpType != UIHelp.HelpItem.NONE)
+        if (m_eHelpType != UIHelp.HelpItem.HI_None)
         {
             m_kObjContent.SetActive(true);
             UIEventListener.Get(m_kBtnHelp).onClick = OnHelp;

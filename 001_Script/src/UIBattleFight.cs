@@ -187,7 +187,7 @@ public class UIBattleFight : MonoBehaviour
         m_fMoralIncreaseSpeed = kMorale.fMoralIncrease;
 
         {
-            List<WarriorDesc> kRedWarroirs = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(ESide.SIDE_Red, null);
+            List<sanguoprotocol.WarriorDesc> kRedWarroirs = Singleton<SYSBattleSystem>.Instance().GetInitBattleWarrior(ESide.SIDE_Red, null);
             // With no red warriors the rest of setup is skipped, so the title, VS and team HP
             // toggle keep their scene defaults.
             if (kRedWarroirs == null)
@@ -196,7 +196,7 @@ public class UIBattleFight : MonoBehaviour
             }
             for (int i = 0; i < kRedWarroirs.Count; i++)
             {
-                WarriorDesc kDesc = kRedWarroirs[i];
+                sanguoprotocol.WarriorDesc kDesc = kRedWarroirs[i];
                 CSVSkill.Item kSkillItem = CSVSkill.Instance().GetItem(kDesc.nSkillID);
                 if (kSkillItem == null)
                 {

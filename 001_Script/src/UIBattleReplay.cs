@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
-using SplashUtils;
 
 public class UIBattleReplay : MonoBehaviour
 {
@@ -147,7 +146,7 @@ public class UIBattleReplay : MonoBehaviour
         }
 
         // Rune battles always use the rune level title, overriding any defender name.
-        if (m_kData.type == (int)EBattleType.EBT_Rune)
+        if (m_kData.type == (int)EBattleType.EBT_RuneLevel)
         {
             strBlueName = string.Format(ConstString.UI_Rune_Level23, Singleton<SYSRuneLevel>.Instance().GetCurLevelId());
         }

@@ -1,7 +1,3 @@
-using Games.GlobeDefine;
-using Games.LogicObj;
-using GCGame.Table;
-using GCGame;
 using UnityEngine;
 using System.Collections.Generic;
 using System;

@@ -1,4 +1,3 @@
-using sg.pomelo.main;
 using System;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;

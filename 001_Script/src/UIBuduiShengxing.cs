@@ -1,9 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
-using Splash;
-using Mali;
-using sg;
 
 public class UIBuduiShengxing : MonoBehaviour
 {

@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using sanguoSerializer;
-using Protocol;
 using sanguoprotocol;
-using Module.Log;
 
 /// <summary>
 /// One list row of the troop formation screen: either a tactic of a troop type (SetData) or a gear

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using ProtoBuf;
-using network;
 using sanguoprotocol;
 using System;
 

@@ -34,8 +34,8 @@ public class UICardSelect : MonoBehaviour
     public GameObject m_kBigCardPanel;
     UIPlayerCard m_kUIPlayerCard;
 
-    public event OnListItemSelect m_eventOnCardSelect;
-    public event OnListItemSelectCancel m_eventOnCardSelectCancel;
+    public OnListItemSelect m_eventOnCardSelect;
+    public OnListItemSelectCancel m_eventOnCardSelectCancel;
 
     public GameObject[] m_kSortType = new GameObject[3];
     public UILabel[] m_kSortLabel = new UILabel[3];
@@ -254,7 +254,7 @@ public class UICardSelect : MonoBehaviour
     /// already set (0 by default). The prompt label shows only when a default prompt is given.
     /// </summary>
     public void SetParams(CardListGenerator kCardListGenerator, ESelectMode eSelectMode,
-        ESelectSortType eDefSortType, bool bContainEmpty, string defaultPrompt = null, bool bContainToolCard = false)
+        ESelectSortType eDefSortType = ESelectSortType.SST_None, bool bContainEmpty = false, string defaultPrompt = null, bool bContainToolCard = false)
     {
         m_kGenerator = kCardListGenerator;
         m_eSelectMode = eSelectMode;
@@ -497,7 +497,7 @@ public class UICardSelect : MonoBehaviour
             cardList.Insert(0, SanguoDef.INVALID_CARD_GUID);
             for (int i = 0; i < 5; i++) //需揪出指定位置和带非战斗卡
             {
-                WarriorDesc war = SYSBuduiSystem.GetTroopWarrior(i, m_kData.eBattleType, m_kData.nTroopGroupIndex, m_kData.nFilterType, m_kData.fFilterValue);
+                sanguoprotocol.WarriorDesc war = SYSBuduiSystem.GetTroopWarrior(i, m_kData.eBattleType, m_kData.nTroopGroupIndex, m_kData.nFilterType, m_kData.fFilterValue);
                 if (war == null) continue;
                 m_kData.commonderid = war.csvid;
                 cardList.Add(war.csvid);

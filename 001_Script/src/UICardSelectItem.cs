@@ -60,7 +60,7 @@ public class UICardSelectItem : UIDragBaseItem
         // Special battles look the warrior up by csv id through m_nCommonderId, not by the guid.
         if (SYSBuduiSystem.IsSpecialBattle(m_eBattleType))
         {
-            WarriorDesc war = SYSBuduiSystem.GetTroopWarriorByCsvId(m_nCommonderId, m_eBattleType, m_nTroopGroupIndex);
+            sanguoprotocol.WarriorDesc war = SYSBuduiSystem.GetTroopWarriorByCsvId(m_nCommonderId, m_eBattleType, m_nTroopGroupIndex);
             m_kWarriorDisplay.SetActive(war != null);
             m_kEmptyDisplay.SetActive(war == null);
             if(m_kUIPortraitByGuid != null)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Client.Public;
 using UnityEngine;
 
 public class UICardShopGodTicket : MonoBehaviour

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Ghost.Utils;
 
 /// <summary>
 /// Panel for one card's socketed stones: per-type stone counts, the summed stone bonus, the light

@@ -1,6 +1,4 @@
 using UnityEngine;
-using Ghost.Utils;
-using Module.Log;
 using sanguoprotocol;
 
 /// <summary>

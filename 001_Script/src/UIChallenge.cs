@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIUniform;
 using System.Collections.Generic;
 using ProtoBuf;
 

@@ -1,4 +1,3 @@
-using UIUniform;
 using ProtoBuf;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using UIUniform;
 using ProtoBuf;
 
 /// <summary>

@@ -1,4 +1,3 @@
-using sanguoserializer;
 using sanguoprotocol;
 using ProtoBuf;
 using UnityEngine;

@@ -494,7 +494,7 @@ public class UICommonRewardItem : MonoBehaviour
 
         // A price type other than the enum default marks this as a paid entry, which changes the
         // button and the finished label.
-        if(m_kData.ePriceType != default(EPlayerMoneyType))
+        if(m_kData.ePriceType != default(ERewardType))
         {
             m_kBtnReward.SetButtonState(m_kData.nPriceNum, m_kData.ePriceType);
         }
@@ -516,7 +516,7 @@ public class UICommonRewardItem : MonoBehaviour
                 m_kObjFinish.transform.localPosition = kVectorRewardBtnPos;
                 m_kObjFinish.gameObject.SetActive(true);
 
-                if(m_kData.ePriceType != default(EPlayerMoneyType))
+                if(m_kData.ePriceType != default(ERewardType))
                 {
                     m_kLabFinish.text = ConstString.GiftPackageBought;
                 }
@@ -572,7 +572,7 @@ public class UICommonRewardItem : MonoBehaviour
                 m_kObjNotice.gameObject.SetActive(true);
                 m_kLabNotice.text = ConstString.UI_ComReward01;
 
-                if(m_kData.ePriceType != default(EPlayerMoneyType))
+                if(m_kData.ePriceType != default(ERewardType))
                 {
                     m_kBtnReward.SetButtonContent(ConstString.UT_Gift_Notice03);
                 }
@@ -585,7 +585,7 @@ public class UICommonRewardItem : MonoBehaviour
             case EGetRewardType.ERT_Single:
                 m_kObjNotice.gameObject.SetActive(false);
 
-                if (m_kData.ePriceType != default(EPlayerMoneyType))
+                if (m_kData.ePriceType != default(ERewardType))
                 {
                     m_kBtnReward.SetButtonContent(ConstString.UT_Gift_Notice03);
                 }
@@ -682,7 +682,7 @@ public class UICommonRewardItem : MonoBehaviour
 
         if (m_kData.eState == EActivityrRewardState.EABT_Disable)
         {
-            if (m_kData.ePriceType != default(EPlayerMoneyType))
+            if (m_kData.ePriceType != default(ERewardType))
             {
                 SYSInfoSystem.Instance().AddUIMessageNotice(string.Format(ConstString.UI_ResourceNotEnough, SYSInfoSystem.Instance().GetResourceName(m_kData.ePriceType)));
             }

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
-using sanguoClient;
 
 /// <summary>
 /// March-preparation panel for one moving team: title with target city, countdown to departure, the

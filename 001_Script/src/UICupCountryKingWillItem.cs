@@ -1,5 +1,4 @@
 using UnityEngine;
-using EventHandlerList;
 
 /// <summary>
 /// Row for one loyalty reward: shows the reward icon, the player's follow count against the target,

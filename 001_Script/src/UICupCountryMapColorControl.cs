@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using EventHandlerList;
 
 /// <summary>
 /// Tints each city area on the map with its owner's colour, keyed by the city id read from the

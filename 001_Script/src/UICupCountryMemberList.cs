@@ -249,7 +249,7 @@ public class UICupCountryMemberList : MonoBehaviour {
             return;
         }
 
-        long nRestTime = m_kTeamInfo.goTime - Singleton<UT_TimeSystem>.Instance().GetServerTime();
+        long nRestTime = (long)(m_kTeamInfo.goTime - Singleton<UT_TimeSystem>.Instance().GetServerTime());
 
         // The panel closes itself once the departure time has passed.
         if (nRestTime <= 0)

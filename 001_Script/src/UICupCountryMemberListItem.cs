@@ -1,6 +1,5 @@
 using UnityEngine;
 using sanguoprotocol;
-using Newbie;
 
 /// <summary>
 /// One row of the march team list; the local player's row is yellow and can change siege weapon,

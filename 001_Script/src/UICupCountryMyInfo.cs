@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
-using EventHandlerList;
 
 /// <summary>
 /// Player panel of the kingdom-war screen: name, merit, rank, troops, resources, buying resources

@@ -291,7 +291,7 @@ public class UICupCountryReady : MonoBehaviour
         m_mySeasonID = SYSCupCountrySystem.Instance().getSeasonID();
         m_myServerID = SYSServerSystem.Instance().GetRealServerID();
 
-        if (!CSVCupCountryConf.Instance().GetVictoryConditions(1, ref m_kVictoryConditionsSumStr))
+        if (!CSVCupCountryConf.Instance().GetVictoryConditions(1, out m_kVictoryConditionsSumStr))
         {
             Debug.LogError("获胜条件信息错误");
             return;

@@ -222,7 +222,7 @@ public class UIEquipmentUpgrade : MonoBehaviour
 	/// </summary>
 	void OnDoResetEquipment()
 	{
-		Game.Instance().GetNetMsgSender().Send(null, sanguoprotocol.ProtocolType.CS_Equipment_Reset);
+		Game.Instance().GetNetMsgSender().Send(null, ProtocolType.CS_Equipment_Reset);
 	}
 
 	//选择子节点

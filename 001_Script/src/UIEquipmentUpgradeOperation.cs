@@ -475,10 +475,10 @@ public class UIEquipmentUpgradeOperation : MonoBehaviour
         CSVEquipment.Item kEquItem = null;
         foreach (KeyValuePair<int, CSVEquipment.Item> kPair in CSVEquipment.Instance().m_kItems)
         {
-            CSVEquipment.Item item = kPair.Value;
-            if (item.nBaseTypeID == m_nBaseId && item.nStar == 0)
+            CSVEquipment.Item kEquip = kPair.Value;
+            if (kEquip.nBaseTypeID == m_nBaseId && kEquip.nStar == 0)
             {
-                kEquItem = item;
+                kEquItem = kEquip;
                  break;
             }
         }

@@ -130,7 +130,7 @@ public class UIFriendListNew : MonoBehaviour
     /// Replaces all callbacks and button textures; an empty texture name hides that button in every
     /// row.
     /// </summary>
-    public void OnRegisterButtonFunc(OnClickButton kFunc1, OnClickButton kFunc2, OnClickButton kFunc3, string strButton01, string strButton02, string strButton03)
+    public void OnRegisterButtonFunc(OnClickButton kFunc1, OnClickButton kFunc2, OnClickButton kFunc3, string strButton01, string strButton02 = "", string strButton03 = "")
     {
         m_kFuncButton01 = kFunc1;
         m_kFuncButton02 = kFunc2;

@@ -3,7 +3,6 @@ using System;
 
 using sanguoprotocol;
 using UnityEngine;
-using tabtoy;
 
 /// <summary>
 /// 军团列表界面

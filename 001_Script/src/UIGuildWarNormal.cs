@@ -2,11 +2,9 @@ using System;
 using System.Collections;
 using UnityEngine;
 using System.Collections.Generic;
-using GameUtility;
 using ProtoBuf;
 using ProtoBuf.Meta;
 using sanguoprotocol;
-using FastBuf;
 
 public class UIGuildWarNormal : MonoBehaviour
 {

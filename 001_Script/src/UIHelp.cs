@@ -97,6 +97,11 @@ public class UIHelp : UIScriptBase
         HI_Count = 1034,         //决斗场次数
     };
 
+    public enum E_HELP_METHOD
+    {
+        ENUM_CUP_COUNTRY_XUANWANG = (int)HelpItem.HI_CCElectKing,
+    }
+
     /////////////////////////////////////////////////////////////
     public UILabel m_kLabelTitle;
     public UILabel m_kLabelContent;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mail_Data_Struct;
 
 /// <summary>
 /// Invite and share reward panel; both buttons are redrawn only when the info system's invited or

@@ -2,11 +2,7 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using Game;
 using sanguoprotocol;
-using Protocol;
-using ProtoObject;
-using NewResourceSolution;
 
 /// <summary>
 /// Screen for the banquet event with three tiers, indexed 0..2 in every per-tier array below and

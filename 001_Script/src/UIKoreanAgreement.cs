@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Diagnostics;
-using sanguoSerializer;
 
 public class UIKoreanAgreement : MonoBehaviour 
 {

@@ -1,7 +1,7 @@
+using BroadcastDataSingleton = UIBroadcastBackstage.BroadcastDataSingleton;
 using UnityEngine;
 using ProtoBuf;
 using sanguoprotocol;
-using UIBroadcastBackstage;
 
 public class UIKungfuBroadcast : MonoBehaviour {
     public UILabel m_kText;

@@ -1,7 +1,7 @@
+using BroadcastDataSingleton = UIBroadcastBackstage.BroadcastDataSingleton;
 using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
-using UIBroadcastBackstage;
 
 public class UIKungfuScene : MonoBehaviour {
     const int Max_Rank_Count = 10;

@@ -769,7 +769,7 @@ public class UIManager : Singleton<UIManager>
         return kObj;
     }
 
-    public void CloseAdventureUI(SCAdventureResult kResult)
+    public void CloseAdventureUI(sanguoprotocol.SCAdventureResult kResult)
     {
         CloseUI(FULLSCREENUI.UI_ADVENTURE);
         MessageHelper.Broadcast(MessageName.MN_FinishedAdventure, kResult);
@@ -903,7 +903,7 @@ public class UIManager : Singleton<UIManager>
         return uiObj;
     }
 
-    public GameObject ShowConfirmAskUI(string strAskDesc, UIMessageBoxConfirm.OnConfirm FuncConfirm, UIMessageBoxConfirm.OnCancel FuncCancel)
+    public GameObject ShowConfirmAskUI(string strAskDesc, UIMessageBoxConfirm.OnConfirm FuncConfirm, UIMessageBoxConfirm.OnCancel FuncCancel = null)
     {
         GameObject uiObj = ResourceMgr.LoadUIResources("UI/UI_MessageBox_Confirm_Prefab");
         uiObj.GetComponent<UIMessageBoxConfirm>().Init(strAskDesc);

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using sanguo;
 
 /// <summary>
 /// Preview of a raid target before battle. A computer target (EBT_PlunderPVEBattle) is drawn from

@@ -1,5 +1,4 @@
 using UnityEngine;
-using sanguo;
 
 /// <summary>
 /// Upgrade panel for one production building, identified by its index in the server unit list. It

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using sanguo;
 
 /// <summary>
 /// Task list with two tabs, free tasks and in-progress tasks, plus a detail view. A null

@@ -1,5 +1,4 @@
 using UnityEngine;
-using C_Sharp_Wrapper;
 using System.Collections.Generic;
 
 

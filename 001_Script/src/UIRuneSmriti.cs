@@ -1,12 +1,7 @@
 using System;
 using System.Collections;
-using Protocol;
 using System.Collections.Generic;
-using ProtoTable;
-using MivoNex.Core;
 using UnityEngine;
-using CSProtocol;
-using GameClient;
 
 public class UIRuneSmriti : MonoBehaviour
 {

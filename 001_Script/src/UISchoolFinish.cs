@@ -35,7 +35,7 @@ public class UISchoolFinish : UIScriptBase {
     private CSVSchoolConf.Item m_kItemConf;
     private int m_nGuid = SYSCardSystem.INVALID_GUID;
     private int m_nFieldIndex = -1;
-    public void SetData(int nGuid, int nSkillIndex, int nFieldIndex)
+    public void SetData(int nGuid, int nSkillIndex, int nFieldIndex = -1)
     {
         // Activating here also marks the panel busy, which stops UISchool.Update from dequeuing
         // another result until this one hides itself.

@@ -296,7 +296,7 @@ public class UISimpleCardSelect : MonoBehaviour
         }
     }
 
-    public void SetParams(List<int> lCardGuids, ESelectMode eSelectMode, ESimpleCardSelectTargetType targetType, bool bContainEmpty,
+    public void SetParams(List<int> lCardGuids, ESelectMode eSelectMode, ESimpleCardSelectTargetType targetType, bool bContainEmpty = false,
         string defaultPrompt = null, bool bContainToolCard = false)
     {
         // The caller's list is kept by reference, not copied, and read again at the next rebuild.

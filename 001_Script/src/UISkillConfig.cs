@@ -2,12 +2,6 @@ using System ;
 using System . Collections . Generic ;
 using UnityEngine ;
 using ProtoBuf ;
-using Newbie ;
-using JaldeLio . Table ;
-using JaldeLio ;
-using JaldeLio . BuZhen ;
-using sg . protobuf ;
-using Cyreren . JaldeLio ;
 
 /// <summary>
 /// Screen that assigns up to 15 skill heads to troops, three heads per troop group sharing a morale

@@ -1,8 +1,5 @@
 using UnityEngine ;
 using System . Collections ;
-using JaldeLio . Table ;
-using Newbie ;
-using JaldeLio ;
 
 /// <summary>
 /// One skill slot showing the chief of its assigned troop and that chief's morale cost; the index

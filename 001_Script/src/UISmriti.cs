@@ -1,9 +1,6 @@
 using System . Collections ;
 using System . Collections . Generic ;
 using UnityEngine ;
-using JaldeLio ;
-using JaldeLio . Table ;
-using Newbie ;
 
 /// <summary>
 /// Memory-fragment screen with three tabs: cards, weapons, and awakening.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using sanguoprotocol;
-using Module.Log;
 
 /// <summary>
 /// Friend row in the invite picker; clicks are forwarded to the owning friend list by player id.

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using sanguoprotocol;
-using Module.Log;
 
 /// <summary>
 /// Paged list of either invitation rooms or all open rooms, five per page, reusing one fixed set of

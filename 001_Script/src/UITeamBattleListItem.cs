@@ -1,5 +1,4 @@
 using UnityEngine;
-using Module.Log;
 using sanguoprotocol;
 /// <summary>
 /// One room row. The join button appears only while the room has free slots.

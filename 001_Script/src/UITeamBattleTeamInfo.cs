@@ -1,4 +1,5 @@
 using UnityEngine;
+using sanguoprotocol;
 using System;
 using System.Collections.Generic;
 

@@ -1,4 +1,5 @@
 using UnityEngine;
+using sanguoprotocol;
 
 /// <summary>
 /// One roster row. Which buttons it shows depends on whether the local player leads the team and

@@ -1,4 +1,5 @@
 using UnityEngine;
+using sanguoprotocol;
 
 /// <summary>
 /// Dialog for the match wait, start countdown or penalty time. It destroys itself on close.

@@ -41,7 +41,7 @@ public class UITip : MonoBehaviour
         m_kPanelCommon.transform.position  = new Vector3( vec.x, vec.y, m_kPanelCommon.transform.position.z);
     }
      
-    public void CloseTip(GameObject kGo)
+    public void CloseTip(GameObject kGo = null)
     {
         CloseUI();
     }

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Obscured;
-using Splash;
 
 /// <summary>
 /// Screen that promotes the game's social page, with a share/reward panel, an invite panel and a

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using ProtobufIOSModel;
 
 
 //武器列表界面

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Obnotro.Util;
 
 /// <summary>
 /// Tabbed window that hosts the fuse, recast, upgrade and smelt panels for one weapon. It keeps the

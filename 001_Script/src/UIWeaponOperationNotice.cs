@@ -1,5 +1,4 @@
 using UnityEngine;
-using Obnotro.Util;
 
 /// <summary>
 /// Result popup after an operation. Confirm clears the upgrade flag, refreshes the main window and

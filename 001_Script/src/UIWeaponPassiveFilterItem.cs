@@ -1,5 +1,4 @@
 using UnityEngine;
-using Obnotro.Util;
 
 /// <summary>
 /// 筛选前端界面的天赋信息Item

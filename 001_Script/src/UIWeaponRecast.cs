@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Obnotro.Util;
 
 public class UIWeaponRecast : MonoBehaviour {
 	public UIWeaponOperation m_kOperationMain;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Obnotro.Util;
 
 /// <summary>
 /// One carousel entry. It counts as selected while its world y is within fLimitPos of the center

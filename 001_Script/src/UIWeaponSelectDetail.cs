@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using JSONClass;
 using sanguoprotocol;
 
 //--------------本脚本作用---------------

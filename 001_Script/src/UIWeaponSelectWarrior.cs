@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using sanguoprotocol;
-using JSONClass;
 public class UIWeaponSelectWarrior : MonoBehaviour 
 {
     public List<GameObject> kItemList = new List<GameObject>();

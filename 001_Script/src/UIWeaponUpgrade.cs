@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using FastBuf;
 
 /// <summary>
 /// Enhance screen: shows current and next attribute values, success rate and costs, plus a normal

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using sanguoprotocol;
-using sanguoSerializer;
 using UnityEngine;
 
 /// <summary>

@@ -365,7 +365,7 @@ public class YanwuSuicongInfo
 		}
 		if (role == ETroopRoles.TR_Maid)
 		{
-			return Singleton<SYSCardSystem>.Instance().GetCoopBattleMoraleByCsvID(commanderCsvId, retinueCsvId);
+			return (float)Singleton<SYSCardSystem>.Instance().GetCoopBattleMoraleByCsvID(commanderCsvId, retinueCsvId);
 		}
 		return 0;
 	}

@@ -1,7 +1,3 @@
-using Protocol;
-using Region;
-using DataCenter;
-using DesignTemplate;
 using UnityEngine;
 
 public class UTF8String

@@ -29,7 +29,7 @@ public class UT_TimeSystem : Singleton<UT_TimeSystem>
     {
         // The server time event must be registered before the server sends time, or the clock
         // stays unset.
-        MessageDispatcher.Instance().RegeditEventFunc((int)GAME_EVENT_ID.GAME_EVENT_SERVER_TIME, OnServerTime);
+        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventID.GAME_EVENT_SERVER_TIME, OnServerTime);
     }
 
     public static DateTime CTimeToDate(ulong CTime)

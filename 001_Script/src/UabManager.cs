@@ -248,7 +248,7 @@ public class UabManager : Singleton<UabManager>
         else
         {
             // Statistic lists may run before ConstString is ready, so no error is logged for them.
-            if (type != UabInfoListType.Statistic)
+            if (type != UabInfoListType.Critical)
             {
                 LogError(string.Format("ConstString must be initialized before using. Happen in DownloadUabsInList({0})", type));
             }

@@ -1147,7 +1147,7 @@ public class Warrior : MiliBase
         float fTemp = Mathf.Abs(fChange);
         
         ESkillUIEffectType showType = CSVUtility.GetDamageNumShowType(eType);
-        if (showType == ESkillUIEffectType.SUI_Normal)
+        if (showType == ESkillUIEffectType.SUI_NoramlAttack)
         {
             m_kData.m_bSelfState[(int)PassiveSkillFxPool.ShowTime.PS_BeAttack] = true;
             m_kData.m_bSelfState[(int)PassiveSkillFxPool.ShowTime.PS_BeNormalAttack] = true;

@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.IO;
-using PigeonCoopToolkit.Utillities;
-using CC;
 using UnityEngine;
 
 //行头第一列是id 

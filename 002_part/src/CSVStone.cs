@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using UnityEngine.UI;
 using System.Security.Cryptography;
 /// <summary>
 /// Read-only lookup table for stones, one Item per id, built once from the CSV asset the first time

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using UnityEngine.UI;
 using System.Security.Cryptography;
 /// <summary>
 /// Lookup table of stone reset costs, one Item per id. It follows the same load rules as CSVStone.

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using UnityEngine.UI;
 using System.Security.Cryptography;
 /// <summary>
 /// Lookup table of story dialogue steps, one Item per id. It loads the same way as the other CSV

@@ -10,6 +10,7 @@ namespace UnityEngine
 	public class Animation : Behaviour, IEnumerable
 	{
 		List<AnimationState> m_kStates = new List<AnimationState>();
+		List<string> m_kQueued = new List<string>();
 		public AnimationClip clip;
 		public WrapMode wrapMode;
 
@@ -33,20 +34,32 @@ namespace UnityEngine
 			s.time = 0f;
 			return true;
 		}
-		// Queued after what is playing: it starts once nothing else plays.
-		public void PlayQueued(string animation) { if (!isPlaying) Play(animation); }
+		// Queued after what is playing: it starts when playing state is next asked for and nothing else plays.
+		public void PlayQueued(string animation) { m_kQueued.Add(animation); }
+		void PlayNextQueued()
+		{
+			while (m_kQueued.Count > 0 && !m_kStates.Exists(s => s.playing))
+			{
+				string strName = m_kQueued[0];
+				m_kQueued.RemoveAt(0);
+				Play(strName);
+			}
+		}
 		public void CrossFade(string animation) { Play(animation); }
 		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void Stop() { foreach (AnimationState s in m_kStates) s.enabled = false; }
-		public void Stop(string name) { AnimationState s = this[name]; if (s != null) s.enabled = false; }
-		public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.playing; }
-		public bool isPlaying { get { return m_kStates.Exists(s => s.playing); } }
+		// Stopping also rewinds.
+		public void Stop() { m_kQueued.Clear(); foreach (AnimationState s in m_kStates) Stop(s); }
+		public void Stop(string name) { AnimationState s = this[name]; if (s != null) Stop(s); }
+		static void Stop(AnimationState s) { s.enabled = false; s.time = 0f; }
+		public bool IsPlaying(string name) { PlayNextQueued(); AnimationState s = this[name]; return s != null && s.playing; }
+		public bool isPlaying { get { PlayNextQueued(); return m_kStates.Exists(s => s.playing); } }
 		public void Sample() { }
 
 		internal override Component CloneFor(GameObject go)
 		{
 			Animation a = (Animation)base.CloneFor(go);
 			a.m_kStates = new List<AnimationState>();
+			a.m_kQueued = new List<string>();
 			foreach (AnimationState s in m_kStates) a.AddClip(s.clip, s.name);
 			return a;
 		}
@@ -61,7 +74,12 @@ namespace UnityEngine
 		public WrapMode wrapMode;
 		public float speed = 1f;
 
-		public bool enabled { get { return m_bEnabled; } set { if (value && !m_bEnabled) time = 0f; m_bEnabled = value; } }
+		// The time runs while enabled and holds while not.
+		public bool enabled
+		{
+			get { return m_bEnabled; }
+			set { if (value != m_bEnabled) { m_fOffset = time; m_fStart = Time.time; m_bEnabled = value; } }
+		}
 		public float length { get { return clip != null ? clip.length : 0f; } }
 		public float time { get { return m_bEnabled ? m_fOffset + (Time.time - m_fStart) * speed : m_fOffset; } set { m_fOffset = value; m_fStart = Time.time; } }
 		public float normalizedTime { get { return length > 0f ? time / length : 1f; } set { time = value * length; } }

@@ -67,7 +67,7 @@ namespace Script
                 {
                     // The second argument false means the file is overwritten rather than appended
                     // to. The path is relative to persistentDataPath.
-                    using (StreamWriter file = new StreamWriter(Path.Combine(Application.persistentDataPath, name), false))
+                    using (StreamWriter file = new StreamWriter(System.IO.Path.Combine(Application.persistentDataPath, name), false))
                     {
                         file.Write(text); 
                         return 1;
@@ -91,7 +91,7 @@ namespace Script
 
                 if (name != null)
                 {
-                    string path = Path.Combine(Application.persistentDataPath, name);
+                    string path = System.IO.Path.Combine(Application.persistentDataPath, name);
                     FileInfo config = new FileInfo(path);
 
                     // A missing file returns no values, which is nil in Lua, rather than raising
@@ -1408,7 +1408,7 @@ namespace Script
 		static public int GetFirstCardCSV(IntPtr L)
 		{
 			ObjectTranslator translator = ObjectTranslator.FromState(L);
-			translator.push(L, SYSBuduiSystem.GetChiefCsvID());
+			translator.push(L, SYSBuduiSystem.GetChiefCsvID(0));
 			return 1;
 		}
 

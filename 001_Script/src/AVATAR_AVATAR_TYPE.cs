@@ -1,0 +1,7 @@
+/// <summary>
+/// Avatar kinds.
+/// </summary>
+public enum AVATAR_AVATAR_TYPE
+{
+    AAT_CALLER,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Bag kinds.
+/// </summary>
+public enum BagTypeDef
+{
+    B_RUNE,
+}

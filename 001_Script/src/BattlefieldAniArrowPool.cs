@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Pool of animated arrows carried by the battle scene's "AniArrowPoolPrefab".
+/// </summary>
+public class BattlefieldAniArrowPool : MonoBehaviour
+{
+}

@@ -1,0 +1,10 @@
+/// <summary>
+/// Client steps reported to the statistics server.
+/// </summary>
+public enum ClientBehaviorType
+{
+    FirstEnterGame,
+    SocialShare,
+    EssentialState,
+    CreateRoleComplete,
+}

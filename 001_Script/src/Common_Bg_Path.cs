@@ -1,0 +1,4 @@
+public class Common_Bg_Path
+{
+    public const string ATLAS_PATH = "Common/Bg/";
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Battle rules a passive skill type stands for; values are the passive types of EPassiveSkill.
+/// </summary>
+public enum EBattleRule
+{
+    EBR_JiangHun = (int)EPassiveSkill.ES_Jianghun,
+}

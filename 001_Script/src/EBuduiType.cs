@@ -1,0 +1,7 @@
+/// <summary>
+/// Troop plan kinds.
+/// </summary>
+public enum EBuduiType
+{
+    BuduiType_TopArena,
+}

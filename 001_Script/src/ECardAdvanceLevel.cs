@@ -1,0 +1,5 @@
+public enum ECardAdvanceLevel
+{
+    CAL_Putong,
+    CAL_Qingtong3 = 3,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// CSVCard's nOnlyAvatar.
+/// </summary>
+public enum ECardAvatar
+{
+    ECA_All,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Card team kinds.
+/// </summary>
+public enum ECardTeamType
+{
+    ECTT_Item,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// System ids of paid features.
+/// </summary>
+public enum ECostlyOpenType
+{
+    COT_Disanxi,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// A date room seat's state.
+/// </summary>
+public enum EDateRoomState
+{
+    ES_Strict,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Added to a buff kind to name its percentage version.
+/// </summary>
+public enum EFORMERBASE
+{
+    PERCENTAGEBASE = 10000,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Rune item behaviours.
+/// </summary>
+public enum EItemBehavior
+{
+    EIB_Attr,
+}

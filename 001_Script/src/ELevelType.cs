@@ -1,0 +1,7 @@
+/// <summary>
+/// Level kinds (nType): normal, hell, holiday.
+/// </summary>
+public enum ELevelType
+{
+    ELT_Holiday = 2,
+}

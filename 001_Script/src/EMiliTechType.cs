@@ -1,0 +1,7 @@
+/// <summary>
+/// Soldier tech kinds.
+/// </summary>
+public enum EMiliTechType
+{
+    MTT_Normal,
+}

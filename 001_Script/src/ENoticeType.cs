@@ -1,0 +1,7 @@
+/// <summary>
+/// Notice sources.
+/// </summary>
+public enum ENoticeType
+{
+    ENT_NewCard,
+}

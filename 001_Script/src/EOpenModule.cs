@@ -1,0 +1,7 @@
+/// <summary>
+/// System ids (see ELimitIndex).
+/// </summary>
+public enum EOpenModule
+{
+    EOM_Avatar = 1030,
+}

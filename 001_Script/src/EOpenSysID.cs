@@ -1,0 +1,7 @@
+/// <summary>
+/// System ids (see ELimitIndex).
+/// </summary>
+public enum EOpenSysID
+{
+    Guild = 22,
+}

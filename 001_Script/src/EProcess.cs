@@ -1,0 +1,7 @@
+/// <summary>
+/// New-server activity kinds (nActivityType).
+/// </summary>
+public enum EProcess
+{
+    EPROCESS_Limit,
+}

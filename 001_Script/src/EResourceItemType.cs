@@ -1,0 +1,7 @@
+/// <summary>
+/// Items within RG_NORMAL.
+/// </summary>
+public enum EResourceItemType
+{
+    ERIT_Flyer,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Return activity kinds.
+/// </summary>
+public enum EReturnActivityType
+{
+    ERAT_Process,
+}

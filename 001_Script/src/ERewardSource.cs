@@ -1,0 +1,7 @@
+/// <summary>
+/// Reward sources of notices.
+/// </summary>
+public enum ERewardSource
+{
+    RS_LotteryStone,
+}

@@ -1,0 +1,9 @@
+/// <summary>
+/// Rune passive types that change the formation area; values are the passive types of
+/// EPassiveSkill they stand for.
+/// </summary>
+public enum ESLRuneBuffEffect
+{
+    RBT_BuzhenAddArea = (int)EPassiveSkill.ES_BackBuzhen,
+    RBT_ForwardAddLimit = (int)EPassiveSkill.ES_FrontBuzhen,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Engine layers of the UI.
+/// </summary>
+public enum EUILayerType
+{
+    Top = 11,
+}

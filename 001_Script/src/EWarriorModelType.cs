@@ -1,0 +1,8 @@
+/// <summary>
+/// Model groups of a warrior's troop type (CSVUtility.GetModelType); up to EBO_ZHEN are the three
+/// fighting troop types, above are towers, turrets and other creatures.
+/// </summary>
+public enum EWarriorModelType
+{
+    EBO_ZHEN = (int)EMiliType.MT_QiBing,
+}

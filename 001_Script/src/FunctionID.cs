@@ -1,0 +1,7 @@
+/// <summary>
+/// Help topics.
+/// </summary>
+public enum FunctionID
+{
+    FID_GUILD_WAR,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Goods kinds.
+/// </summary>
+public enum GoodsType
+{
+    TYPE_MISC,
+}

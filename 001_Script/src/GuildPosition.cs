@@ -1,0 +1,9 @@
+/// <summary>
+/// Guild positions.
+/// </summary>
+public enum GuildPosition
+{
+    LEADER,
+    VICE_LEADER,
+    MEMBER,
+}

@@ -1,0 +1,4 @@
+public class LSConstValue
+{
+    public const int NUM_ZERO = 0;
+}

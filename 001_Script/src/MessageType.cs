@@ -1,0 +1,7 @@
+/// <summary>
+/// Chat message kinds.
+/// </summary>
+public enum MessageType
+{
+    FRIEND,
+}

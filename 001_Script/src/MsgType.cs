@@ -1,0 +1,7 @@
+/// <summary>
+/// Message numbers of activity screens.
+/// </summary>
+public enum MsgType
+{
+    MSG_ACTIVITY_EVENT_ANSWER = (int)SSMsgType.SC_ANSWERGAME,
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// NPC kinds.
+/// </summary>
+public enum NPCTYPE
+{
+    LEVEL,
+}

@@ -1,0 +1,4 @@
+public enum ProtoIndexDefine
+{
+    PROTO_INDEX_REQUEST,
+}

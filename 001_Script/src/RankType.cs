@@ -1,0 +1,7 @@
+/// <summary>
+/// Ranking lists.
+/// </summary>
+public enum RankType
+{
+    RT_GOLD_GIRL_RANK,
+}

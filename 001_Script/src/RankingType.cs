@@ -1,0 +1,7 @@
+/// <summary>
+/// Ranking kinds.
+/// </summary>
+public enum RankingType
+{
+    EEQquipRank,
+}

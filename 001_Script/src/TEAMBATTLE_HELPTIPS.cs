@@ -1,0 +1,7 @@
+/// <summary>
+/// Help topics of team battles.
+/// </summary>
+public enum TEAMBATTLE_HELPTIPS
+{
+    Helptip_TeamBattle,
+}

@@ -1,0 +1,6 @@
+public enum TUITUTYPE
+{
+    NORMAL,
+    ELITE,
+    HOLIDAY,
+}

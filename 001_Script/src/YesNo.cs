@@ -1,0 +1,7 @@
+/// <summary>
+/// Table yes/no flags.
+/// </summary>
+public enum YesNo
+{
+    YN_Yes = 1,
+}

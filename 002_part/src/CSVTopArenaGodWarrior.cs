@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+
+public class CSVTopArenaGodWarrior
+{
+	public const string UAB_NAME = "CSV";
+	public const string ASSET_NAME = "CSVTopArenaGodWarrior";
+	
+	private static CSVTopArenaGodWarrior ms_kInstance = null;
+
+	public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>(); 
+
+	public static TextAsset _asset = null;
+	public static bool IsLoaded = false;
+
+	private CSVTopArenaGodWarrior()
+	{
+		InitCSV();
+	}
+
+	public static CSVTopArenaGodWarrior Instance()
+	{
+		if (ms_kInstance == null)
+		{
+			ms_kInstance = new CSVTopArenaGodWarrior();
+		}
+		return ms_kInstance;
+	}
+	
+	public Item GetItem(int nIndex)
+	{
+		Item kItem = null;
+		if (m_kItems.TryGetValue(nIndex, out kItem))
+		{
+			return kItem;
+		}
+		return null;
+	}
+
+	void InitCSV()
+	{
+		if (_asset == null)
+		{
+			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTopArenaGodWarrior");
+		}
+
+		if (!IsLoaded)
+		{
+			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");
+			return;
+		}
+
+		string dataString;
+		if (!AESEncryptor.TryDecrypt(_asset.bytes, out dataString))
+		{
+			char[] chars = _asset.text.ToCharArray();
+			for (int i = 0; i < chars.Length; ++i) 
+			{
+				if (chars[i] == 0xff || chars[i] == '\0') continue;
+				chars[i] ^= (char)0xff;
+			}
+			dataString = new String(chars);
+		}
+
+		var bytes = System.Text.Encoding.UTF8.GetBytes(dataString);
+		MemoryStream stream=new MemoryStream(bytes);
+
+		StreamReader streamReader = null;
+		int iRowNumber = 0 + 4;
+		int iColumn = 0;
+		try
+		{
+			streamReader = new StreamReader(stream, System.Text.Encoding.UTF8);
+
+			streamReader.ReadLine();
+			streamReader.ReadLine();
+	
+			string szLineString = streamReader.ReadLine();
+            string[] rows = CSVReader.SplitCsvLine(szLineString);
+			int iColumnNum = rows.Length;
+
+			szLineString = streamReader.ReadLine();
+			while (szLineString != null)
+			{
+                rows = CSVReader.SplitCsvLine(szLineString);
+				if (rows.Length != iColumnNum)
+				{
+					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVTopArenaGodWarrior: {1} != {2}", iRowNumber, rows.Length, iColumnNum));
+				}
+
+				Item kItem = new Item();
+				iColumn = 1;
+				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTopArenaGodWarrior", iRowNumber));
+				kItem.id = Convert.ToInt32(rows[0]);
+				iColumn = 2;
+				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTopArenaGodWarrior", iRowNumber));
+				kItem.nTheme = Convert.ToInt32(rows[1]);
+
+				if (m_kItems.ContainsKey(kItem.id))
+				{
+					Debug.LogError(string.Format("The id {0} is duplicated in CSVTopArenaGodWarrior, line {1}", kItem.id, iRowNumber));
+				}
+
+				m_kItems.Add(kItem.id, kItem);
+
+				szLineString = streamReader.ReadLine();
+				iRowNumber++;
+			}
+
+			streamReader.Close();
+			streamReader.Dispose();
+		}
+		catch (Exception ex)
+		{
+			Debug.LogError("CSVTopArenaGodWarrior load failed");
+			Debug.LogError(ex.Message);
+			Debug.LogError(string.Format("Error in CSVTopArenaGodWarrior row:{0} col:{1} ", iRowNumber, iColumn));
+			streamReader.Close();
+			streamReader.Dispose();
+		}
+		finally
+		{
+			Resources.UnloadAsset(_asset);
+			_asset = null;
+		}
+	}
+
+	public class Item
+	{
+		public int id;
+		public int nTheme;
+	}
+}

@@ -46,7 +46,7 @@ public class LuaTests
     public void MissingArgumentIsReportedToScript()
     {
         object[] ret = Singleton<ScriptMgr>.Instance().CallLuaFunction("lua_test", "no_type");
-        Assert.Equal(false, ret[0]);
+        Assert.False((bool)ret[0]);
         Assert.Contains("typeName", (string)ret[1]);
     }
 }

@@ -857,6 +857,12 @@ public class Card
         return nLevel;
     }
 
+    // Common()'s values: a regular card is the table's uncommon kind 0
+    public static class CommonType
+    {
+        public const int RegularCard = (int)EUncommonType.EUT_Normal;
+    }
+
     public int Common()
     {
         CSVCard.Item cardData = CSVCard.Instance().GetItem(GetCsvId());

@@ -437,7 +437,7 @@ public class City : MonoBehaviour
 	        playerRoot.transform.localScale = Vector3.one;
 		}
 		
-		uint dwPlayerId = PlayerData.Instance().GetCharAvatarID();
+		int dwPlayerId = PlayerData.Instance().GetCharAvatarID();
         // No null check: an avatar id missing from CSVCharList throws here and leaves the scene
         // without a hero.
         string charName = CSVCharList.Instance().GetItem(dwPlayerId).strAvatarPrefab;
@@ -466,7 +466,7 @@ public class City : MonoBehaviour
     private void switchHolidayScene(int level)
     {
         // When the festival feature is off, the plain day objects are shown on every level.
-        if (!SYSInfoSystem.Instance().IsOpened((uint)FunctionSwitch.FS_Holiday, false))
+        if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_HolidayScene, false))
         {
             setObjectActive(m_kHolidayObject, false);
             setObjectActive(m_kHolidayDayObject, true);

@@ -671,7 +671,7 @@ public class CityPlayer : MonoBehaviour
     /// </summary>
     private void CheckTuituUIOpen()
     {
-        if (Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.UI_None
+        if (Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.UI_NONE
             && m_bTuituOpen)
         {
             Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_TUITU, 0, 0);
@@ -716,7 +716,7 @@ public class CityPlayer : MonoBehaviour
         m_bMoved = false;
 
         CSMove kMoveMsg = new CSMove();
-        kMoveMsg.prototype = (int)Prototype.sp_move;
+        kMoveMsg.prototype = (int)ProtocolType.CS_MOVE;
         kMoveMsg.posx = transform.position.x;
         kMoveMsg.posz = transform.position.z;
         kMoveMsg.destposx = m_kNavAgent.destination.x;

@@ -40,6 +40,7 @@ public enum ESkillRange
     SR_TopIntelligenceRadius = 19,  // 智力最高...的半径
     SR_Male = 20,                   // 男性武将
     SR_Female = 21,                 // 女性武将
+    SR_AllNation = 22,              // 所有势力将领 (rune suit bonus for every country)
     SR_BingHighest = 23,            // 兵力最高
     SR_BingHighestRadius = 24,  // 兵力最高+半径
     SR_Special0 = 25,           // 特殊技能0，一般用于需要特殊判定的技能，需要在LogicalSkill.cs中进行修改。攻方的中军在前。

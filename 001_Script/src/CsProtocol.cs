@@ -54,7 +54,9 @@ public enum EActionStateType
   EAST_Move,
   EAST_Fight,
   EAST_Fight_City,
-  EAST_Stay
+  EAST_Stay,
+  EAST_Disable,
+  EAST_Max,
 }
 
 public enum EActivityGoldCardBattleMode
@@ -140,6 +142,9 @@ public enum EActivityType
   EAT_Answer,
   EAT_Jiuyan,
   EAT_MainCityEvent,
+  EAT_AdvancedLottery,
+  EAT_LimitActivity,
+  EAT_LevelGroup,
   /// <summary>
   /// Pinned to 100 so that EAT_Count is 101 rather than one past the last real activity. A loop
   /// over 0..EAT_Count would therefore also visit the gap 31..99.
@@ -415,6 +420,7 @@ public enum EBookSelectSortType
   /// EBSS_Color is 0 and SST_None is 1, so a default value of this enum selects colour sorting.
   /// </summary>
   SST_None,
+  BST_Type,
 }
 
 public enum EBroadcastSceneType
@@ -537,6 +543,7 @@ public enum ECCMyFactionState
   E_CC_MFS_DEAD,
   E_CC_MFS_JOINSZ,
   E_CC_MFS_BESZ,
+  E_CC_MFS_FIRE,
 }
 
 public enum ECCOfficer
@@ -545,6 +552,8 @@ public enum ECCOfficer
   E_CC_OFFICER_KING,
   E_CC_OFFICER_MINISTER,
   E_CC_OFFICER_COMMANDER,
+  Human = E_CC_OFFICER_KING,
+  ChengXiang = E_CC_OFFICER_MINISTER,
 }
 
 public enum ECCOfficerTagType
@@ -617,6 +626,8 @@ public enum ECardAbility
   CA_Morale,
   CA_JueXing,
   CA_School,
+  CA_QiZhi = CA_Bingli,
+  CA_Invalid = -1,
 }
 
 public enum ECardBonusType
@@ -642,6 +653,9 @@ public enum ECardBonusType
   CBT_Group_Base = 1000,
   CBT_Group_Retinue,
   CBT_Group_End,
+  CBT_Num = CBT_ExAttr_End,
+  ACT_File = CBT_Stone,    // ACT_File..ACT_Troop: every per-card bonus past level and advance
+  ACT_Troop = CBT_RebelFate,
 }
 
 public enum ECardFilterType
@@ -676,6 +690,7 @@ public enum ECardLotteryType
   CLT_Normal,
   CLT_RMB,
   CLT_GOD,
+  CLT_SuperCard = CLT_GOD,
   CLT_Wei,
   CLT_Shu,
   CLT_Wu,
@@ -705,6 +720,8 @@ public enum ECardLotteryType
   /// </summary>
   CLT_Lucky_Begin = 300,
   CLT_Lucky_End = 350,
+  CLT_LuckyBag_1 = CLT_Lucky_Begin,
+  CLT_LuckyBag_50 = CLT_Lucky_End,
   CLT_Weapon = 1000,
   CLT_Mixer = 1500,
   CLT_Sheet = 1600,
@@ -713,6 +730,7 @@ public enum ECardLotteryType
   /// CLT_Count is 1602, one past the highest member, so it is not a count of members.
   /// </summary>
   CLT_Count = 1602,
+  ECLT_EndLimit = CLT_Count,
 }
 
 public enum ECardOperation
@@ -734,6 +752,7 @@ public enum ECardPhotoType
   CPT_None,
   CPT_AllCard,
   CPT_LotteryCard,
+  CardShop = CPT_LotteryCard,
 }
 
 public enum ECardQuality
@@ -744,6 +763,7 @@ public enum ECardQuality
   CQ_Silver,
   CQ_Gold,
   CQ_Diamond,
+  CQ_Orange = CQ_Diamond,
 }
 
 public enum ECardShopType
@@ -767,6 +787,7 @@ public enum ECardSmritiType
   CST_NORMAL = 1,
   CST_STONE_RETURN,
   CST_JUEXING_CHANGE,
+  CST_SUPER = 2,           // smriti level, not a type: 1 normal, 2 super (UICardSmriti's EST_Advance)
 }
 
 public enum ECardStoneType
@@ -795,6 +816,10 @@ internal enum ECardType
   CT_Normal = 1,
   CT_FuShang,
   CT_Res,
+  CT_Stage,
+  CT_Auto,
+  ECardType_Male = 1,      // CSVCard.nGender values
+  ECardType_Female = 2,
 }
 
 public enum ECardUsingState
@@ -825,6 +850,7 @@ public enum ECardUsingState
   CUS_Plan9,
   CUS_Plan10,
   CUS_Free,
+  CUS_FujiangBudui1 = CUS_Plan1,
 }
 
 public enum ECashGiftBagType
@@ -835,6 +861,7 @@ public enum ECashGiftBagType
   ECGBT_TiaoZhan,
   ECGBT_Return,
   ECGBT_GroupBuying,
+  ECGBT_Advance,
 }
 
 public enum EChallengeMsgType
@@ -912,6 +939,11 @@ public enum EChatMsgType
   /// by CMT_Count cannot be indexed with it.
   /// </summary>
   CMT_Friend = 99,
+  CMT_Fight_Fail,
+  CMT_Fight_Success,
+  CMT_ReportWeb,
+  CMT_Max = CMT_Count,
+  CMT_None = -1,
 }
 
 public enum EChatNoticeType
@@ -1165,6 +1197,7 @@ public enum EDatePlayerState
   ED_STATE_WAIT,
   ED_STATE_READY,
   ED_STATE_FIGHT,
+  ED_STATE_NONE = -1,
 }
 
 public enum EDateRoomSide

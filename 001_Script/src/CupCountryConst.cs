@@ -7,6 +7,7 @@ public enum eCCQixieType
     E_CC_QX_TOUSHI,
     E_CC_QX_CHONGCHE,
     E_CC_QX_COUNT,
+    NONE = -1,
 }
 
 /// <summary>

@@ -32,7 +32,7 @@ public class DisconnectLevel : MonoBehaviour {
 
         // 25 PP平台直接登出
         if (Singleton<SdkInterface>.Instance().Data.ChannelType == SdkSource.iOS_25PP
-            && Game.Instance().GetCurScene() != GameScenes.LOGIN)
+            && Game.Instance().GetCurScene() != ELevel.LVL_Start)
         {
             Singleton<SdkInterface>.Instance().Data.IsSdkLogined = false;
             Singleton<SdkInterface>.Instance().Data.SdkUId = string.Empty;

@@ -143,4 +143,8 @@ public enum EGameEvent {
 	GE_NOT_LOCAL_PLAYER = 138, ///< 不是本人的隐患 一般是看别人信息界面打开过程中界面GUI突然被销毁发过来的
 	GE_FRIEND_DELETED = 139, ///< 打别人被-T-了
 	GE_EXTRA_USER_INFO = 140, ///< 额外的玩家列表
+	EGE_GLOBALWAR_BUY_COUNT = 141, ///< 购买跨服战挑战次数
+	EGE_GLOBALWAR_KILLCOUNT = 142, ///< 跨服战击杀排行
+	EG_SHARE = 143, ///< 邀请分享
+	EG_SHARE_FB = 144, ///< Facebook分享
 }

@@ -19,4 +19,6 @@ public enum ELevel {
 	LVL_Disconnection = 13, //战斗中断线之后显示的场景
 	LVL_Count = 14,
 	LVL_None = -1,
+	LVL_Level = LVL_Town, // first gameplay scene
+	LVL_Max = LVL_Count,
 }

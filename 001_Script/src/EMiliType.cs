@@ -27,4 +27,6 @@ public enum EMiliType {
 	MT_SNIPERHERO = MT_GongQi,
 	MT_Julu = MT_Renche,
 	MT_Zhanche = MT_QiBing,
+	MT_BuBing = MT_QiangBing,
+	MT_JunQi = MT_QiangBing,
 }

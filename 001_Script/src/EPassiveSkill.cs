@@ -131,4 +131,9 @@ public enum EPassiveSkill {
 	/// ES_Count (1028) is one past the last value.
 	/// </summary>
 	ES_Count = 1028,
+	// The weapon screens' names: the flat stat (+10000 its percentage form); troop limit as max hp.
+	ES_WuLiMax = ES_WuLi,
+	ES_ZhiLiMax = ES_ZhiLi,
+	ES_BingLiMax = ES_BingLi,
+	ES_MaxHp = ES_TROOP_NUM_RESTRICT,
 }

@@ -22,4 +22,6 @@ public enum ERankType {
 	ERT_Answer2 = 3102, //< 帝国终极大总统排行 */
 	ERT_AnswerEnd = 3199, //< 答题排行 */
 	ERT_Bandit = 5001, //< 黄巾贼排行榜 */
+	ERT_Bandits = ERT_Bandit,
+	ERT_Explores = ERT_BattleArray,
 }

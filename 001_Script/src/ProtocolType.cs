@@ -1184,4 +1184,42 @@ public enum ProtocolType
     SC_CARD_SMRITI_ANSWER                   = 30104,
     SC_DATA_EX_TASKS                        = 30105,
 
+    // Other names the systems use for the numbers above.
+    SC_CHARACTOR_CREATE_RESULT              = SC_CREATE_CHAR_RESULT,
+    SC_ADVENTURETIME_INIT                   = SC_TIME_ADVENTURE_INIT,
+    SC_RSP_GET_ALL_GUILD_WAR_BID_INFO       = SC_GET_ALL_GUILD_WAR_BID_INFO,
+    SC_RSP_BID_FOR_GUILD_WAR                = SC_BID_FOR_GUILD_WAR,
+    SC_RSP_GROUP_SERVER_GUILDS              = SC_GROUP_SERVER_GUILDS,
+    SC_RSP_GLOBAL_GUILD_INFO                = SC_GLOBAL_GUILD_INFO,
+    SC_RSP_GUILD_WAR_PAIR_INFO              = SC_GUILD_WAR_SELF_PAIR_INFO,
+    SC_RSP_GUILD_WAR_GROUP_ALL_PAIRS_INFO   = SC_GUILD_WAR_GROUP_ALL_PAIRS_INFO,
+    SC_RSP_GUILD_WAR_GLOBAL_GUILD_RANKING   = SC_GUILD_WAR_GLOBAL_GUILD_RANKING,
+    SC_RSP_GUILD_WAR_GLOBAL_PLAYER_RANKING  = SC_GUILD_WAR_GLOBAL_PLAYER_RANKING,
+    SC_RSP_GUILD_WAR_ROUND_GLOBAL_PLAYER_RANKING = SC_GUILD_WAR_ROUND_GLOBAL_PLAYER_RANKING,
+    SC_RSP_GUILD_WAR_ROUND_BATTLE_FEED      = SC_GUILD_WAR_ROUND_BATTLE_FEED,
+    SC_REQ_GUILD_NEWS                       = SC_GUILD_NEWS,
+    SC_TROOPS_MWEAPON_ADD                   = SC_MWEAPON_ADD,
+    SC_TROOPS_MWEAPON_SYNC                  = SC_MWEAPON_SYNC_WEAPON,
+    SC_LOTTERY_MIXER_RSP                    = SC_ACQ_MIXER_LOTTERY,
+    SC_SHEET_INFO                           = SC_SEND_SHEET_LOTTERY_INFO,
+    SC_SHEET_LOTTERY_CARD                   = SC_SHEET_LOTTERY,
+    SC_HOLIDAY_INFO                         = SC_GET_HOLIDAY_INFO,
+    SC_RUNE_INFO                            = SC_RUNE_LEVEL_INFO,
+    SC_RUNE_SHOW                            = SC_RUNE_LEVEL_SHOW_INFO,
+    SC_BAG_SYNC                             = SC_ITEM_ASSET,
+    SC_BAG_ADD                              = SC_ITEM_ADD,
+    SC_BAG_DECOMPOSE                        = SC_ITEM_DELETE,
+
+    SC_RUNE_DO_EVENT                        = SC_RUNE_LEVEL_BATTLE_INFO,
+    SC_NOTIFY_BATTLE_RLT                    = SC_NOTIFY_GUILD_WAR_FEED,
+    SC_FRIEND_DETAIL_INFO                   = SC_FRIEND_ASSET,
+    SC_PVP_READY                            = SC_PVP_A_BUZHEN,
+    CS_ANS_GUILD_WAR_ROUND_GLOBAL_PLAYER_RANKING = SC_GUILD_WAR_ROUND_GLOBAL_PLAYER_RANKING,
+
+    // Names the systems use that have no number elsewhere; the client's own.
+    SC_RUNE_LAUNCH_BATTLE                   = 30107,
+    SC_CC_NOTICE                            = 30111,
+    CS_RES_BUY_MONEY                        = 30112,
+    CS_GET_LOTTERY_ITEM_INFO                = 30113,
+
 };

@@ -24,6 +24,12 @@ public partial class RealTimeWhiteboard : MonoBehaviour
 			color = c;
 			valueFunc = vf;
 		}
+
+		// A function set by SetByFunction gives the value; otherwise the stored text does.
+		public string GetValue()
+		{
+			return valueFunc == defaultValueFunc ? value : valueFunc();
+		}
 	}
 
 	static RealTimeWhiteboard s_instance;

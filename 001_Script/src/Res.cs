@@ -13,6 +13,7 @@ public enum EResItemType
     RIT_Mall,
     RIT_Activity,
     RIT_None,
+    RIT_ProducePoint = RIT_ResProduce,
 }
 
 public enum EResPageType

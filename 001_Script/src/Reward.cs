@@ -345,6 +345,10 @@ public enum ERewardType
     /// members.
     /// </summary>
     RT_Count,
+    RG_MAGIC_WEAPON_RECAST = 207, // 神兵材料, read by SYSMagicWeapon.GetSortedMaterialId2Count
+
+    RT_Null = RT_None,
+    ERT_None = RT_None,
 }
 
 /// <summary>

@@ -87,7 +87,7 @@ private string canBuyItem(UISMarketItem item)
         return ConstString.CardCopiesFull;
     }
 
-    if (reward.nItemClass == (int)ERewardType.RT_MagicWeapon &&
+    if (reward.nItemClass == (int)ERewardType.RT_Weapon &&
         Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Count >= 200)
     {
         return string.Format(ConstString.WeaponFull, 200);

@@ -13,7 +13,8 @@ public class SYSActivityAccumulation : SYSAcivityBase
 		CYCLE_TYPE_CYCLE,
 		CYCLE_TYPE_ONCE,
 		CYCLE_TYPE_STEP,
-		CYCLE_TYPE_IDEPENDENT
+		CYCLE_TYPE_IDEPENDENT,
+		CYCLE_TYPE_NULL
 	}
 
 	public enum ACTIVITYEVENTTYPE
@@ -478,7 +479,7 @@ public class SYSActivityAccumulation : SYSAcivityBase
 				}
 				// Concern type 10 is a ranking event, and its real action type is looked up from
 				// nParam11.
-				EComSystemType comSysType = item.nParam2 != 10 ? EComSystemType.EGT_None : EComSystemType.EGT_Ranking;
+				EComSystemType comSysType = item.nParam2 != 10 ? EComSystemType.ECST_Accumulition : EComSystemType.ECST_JiFen;
 				int concernType = (item.nParam2 != 10) ? item.nParam2 : Singleton<SYSActivitySystem>.Instance().GetJifenActionType(item.nParam11);
 				int num = 0;
 				AccumulationActivityPlayerData accumulationActivityPlayerDataById2 = Singleton<SYSActivitySystem>.Instance().GetAccumulationActivityPlayerDataById(nActivityId);

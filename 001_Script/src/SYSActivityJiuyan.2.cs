@@ -210,7 +210,7 @@ public class SYSActivityJiuyan : SYSAcivityBase
             {
                 // After any click result the window is hidden but kept, so SetRedPacketState can
                 // still update it.
-                if(uiRedPacket.m_eRedPacketStateAfterClick == UIRedPacket.ClickedResult.Default)
+                if(uiRedPacket.m_eRedPacketStateAfterClick == ERedPacketStateAfterClicked.ERPSAC_None)
                 {
                     // The window is hidden during scene loads.
                     if (!Game.Instance().IsLoadingScene())

@@ -264,7 +264,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
         switch ((EActivityType)AcivityType)
         {
             //富翁探宝
-            case EActivityType.EAT_HeroCard:
+            case EActivityType.EAT_RichCard:
                 return new SYSAcivityRichCard();
             //黄金召唤
             case EActivityType.EAT_GoldCard:
@@ -1226,7 +1226,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
             // Sub-type 10 is points redemption. It uses the points system and maps its group,
             // param11, to an action type. All other sub-types pass param2 straight through as the
             // recharge action.
-            EComSystemType eSystemType = (kActivityItem.nParam2 == 10) ? EComSystemType.ECST_JiFen : EComSystemType.ECST_Recharge;
+            EComSystemType eSystemType = (kActivityItem.nParam2 == 10) ? EComSystemType.ECST_JiFen : EComSystemType.ECST_Accumulition;
             // The points group is matched to the first table row with the same group, and its
             // action type is returned. If no row matches, 0 is returned.
             int nActionType = (kActivityItem.nParam2 == 10) ? GetJifenActionType(kActivityItem.nParam11) : kActivityItem.nParam2;        

@@ -1100,8 +1100,8 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
 
     private void RegisterBroadcast()
     {
-        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.BT_Card,CardBroadcastParse);
-        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.BT_Card_Advance, CardBroadcastParse);
+        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_GetGoldCard,CardBroadcastParse);
+        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_CardAdvanced, CardBroadcastParse);
 
     }
 
@@ -1166,7 +1166,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
             Card kCard = new Card(stSyncInfo.nCsvId, stSyncInfo.nLevel, stSyncInfo.nAdvLevel);
             m_kCardMap.Add(stSyncInfo.nGuid, kCard);
         }
-        else if (ECardOperation.CO_AdvanceStar == (ECardOperation)Event.intparam[0])
+        else if (ECardOperation.CO_AdvStar == (ECardOperation)Event.intparam[0])
         {
             // The success broadcast goes out even if the card is not found locally.
             MessageHelper.Broadcast(MessageName.MN_AdvanceStarSucess);
@@ -1185,7 +1185,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
             MessageHelper.Broadcast(MessageName.MN_CompoundSucess);
         }
         else if (ECardOperation.CO_Upgrade == (ECardOperation)Event.intparam[0]
-            || ECardOperation.CO_Advance == (ECardOperation)Event.intparam[0])
+            || ECardOperation.CO_Advanced == (ECardOperation)Event.intparam[0])
         {
             if (!m_kCardMap.ContainsKey(stSyncInfo.nGuid))
             {
@@ -1196,7 +1196,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
             m_kCardMap[stSyncInfo.nGuid].SetLevel(stSyncInfo.nLevel);
             m_kCardMap[stSyncInfo.nGuid].SetAdvancedLevel(stSyncInfo.nAdvLevel);
         }
-        else if (ECardOperation.CO_Remove == (ECardOperation)Event.intparam[0])
+        else if (ECardOperation.CO_Delete == (ECardOperation)Event.intparam[0])
         {
             if (INVALID_GUID == stSyncInfo.nGuid)
             {
@@ -1232,7 +1232,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
                 }
             }
         }
-        else if(ECardOperation.CO_UpgradeStone == (ECardOperation)Event.intparam[0])
+        else if(ECardOperation.CO_StoneLevel == (ECardOperation)Event.intparam[0])
         {
             if (!m_kCardMap.ContainsKey(stSyncInfo.nGuid))
             {
@@ -1241,7 +1241,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
             }
             m_kCardMap[stSyncInfo.nGuid].SetStoneLevel(stSyncInfo.nIndex, stSyncInfo.nValue);
         }
-        else if( ECardOperation.CO_UpgradeStoneStar == (ECardOperation)Event.intparam[0])
+        else if( ECardOperation.CO_StoneStar == (ECardOperation)Event.intparam[0])
         {
             if (!m_kCardMap.ContainsKey(stSyncInfo.nGuid))
             {
@@ -1251,7 +1251,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
             m_kCardMap[stSyncInfo.nGuid].SetStoneStar(stSyncInfo.nIndex, stSyncInfo.nValue);
         }
         //检查神武升级
-        if( ECardOperation.CO_Advance == (ECardOperation)Event.intparam[0])
+        if( ECardOperation.CO_Advanced == (ECardOperation)Event.intparam[0])
         {
             if (!m_kCardMap.ContainsKey(stSyncInfo.nGuid))
             {
@@ -1409,7 +1409,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
         int count = 0;
 
         CSVCard.Item kItem = CSVCard.Instance().GetItem(csvId);
-        if (null != kItem && (int)ECardType.CT_Resource == kItem.nType)
+        if (null != kItem && (int)ECardType.CT_Res == kItem.nType)
         {
             // it is one resource card
             if (m_kResourceCard.ContainsKey(csvId))
@@ -4975,7 +4975,7 @@ Float则不需要*/
             Debug.LogError("csvcard is error, id = " + ncsvid);
             return false;
         }
-        if ( kItem.nType == (int)ECardType.CT_Resource )
+        if ( kItem.nType == (int)ECardType.CT_Res )
         {
             return true;
         }

@@ -1331,13 +1331,32 @@ public class SYSChat : Singleton<SYSChat>
         return nId;
     }
 
+    // 表情位置: x为表情前的文字宽度, y为所在行(从1起), z为表情id; 表情名换成iOffset个空格给图标留位
+    public void GetFacePosByLabel(string msg, UILabel kLabel, out Vector3 vPos, out string strFormated)
+    {
+        vPos = Vector3.zero;
+        strFormated = msg;
+        string strFace = GetFaceNameInMsg(msg);
+        int nIndex = strFace == string.Empty ? -1 : msg.IndexOf(strFace);
+        if (nIndex < 0)
+        {
+            return;
+        }
+
+        strFormated = msg.Substring(0, nIndex) + new string(' ', GetFaceOffset(strFace)) + msg.Substring(nIndex + strFace.Length);
+        string strWrap = kLabel.font.WrapText(msg.Substring(0, nIndex), kLabel.lineWidth / kLabel.transform.localScale.x, 0, true);
+        string[] astrLines = strWrap.Split('\n');
+        Vector2 vSize = kLabel.font.CalculatePrintedSize(astrLines[astrLines.Length - 1], true);
+        vPos = new Vector3(vSize.x, astrLines.Length, GetFaceId(strFace));
+    }
+
     #region 聊天协议通讯方法
     public void OnReqDeleteMsg(int nChannelID)
     {
         sanguoprotocol.GameEvent gameEvent = new sanguoprotocol.GameEvent();
         // The server is asked to delete the channel's messages. Local records are not changed
         // here.
-        gameEvent.eventtype = (int)global::Protocol.GameEvent.EET_ChatDelMsg;
+        gameEvent.eventtype = (int)EGameEvent.GE_DELETE_RECORD_CHAT_MSG;
         gameEvent.intparam = new List<int>();
         gameEvent.intparam.Add(nChannelID);
 

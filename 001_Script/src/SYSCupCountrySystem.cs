@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using sanguoprotocol;
 using ProtoBuf;
-using UnityEngine.EventSystems;
 
 public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
 {
@@ -1972,7 +1971,7 @@ public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
         // IsDeadFaction then finds no cities.
         if (!IsDeadFaction())
         {
-			status = IsShanZeiFaction() ? ECCMyFactionState.E_CC_MFS_SHANZEI : ECCMyFactionState.E_CC_MFS_NORMAL;
+			status = IsShanZeiFaction() ? ECCMyFactionState.E_CC_MFS_BESZ : ECCMyFactionState.E_CC_MFS_NORMAL;
         }
 		else
 		{

@@ -119,7 +119,7 @@ public class SYSDate : Singleton<SYSDate>
     public void OnSendLink()
     {
         sanguoprotocol.GameEvent evt = new sanguoprotocol.GameEvent();
-        evt.eventtype = (int)EDateOP.ES_Send_Link;
+        evt.eventtype = (int)EDateOP.ED_SEND_LINK;
 
         Game.Instance().GetNetMsgSender().Send(evt, ProtocolType.CS_DATE);
     }
@@ -127,7 +127,7 @@ public class SYSDate : Singleton<SYSDate>
     public void OnQuit()
     {
         sanguoprotocol.GameEvent evt = new sanguoprotocol.GameEvent();
-        evt.eventtype = (int)EDateOP.ES_Quit;
+        evt.eventtype = (int)EDateOP.ED_QUIT_ROOM;
 
         // Set before sending. An empty room in the reply then clears the room chat, and no wait
         // screen is shown for this request.

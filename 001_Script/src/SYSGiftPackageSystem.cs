@@ -500,7 +500,7 @@ public class SYSGiftPackageSystem : Singleton<SYSGiftPackageSystem>
                         {
                             // Unsigned subtraction is safe here because of the > check above. For
                             // example, an end of 5000 and a now of 4000 gives 1000 seconds.
-                            countDown = kUIItem.strCountdownDesc.Replace("[countdown]", Singleton<UT_TimeSystem>.Instance().FormatCountdown((int)(unEndTtime - unCurrentServerTime)));
+                            countDown = kUIItem.strCountdownDesc.Replace("[countdown]", Singleton<UT_TimeSystem>.Instance().FormatCountdown((int)(unEndTtime - unCurrentServerTime), true));
                         }
                     }
                 }

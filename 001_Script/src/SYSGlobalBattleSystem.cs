@@ -1151,7 +1151,7 @@ public class SYSGlobalBattleSystem : Singleton<SYSGlobalBattleSystem>
     {
         if (m_iTeamIDWin == 0)
         {
-            Game.Instance().GetNetMsgSender().Send(new CSReqGlobalWarAct(), ProtocolType.CS_REQ_GLOBAL_WAR_INFO);
+            Game.Instance().GetNetMsgSender().Send(new GameEvent(), ProtocolType.CS_REQ_GLOBAL_WAR_INFO);
         }
         if (!m_bInBattle)
         {

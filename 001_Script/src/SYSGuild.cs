@@ -1,6 +1,5 @@
 using UnityEngine;
 using sanguoprotocol;
-using UnityEngine.UI;
 using System.Collections.Generic;
 
 /*

@@ -1093,7 +1093,7 @@ public class SYSGuildAndGlobleInterface : Singleton<SYSGuildAndGlobleInterface>
         
         if(isInGuildBattle)
         {
-            Singleton<SYSEventSystem>.Instance().SendGameEvent((int)EGameEvent.EGE_GUILDWAR_BUY_COUNT, 0);
+            Singleton<SYSEventSystem>.Instance().SendGameEvent((int)EGameEvent.GE_GUILD_WAR_BUY_BATTLE_COUNT, 0);
         }
         else
         {

@@ -558,7 +558,7 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         if (m_iMyCityID != 0)
         {
             CSReqGuildWarAct req = new CSReqGuildWarAct();
-            req.act_type = (uint)SCGuildWarAction.SGWA_VIEW_BUILDING;
+            req.act_type = (uint)player_act_type.ACT_BUILDING_VIEW;
             req.building_id = m_iMyCityID;
             Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_REQ_GUILD_WAR_ACT);
         }

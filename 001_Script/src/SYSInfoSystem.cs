@@ -398,6 +398,24 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
     }
 
     /// <summary>
+    /// A card or a weapon given as a reward counts one and carries its table id.
+    /// </summary>
+    public ResData FillResData(Card kCard)
+    {
+        return FillResData((int)ERewardType.RT_Card + "|" + kCard.GetCsvId() + "|1");
+    }
+
+    public ResData FillResData(MagicWeapon kWeapon)
+    {
+        return FillResData((int)ERewardType.RT_Weapon + "|" + kWeapon.CsvID + "|1");
+    }
+
+    public ResData FillResData(RepeatResultResource kRes)
+    {
+        return FillResData(kRes.m_nResourceType + "|" + kRes.m_nResourceSubType1 + "|" + kRes.m_nResourceSubType2 + "|" + kRes.m_nResourceSubType3 + "|" + kRes.m_nResourceNum);
+    }
+
+    /// <summary>
     /// A reward from its class, its '|' separated item ids and its count.
     /// </summary>
     public ResData FormatReward(int nItemClass, string strItemType, int nItemCount)
@@ -437,13 +455,16 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
         return FormatReward(kItem.nItemClass, kItem.nItemType.ToString(), kItem.nItemCount);
     }
 
-    public List<ResData> GetComRewardResData(int nReward1, int nReward2, int nReward3)
+    /// <summary>
+    /// The rewards of a quest row, each a "type|param|count"; empty ones are left out.
+    /// </summary>
+    public List<ResData> GetComRewardResData(string strReward1, string strReward2, string strReward3)
     {
         List<ResData> kList = new List<ResData>();
-        foreach (int nId in new int[] { nReward1, nReward2, nReward3 })
+        foreach (string strReward in new string[] { strReward1, strReward2, strReward3 })
         {
-            ResData kData = nId > 0 ? GetResDataByCSVResourceItem(nId) : null;
-            if (kData != null)
+            ResData kData = FillResData(strReward);
+            if (kData.eType != ERewardType.RT_None)
                 kList.Add(kData);
         }
         return kList;

@@ -41,7 +41,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 
 	public void Init()
 	{
-		MessageDispatcher.Instance ().RegeditMsgFunc((int)sanguoprotocol.ProtoID.SC_KUNGFU_INFO, OnGetKungfuInfo);
+		MessageDispatcher.Instance ().RegeditMsgFunc((int)ProtocolType.SC_KUNGFU_INFO, OnGetKungfuInfo);
 		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7201, Kungfu_ShengLi);
 		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7202, Kungfu_LianSheng);
 		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7204, Kungfu_JinJie);

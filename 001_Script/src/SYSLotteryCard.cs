@@ -17,6 +17,11 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
         public bool newCard;
     }
 
+    public enum Type
+    {
+        SHEET = (int)ECardLotteryType.CLT_Sheet,
+    }
+
 	public const int Max_FreeLottery_Count = 5;
     static int m_MaxTypeCount = 7;
     const int Max_Cell_Index = 9;

@@ -28,7 +28,7 @@ public class SYSMailSystem : Singleton<SYSMailSystem>
 
 	public void Init()
 	{
-		MessageDispatcher.Instance().RegeditEventFunc((int)sanguoprotocol.EVENTTYPE.EventOrder_Mail_MailInfoDel, OnMailRemove);
+		MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_Mail_Remove, OnMailRemove);
 
 		MessageDispatcher.Instance().RegeditMsgFunc((int)MSGID.MSGID_MAILASSET_UPDATE, OnMailAessetUpdate);
 		MessageDispatcher.Instance().RegeditMsgFunc((int)MSGID.MSGID_MAILDETAIL_UPDATE, OnMailDetailInfoUpdate);

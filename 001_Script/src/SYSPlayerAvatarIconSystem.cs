@@ -209,7 +209,7 @@ public class SYSPlayerAvatarIconSystem : Singleton<SYSPlayerAvatarIconSystem>
     {
         // Valid types run from 1 to EAIT_MAX - 1; both bounds log an error so bad server or php
         // data is visible.
-        if (nIconType >= (int)EAvatarIconType.EAIT_MAX) { Debug.LogError("error avatar data:  nIconType " + nIconType); return false; }
+        if (nIconType >= (int)EAvatarIconType.EAIT_Count) { Debug.LogError("error avatar data:  nIconType " + nIconType); return false; }
         if (nIconType < 1) { Debug.LogError("error avatar data:  nIconType " + nIconType); return false; }
         return true;
     }
@@ -518,7 +518,7 @@ public class SYSPlayerAvatarIconSystem : Singleton<SYSPlayerAvatarIconSystem>
         for (int i = 0; i < nCardPhotoList.Count; i++)
         {
             string sCardIcon = string.Empty;
-            if (!CSVCard.Instance().GetSprite(nCardPhotoList[i], ref sCardIcon)) { continue; }
+            if (!CSVCard.Instance().GetSprite(nCardPhotoList[i], out sCardIcon)) { continue; }
 
             UIPlayerAvatarIcon.PlayerAvatarIconData data = new UIPlayerAvatarIcon.PlayerAvatarIconData();
             data.nIconCsvId = nCardPhotoList[i];

@@ -109,7 +109,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
     /// </summary>
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditMsgFunc((int)sanguoprotocol.ServerMsg.SCTOPLIST, OnRecieveTopList);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_TOPLIST_REP, OnRecieveTopList);
         Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7005, OnBroadcastToplistInfo);
     }
 
@@ -222,7 +222,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
         // list.
         ShowRankNotice();
 
-        if (eRankType == (int)ERankType.ERT_KungFuDay)
+        if (eRankType == (int)ERankType.ERT_KungfuDaily)
         {
             Singleton<SYSKungfuSystem>.Instance().SetKungfuDailyTopListData(m_kTopListData);
         }
@@ -529,7 +529,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
                         }
                         else
                         {
-                            reawrdData.nType = (int)ERewardType.ERT_Gold;
+                            reawrdData.nType = (int)ERewardType.RT_Money;
                             reawrdData.nCount = 1;
                         }
                         data.rewardList.Add(reawrdData);
@@ -844,7 +844,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
                     rewardData.nParam1 = 0;
                     break;
                 }
-            case (int)ERewardType.ERT_Gold:
+            case (int)ERewardType.RT_Money:
                 {
                     rewardData.nCount = kItem.nGoodsCount;
                     // For gold, the first space-separated token of sParam becomes nParam1 and the

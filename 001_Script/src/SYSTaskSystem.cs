@@ -290,7 +290,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
         CSVNPC.Item kNpcItem = CSVNPC.Instance().GetItem(kItem.nNextNPCID);
 
         Vector3 kNPcPos = Vector3.zero;
-        if (CityHelper.HasInitializedNpc() && CityHelper.GetNpcPosition(kNpcItem.id, out kNPcPos))
+        if (CityHelper.HasInitializedNpc() && CityHelper.GetNpcPosition(kNpcItem.id, ref kNPcPos))
         {
             float fDistanceSqure = CityHelper.GetHorizontalDistance(Singleton<GameGlobalData>.Instance().GetPlayerPos(), kNPcPos);
             if (fDistanceSqure < CityHelper.m_fValidNpcInteractDistance)

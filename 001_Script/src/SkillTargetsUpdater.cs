@@ -105,7 +105,7 @@ public class SkillTargetsUpdater
             if (wID % 2 != 0)
             {
                 Game.Instance().GetBattlefield().GetUIHPMgr().ShowSkillTagetFlag(side, nStart, true, 
-                                                nPositive <= 0? UIHPBarItem.COLOR.COLOR_GREEN : UIHPBarItem.COLOR.COLOR_BLUE);
+                                                nPositive <= 0? UIHPBarItem.COLOR.GREEN : UIHPBarItem.COLOR.BLUE);
             }
 
             wID = wID >> 1;

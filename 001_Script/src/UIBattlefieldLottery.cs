@@ -34,7 +34,7 @@ public class UIBattlefieldLottery : MonoBehaviour
         UIManager.AddChild(m_kPanel, go5);
         UIEventListener.Get(m_kExitButton).onClick += onExit;
 
-        Singleton<UIManager>.Instance().AddTitleToPanel(m_kPanel, false, sanguoprotocol.ERewardType.RT_Money, sanguoprotocol.ERewardType.RT_Junling, sanguoprotocol.ERewardType.RT_CardSoul);
+        Singleton<UIManager>.Instance().AddTitleToPanel(m_kPanel, false, ERewardType.RT_Money, ERewardType.RT_Junling, ERewardType.RT_CardSoul);
 
         m_kUILotteryCardItem = UICardFactory.GetUILotteryCardItem(false);
         m_kUILotteryCardItem.AddToPanel(m_kPanel);

@@ -34,7 +34,7 @@ public class UIBookBagListItem : MonoBehaviour {
             m_kResIcon.transform.localScale = new Vector3(1.0f, 1.0f, 1.0f);
         }
         m_kResIcon.gameObject.SetActive(false);
-        m_kResIcon.SetResData(SYSInfoSystem.Instance().SetNewResData(sanguoprotocol.ERewardType.RT_TrainingBook, m_kItem.id, 2, 0));
+        m_kResIcon.SetResData(SYSInfoSystem.Instance().SetNewResData(ERewardType.RT_TrainingBook, m_kItem.id, 2, 0));
         int nCount = 0;
         
         sanguoprotocol.TrainingBookInfo kTrainBook = Singleton<SysTrainingWarrior>.Instance().GetTrainingBookInfo();

@@ -264,7 +264,7 @@ public class UIBuduiShengxing : MonoBehaviour
         if (m_kTitle == null)
         {
             m_kTitle = Singleton<UIManager>.Instance().AddTitleToPanel(m_kAnchor, false, ERewardType.RT_Money, ERewardType.RT_Junling, ERewardType.RT_CardSoul);
-            m_kTitle.SetTitleType(ERewardType.RT_Money, ERewardType.RT_CardSoul,ERewardType.RT_Jade, ERewardType.INVALID);
+            m_kTitle.SetTitleType(ERewardType.RT_Money, ERewardType.RT_CardSoul,ERewardType.RT_Jade);
         }
 
         m_kBigCardItem = CSVCard.Instance().GetItem(m_nBigCardCSVID);

@@ -101,7 +101,7 @@ public class UIBuzhenZhanfaItem : MonoBehaviour
         // from the player's saved troops.
         if (SYSBuduiSystem.IsSpecialBattle(eBattleType))
         {
-            WarriorDesc rkWarDescAssistant = SYSBuduiSystem.GetTroopWarrior(nTroopIndex, eBattleType, nGroupIndex);
+            sanguoprotocol.WarriorDesc rkWarDescAssistant = SYSBuduiSystem.GetTroopWarrior(nTroopIndex, eBattleType, nGroupIndex);
             nSelectedZhanfa = rkWarDescAssistant.nZhanfa;
         }
         else

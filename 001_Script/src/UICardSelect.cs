@@ -401,7 +401,7 @@ public class UICardSelect : MonoBehaviour
         // reflects the panel's state at callback time.
         int nCurSelectCount = m_kUIDragPanel.GetSelected().Count;
 
-        if (action == SelectAction.Deselect && m_nMaxCount > 0 && nCurSelectCount == m_nMaxCount)
+        if (action == SelectAction.Cancel && m_nMaxCount > 0 && nCurSelectCount == m_nMaxCount)
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(m_strFullMsg);
         }

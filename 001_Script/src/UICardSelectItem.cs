@@ -10,7 +10,7 @@ public class UICardSelectItem : UIDragBaseItem
 {
     int m_nGuid = -1;
     int m_nCommonderId = 0;        
-    ECardAbility m_eType = ECardAbility.None;    
+    ECardAbility m_eType = ECardAbility.CA_None;    
     public GameObject m_kCheckState;
     public UILabel m_kName;
     public UILabel m_kLevel;

@@ -161,7 +161,7 @@ public class UICardShop : UIScriptBase
         index.Add((int)ECardShopType.EST_ValuableCard); //精品抽卡
         index.Add((int)ECardShopType.EST_LuckyBag);
         index.Add((int)ECardShopType.EST_GodValue);   //祈愿
-        index.Add((int)ECardShopType.EST_Celestial);    //天书抽卡
+        index.Add((int)ECardShopType.EST_GodTicket);    //天书抽卡
         index.Add((int)ECardShopType.EST_Mixer);      //特殊抽卡
         index.Add((int)ECardShopType.EST_Sheet);      //乱斗
         index.Add((int)ECardShopType.EST_Treasure);    //珍宝斋
@@ -241,7 +241,7 @@ public class UICardShop : UIScriptBase
                         m_kDicData[nIndex] = Singleton<UIManager>.Instance().GetTabData(GetTitle(nIndex), true, true, nIndex, m_kSheetPanel);
                     }
                     break;
-                case (int)ECardShopType.EST_Celestial:
+                case (int)ECardShopType.EST_GodTicket:
                     {
                         m_kDicData[nIndex] = Singleton<UIManager>.Instance().GetTabData(GetTitle(nIndex), Singleton<SYSLotteryCard>.Instance().IsShopTypeInActivity((ECardShopType)nIndex),
                                                                                         true, nIndex, m_kCelestialPanel);
@@ -279,7 +279,7 @@ public class UICardShop : UIScriptBase
                     break;
                 case (int)ECardShopType.EST_Border:
                     {
-                        if (!SYSInfoSystem.Instance().IsOpened((MainPageData.EM_BUTTON)EInterfaceOpenType.EOT_RebelFateEntrance, false))
+                        if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_RebelFate, false))
                             continue;
                         m_kDicData[nIndex] = Singleton<UIManager>.Instance().GetTabData(GetTitle(nIndex), Singleton<SYSLotteryCard>.Instance().IsShopTypeInActivity((ECardShopType)nIndex),
                                                                                         true, nIndex, m_kBorderPanel);

@@ -94,7 +94,7 @@ public class UICharacterInfoSkillPanel : MonoBehaviour
 
     void OnClickHelp(GameObject go)
     {
-        Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_HELP, false, (int)HelpSearchTarget.HST_Casual_Fight);
+        Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_HELP, false, (int)UIHelp.HelpItem.HI_CharInfo);
     }
 
     void OnDefaultFight(GameObject go)

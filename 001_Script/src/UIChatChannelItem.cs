@@ -56,12 +56,15 @@ public class UIChatChannelItem : MonoBehaviour
         }
     }
 
+    public enum EChannelState { ECS_Selected, ECS_NewMsg, ECS_Normal }
+
     /// <summary>
     /// 0 shows the read marker, 1 the unread marker, 2 hides both. Any other value leaves the
     /// markers as they were.
     /// </summary>
-    public void SetState(int nState)
+    public void SetState(EChannelState eState)
     {
+        int nState = (int)eState;
         if (nState == 0)
         {
             m_kTextureOn.gameObject.SetActive(true);

@@ -30,7 +30,7 @@ public class UICommonButton : MonoBehaviour
 	/// EARS_Finish here means no activity state was set, so RefreshUI falls back to checking the
 	/// price against the player's resources.
 	/// </summary>
-	EActivityrRewardState m_eActivityRewardType = EActivityrRewardState.EARS_Finish;
+	EActivityrRewardState m_eActivityRewardType = EActivityrRewardState.EABT_Finish;
 	
 	string m_strDisable     = string.Empty;
 	string m_strNormal      = string.Empty;
@@ -111,7 +111,7 @@ public class UICommonButton : MonoBehaviour
 			ShowContentType();
 		
 		// refresh state
-		if (m_eActivityRewardType != EActivityrRewardState.EARS_Finish)
+		if (m_eActivityRewardType != EActivityrRewardState.EABT_Finish)
 		{
 			switch(m_eActivityRewardType)
 			{

@@ -731,9 +731,9 @@ public class UICommonRewardItem : MonoBehaviour
                 {
                     // Anything with a price, or free with no int params, goes through a confirm
                     // box that names the currency and amount.
-                    GameObject kConfirmWindow = Singleton<UIManager>.Instance().ShowConfirmAskUI(string.Format(ConstString.UT_Gift_Notice02, SYSInfoSystem.Instance().GetResourceName(m_kData.ePriceType), m_kData.nPriceNum));
-                    kConfirmWindow.GetComponent<UIMessageBoxConfirm>().m_eventOnConfirm += OnConfirmGetReward;
-                    kConfirmWindow.GetComponent<UIMessageBoxConfirm>().m_eventOnCancel += OnCloseAskUI;
+                    GameObject kPayConfirmWindow = Singleton<UIManager>.Instance().ShowConfirmAskUI(string.Format(ConstString.UT_Gift_Notice02, SYSInfoSystem.Instance().GetResourceName(m_kData.ePriceType), m_kData.nPriceNum));
+                    kPayConfirmWindow.GetComponent<UIMessageBoxConfirm>().m_eventOnConfirm += OnConfirmGetReward;
+                    kPayConfirmWindow.GetComponent<UIMessageBoxConfirm>().m_eventOnCancel += OnCloseAskUI;
                 }
                 
                 break;

@@ -324,7 +324,7 @@ public class UICupCountryFocusEvent : MonoBehaviour {
 
         }
 
-        CCupCountryData myCupCountryData = SYSCupCountrySystem.Instance().GetCupCountryData();
+        CupCountryData myCupCountryData = SYSCupCountrySystem.Instance().GetCupCountryData();
         // Faction event id 0 serves as the war-start row, placed at the index right after the last
         // faction event.
         CSVCupCountryEventFaction.Item startEventItem = CSVCupCountryEventFaction.Instance().GetItem(0);

@@ -18,7 +18,7 @@ public class UICupCountryHPPrecentItem : MonoBehaviour
     public GameObject m_kFxDead;
 
     private CupCountryBattleWarrior m_kWarrior =null;
-    private ESide m_eSide = ESide.Attack;
+    private ESide m_eSide = ESide.SIDE_Red;
     private int m_nMaxHP = 0;
 
     private Vector3 m_vOffsetPos = new Vector3(0, 35, 0);
@@ -97,7 +97,7 @@ public class UICupCountryHPPrecentItem : MonoBehaviour
         ESide _eSide = eSide;
         switch (_eSide)
         {
-            case ESide.Attack://居左
+            case ESide.SIDE_Red://居左
                 {
                     m_vHidePos = new Vector3(-395 + 10, 135, -1);
                     // Example: slot 2 on the attack side shows at (-385, 65) and starts hidden 300
@@ -126,7 +126,7 @@ public class UICupCountryHPPrecentItem : MonoBehaviour
                 }
 
             // Any side other than Attack falls through to the defence layout.
-            case ESide.Defence:// 居右  x 是居右，右移300
+            case ESide.SIDE_Blue:// 居右  x 是居右，右移300
             default:
                 {
                     m_vHidePos = new Vector3(335, 135, -1);

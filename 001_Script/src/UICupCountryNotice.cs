@@ -36,7 +36,7 @@ public class UICupCountryNotice : MonoBehaviour {
         {
             return;
         }
-        GuildMember guildMember = guildinfo.member_self;
+        GuildMemberInfo guildMember = guildinfo.member_self;
 
         // Titles not listed here leave the confirm button in its prefab state.
         switch (guildMember.title)

@@ -112,7 +112,7 @@ public class UICupCountryRobberFight : MonoBehaviour
         }
 
         //发与协助或者攻城类似
-        if (sanguoprotocol.CCFactionStatus.FAS_T_EXPIRE != SYSCupCountrySystem.Instance().GetMyFactionState())
+        if (ECCMyFactionState.E_CC_MFS_NORMAL != SYSCupCountrySystem.Instance().GetMyFactionState())
         {
             return;
         }

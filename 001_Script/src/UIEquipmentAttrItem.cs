@@ -140,7 +140,7 @@ public class UIEquipmentAttrItem : MonoBehaviour
 					color = resColor;
 				}
 				//设置消耗
-				if (iTypeIndex != (int)ERewardType.ERT_NULL)
+				if (iTypeIndex != (int)ERewardType.RT_None)
 				{
 					m_kResIconList[iIndex].gameObject.SetActive(true);
 					string texResourceName = SYSInfoSystem.Instance().GetResourceTextureName((ERewardType)iTypeIndex);

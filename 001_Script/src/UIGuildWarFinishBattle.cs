@@ -31,7 +31,7 @@ public class UIGuildWarFinishBattle : MonoBehaviour
         UIEventListener.Get(m_kBtn03).onClick += OnStop;
 
         m_kLabDesc03.text = ConstString.UI_GlobalBattleNotice05;
-        m_eWarType = Singleton<SYSGuildAndGlobleInterface>.Instance().isInGuildBattle ? EChatMsgType.CMT_Guild : EChatMsgType.CMT_Team;
+        m_eWarType = Singleton<SYSGuildAndGlobleInterface>.Instance().isInGuildBattle ? EChatMsgType.CMT_Group : EChatMsgType.CMT_Team;
     }
 
     void Update()

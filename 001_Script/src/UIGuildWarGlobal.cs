@@ -42,7 +42,7 @@ public class UIGuildWarGlobal : MonoBehaviour
                 break;
             }
         }
-        m_eWarType = Singleton<SYSGuildAndGlobleInterface>.Instance().isInGuildBattle ? EChatMsgType.CMT_Guild : EChatMsgType.CMT_Team;
+        m_eWarType = Singleton<SYSGuildAndGlobleInterface>.Instance().isInGuildBattle ? EChatMsgType.CMT_Group : EChatMsgType.CMT_Team;
     }
 
     void Start()

@@ -146,7 +146,7 @@ public class UIGuildWarNormal : MonoBehaviour
         m_PathFinder.Init();
         m_bJoin = SYSGuildAndGlobleInterface.Instance().GetJoin();
         _refreshPathFinder();
-        m_eWarType = SYSGuildAndGlobleInterface.Instance().isInGuildBattle ? EChatMsgType.CMT_GuildWarType : EChatMsgType.CMT_GlobalWarType;
+        m_eWarType = SYSGuildAndGlobleInterface.Instance().isInGuildBattle ? EChatMsgType.CMT_Group : EChatMsgType.CMT_Team;
         m_kPanelChat = UIManager.Instance().GetChatMiniPanel(gameObject);
     }
 
@@ -789,7 +789,7 @@ public class UIGuildWarNormal : MonoBehaviour
 
     void OnBtnHead(GameObject kGo)
     {
-        EBattleType battleType = SYSGuildAndGlobleInterface.Instance().isInGuildBattle ? EBattleType.BT_GuildWarShift : EBattleType.BT_GlobalWarShift;
+        EBattleType battleType = SYSGuildAndGlobleInterface.Instance().isInGuildBattle ? EBattleType.EBT_Guild : EBattleType.EBT_Global;
         SYSBuzhen.Instance().EnterBuzhenScene(battleType);
     }
 

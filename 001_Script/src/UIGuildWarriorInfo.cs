@@ -113,7 +113,7 @@ public class UIGuildWarriorInfo : MonoBehaviour
 
 		if(null != m_kGOFX) {
 			T_BattleWarriorData kData = Singleton<SYSGuildBattleSystem>.Instance().GetWarriorData((int)id);
-			if(kData != null && kData.m_iState == (int)State.ST_FIGHTING) {
+			if(kData != null && kData.m_iState == (int)player_state.STATE_FIGHTING) {
 				if(!m_kGOFX.activeSelf) {
 				    m_kGOFX.SetActive(true);
 				}

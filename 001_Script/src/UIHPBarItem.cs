@@ -415,6 +415,7 @@ public partial class UIHPBarItem : MonoBehaviour
 	{
 		RED,
 		GREEN,
+		BLUE,
 	}
 
 	public void ShowSkillTargetFlag( bool bShow, COLOR eClr )

@@ -348,7 +348,7 @@ public class UIJiuyan : UIScriptBase
             // Event fields are read by position: intparam holds activity, uses left, red packets
             // left, cooldown; uintparam[0] holds the progress value. This needs at least four ints
             // and one uint.
-            gameData.m_eSubType = (EvtJiuyanSubType)serverData.eventtype;
+            gameData.m_eSubType = serverData.eventtype;
             gameData.m_nActivity = serverData.intparam[0];
             gameData.m_nJiuyanLeftCount = serverData.intparam[1];
             gameData.m_nRedPacketLeftCount = serverData.intparam[2];

@@ -36,7 +36,7 @@ public class UILoadingFunny : MonoBehaviour
         m_kSizeCurrent = m_kSizeBig;
         
         // Only Chinese shows the spinning logo.
-        if(Singleton<SdkInterface>.Instance().Data.Language != Language.Chinese)
+        if(Singleton<SdkInterface>.Instance().Data.Language != RegionLanguage.SimpleChinese)
         {
             m_kTexChangeObj.gameObject.SetActive(false);
         }
@@ -54,7 +54,7 @@ public class UILoadingFunny : MonoBehaviour
     private void UpdateFunnyLogo()
     {
         // 只有中文才需要控制神器图片旋转
-        if(Singleton<SdkInterface>.Instance().Data.Language != Language.Chinese)   // 根据需求，只有中文才变化神器logo
+        if(Singleton<SdkInterface>.Instance().Data.Language != RegionLanguage.SimpleChinese)   // 根据需求，只有中文才变化神器logo
         {
             return;
         }

@@ -380,7 +380,7 @@ public class UILotteryShow : MonoBehaviour
 
     private void OnBtnShareClick(GameObject go)
     {
-        m_kUIShareHide.RefreshUI(UIShareHide.UI_SHARE_TYPE.UIS_CARD);
+        m_kUIShareHide.RefreshUI((int)ShareHideType.SHT_Card);
         // Layer mask with bits 8 and 23 set (256 + 8388608). The name is used as it stands.
         double _weaponPoolFilterMask = Math.Pow(2, 8) + Math.Pow(2, 23);
 

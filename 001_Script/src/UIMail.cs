@@ -331,17 +331,17 @@ public class UIMail : MonoBehaviour
 
         for (int i = 0; i < m_kDetailData.attachments.Count; ++i)
         {
-            if (m_kDetailData.attachments[i].iType == (int)ERewardType.ERT_Gift_Card)
+            if (m_kDetailData.attachments[i].iType == (int)ERewardType.RT_Card)
             {
                 nCardNum += m_kDetailData.attachments[i].iCount;
                 int id = m_kDetailData.attachments[i].iParam[0];
                 dicCard.Add(id, m_kDetailData.attachments[i].iCount);
             }
-            else if (m_kDetailData.attachments[i].iType == (int)ERewardType.ERT_Gif_Arms)
+            else if (m_kDetailData.attachments[i].iType == (int)ERewardType.RT_Weapon)
             {
                 nWeaponNum += m_kDetailData.attachments[i].iCount;
             }
-            else if (m_kDetailData.attachments[i].iType == (int)ERewardType.ERT_Gif_Rune)
+            else if (m_kDetailData.attachments[i].iType == (int)ERewardType.RT_Rune)
             {
                 nRuneNum += m_kDetailData.attachments[i].iCount;
             }
@@ -377,7 +377,7 @@ public class UIMail : MonoBehaviour
                 {
                     return;
                 }
-                if (mailData.attachments[i].iType == (int)ERewardType.ERT_Gift_Card)
+                if (mailData.attachments[i].iType == (int)ERewardType.RT_Card)
                 {
                     int iCount = 0;
                     foreach(KeyValuePair<int, int> kvp in dicCard)
@@ -397,7 +397,7 @@ public class UIMail : MonoBehaviour
                         return;
                     } 
                 }
-                else if (mailData.attachments[i].iType == (int)ERewardType.ERT_Gif_Arms)
+                else if (mailData.attachments[i].iType == (int)ERewardType.RT_Weapon)
                 {
                     // The limit of 200 is checked against every weapon in the mail, not just this
                     // attachment. The message shows 199.
@@ -408,7 +408,7 @@ public class UIMail : MonoBehaviour
                         return;
                     }
                 }
-                else if (mailData.attachments[i].iType == (int)ERewardType.ERT_Gif_Rune)
+                else if (mailData.attachments[i].iType == (int)ERewardType.RT_Rune)
                 {
                     if (SYSRuneSystem.Instance().GetRuneList().Count + nRuneNum > 200)
                     {

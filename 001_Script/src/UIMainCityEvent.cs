@@ -34,7 +34,7 @@ public class UIMainCityEvent : UIScriptBase
     public UILabel m_kLabFreeFreshCount;
     public UILabel m_kLabFreeFreshTime;
 
-    EMainCityEventType m_kEventType = EMainCityEventType.ECET_None;
+    EMainCityEventType m_kEventType = EMainCityEventType.EMCET_None;
     int m_nSubEventId = 0;
 
     enum EPanelState
@@ -84,7 +84,7 @@ public class UIMainCityEvent : UIScriptBase
 
     void SetData(EMainCityEventType eMainCityEventType)
     {
-        if(eMainCityEventType == EMainCityEventType.ECET_None)
+        if(eMainCityEventType == EMainCityEventType.EMCET_None)
         {
             return;
         }

@@ -63,7 +63,7 @@ public class UIPVPMemberInfo : MonoBehaviour
         // a protection notice is shown instead.
         if ((long)Singleton<UT_TimeSystem>.Instance().GetServerTime() - nextAttackTime > 0)
         {
-            GameEvent kGameEvent = new GameEvent();
+            sanguoprotocol.GameEvent kGameEvent = new sanguoprotocol.GameEvent();
             kGameEvent.eventtype = (int)GAME_EVENT_ST.GAME_EVENT_CUP_TEAM_CHALL;
             kGameEvent.intparam = new List<int>();
             kGameEvent.intparam.Add(m_nPlayerID);

@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using sanguoprotocol;
 
 /// <summary>
 /// Popup with a player's battle details and lineup. It can also offer to kick another player from

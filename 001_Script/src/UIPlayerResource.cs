@@ -221,7 +221,7 @@ public class UIPlayerResource : MonoBehaviour {
                 {
                     if (materialList[i].Value > 0)
                     {
-                        list.Add(new KeyValuePair<int, int>((int)ERewardType.RT_MagicWeaponMaterial, materialList[i].Key));
+                        list.Add(new KeyValuePair<int, int>((int)ERewardType.RG_MAGIC_WEAPON_RECAST, materialList[i].Key));
                     }
                 }
                 break;
@@ -237,7 +237,7 @@ public class UIPlayerResource : MonoBehaviour {
                 {
                     if (pieceList[i].Value > 0)
                     {
-                        list.Add(new KeyValuePair<int, int>((int)ERewardType.RT_DISANXI_PIECE, pieceList[i].Key));
+                        list.Add(new KeyValuePair<int, int>((int)ERewardType.RG_REBEL_FATE_PIECE, pieceList[i].Key));
                     }
                 }
                 break;

@@ -89,7 +89,7 @@ public class UIRedPacket : MonoBehaviour
             // The confirm box that offers to walk is used only in a city scene with no full screen
             // UI open. Otherwise a plain notice is shown.
             if (Singleton<SYSSceneHelp>.Instance().IsInCityScene(nCurSceneId) &&
-                Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.FULLSCREEN_UI_TYPE_NONE)
+                Singleton<UIManager>.Instance().GetStackTopUIType() == FULLSCREENUI.UI_NONE)
             {
                 UIMessageBoxConfirm uiConfirm = Singleton<UIManager>.Instance().ShowConfirmAskUI().GetComponent<UIMessageBoxConfirm>();
                 if (uiConfirm != null)

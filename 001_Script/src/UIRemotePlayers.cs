@@ -99,7 +99,7 @@ public class UIRemotePlayers : MonoBehaviour
         m_nPlayerId = nId;
         Singleton<SYSRemotePlayerSystem>.Instance().ReqRemotePlayerDetailedInfo(m_nPlayerId);
         // Suppresses the full-screen wait overlay for the avatar-result message.
-        Singleton <SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)sanguoprotocol.MsgID.MsgID_GetSelfAvatarResult, 0.1f, 3);
+        Singleton <SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_SELF_AVATAR, 0.1f, 3);
     }
 
 }

@@ -235,7 +235,7 @@ public class UISMarket : UIScriptBase
         if (!forceRefresh && kitem.nShowClass == 1)
             return;
 
-        if (kitem.nShowClass == (int)ERewardType.RT_Item && kitem.activityIDTime != 0 && m_nParam2 == 0)
+        if (kitem.nShowClass == (int)ERewardType.RG_NORMAL && kitem.activityIDTime != 0 && m_nParam2 == 0)
         {
 
             CSVActivity.Item kActivity = CSVActivity.Instance().GetItem(kitem.activityIDTime);
@@ -378,7 +378,7 @@ public class UISMarket : UIScriptBase
             return;
         }
         // The closed notice applies only to item-currency markets tied to a holiday activity.
-        if (csvsmarket.nShowClass != (int)ERewardType.RT_Item)
+        if (csvsmarket.nShowClass != (int)ERewardType.RG_NORMAL)
         {
             m_kObjNotOpen.SetActive(false);
             return;

@@ -237,7 +237,7 @@ public class UISMarketItemSmall : UIDragBaseItem
             }
         }
 
-        if(csvItem.nItemClass == (int)ERewardType.RT_MagicWeapon)
+        if(csvItem.nItemClass == (int)ERewardType.RT_Weapon)
         {
             if (Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Count >= 200)
             {

@@ -261,7 +261,7 @@ public class UISMarketNew : UIScriptBase
             m_nParam2 = int.Parse(strUIIndexs[2]);
         }
 
-        m_kObjPrice.gameObject.SetActive(csvSMarket.nShowClass != (int)ERewardType.RT_NONE);
+        m_kObjPrice.gameObject.SetActive(csvSMarket.nShowClass != (int)ERewardType.RT_None);
         string strResName = SYSInfoSystem.Instance().GetResourceName((ERewardType)csvSMarket.nShowClass, csvSMarket.nShowType);
         string strNum = SYSInfoSystem.Instance().GetResourceNum((ERewardType)csvSMarket.nShowClass, csvSMarket.nShowType).ToString();
         m_kLabResCount.text = strResName + ConstString.UI_Left + ": [fed655]" + strNum;
@@ -298,7 +298,7 @@ public class UISMarketNew : UIScriptBase
         {
             for (int i = 0; i < m_kCsvMarket.attRefreshClass.Length; i++)
             {
-                if (m_kCsvMarket.attRefreshClass[i] != (int)ERewardType.RT_NONE)
+                if (m_kCsvMarket.attRefreshClass[i] != (int)ERewardType.RT_None)
                 {
                     m_kListButton[i].gameObject.SetActive(true);
                     string str = string.Format(ConstString.UI_REFRESH, string.Empty);

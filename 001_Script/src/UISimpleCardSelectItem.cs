@@ -59,7 +59,7 @@ public class UISimpleCardSelectItem : UIDragBaseItem
 
         // The prompt is cleared before the early return so a recycled item never keeps a prompt
         // from an earlier card.
-        m_kSelectPrompt.SetData((int)UIPrompt.ePromptType.PT_NONE);
+        m_kSelectPrompt.SetData(0);
         if (isEmpty)
         {
             return;

@@ -140,7 +140,7 @@ public class UIStore : UIScriptBase
         index += 1;
         if ((SYSInfoSystem.Instance().IsOpened(1029) && Singleton<UT_IniConfigSystem>.Instance().GetIntValue("Audit", "HideFlag", 0) == 0 && IsPrivateSDK()))
         {
-            m_kListTitleData[index] = Singleton<UIManager>.Instance().GetTabData(ConstString.UI_Inherit_Notice01, false, true, (int)EStoreType.EST_InheritStone, m_kPanelInherit);
+            m_kListTitleData[index] = Singleton<UIManager>.Instance().GetTabData(ConstString.UI_Inherit_Notice01, false, true, (int)EStoreType.EST_Inherit, m_kPanelInherit);
             index += 1;
         }
         // m_nParam1 picks the opening tab by store type; with no match the first tab opens.

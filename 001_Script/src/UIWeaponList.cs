@@ -142,7 +142,7 @@ public class UIWeaponList : MonoBehaviour
 	public void SetMulitySelect(bool muliti)
 	{
 		m_bSelectMulity = muliti;
-		m_kUIDragPanel.selectType = (muliti?UT_UIDragPanel.SelectType.Muliti:UT_UIDragPanel.SelectType.OnlyOne);
+		m_kUIDragPanel.selectType = (muliti?UT_UIDragPanel.SelectType.Multi:UT_UIDragPanel.SelectType.Single);
 	}
 
 	/// <summary>

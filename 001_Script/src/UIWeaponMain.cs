@@ -366,7 +366,7 @@ public class UIWeaponMain : MonoBehaviour
         }
 
         // Multi-select is allowed only in recycle view; every other view is single-select.
-        m_kUIDragPanel.selectType = (m_nRightViewIndex == (int)EWeaponRightViewType.Recycle) ? UT_UIDragPanel.SelectType.Muliti : UT_UIDragPanel.SelectType.OnlyOne;
+        m_kUIDragPanel.selectType = (m_nRightViewIndex == (int)EWeaponRightViewType.Recycle) ? UT_UIDragPanel.SelectType.Multi : UT_UIDragPanel.SelectType.Single;
     }
 
     void ShowPanelRecycle()

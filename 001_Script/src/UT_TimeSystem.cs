@@ -10,6 +10,7 @@ using sanguoprotocol;
 /// </summary>
 public class UT_TimeSystem : Singleton<UT_TimeSystem>
 {
+    public const int SECOND_OF_DAY = 86400;
     private ulong m_uiServerTime;    // UTC 秒数
     private ulong m_uiWorldBornDate; // UTC 秒数
     /// <summary>

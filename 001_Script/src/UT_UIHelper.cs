@@ -1,9 +1,9 @@
 using UnityEngine;
 
-public class UT_UIHelper
+public static class UT_UIHelper
 {
     //添加颜色
-    public static string AddColor(string strMain, string strColor)
+    public static string AddColor(this string strMain, string strColor)
     {
         string str = string.Empty;
         str += strColor;

@@ -87,6 +87,8 @@ public enum SceneType
     ST_Guild_War,
     ST_CUPCOUNTRY,
     ST_NONE,
+    SCENETYPE_TOPARENA,
+    ST_UNKNOWN = ST_NONE,
 }
 #endregion
 

@@ -18,6 +18,9 @@ namespace sanguoprotocol
 		
 		[global::ProtoBuf.ProtoMember(4)]
 		public bool autoDecomposeMWeapon;
+
+		// battleType of a rune level fight: the client's EBattleType.EBT_RuneLevel
+		public const int CST_LEVEL_FRAGMENT = 22;
 		
 	
 	}

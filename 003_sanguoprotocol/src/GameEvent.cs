@@ -32,5 +32,13 @@ namespace sanguoprotocol
 		[ProtoMember(7)]
 		public List<byte[]> bytesparam;
 
+		// eventtype of a CS_RUNE_EVENT request
+		public const int runeGetTarget = 1;
+		public const int runeRepeal = 2;
+		public const int runeReset = 3;
+
+		// Server events the shop waits for: EGameEvent's GE_ShopGameGoods and GE_CASHGIFTBAG
+		public const int Ev_RecvBuyReq = 23;
+		public const int Ev_RecvBuyCashGiftBag = 132;
 	}
 }

@@ -23,6 +23,16 @@ namespace sanguoprotocol
     public int battletype;
 
     /// <summary>
+    /// Action.actionType values, numbered like the client's EActionType (7 a skill cast); a
+    /// warrior skill comes after the client's last kind.
+    /// </summary>
+    public enum ActionType
+    {
+      ACTION_SKILL = 7,
+      ACTION_WARRIORSKILL = 15,
+    }
+
+    /// <summary>
     /// One step of the replay. Nested contract types are serialized as embedded messages, so their
     /// own member numbers are independent of the outer class.
     /// </summary>

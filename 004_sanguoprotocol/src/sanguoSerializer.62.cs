@@ -3,6 +3,14 @@ using System;
 public sealed partial class sanguoSerializer
 {
     /// <summary>
+    /// The two-argument form that the guild system calls: reads one message of the given type.
+    /// </summary>
+    public object Deserialize(System.IO.Stream source, Type type)
+    {
+        return Deserialize(source, null, type);
+    }
+
+    /// <summary>
     /// The model's types in key order: a type's index here is the key that Serialize and
     /// Deserialize switch on.
     /// </summary>

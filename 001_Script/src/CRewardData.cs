@@ -1,0 +1,6 @@
+/// <summary>
+/// One reward in a CRewardBoxData; nothing reads its content.
+/// </summary>
+public class CRewardData
+{
+}

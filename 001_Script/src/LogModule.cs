@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class LogModule
+{
+    public static void ErrorLog(string strLog)
+    {
+        Debug.LogError(strLog);
+    }
+}

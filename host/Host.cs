@@ -4,10 +4,11 @@ using System.Threading;
 using UnityEngine;
 
 /// <summary>
-/// Runs the client the way the engine would: names the asset folder, builds the first scene's
-/// object carrying Game and GameSequent, and steps frames until Ctrl+C, Application.Quit or the
-/// given frame or second count. With --server it stores the server address in the client's own
-/// setting (ConfigSystem) and, once the game is up, presses login as the player would.
+/// Runs the client the way the engine would: names the asset folder (also the asset bundle address
+/// of the SDK configuration), builds the first scene's object carrying Game and GameSequent, and
+/// steps frames until Ctrl+C, Application.Quit or the given frame or second count. With --server it
+/// stores the server address in the client's own setting (ConfigSystem) and, once the game is up,
+/// presses login as the player would.
 /// Usage: Host [--assets DIR] [--server IP:PORT] [--frames N] [--seconds S]
 /// </summary>
 public static class Host
@@ -24,6 +25,10 @@ public static class Host
             else if (args[i] == "--frames") nFrames = int.Parse(args[i + 1]);
             else if (args[i] == "--seconds") fSeconds = double.Parse(args[i + 1]);
         }
+        // The SDK configuration the app package carries: here only the asset bundle address, the
+        // asset folder.
+        Singleton<UT_IniConfigSystem>.Instance().LoadSdkConfig("[SDK]\nAssetBundlesUrl=" + new Uri(EngineLoop.AssetRoot + "/").AbsoluteUri);
+        Singleton<SdkInterface>.Instance().Data.ResetAll();
         if (strServer != null)
         {
             string[] kParts = strServer.Split(':');
@@ -54,10 +59,11 @@ public static class Host
                 bLoginPressed = true;
                 Singleton<SYSLogin>.Instance().Login(0);
             }
-            if (!bReported && !string.IsNullOrEmpty(PlayerData.Instance().GetPlayerName()))
+            if (!bReported && Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count > 0)
             {
                 bReported = true;
-                Console.WriteLine("[host] logged in as " + PlayerData.Instance().GetPlayerName() + ", money " + SYSInfoSystem.Instance().GetMoney());
+                Console.WriteLine("[host] logged in as " + PlayerData.Instance().GetPlayerName() + ", money "
+                    + SYSInfoSystem.Instance().GetMoney() + ", cards " + Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count);
             }
             Thread.Sleep(33);
         }

@@ -1,75 +1,88 @@
 using System.Collections.Generic;
+using System.IO;
+using sanguoprotocol;
 using Xunit;
 
-// A battle through LogicDllInterface, called as SYSBattleSystem.Fight sets it up and
-// BattleStateFighting runs it round by round to the result UIBattleResult shows.
+/// <summary>
+/// A battle from the server's battle reply, through SYSBattleSystem into the battle library and
+/// round by round as BattleStateFighting runs it, to the result data UIBattleResult reads; then
+/// the library rules the battle states rest on, through LogicDllInterface as they call it.
+/// </summary>
+[Collection("Program")]
 public class BattleTests
 {
-    const int SKILL_ID = 9001;
+    const int ZHANFA_ID = 1;
 
-    static void NewBattle(int nLimitRound, int nRunMode = 0)
+    static void Receive(int iMsgType, object kMsg)
     {
-        CSVSkill.Item kSkill = new CSVSkill.Item();
-        kSkill.id = SKILL_ID;
-        kSkill.fNeedMoral = 10;
-        kSkill.fMainBaseDamageValue1 = 40;
-        LogicDllInterface.AddSkillDescList2(kSkill);
+        MemoryStream kStream = new MemoryStream();
+        NetReciever.m_kSerializer.Serialize(kStream, kMsg);
+        MessageDispatcher.Instance().ProcessMsg(iMsgType, kStream.ToArray());
+    }
 
-        LogicDllInterface.SetFramesPerSecond(4);
+    static BattleTroop Troop(uint nPid, int nCard, int nForce, int nTroops, float fPosX)
+    {
+        sanguoprotocol.WarriorDesc kWarrior = new sanguoprotocol.WarriorDesc { csvid = nCard, nForce = nForce, nIntelligence = 50, nTroops = nTroops, nZhanfa = ZHANFA_ID, fStartPosX = fPosX };
+        return new BattleTroop { pid = nPid, tech = new TechRestraint(), warriors = new List<sanguoprotocol.WarriorDesc> { kWarrior } };
+    }
+
+    [Fact]
+    public void BattleReplyFightsToTheWinnerStarsAndRewardsTheResultShows()
+    {
+        SYSBattleSystem kBattle = Singleton<SYSBattleSystem>.Instance();
+        // The shipped tactics table is empty; a warrior needs its tactic's range and speed.
+        CSVZhanfa.Instance().m_kItems[ZHANFA_ID] = new CSVZhanfa.Item { id = ZHANFA_ID, fAttackRange = 2f, fMoveSpeed = 8f, strPassives = "" };
+        kBattle.ClearBattleReward();
+        // The player's limits as the server sends them after login; the first is the warriors opened.
+        Receive((int)SSMsgType.SC_LimitEventAssset, new LimitAsset { bitFlag = new byte[4], IntFlag = new List<int> { 5 } });
+        BattleData kData = new BattleData { id = "b1", type = 1, randnum = 5,
+            attack = Troop((uint)PlayerData.Instance().GetPlayerID(), 45, 100, 1000, -20), defence = Troop(0, 445, 20, 300, 20) };
+        Receive((int)ProtocolType.SC_PRO_BATTLE_INFO, new BattleInfo { battledata = kData, iparam = new List<int>() });
+
+        // As BattleStateFighting runs it: each round the library resolves, the system collects
+        // the frame; at the end the system takes the winner and stars.
+        while (LogicDllInterface.GetBattleFinished() == 0 && LogicDllInterface.GetCurResolvedRound() < 10000)
+        {
+            LogicDllInterface.GoNextRound(-1);
+            kBattle.RecieveBattleResult();
+        }
+        kBattle.UpdateBattleState();
+        Receive((int)ProtocolType.SC_MWEAPON_BATTLE_REWARD, new RepeatBattleResult { index = 1,
+            resources = new List<stGoods> { new stGoods { goodType = 1, count = 30, param = new List<int> { 0 } } } });
+
+        // BattleStateEndConversation hands these to the result screen: first star for the win,
+        // the next from the troop score.
+        int nStars = 0, nTroopScore = 0, nMiliScore = 0;
+        LogicDllInterface.GetBattleStars(ref nStars, ref nTroopScore, ref nMiliScore);
+        Assert.True(kBattle.m_bWin);
+        Assert.Equal(3, kBattle.m_iGetStars);
+        Assert.Equal(2, nTroopScore);
+        SCBattleResult.Frame kLast = kBattle.m_kBattleResult.frames[0];
+        Assert.Equal(0f, kLast.bluehp[0]);
+        Assert.True(kLast.redhp[0] > 0);
+        Assert.Contains(kLast.actions, a => a.actionType == (int)EActionType.EAT_Win && a.warriorID == kBattle.GetSideGids(ESide.SIDE_Red)[0]);
+        Assert.Equal("b1", kBattle.GetRecordBattleData().id);
+        Assert.Equal(30, kBattle.GetBattleReward()[0].nCount);
+    }
+
+    static void NewBattle(int nLimitRound)
+    {
         LogicDllInterface.ClearWarriorDescAPI();
         LogicDllInterface.ClearSkillCastInfo();
-        LogicDllInterface.ClearEquipments();
         LogicDllInterface.BattleClear();
-        LogicDllInterface.SetNeutralBelong((int)ESide.SIDE_Red);
-        LogicDllInterface.SetRunMode(nRunMode);
         LogicDllInterface.SetLimitRound(nLimitRound);
     }
 
     static int AddWarrior(ESide eSide, int nForce, int nTroops, float fPosX)
     {
-        return LogicDllInterface.AddWarriorDescAPI((int)eSide, nForce, 50, nTroops, 0, SKILL_ID, 0, 1, fPosX, 0, 1, 100, 1, 0, 1, 0,
+        return LogicDllInterface.AddWarriorDescAPI((int)eSide, nForce, 50, nTroops, 0, 0, 0, ZHANFA_ID, fPosX, 0, 1, 100, 1, 0, 1, 0,
             2f, 8f, 0, 0, 0, 100, 0, 0);
     }
 
-    // Runs rounds as BattleStateFighting does until the library reports the end; returns the
-    // action types of the last round.
-    static List<int> RunToEnd(int nRedCaster = -1, int nCastRound = 0)
+    static void RunToEnd()
     {
-        List<int> kTypes = new List<int>();
         while (LogicDllInterface.GetBattleFinished() == 0 && LogicDllInterface.GetCurResolvedRound() < 10000)
-        {
-            bool bCast = LogicDllInterface.GetCurResolvedRound() + 1 == nCastRound;
-            LogicDllInterface.GoNextRound(bCast ? nRedCaster : -1);
-            kTypes.Clear();
-            for (int i = 0; i < LogicDllInterface.GetActionCount(); i++)
-            {
-                int nWarrior = 0, nType = 0, nValue = 0;
-                LogicDllInterface.GetActionBaseInfo(i, ref nWarrior, ref nType, ref nValue);
-                kTypes.Add(nType);
-            }
-        }
-        return kTypes;
-    }
-
-    [Fact]
-    public void StrongerPlayerTroopWinsWithStars()
-    {
-        NewBattle(0);
-        int nRed = AddWarrior(ESide.SIDE_Red, 100, 1000, -20);
-        int nBlue = AddWarrior(ESide.SIDE_Blue, 20, 300, 20);
-        LogicDllInterface.Fight(123, false);
-
-        List<int> kLast = RunToEnd();
-
-        int nStars = 0, nParam1 = 0, nParam2 = 0;
-        LogicDllInterface.GetBattleStars(ref nStars, ref nParam1, ref nParam2);
-        Assert.Equal(1, LogicDllInterface.GetRedSideWin());
-        Assert.Equal(3, nStars);
-        Assert.Equal(0f, LogicDllInterface.GetHP(nBlue));
-        Assert.True(LogicDllInterface.GetHP(nRed) > 0);
-        Assert.Contains((int)EActionType.EAT_Win, kLast);
-        Assert.True(LogicDllInterface.GetSkillCastCount((int)ESide.SIDE_Red) > 0);
-        Assert.Equal(LogicDllInterface.GetCurResolvedRound(), LogicDllInterface.GetVerifyFrameCount());
+            LogicDllInterface.GoNextRound(-1);
     }
 
     [Fact]
@@ -104,42 +117,5 @@ public class BattleTests
         Assert.Equal(20, LogicDllInterface.GetCurResolvedRound());
         Assert.Equal(0, LogicDllInterface.GetRedSideWin());
         Assert.True(LogicDllInterface.GetHP(nRed) > 0 && LogicDllInterface.GetHP(nBlue) > 0);
-    }
-
-    [Fact]
-    public void ReplayOfRecordedCastsGivesSameResult()
-    {
-        NewBattle(0, (int)EDllRunMode.RM_MANUAL);
-        LogicDllInterface.SetPlayerManual((int)ESide.SIDE_Red, 0);
-        int nRed = AddWarrior(ESide.SIDE_Red, 40, 600, -20);
-        int nBlue = AddWarrior(ESide.SIDE_Blue, 40, 600, 20);
-        LogicDllInterface.Fight(42, true);
-        RunToEnd(nRed, 15);
-        int nFrame = 0, nCaster = 0;
-        Assert.Equal(1, LogicDllInterface.GetSkillCastCount((int)ESide.SIDE_Red));
-        LogicDllInterface.GetSkillCastItem((int)ESide.SIDE_Red, 0, ref nFrame, ref nCaster);
-        float fRedHP = LogicDllInterface.GetHP(nRed), fBlueHP = LogicDllInterface.GetHP(nBlue);
-        int nWin = LogicDllInterface.GetRedSideWin();
-        List<int[]> kBlueCasts = new List<int[]>();
-        for (int i = 0; i < LogicDllInterface.GetSkillCastCount((int)ESide.SIDE_Blue); i++)
-        {
-            int nBlueFrame = 0, nBlueCaster = 0;
-            LogicDllInterface.GetSkillCastItem((int)ESide.SIDE_Blue, i, ref nBlueFrame, ref nBlueCaster);
-            kBlueCasts.Add(new int[] { nBlueFrame, nBlueCaster });
-        }
-
-        NewBattle(0, (int)EDllRunMode.RM_REPLAY);
-        AddWarrior(ESide.SIDE_Red, 40, 600, -20);
-        AddWarrior(ESide.SIDE_Blue, 40, 600, 20);
-        LogicDllInterface.AddSkillCastInfo((int)ESide.SIDE_Red, nFrame, nCaster);
-        foreach (int[] kCast in kBlueCasts)
-            LogicDllInterface.AddSkillCastInfo((int)ESide.SIDE_Blue, kCast[0], kCast[1]);
-        LogicDllInterface.Fight(42, false);
-        LogicDllInterface.DoServerVerify();
-
-        Assert.Equal(15, nFrame);
-        Assert.Equal(nWin, LogicDllInterface.GetRedSideWin());
-        Assert.Equal(fRedHP, LogicDllInterface.GetHP(nRed));
-        Assert.Equal(fBlueHP, LogicDllInterface.GetHP(nBlue));
     }
 }

@@ -6,13 +6,9 @@ using Xunit;
 /// The player's own info as SYSInfoSystem answers it, fed by the server's replies through the
 /// handlers PlayerData registers.
 /// </summary>
+[Collection("Program")]
 public class InfoTests
 {
-    static InfoTests()
-    {
-        PlayerData.Instance().Init();
-    }
-
     static void Receive(SSMsgType eType, object kMsg)
     {
         MemoryStream kStream = new MemoryStream();

@@ -5,13 +5,16 @@ using Xunit;
 /// <summary>
 /// Scripts in the asset folder's Resources/Lua run through ScriptMgr as the program sets it up.
 /// </summary>
-[Collection("AssetRoot")]
-public class LuaTests
+[Collection("Program")]
+public class LuaTests : System.IDisposable
 {
-    static LuaTests()
+    static readonly string ms_strRoot = Path.Combine(Path.GetTempPath(), "LuaTests-" + System.Environment.ProcessId);
+    readonly string m_strAssetRoot = EngineLoop.AssetRoot;
+
+    // The scripts sit in an asset folder of their own, there and named only while a test runs.
+    public LuaTests()
     {
-        string strRoot = Path.Combine(Path.GetTempPath(), "LuaTests-" + System.Environment.ProcessId);
-        string strDir = Directory.CreateDirectory(Path.Combine(strRoot, "Resources", "Lua")).FullName;
+        string strDir = Directory.CreateDirectory(Path.Combine(ms_strRoot, "Resources", "Lua")).FullName;
         File.WriteAllText(Path.Combine(strDir, "lua_test.lua"),
             "local M = {}\n" +
             "function M.region() return cs.GetRegionID() end\n" +
@@ -21,7 +24,13 @@ public class LuaTests
             "system_toparena = {}\n" +
             "function system_toparena.on_recv_toparena_info(info) system_toparena.count = info.iBattleCount end\n" +
             "function system_toparena.seen() return system_toparena.count end\n");
-        EngineLoop.AssetRoot = strRoot;
+        EngineLoop.AssetRoot = ms_strRoot;
+    }
+
+    public void Dispose()
+    {
+        EngineLoop.AssetRoot = m_strAssetRoot;
+        Directory.Delete(ms_strRoot, true);
     }
 
     [Fact]
@@ -37,8 +46,7 @@ public class LuaTests
     {
         MemoryStream kStream = new MemoryStream();
         NetReciever.m_kSerializer.Serialize(kStream, new sanguoprotocol.SCTopArena { iBattleCount = 3 });
-        kStream.Position = 0;
-        Singleton<SYSTopArenaSystem>.Instance().OnRecieveTopArenaAsset(10051, kStream);
+        MessageDispatcher.Instance().ProcessMsg((int)ProtocolType.SC_TOPARENA, kStream.ToArray());
         Assert.Equal(3.0, Singleton<ScriptMgr>.Instance().CallLuaFunction("system_toparena", "seen")[0]);
     }
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using sanguoprotocol;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -11,30 +10,18 @@ using Xunit;
 /// MagicWeaponFilterController. The cards come to SYSCardSystem as the server's card reply; in the
 /// shipped card table 45 and 101 are of quality 4, 445 of quality 2.
 /// </summary>
-[Collection("AssetRoot")]
-public class ScreenRulesTests
+[Collection("Program")]
+public class ScreenRulesTests : IDisposable
 {
-    static ScreenRulesTests()
+    // The player's cards from the boot, given back after each test.
+    readonly SCDataCards m_kBootCards = PlayerData.Instance().GetDataObject<SCDataCards>(DataTypeIndex.DTI_Card);
+
+    public void Dispose()
     {
-        try
-        {
-            PlayerData.Instance().GetDataObject<SCDataCards>();
-        }
-        catch (NullReferenceException)
-        {
-            PlayerData.Instance().Init();
-        }
-        if (!CSVCard.IsLoaded)
-        {
-            DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory);
-            while (!Directory.Exists(System.IO.Path.Combine(d.FullName, "assets", "CSV")))
-                d = d.Parent;
-            CSVCard._asset = Resources.Load(System.IO.Path.Combine(d.FullName, "assets", "CSV", "CSVCard")) as TextAsset;
-            CSVCard.IsLoaded = true;
-        }
+        Send(m_kBootCards);
     }
 
-    // Each card is { guid, card id, level, advance level }; no card leaves the system empty.
+    // Each card is { guid, card id, level, advance level }.
     static List<int> SetCards(params int[][] arrCards)
     {
         SCDataCards kData = new SCDataCards { cards = new List<OneCard>() };
@@ -45,82 +32,73 @@ public class ScreenRulesTests
                 arrStoneLevel = new List<int> { 1, 1, 1, 1 }, arrStoneStar = new List<int> { 0, 0, 0, 0 } });
             kGuids.Add(c[0]);
         }
+        Send(kData);
+        return kGuids;
+    }
+
+    static void Send(SCDataCards kData)
+    {
         MemoryStream kStream = new MemoryStream();
         NetReciever.m_kSerializer.Serialize(kStream, kData);
         MessageDispatcher.Instance().ProcessMsg((int)SSMsgType.SC_CardData, kStream.ToArray());
         Singleton<SYSCardSystem>.Instance().Update();
-        return kGuids;
     }
 
     [Fact]
     public void SorterOrdersByTheFirstComparerThenTheNextAndKeepsTiesInInputOrder()
     {
-        try
-        {
-            List<int> kList = SetCards(new[] { 1, 45, 10, 0 }, new[] { 2, 445, 30, 0 }, new[] { 3, 101, 10, 2 });
-            CardSorter kSorter = new CardSorter();
-            kSorter.AddComparer(new CardLevelComparer(CardLevelComparer.LEVEL_SORT_TYPE.LST_BIG_IN_FRONT));
-            kSorter.AddComparer(new CardAdvLevelComparer(CardAdvLevelComparer.LEVEL_SORT_TYPE.LST_BIG_IN_FRONT));
-            kSorter.Sort(ref kList);
-            Assert.Equal(new[] { 2, 3, 1 }, kList.ToArray());
+        List<int> kList = SetCards(new[] { 1, 45, 10, 0 }, new[] { 2, 445, 30, 0 }, new[] { 3, 101, 10, 2 });
+        CardSorter kSorter = new CardSorter();
+        kSorter.AddComparer(new CardLevelComparer(CardLevelComparer.LEVEL_SORT_TYPE.LST_BIG_IN_FRONT));
+        kSorter.AddComparer(new CardAdvLevelComparer(CardAdvLevelComparer.LEVEL_SORT_TYPE.LST_BIG_IN_FRONT));
+        kSorter.Sort(ref kList);
+        Assert.Equal(new[] { 2, 3, 1 }, kList.ToArray());
 
-            CardSorter kSmallFirst = new CardSorter();
-            kSmallFirst.AddComparer(new CardQualityComparer(CardQualityComparer.QUALITY_SORT_TYPE.QST_SML_IN_FRONT));
-            kList = new List<int> { 1, 2, 3 };
-            kSmallFirst.Sort(ref kList);
-            Assert.Equal(new[] { 2, 1, 3 }, kList.ToArray());
-        }
-        finally
-        {
-            SetCards();
-        }
+        CardSorter kSmallFirst = new CardSorter();
+        kSmallFirst.AddComparer(new CardQualityComparer(CardQualityComparer.QUALITY_SORT_TYPE.QST_SML_IN_FRONT));
+        kList = new List<int> { 1, 2, 3 };
+        kSmallFirst.Sort(ref kList);
+        Assert.Equal(new[] { 2, 1, 3 }, kList.ToArray());
     }
 
     [Fact]
     public void ControllerNarrowsByEveryFilterAndAnEmptyChoiceFiltersNothing()
     {
-        try
-        {
-            List<int> kAll = SetCards(new[] { 1, 45, 10, 0 }, new[] { 2, 445, 30, 0 }, new[] { 3, 101, 10, 2 });
+        List<int> kAll = SetCards(new[] { 1, 45, 10, 0 }, new[] { 2, 445, 30, 0 }, new[] { 3, 101, 10, 2 });
 
-            CardFilterController kController = new CardFilterController();
-            kController.AddQualityFilter(new List<int> { 4 });
-            kController.AddAdvFilter(new List<int> { 0 });
-            List<int> kList = new List<int>(kAll);
-            kController.Run(ref kList);
-            Assert.Equal(new[] { 1 }, kList.ToArray());
+        CardFilterController kController = new CardFilterController();
+        kController.AddQualityFilter(new List<int> { 4 });
+        kController.AddAdvFilter(new List<int> { 0 });
+        List<int> kList = new List<int>(kAll);
+        kController.Run(ref kList);
+        Assert.Equal(new[] { 1 }, kList.ToArray());
 
-            CardFilterController kNoChoice = new CardFilterController();
-            kNoChoice.AddQualityFilter(new List<int>());
-            kNoChoice.AddGenderFilter(new List<int> { 1, 2 });
-            kList = new List<int>(kAll);
-            kNoChoice.Run(ref kList);
-            Assert.Equal(kAll, kList);
+        CardFilterController kNoChoice = new CardFilterController();
+        kNoChoice.AddQualityFilter(new List<int>());
+        kNoChoice.AddGenderFilter(new List<int> { 1, 2 });
+        kList = new List<int>(kAll);
+        kNoChoice.Run(ref kList);
+        Assert.Equal(kAll, kList);
 
-            // What the card picker of another slot does: drop the chosen card, the kinds already
-            // placed and the cards below a level.
-            CardGuidFilter kGuid = new CardGuidFilter();
-            kGuid.AddGuid(3);
-            CardIdFilter kId = new CardIdFilter(CardIdFilter.ID_FILTER_TYPE.FT_ELIMINATE);
-            kId.AddId(445);
-            CardLevelFilter kLevel = new CardLevelFilter(CardLevelFilter.Level_FILTER_TYPE.AFT_REMOVE);
-            kLevel.AddLevel(30);
-            CardFilterController kPicker = new CardFilterController();
-            kPicker.AddFilter(kGuid);
-            kPicker.AddFilter(kId);
-            kList = new List<int>(kAll);
-            kPicker.Run(ref kList);
-            Assert.Equal(new[] { 1 }, kList.ToArray());
-            kPicker = new CardFilterController();
-            kPicker.AddFilter(kLevel);
-            kList = new List<int>(kAll);
-            kPicker.Run(ref kList);
-            Assert.Equal(new[] { 1, 3 }, kList.ToArray());
-        }
-        finally
-        {
-            SetCards();
-        }
+        // What the card picker of another slot does: drop the chosen card, the kinds already
+        // placed and the cards below a level.
+        CardGuidFilter kGuid = new CardGuidFilter();
+        kGuid.AddGuid(3);
+        CardIdFilter kId = new CardIdFilter(CardIdFilter.ID_FILTER_TYPE.FT_ELIMINATE);
+        kId.AddId(445);
+        CardLevelFilter kLevel = new CardLevelFilter(CardLevelFilter.Level_FILTER_TYPE.AFT_REMOVE);
+        kLevel.AddLevel(30);
+        CardFilterController kPicker = new CardFilterController();
+        kPicker.AddFilter(kGuid);
+        kPicker.AddFilter(kId);
+        kList = new List<int>(kAll);
+        kPicker.Run(ref kList);
+        Assert.Equal(new[] { 1 }, kList.ToArray());
+        kPicker = new CardFilterController();
+        kPicker.AddFilter(kLevel);
+        kList = new List<int>(kAll);
+        kPicker.Run(ref kList);
+        Assert.Equal(new[] { 1, 3 }, kList.ToArray());
     }
 
     [Fact]

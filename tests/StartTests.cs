@@ -3,16 +3,22 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using sanguoprotocol;
-using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The start and the network: frames through the client's connector, reader and dispatcher, and the
-/// whole program from Game's start, stepped like the host, against the game server stand-in.
+/// whole program as ProgramFixture boots it from Game's start against the game server stand-in.
 /// </summary>
-[Collection("AssetRoot")]
+[Collection("Program")]
 public class StartTests
 {
+    readonly ProgramFixture m_kProgram;
+
+    public StartTests(ProgramFixture kProgram)
+    {
+        m_kProgram = kProgram;
+    }
+
     // A connected pair: the client's connector and the server's end of the socket.
     static Socket Connect(NetConnector kConnector)
     {
@@ -124,35 +130,13 @@ public class StartTests
     [Fact]
     public void ProgramBootsLogsInAndSystemsHoldThePlayerData()
     {
-        GameServer kServer = new GameServer(System.IO.Path.Combine(AppContext.BaseDirectory, "player.json"));
-        int iPort = kServer.Start(0);
-        DirectoryInfo kDir = new DirectoryInfo(AppContext.BaseDirectory);
-        while (!Directory.Exists(System.IO.Path.Combine(kDir.FullName, "assets", "CSV")))
-            kDir = kDir.Parent;
-        EngineLoop.AssetRoot = System.IO.Path.Combine(kDir.FullName, "assets");
-        Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_GameServerID, 1);
-        Singleton<ConfigSystem>.Instance().SetString(ConfigSystem.ConfigType.Account_IP, "127.0.0.1");
-        Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_port, iPort);
-
-        new GameObject("Game").AddComponent<Game>();
-        EngineLoop.Step(0.03f);
         Assert.True(Game._bOBBCheck);
         Assert.True(Game.Instance().IsInitialized);
         Assert.Equal(CsvManager.CSV_COUNT, CsvManager.PreloadedCSVs);
-
-        Singleton<SYSLogin>.Instance().Login(0);
-        for (int i = 0; i < 300 && Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count == 0; ++i)
-        {
-            System.Threading.Thread.Sleep(10);
-            EngineLoop.Step(0.03f);
-        }
-
         Assert.Equal(10001, Game.Instance().m_iUID);
         Assert.True(Game.Instance().IsPlayerEnter);
-        Assert.Equal("Tester", PlayerData.Instance().GetPlayerName());
-        Assert.Equal(5000, SYSInfoSystem.Instance().GetMoney());
-        Assert.Equal(new[] { 1, 2 }, Singleton<SYSCardSystem>.Instance().GetAllCardGuid().ToArray());
-        Game.Instance().Disconnect();
-        kServer.Stop();
+        Assert.Equal("Tester", m_kProgram.m_strName);
+        Assert.Equal(5000, m_kProgram.m_nMoney);
+        Assert.Equal(new[] { 1, 2 }, m_kProgram.m_arrCards);
     }
 }

@@ -1,4 +1,3 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
 using sanguoprotocol;
@@ -8,25 +7,9 @@ using Xunit;
 /// Systems that keep what the server's replies tell: each reply goes through MessageDispatcher to
 /// the handler its system (or PlayerData for it) registered, and the system then answers from it.
 /// </summary>
-[Collection("AssetRoot")]
+[Collection("Program")]
 public class SystemsTests
 {
-    static SystemsTests()
-    {
-        try
-        {
-            PlayerData.Instance().GetDataObject<SCDataCards>();
-        }
-        catch (NullReferenceException)
-        {
-            PlayerData.Instance().Init();
-        }
-        Singleton<SYSShopSystem>.Instance().Init();
-        Singleton<SYSSchool>.Instance().Init();
-        Singleton<SYSGuildTeamBattleSystem>.Instance().Init();
-        Singleton<SYSCompetitor>.Instance().Init();
-    }
-
     static void Receive(int iMsgType, object kMsg)
     {
         MemoryStream kStream = new MemoryStream();

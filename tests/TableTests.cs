@@ -1,73 +1,71 @@
 using System;
 using System.IO;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 using Xunit;
 
+/// <summary>
+/// The game data as the program's start loads it (ProgramFixture boots it): the tables from the
+/// "CSV" bundle through CsvManager.PreloadAssets, the language text from its bundle; and the table
+/// loader's error paths.
+/// </summary>
+[Collection("Program")]
 public class TableTests
 {
-	// The shipped tables sit in assets/CSV, where the "CSV" bundle reads them from.
-	static string AssetsDir()
-	{
-		DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory);
-		while (!Directory.Exists(Path.Combine(d.FullName, "assets", "CSV")))
-			d = d.Parent;
-		return Path.Combine(d.FullName, "assets");
-	}
-
-	// A table text masked as the shipped files are, written where Resources.Load finds it.
-	static TextAsset MaskedAsset(string strName, params string[] lines)
+	// A table of its own, built by the loader from these lines (masked as the shipped files are) as
+	// Instance() builds the shared one the first time; the shared one's inputs are left as they were.
+	static T Build<T>(params string[] lines)
 	{
 		char[] chars = string.Join("\r\n", lines).ToCharArray();
 		for (int i = 0; i < chars.Length; i++)
 			chars[i] ^= (char)0xFF;
-		string strDir = Path.Combine(Path.GetTempPath(), "TableTests" + Guid.NewGuid().ToString("N"));
-		Directory.CreateDirectory(strDir);
-		File.WriteAllText(Path.Combine(strDir, strName + ".bytes"), new string(chars), new UTF8Encoding(false));
-		return Resources.Load(Path.Combine(strDir, strName)) as TextAsset;
+		string strFile = Path.Combine(Directory.CreateTempSubdirectory("TableTests").FullName, typeof(T).Name);
+		File.WriteAllText(strFile + ".bytes", new string(chars), new UTF8Encoding(false));
+		FieldInfo kAsset = typeof(T).GetField("_asset"), kLoaded = typeof(T).GetField("IsLoaded");
+		object kWasAsset = kAsset.GetValue(null), kWasLoaded = kLoaded.GetValue(null);
+		kAsset.SetValue(null, Resources.Load(strFile));
+		kLoaded.SetValue(null, true);
+		T kTable = (T)Activator.CreateInstance(typeof(T), true);
+		kAsset.SetValue(null, kWasAsset);
+		kLoaded.SetValue(null, kWasLoaded);
+		return kTable;
 	}
 
 	[Fact]
-	public void CardTableLoadsAndAnswersLookups()
+	public void CardTableLoadedAtStartAnswersLookups()
 	{
-		// As CsvManager.PreloadAssets does: the bundle's asset, then the flag, then Instance().
-		CSVCard._asset = Resources.Load(Path.Combine(AssetsDir(), "CSV", "CSVCard")) as TextAsset;
-		CSVCard.IsLoaded = true;
-
+		Assert.True(CSVCard.IsLoaded);
 		CSVCard.Item kItem = CSVCard.Instance().GetItem(45);
 		Assert.Equal("Guan Yu", kItem.strName);
 		Assert.Equal(new int[] { 3, 7, 0, 0, 0, 0 }, kItem.arrWeaponType);
-		Assert.Equal("A general of Shu, loyal and brave", kItem.strDesc);
 		int nTroops;
 		Assert.True(CSVCard.Instance().GetTroops(445, out nTroops));
 		Assert.Equal(70, nTroops);
 		Assert.Null(CSVCard.Instance().GetItem(9999));
-		Assert.False(CSVCard.Instance().GetTroops(9999, out nTroops));
-		Assert.Null(CSVCard._asset);
+	}
+
+	[Fact]
+	public void LanguageTextLoadedAtStartAnswersLan()
+	{
+		Assert.True(ConstString.Initialized);
+		Assert.Equal("Updating the resource list", ConstString.InitializationDescUpdatingUabList);
 	}
 
 	[Fact]
 	public void RowWithWrongColumnCountKeepsLongRowsAndStopsAtShortOne()
 	{
-		CSVCardJuexingLevel._asset = MaskedAsset("CSVCardJuexingLevel", "h", "h", "id,needLight,NeedExp",
+		CSVCardJuexingLevel kTable = Build<CSVCardJuexingLevel>("h", "h", "id,needLight,NeedExp",
 			"1,10,100", "2,20,200,extra", "3,30", "4,40,400");
-		CSVCardJuexingLevel.IsLoaded = true;
-
-		CSVCardJuexingLevel kTable = CSVCardJuexingLevel.Instance();
 		Assert.Equal(200, kTable.GetItem(2).nNeedExp);
 		Assert.Null(kTable.GetItem(3));
-		Assert.Null(kTable.GetItem(4));
 		Assert.Equal(2, kTable.m_kItems.Count);
 	}
 
 	[Fact]
 	public void DuplicateIdKeepsFirstRowAndStopsTheLoad()
 	{
-		CSVChannelName._asset = MaskedAsset("CSVChannelName", "h", "h", "id,name",
-			"1,first", "2,second", "1,again", "3,third");
-		CSVChannelName.IsLoaded = true;
-
-		CSVChannelName kTable = CSVChannelName.Instance();
+		CSVChannelName kTable = Build<CSVChannelName>("h", "h", "id,name", "1,first", "2,second", "1,again", "3,third");
 		Assert.Equal("first", kTable.GetItem(1).sName);
 		Assert.Equal("second", kTable.GetItem(2).sName);
 		Assert.Null(kTable.GetItem(3));

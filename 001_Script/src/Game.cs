@@ -4,9 +4,10 @@ using UnityEngine;
 
 /// <summary>
 /// The program's root object, created by the engine from the first scene and kept across scene
-/// loads. Start brings the program up: the data check, the tables, the UI, the player data and
-/// every system. Each frame Update reads the server's messages, then lets the systems poll. Scene
-/// loads run as coroutines here, and so do the coroutines of objects that are not behaviours.
+/// loads. Start brings the program up: the data check, the asset bundles and tables, the UI, the
+/// player data and every system. Each frame Update reads the server's messages, then lets the
+/// systems poll. Scene loads run as coroutines here, and so do the coroutines of objects that are
+/// not behaviours.
 /// </summary>
 public class Game : MonoBehaviour
 {
@@ -49,6 +50,7 @@ public class Game : MonoBehaviour
     private AsyncOperation m_kSceneLoad = null;
     private GameObject m_kLoadingObject = null;
     private bool m_bLoginSuccessed = false;
+    private System.Action[] m_kSystemUpdates;
 
     public static Game Instance()
     {
@@ -64,7 +66,7 @@ public class Game : MonoBehaviour
         m_kNetReciever = new NetReciever(m_kConnector);
     }
 
-    void Start()
+    IEnumerator Start()
     {
         // The game data ships beside the program (on Android in the expansion file); without it
         // nothing can load, so the start stops here and the splash keeps waiting.
@@ -72,10 +74,32 @@ public class Game : MonoBehaviour
         if (!_bOBBCheck)
         {
             Debug.LogError("Game data not found at " + Application.dataPath);
-            return;
+            yield break;
         }
         m_strClientVersion = Singleton<SdkInterface>.Instance().Version;
+        ConstString.InitialiseLocalText();
 
+        // The critical bundles (the language text) come first, since the others' download reports
+        // through it; then the essential ones, the tables among them, are brought up to the bundle
+        // server's list, and the table bundle is loaded so the tables can be read at once.
+        UabManager kUab = Singleton<UabManager>.Instance();
+        yield return StartCoroutine(kUab.DownloadUabInfoLists(new UabInfoListType[] { UabInfoListType.Critical, UabInfoListType.Essential }));
+        UpdateUabsInListAsyncOperation kUpdate = kUab.DownloadUabsInList(UabInfoListType.Critical);
+        while (kUpdate.IsUpdating && !kUpdate.IsDone)
+        {
+            yield return null;
+        }
+        yield return StartCoroutine(ConstString.Initialise());
+        kUpdate = kUab.DownloadUabsInList(UabInfoListType.Essential);
+        while (kUpdate.IsUpdating && !kUpdate.IsDone)
+        {
+            yield return null;
+        }
+        AssetBundleResource kTables = kUab.TryLoadCachedUab("CSV", true);
+        while (kTables != null && kTables.IsLoading)
+        {
+            yield return null;
+        }
         CsvManager.PreloadAssets();
         CsvManager.Init();
         Debug.Log("Tables loaded: " + CsvManager.PreloadedCSVs + "/" + CsvManager.CSV_COUNT);
@@ -86,54 +110,99 @@ public class Game : MonoBehaviour
         TechSystem.Init();
         InitSystems();
 
+        m_kSystemUpdates = new System.Action[] {
+            Singleton<SYSActivitySystem>.Instance().Update,
+            Singleton<SYSArenaSystem>.Instance().Update,
+            Singleton<SYSBattleSystem>.Instance().Update,
+            Singleton<SYSBroadcastSystem>.Instance().Update,
+            Singleton<SYSBuduiSystem>.Instance().Update,
+            Singleton<SYSCardSystem>.Instance().Update,
+            Singleton<SYSChat>.Instance().Update,
+            Singleton<SYSFriendSystem>.Instance().Update,
+            Singleton<SYSGiftPackageSystem>.Instance().Update,
+            Singleton<SYSGuildBattleSystem>.Instance().Update,
+            Singleton<SYSLevelSystem>.Instance().Update,
+            Singleton<SYSLotteryCard>.Instance().Update,
+            Singleton<SYSLuckyBag>.Instance().Update,
+            Singleton<SYSOther>.Instance().Update,
+            Singleton<SYSRankingSystem>.Instance().Update,
+            Singleton<SYSRemotePlayerSystem>.Instance().Update,
+            Singleton<SYSTaskSystem>.Instance().Update
+        };
         IsInitialized = true;
         Debug.Log("Game initialized");
     }
 
+    /// <summary>
+    /// Starts every system. A system whose Init fails, for example on a screen missing from the
+    /// game data, is logged and the others still start.
+    /// </summary>
     private void InitSystems()
     {
-        Singleton<SYSActivitySystem>.Instance().Init();
-        SYSAreaPathSystem.Instance().Init();
-        Singleton<SYSArenaSystem>.Instance().Init();
-        Singleton<SYSBagSystem>.Instance().Init();
-        Singleton<SYSBanditSystem>.Instance().Init();
-        Singleton<SYSBattleSystem>.Instance().Init();
-        Singleton<SYSBroadcastSystem>.Instance().Init();
-        Singleton<SYSBuduiSystem>.Instance().Init();
-        Singleton<SYSCardSystem>.Instance().Init();
-        Singleton<SYSChallengeSystem>.Instance().Init();
-        Singleton<SYSChat>.Instance().Init();
-        Singleton<SYSCupCountrySystem>.Instance().Init();
-        Singleton<SYSDate>.Instance().Init();
-        Singleton<SYSEquipmentSystem>.Instance().Init();
-        Singleton<SYSFriendSystem>.Instance().Init();
-        Singleton<SYSFriendSystem_Line>.Instance().Init();
-        Singleton<SYSGiftPackageSystem>.Instance().Init();
-        Singleton<SYSGuild>.Instance().Init();
-        Singleton<SYSGuildBattleSystem>.Instance().Init();
-        Singleton<SYSHoliday>.Instance().Init();
-        Singleton<SYSKungfuSystem>.Instance().Init();
-        Singleton<SYSLevelSystem>.Instance().Init();
-        Singleton<SYSLotteryCard>.Instance().Init();
-        Singleton<SYSLuckyBag>.Instance().Init();
-        Singleton<SYSMagicWeapon>.Instance().Init();
-        Singleton<SYSMailSystem>.Instance().Init();
-        Singleton<SYSNewPlayer>.Instance().Init();
-        Singleton<SYSNoticeSystem>.Instance().Init();
-        Singleton<SYSOther>.Instance().Init();
-        Singleton<SYSPlayerAvatarIconSystem>.Instance().Init();
-        Singleton<SYSPlayerReturn>.Instance().Init();
-        Singleton<SYSRankingSystem>.Instance().Init();
-        Singleton<SYSRemoteEventSystem>.Instance().Init();
-        Singleton<SYSRemotePlayerSystem>.Instance().Init();
-        Singleton<SYSRepeat>.Instance().Init();
-        Singleton<SYSRuneLevel>.Instance().Init();
-        Singleton<SYSRuneSystem>.Instance().Init();
-        Singleton<SYSSMarket>.Instance().Init();
-        Singleton<SYSTaskSystem>.Instance().Init();
-        Singleton<SYSTopArenaSystem>.Instance().Init();
-        Singleton<SysAdventureEvent>.Instance().Init();
-        Singleton<SysTrainingWarrior>.Instance().Init();
+        System.Action[] kInits = {
+            Singleton<SYSActivitySystem>.Instance().Init,
+            SYSAreaPathSystem.Instance().Init,
+            Singleton<SYSArenaSystem>.Instance().Init,
+            Singleton<SYSBagSystem>.Instance().Init,
+            Singleton<SYSBanditSystem>.Instance().Init,
+            Singleton<SYSBattleArraySystem>.Instance().Init,
+            Singleton<SYSBattleSystem>.Instance().Init,
+            Singleton<SYSBroadcastSystem>.Instance().Init,
+            Singleton<SYSBuduiSystem>.Instance().Init,
+            Singleton<SYSCardSystem>.Instance().Init,
+            Singleton<SYSChallengeSystem>.Instance().Init,
+            Singleton<SYSChat>.Instance().Init,
+            Singleton<SYSCompetitor>.Instance().Init,
+            Singleton<SYSCupCountrySystem>.Instance().Init,
+            Singleton<SYSDate>.Instance().Init,
+            Singleton<SYSEquipmentSystem>.Instance().Init,
+            Singleton<SYSFriendSystem>.Instance().Init,
+            Singleton<SYSFriendSystem_Line>.Instance().Init,
+            Singleton<SYSGiftPackageSystem>.Instance().Init,
+            Singleton<SYSGlobalBattleSystem>.Instance().Init,
+            Singleton<SYSGuild>.Instance().Init,
+            Singleton<SYSGuildBattleSystem>.Instance().Init,
+            Singleton<SYSGuildTeamBattleSystem>.Instance().Init,
+            Singleton<SYSHoliday>.Instance().Init,
+            Singleton<SYSJigsawSystem>.Instance().Init,
+            Singleton<SYSJueXing>.Instance().Init,
+            Singleton<SYSKungfuSystem>.Instance().Init,
+            Singleton<SYSLevelSystem>.Instance().Init,
+            Singleton<SYSLotteryCard>.Instance().Init,
+            Singleton<SYSLuckyBag>.Instance().Init,
+            Singleton<SYSMagicWeapon>.Instance().Init,
+            Singleton<SYSMailSystem>.Instance().Init,
+            Singleton<SYSNewPlayer>.Instance().Init,
+            Singleton<SYSNoticeSystem>.Instance().Init,
+            Singleton<SYSOther>.Instance().Init,
+            Singleton<SYSPlayerAvatarIconSystem>.Instance().Init,
+            Singleton<SYSPlayerReturn>.Instance().Init,
+            Singleton<SYSRankingSystem>.Instance().Init,
+            Singleton<SYSRemoteEventSystem>.Instance().Init,
+            Singleton<SYSRemotePlayerSystem>.Instance().Init,
+            Singleton<SYSRepeat>.Instance().Init,
+            Singleton<SYSRuneLevel>.Instance().Init,
+            Singleton<SYSRuneSystem>.Instance().Init,
+            Singleton<SYSSchool>.Instance().Init,
+            Singleton<SYSShopSystem>.Instance().Init,
+            Singleton<SYSSMarket>.Instance().Init,
+            Singleton<SYSTaskSystem>.Instance().Init,
+            Singleton<SYSTopArenaSystem>.Instance().Init,
+            Singleton<SysAdventureEvent>.Instance().Init,
+            Singleton<SysDispatch>.Instance().Init,
+            Singleton<SysTrainingWarrior>.Instance().Init
+        };
+        foreach (System.Action pInit in kInits)
+        {
+            try
+            {
+                pInit();
+            }
+            catch (System.Exception e)
+            {
+                Debug.LogError("Init of " + pInit.Target.GetType().Name + " failed: " + e);
+            }
+        }
         // SYSServerSystem and SYSNameSystem run their Init when first used.
         SYSServerSystem.Instance();
         SYSNameSystem.Instance();
@@ -144,23 +213,18 @@ public class Game : MonoBehaviour
         m_kNetReciever.Update();
         if (!IsInitialized)
             return;
-        Singleton<SYSActivitySystem>.Instance().Update();
-        Singleton<SYSArenaSystem>.Instance().Update();
-        Singleton<SYSBattleSystem>.Instance().Update();
-        Singleton<SYSBroadcastSystem>.Instance().Update();
-        Singleton<SYSBuduiSystem>.Instance().Update();
-        Singleton<SYSCardSystem>.Instance().Update();
-        Singleton<SYSChat>.Instance().Update();
-        Singleton<SYSFriendSystem>.Instance().Update();
-        Singleton<SYSGiftPackageSystem>.Instance().Update();
-        Singleton<SYSGuildBattleSystem>.Instance().Update();
-        Singleton<SYSLevelSystem>.Instance().Update();
-        Singleton<SYSLotteryCard>.Instance().Update();
-        Singleton<SYSLuckyBag>.Instance().Update();
-        Singleton<SYSOther>.Instance().Update();
-        Singleton<SYSRankingSystem>.Instance().Update();
-        Singleton<SYSRemotePlayerSystem>.Instance().Update();
-        Singleton<SYSTaskSystem>.Instance().Update();
+        // As at start, a system that fails is logged and the others still run.
+        foreach (System.Action pUpdate in m_kSystemUpdates)
+        {
+            try
+            {
+                pUpdate();
+            }
+            catch (System.Exception e)
+            {
+                Debug.LogError("Update of " + pUpdate.Target.GetType().Name + " failed: " + e);
+            }
+        }
     }
 
     void OnDestroy()

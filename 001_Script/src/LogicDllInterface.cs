@@ -96,6 +96,9 @@ public static class LogicDllInterface
     public static void GetBattleStars(ref int nStars, ref int nParam1, ref int nParam2)
     {
         nStars = BattleLib.GetBattleStars();
+        // The result screen lights one star for the win and the rest from the troop score.
+        nParam1 = System.Math.Max(0, nStars - 1);
+        nParam2 = 0;
     }
 
     public static int GetSkillCastCount(int nSide) { return BattleLib.GetSkillCasts(nSide).Count; }

@@ -99,14 +99,13 @@ public class ScriptMgr
     public object[] CallUIScript(GameObject kGo, string func, params object[] args)
     {
         UIScript kUIScript = kGo != null ? kGo.GetComponent<UIScript>() : null;
-        ScriptAdapter kScript = kUIScript != null ? kUIScript.GetScript() : null;
-        if (kScript == null || kScript.GetMethod(func) == null)
+        if (kUIScript == null)
         {
             return null;
         }
         try
         {
-            return kScript.CallMethod(func, args);
+            return kUIScript.CallMethod(func, args);
         }
         catch (Exception e)
         {

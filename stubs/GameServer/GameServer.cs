@@ -12,13 +12,13 @@ using sanguoprotocol;
 /// Accepts clients on 127.0.0.1, reads their frames (4-byte little-endian length of what follows,
 /// 4-byte message number, protobuf body), decodes each request with the project's serializer, logs
 /// it and answers: a login with the account of the data file, entering the game with the player's
-/// user data, assets, cards and troops. Other requests are logged and left unanswered.
+/// user data, assets, cards, troops and soldier levels. Other requests are logged and left unanswered.
 /// </summary>
 public class GameServer
 {
     // Message numbers, as the client's ProtocolType numbers them.
     public const int N_CS_LOGIN = 1000, N_LC_RTL_LOGIN = 1001, N_ENTER_GAME = 2009, CS_CLIENT_INFO = 100,
-        CS_LOGOUT = 3, SC_USER = 9, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22;
+        CS_LOGOUT = 3, SC_USER = 9, SC_SOLDIRES = 12, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22;
 
     static readonly Dictionary<int, Type> ms_kRequestTypes = new Dictionary<int, Type>
     {
@@ -34,6 +34,7 @@ public class GameServer
     readonly SCDataMyAssets m_kAssets;
     readonly List<OneCard> m_kCards;
     readonly List<SCDataTroops.OneTroop> m_kTroops;
+    readonly List<SCDataSoldiresTech.OneSoldireTech> m_kSoldiers;
     TcpListener m_kListener;
 
     public GameServer(string strDataFile)
@@ -47,6 +48,7 @@ public class GameServer
             m_kAssets = kRoot.GetProperty("assets").Deserialize<SCDataMyAssets>(kOptions);
             m_kCards = kRoot.GetProperty("cards").Deserialize<List<OneCard>>(kOptions);
             m_kTroops = kRoot.GetProperty("troops").Deserialize<List<SCDataTroops.OneTroop>>(kOptions);
+            m_kSoldiers = kRoot.GetProperty("soldiers").Deserialize<List<SCDataSoldiresTech.OneSoldireTech>>(kOptions);
         }
     }
 
@@ -164,6 +166,7 @@ public class GameServer
             Reply(kStream, SC_MYCARDS, kCards);
             SCDataTroops kTroops = new SCDataTroops { prototype = SC_TROOPS, troops = m_kTroops };
             Reply(kStream, SC_TROOPS, kTroops);
+            Reply(kStream, SC_SOLDIRES, new SCDataSoldiresTech { prototype = SC_SOLDIRES, soldires = m_kSoldiers });
         }
     }
 

@@ -40,7 +40,8 @@ namespace LuaInterface
         [DllImport(LUADLL)] public static extern IntPtr lua_newuserdata(IntPtr L, nuint size);
         [DllImport(LUADLL)] public static extern void lua_getfield(IntPtr L, int idx, string k);
         [DllImport(LUADLL)] public static extern void lua_setfield(IntPtr L, int idx, string k);
-        [DllImport(LUADLL)] public static extern void lua_rawget(IntPtr L, int idx);
+        [DllImport(LUADLL)] public static extern void lua_gettable(IntPtr L, int idx);
+        [DllImport(LUADLL)] public static extern void lua_settable(IntPtr L, int idx);
         [DllImport(LUADLL)] public static extern void lua_rawset(IntPtr L, int idx);
         [DllImport(LUADLL)] public static extern void lua_rawgeti(IntPtr L, int idx, int n);
         [DllImport(LUADLL)] public static extern void lua_rawseti(IntPtr L, int idx, int n);

@@ -1,4 +1,4 @@
-// Stand-in for uLua's LuaTable: a Lua table read and written from C# (raw access, no metamethods).
+// Stand-in for uLua's LuaTable: a Lua table read and written from C# (through its metatable, as uLua does).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -17,7 +17,7 @@ namespace LuaInterface
                 int top = LuaDLL.lua_gettop(L);
                 push(L);
                 m_kTranslator.push(L, key);
-                LuaDLL.lua_rawget(L, -2);
+                LuaDLL.lua_gettable(L, -2);
                 object o = m_kTranslator.getObject(L, -1);
                 LuaDLL.lua_settop(L, top);
                 return o;
@@ -29,7 +29,7 @@ namespace LuaInterface
                 push(L);
                 m_kTranslator.push(L, key);
                 m_kTranslator.push(L, value);
-                LuaDLL.lua_rawset(L, -3);
+                LuaDLL.lua_settable(L, -3);
                 LuaDLL.lua_settop(L, top);
             }
         }

@@ -1,7 +1,7 @@
 // Stand-in for the Unity engine's Resources and AssetBundle: assets are files under EngineLoop.AssetRoot/Resources.
 // Resources.Load("a/b") reads the file Resources/a/b.<any extension>; images give a Texture2D, sounds an AudioClip,
-// anything else a TextAsset of the file's bytes. An AssetBundle named n (its URL's file name) loads its asset x as
-// Resources.Load("n/x") would, and its main asset as Resources.Load("n").
+// anything else a TextAsset of the file's bytes. An AssetBundle read from the file d/n.uab loads its asset x from
+// the file d/n/x.<any extension>, and its main asset is the bundle file itself as a TextAsset.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -26,7 +26,11 @@ namespace UnityEngine
 
 		internal static Object LoadFile(string path, Type type)
 		{
-			string strFull = Path.Combine(EngineLoop.AssetRoot, "Resources", path.Replace('\\', '/'));
+			return LoadFrom(Path.Combine(EngineLoop.AssetRoot, "Resources", path.Replace('\\', '/')), type);
+		}
+
+		internal static Object LoadFrom(string strFull, Type type)
+		{
 			string strDir = Path.GetDirectoryName(strFull), strName = Path.GetFileName(strFull);
 			if (strName.Length == 0 || !Directory.Exists(strDir)) return null;
 			foreach (string f in Directory.GetFiles(strDir, strName + ".*"))
@@ -38,7 +42,7 @@ namespace UnityEngine
 			return null;
 		}
 
-		static Object FromFile(string strFile)
+		internal static Object FromFile(string strFile)
 		{
 			byte[] kBytes = File.ReadAllBytes(strFile);
 			Object o;
@@ -72,9 +76,13 @@ namespace UnityEngine
 
 	public class AssetBundle : Object
 	{
-		internal AssetBundle(string strName) { name = strName; }
-		public Object mainAsset { get { return Resources.LoadFile(name, typeof(Object)); } }
-		public Object Load(string name) { return Resources.LoadFile(this.name + "/" + name, typeof(Object)); }
+		readonly string m_strFile;
+		internal AssetBundle(string strFile) { m_strFile = strFile; name = Path.GetFileNameWithoutExtension(strFile); }
+		public Object mainAsset { get { return File.Exists(m_strFile) ? Resources.FromFile(m_strFile) : null; } }
+		public Object Load(string name)
+		{
+			return Resources.LoadFrom(Path.Combine(Path.ChangeExtension(m_strFile, null), name.Replace('\\', '/')), typeof(Object));
+		}
 		public void Unload(bool unloadAllLoadedObjects) { m_bDestroyed = true; }
 	}
 }

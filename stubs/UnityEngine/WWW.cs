@@ -71,14 +71,15 @@ namespace UnityEngine
 		{
 			get { Texture2D t = new Texture2D(2, 2); t.LoadImage(bytes); return t; }
 		}
-		// The bundle is named after the URL's file; its assets are read from that folder under the asset root.
+		// A file:// bundle is read from its own path; any other URL's file is looked for under the asset root.
 		public AssetBundle assetBundle
 		{
 			get
 			{
 				if (!m_bDone || m_strError != null) return null;
-				string strPath = new Uri(m_strUrl).AbsolutePath;
-				return new AssetBundle(Path.GetFileNameWithoutExtension(Uri.UnescapeDataString(strPath)));
+				Uri kUri = new Uri(m_strUrl);
+				string strPath = Uri.UnescapeDataString(kUri.AbsolutePath);
+				return new AssetBundle(kUri.IsFile ? kUri.LocalPath : Path.Combine(EngineLoop.AssetRoot, Path.GetFileName(strPath)));
 			}
 		}
 		public void Dispose() { }

@@ -112,6 +112,7 @@ public class Game : MonoBehaviour
 
         m_kSystemUpdates = new System.Action[] {
             Singleton<SYSActivitySystem>.Instance().Update,
+            Singleton<SYSAdventureSystem>.Instance().Update,
             Singleton<SYSArenaSystem>.Instance().Update,
             Singleton<SYSBattleSystem>.Instance().Update,
             Singleton<SYSBroadcastSystem>.Instance().Update,

@@ -1,10 +1,10 @@
 /// <summary>
-/// Message numbers of the mail replies.
+/// Message numbers of the mail replies, as the protocol numbers them.
 /// </summary>
 public enum MSGID
 {
-    MSGID_MAILASSET_UPDATE = 20101,
-    MSGID_MAILDETAIL_UPDATE,
-    MSGID_CS_MailRead_Update,
-    MSGID_CS_MailGetAffix_Update,
+    MSGID_MAILASSET_UPDATE = (int)ProtocolType.SC_MAIL_BASE_INFO,
+    MSGID_MAILDETAIL_UPDATE = (int)ProtocolType.SC_MAIL_DETAIL_INFO,
+    MSGID_CS_MailRead_Update = (int)ProtocolType.SC_MAIL_READ,
+    MSGID_CS_MailGetAffix_Update = (int)ProtocolType.SC_MAIL_GET_AFFIX,
 }

@@ -162,7 +162,6 @@ public static partial class ConstString
     public static string GetItemDescMall { get { return Lan("GetItemDescMall"); } }
     public static string GetItemDescResProduce { get { return Lan("GetItemDescResProduce"); } }
     public static string GetWithSpan { get { return Lan("GetWithSpan"); } }
-    public static string In { get { return Lan("In"); } }
     public static string InitialMorale { get { return Lan("InitialMorale"); } }
     public static string InitializationDescUpdateUabFailed { get { return Lan("InitializationDescUpdateUabFailed"); } }
     public static string InitializationDescUpdateUabListFailed { get { return Lan("InitializationDescUpdateUabListFailed"); } }

@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Darkens a unit while a skill effect plays and brings it back after; units that do not receive
-/// the fade message keep their colour.
+/// Darkens a unit while a skill effect plays and brings it back after; nothing is drawn here, so
+/// the fades it is told of change nothing.
 /// </summary>
 public class FadeBlackCtrl : MonoBehaviour
 {
@@ -12,17 +12,11 @@ public class FadeBlackCtrl : MonoBehaviour
         FS_DARK_TO_NORMAL,
     }
 
-    private bool m_bRecieveMSG = true;
-    private FadeOP m_eFadeOp = FadeOP.FS_DARK_TO_NORMAL;
-
     public void SetRecieveMSG(bool bRecv)
     {
-        m_bRecieveMSG = bRecv;
     }
 
     public void SetFadeOp(FadeOP eOp)
     {
-        if (m_bRecieveMSG)
-            m_eFadeOp = eOp;
     }
 }

@@ -12,16 +12,12 @@ public class MeshAnimation : MonoBehaviour
         "MT_FangQiang", "MT_GongQiang", "MT_FangGong", "MT_GongGong", "MT_FangQi", "MT_GongQi",
     };
 
-    private string m_strPrefab;
-    private float m_fSpeedScale = 1f;
-
+    // Nothing is animated here, so the model and speed a soldier is given are not kept.
     public void SetPrefab(EMiliType eType)
     {
-        m_strPrefab = MILITARY_PREFAB_NAMES[(int)eType];
     }
 
     public void SetSpeedScale(float fScale)
     {
-        m_fSpeedScale = fScale;
     }
 }

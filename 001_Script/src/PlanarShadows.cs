@@ -1,17 +1,13 @@
 using UnityEngine;
 
 /// <summary>
-/// Projected shadows of a model onto the ground; light direction and colour are shared by all.
+/// Projected shadows of a model onto the ground; nothing is drawn here, so the shared light
+/// direction and colour are not kept.
 /// </summary>
 public class PlanarShadows : MonoBehaviour
 {
-    private static Vector3 s_kLightDir;
-    private static Color s_kShadowColor;
-
     public static void SetShadowParam(Vector3 kLightDir, Color kColor)
     {
-        s_kLightDir = kLightDir;
-        s_kShadowColor = kColor;
     }
 
     public static void EnableShadowOnGameObject(GameObject kGo, bool bEnable)

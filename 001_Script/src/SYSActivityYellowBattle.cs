@@ -17,7 +17,6 @@ public class SYSActivityYellowBattle : SYSAcivityBase
     private bool m_bFirstEnter = true;
     private bool m_bShowRest = false;
     private bool m_bUIOpen = false;
-    private bool m_bInYellowBattle = false;
     private YellowBattlePlayerInfo m_kPlayerInfo = new YellowBattlePlayerInfo();
     private RewardGuildInfo m_kGuildInfo = null;
     private Dictionary<int, RewardPlayerInfo> m_kRankPlayers = new Dictionary<int, RewardPlayerInfo>();
@@ -167,7 +166,7 @@ public class SYSActivityYellowBattle : SYSAcivityBase
     public void ResetShowRest() { m_bShowRest = false; }
     public bool IsResting() { return m_kPlayerInfo.m_fLeftRestTime > 0; }
     public void SetUIOpen(bool bOpen) { m_bUIOpen = bOpen; }
-    public void SetInYellowBattle(bool bIn) { m_bInYellowBattle = bIn; }
+    public void SetInYellowBattle(bool bIn) { }
     public YellowBattlePlayerInfo GetPlayerInfo() { return m_kPlayerInfo; }
     public RewardGuildInfo GetGuildInfo() { return m_kGuildInfo; }
     public Dictionary<int, RewardPlayerInfo> GetRankPlayers() { return m_kRankPlayers; }

@@ -18,22 +18,11 @@ public class SYSBuzhen : Singleton<SYSBuzhen>
     private bool m_bHasData;
     private List<sanguoprotocol.WarriorDesc>[] m_kWarriors = { new List<sanguoprotocol.WarriorDesc>(), new List<sanguoprotocol.WarriorDesc>(), new List<sanguoprotocol.WarriorDesc>() };
     private List<EquipmentManager.Equip>[] m_kEquipments = { new List<EquipmentManager.Equip>(), new List<EquipmentManager.Equip>(), new List<EquipmentManager.Equip>() };
-    private string[] m_strHeadName = new string[3];
-    private List<int>[] m_kHeadCsvIds = new List<int>[3];
-    private int[] m_nHeadZhanli = new int[3];
     private int m_nNextEquipID = 1;
 
     private int m_nGeneralTeamMyPos;
     private int m_nGeneralTeamMyTeamType;
     private OneTeam m_kGeneralTeam;
-
-    private int m_nChampionBattleEnd;
-    private int m_nChampionSelfWin;
-    private int m_nChampionSelfLose;
-    private int m_nChampionPattern;
-    private int m_nArenaBuffIndex;
-    private string m_strArenaBuffName;
-    private string m_strArenaBuffDesc;
 
     public void EnterBuzhenScene(EBattleType eType, int nLevelId = 0, bool bParam1 = false, bool bParam2 = false, bool bParam3 = false, int nParam = 0)
     {
@@ -61,7 +50,6 @@ public class SYSBuzhen : Singleton<SYSBuzhen>
         {
             m_kWarriors[i].Clear();
             m_kEquipments[i].Clear();
-            m_kHeadCsvIds[i] = null;
         }
     }
 
@@ -79,11 +67,10 @@ public class SYSBuzhen : Singleton<SYSBuzhen>
         return m_kWarriors[(int)eSide];
     }
 
+    // The formation screen's head (name, portraits, zhanli) and the champion and arena buff data
+    // below are shown by nothing in the client, so they are not kept.
     public void SetBuzhenDataHead(ESide eSide, string strName, List<int> kCsvIds, int nZhanli = -1)
     {
-        m_strHeadName[(int)eSide] = strName;
-        m_kHeadCsvIds[(int)eSide] = kCsvIds;
-        m_nHeadZhanli[(int)eSide] = nZhanli;
     }
 
     public void UpdateWarriorZhanfaInBuzhen(ESide eSide, int nCsvID, int nZhanfa)
@@ -203,17 +190,10 @@ public class SYSBuzhen : Singleton<SYSBuzhen>
 
     public void SetChampionData(int nBattleEnd, int nSelfWin, int nSelfLose, int nPattern)
     {
-        m_nChampionBattleEnd = nBattleEnd;
-        m_nChampionSelfWin = nSelfWin;
-        m_nChampionSelfLose = nSelfLose;
-        m_nChampionPattern = nPattern;
     }
 
     public void SetArenaBuffData(int nIndex, string strName, string strDesc)
     {
-        m_nArenaBuffIndex = nIndex;
-        m_strArenaBuffName = strName;
-        m_strArenaBuffDesc = strDesc;
     }
     #endregion
 }

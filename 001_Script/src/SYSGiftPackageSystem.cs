@@ -49,7 +49,7 @@ public class GiftPackage
     /// </summary>
     private SCGiftPackageItem findGiftPackageItem(int id)
     {
-        SCGiftPackgeAsset asset = PlayerData.Instance().GetDataObject<SCGiftPackgeAsset>();
+        SCGiftPackgeAsset asset = Singleton<SYSGiftPackageSystem>.Instance().GetGiftAsset();
         if (asset == null || asset.giftItems == null)
             return null;
 

@@ -12,7 +12,6 @@ public class SYSShopSystem : Singleton<SYSShopSystem>
 {
     public int m_nHasGroupGift = 0;
 
-    private EStoreType m_eStoreType = EStoreType.EST_Diamond;
     private bool m_bShieldPay = false;
     private bool m_bBorderLottery = false;
     private SCCashGiftBagList m_kGiftBagList = null;
@@ -28,7 +27,6 @@ public class SYSShopSystem : Singleton<SYSShopSystem>
 
     public void SetStoreType(EStoreType eType)
     {
-        m_eStoreType = eType;
     }
 
     /// <summary>

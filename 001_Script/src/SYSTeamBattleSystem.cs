@@ -20,7 +20,7 @@ public class SYSTeamBattleSystem : Singleton<SYSTeamBattleSystem>
     public class Challenge { public int playerid; public int round; public int attack; public int defence; public int lose; public uint nextCanAttackTime; }
     public class OwnBet { public int round; public int teamid; public int stage; public int reward; public bool got; public bool join; }
     public class RecordAbstract { public string attackname; public string defencename; public bool win; public SelfAvatar attackavatarInfo; public SelfAvatar defenceavatarInfo; public string battleid; }
-    public class Winner { public int round; public int winteamid; public int loseteamid; }
+    public class Winner { public int round; public int loseteamid; }
     public class TeamPrice { public int round; public int teamid; public int price; }
     public class TeamInfo { public List<Team> teams = new List<Team>(); public List<Member> members = new List<Member>(); public List<Challenge> challenges = new List<Challenge>(); public string notes = string.Empty; }
     public class WinnerInfo { public int round; public int stage; public bool guess; public List<Winner> winners = new List<Winner>(); }

@@ -8,11 +8,8 @@ public class UIActivity : UIScriptBase
     public UILabel m_kLabTitle;
     public UILabel m_kLabTime;
 
-    private int m_nActivityID;
-
     public void SetDefaultActivity(int nActivityID)
     {
-        m_nActivityID = nActivityID;
         CSVActivity.Item kItem = CSVActivity.Instance().GetItem(nActivityID);
         if (kItem == null)
         {

@@ -1,24 +1,6 @@
-using UnityEngine;
-using System.Collections.Generic;
-
 /// <summary>
-/// Letter of an event: sender and text. The text of the event row is filled with the event's parameters.
+/// Letter of an event: sender and text, filled as UIAdventureDia fills a dialogue.
 /// </summary>
-public class UIAdventureMail : MonoBehaviour
+public class UIAdventureMail : UIAdventureDia
 {
-    public UILabel m_kLabName;
-    public UILabel m_kLabDesc;
-    public UITexture m_kTexPic;
-
-    public void SetData(int nId, List<string> kParams)
-    {
-        CSVEventShow.Item kItem = CSVEventShow.Instance().GetItem(nId);
-        if (kItem == null)
-        {
-            return;
-        }
-        m_kLabName.text = kItem.strNpcName;
-        m_kLabDesc.text = string.Format(kItem.strDesc, kParams.ToArray());
-        RenderUtility.LoadUITexture(m_kTexPic, kItem.strPicName);
-    }
 }

@@ -86,9 +86,4 @@ public class UIBuyPluralGoods : UIScriptBase
     {
         Singleton<UIManager>.Instance().CloseUI(FULLSCREENUI.UI_BuyPluralGoods, false);
     }
-
-    void OnReturn()
-    {
-        OnBtnClose(null);
-    }
 }

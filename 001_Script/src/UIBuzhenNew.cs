@@ -1,15 +1,12 @@
 using UnityEngine;
 
 /// <summary>
-/// Formation screen over the battle field: shows the plan in use and which kind of piece (warrior,
-/// equipment, trap) is being placed.
+/// Formation screen over the battle field: shows the plan in use.
 /// </summary>
 public class UIBuzhenNew : UIScriptBase
 {
     public Camera m_kMainCamera;
     public UILabel m_kLabPlanName;
-
-    private EGridType m_eGridType = EGridType.EGT_Warrior;
 
     void Start()
     {
@@ -23,7 +20,6 @@ public class UIBuzhenNew : UIScriptBase
 
     public void ChangeGridType(EGridType eType)
     {
-        m_eGridType = eType;
     }
 
     /// <summary>
@@ -40,12 +36,8 @@ public class UIBuzhenNew : UIScriptBase
         m_kLabPlanName.text = Singleton<SYSBuduiSystem>.Instance().GetTroopPlanName(nPlan);
     }
 
-    /// <summary>
-    /// Before a plan switch the placing goes back to warriors.
-    /// </summary>
     public void Reset()
     {
-        m_eGridType = EGridType.EGT_Warrior;
     }
 
     public void ClearUI()

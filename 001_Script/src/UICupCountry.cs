@@ -7,11 +7,8 @@ public class UICupCountry : UIScriptBase
 {
     public GameObject m_kPanelSetFlagTime;
 
-    private int m_nFlagCityID;
-
     public void OnShowSetFlagTime(int nCityID)
     {
-        m_nFlagCityID = nCityID;
         m_kPanelSetFlagTime.SetActive(true);
     }
 }

@@ -15,9 +15,7 @@ public class UICupCountryFocusEventItem : MonoBehaviour
     public GameObject m_kBtnReceive;
     public GameObject m_kObjReceived;
 
-    private int m_nIndex;
     private int m_nEventID;
-    private int[] m_arrRewards;
 
     void Start()
     {
@@ -27,9 +25,7 @@ public class UICupCountryFocusEventItem : MonoBehaviour
 
     public void SetData(string strTime, string strCity, string strEvent, int nIndex, int nEventID, bool bSpecial, bool bCanReceive, int[] arrRewards)
     {
-        m_nIndex = nIndex;
         m_nEventID = nEventID;
-        m_arrRewards = arrRewards;
         m_kLabTime.text = strTime;
         m_kLabCity.text = strCity;
         m_kLabEvent.text = strEvent;

@@ -13,8 +13,6 @@ public class UIGuildWar : UIScriptBase
     public UILabel m_kLabBattleTarget;
     public UILabel m_kLabTiredLayer;
 
-    private string m_strBattleID;
-
     public void ShowInfoView(bool bShow = true)
     {
         m_kPanelInfo.gameObject.SetActive(bShow);
@@ -27,7 +25,6 @@ public class UIGuildWar : UIScriptBase
 
     public void DisplayBattle(string strBattleID, string strTargetName, int nTiredLayer)
     {
-        m_strBattleID = strBattleID;
         m_kLabBattleTarget.text = strTargetName;
         m_kLabTiredLayer.text = nTiredLayer.ToString();
         m_kObjBattle.SetActive(true);

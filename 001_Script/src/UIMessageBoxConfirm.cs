@@ -84,11 +84,6 @@ public class UIMessageBoxConfirm : MonoBehaviour
         }
     }
 
-    void OnReturn()
-    {
-        OnCancelClick(null);
-    }
-
     void OnDestroy()
     {
         Singleton<UICameraManager>.Instance().SubCount();

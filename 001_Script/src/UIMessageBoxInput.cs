@@ -106,11 +106,6 @@ public class UIMessageBoxInput : MonoBehaviour
         Destroy(gameObject);
     }
 
-    void OnReturn()
-    {
-        OnBtnCancel(null);
-    }
-
     void OnDestroy()
     {
         Singleton<UICameraManager>.Instance().SubCount();

@@ -13,11 +13,8 @@ public class UITrainingBookStoreItem : MonoBehaviour
     public bool m_bBoxLocked = false;
     public bool m_bAnimFinish = true;
 
-    private int m_nIndex;
-
     public void SetData(int nIndex, int nRewardType, int nParam, int nCount, bool bLocked, int nOperationIndex, float fDelay)
     {
-        m_nIndex = nIndex;
         m_bBoxLocked = bLocked;
         m_kObjLock.SetActive(bLocked);
         m_kIcon.SetResData(SYSInfoSystem.Instance().SetNewResData((ERewardType)nRewardType, nParam, 0, nCount));

@@ -14,7 +14,7 @@ namespace BattleLogic
     public static class BattleLib
     {
         // Action types and damage types as the client reads them.
-        public const int ACT_BIRTHING = 4, ACT_GOTO = 5, ACT_ATTACK = 6, ACT_SKILLCAST = 7, ACT_DEAD = 8, ACT_CURE = 9, ACT_WIN = 10;
+        public const int ACT_BIRTHING = 4, ACT_GOTO = 5, ACT_ATTACK = 6, ACT_SKILLCAST = 7, ACT_DEAD = 8, ACT_WIN = 10;
         public const int DT_HAND2HAND = 3, DT_SHEJI = 7;
         public const int RM_MANUAL = 2, RM_REPLAY = 8;
         const int GID_SIDE_STEP = 10000;

@@ -39,7 +39,7 @@ public class GameServer
 
     public GameServer(string strDataFile)
     {
-        JsonSerializerOptions kOptions = new JsonSerializerOptions { IncludeFields = true, ReadCommentHandling = JsonCommentHandling.Skip };
+        JsonSerializerOptions kOptions = new JsonSerializerOptions { IncludeFields = true };
         using (JsonDocument kDoc = JsonDocument.Parse(File.ReadAllText(strDataFile), new JsonDocumentOptions { CommentHandling = JsonCommentHandling.Skip }))
         {
             JsonElement kRoot = kDoc.RootElement;

@@ -15,7 +15,6 @@ namespace LuaInterface
 
         [DllImport(LUADLL)] public static extern IntPtr luaL_newstate();
         [DllImport(LUADLL)] public static extern void luaL_openlibs(IntPtr L);
-        [DllImport(LUADLL)] public static extern void lua_close(IntPtr L);
         [DllImport(LUADLL)] public static extern int luaL_loadbuffer(IntPtr L, byte[] buff, nuint size, string name);
         [DllImport(LUADLL)] public static extern int lua_pcall(IntPtr L, int nargs, int nresults, int errfunc);
         [DllImport(LUADLL)] public static extern void lua_call(IntPtr L, int nargs, int nresults);

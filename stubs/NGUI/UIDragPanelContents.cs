@@ -1,13 +1,7 @@
-// Stand-in for the NGUI UI library: UIDragPanelContents, which passes the presses and drags of its object to its draggable panel.
+// Stand-in for the NGUI UI library: UIDragPanelContents, which names the draggable panel its object's presses and drags go to (no input here).
 using UnityEngine;
 
 public class UIDragPanelContents : MonoBehaviour
 {
     public UIDraggablePanel draggablePanel;
-
-    void Start() { if (draggablePanel == null) draggablePanel = NGUITools.FindInParents<UIDraggablePanel>(gameObject); }
-
-    void OnPress(bool pressed) { if (enabled && draggablePanel != null) draggablePanel.Press(pressed); }
-
-    void OnDrag(Vector2 delta) { if (enabled && draggablePanel != null) draggablePanel.Drag(); }
 }

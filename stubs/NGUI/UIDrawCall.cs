@@ -3,5 +3,5 @@ using UnityEngine;
 
 public class UIDrawCall : MonoBehaviour
 {
-    public enum Clipping { None, HardClip, AlphaClip, SoftClip }
+    public enum Clipping { None, SoftClip }
 }

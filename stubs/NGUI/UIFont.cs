@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class UIFont : MonoBehaviour
 {
-    public enum SymbolStyle { None, Uncolored, Colored }
+    public enum SymbolStyle { None }
 
     public int verticalSpacing;
 

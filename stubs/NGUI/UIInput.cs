@@ -8,6 +8,4 @@ public class UIInput : MonoBehaviour
 
     public string text { get { return mText; } set { mText = value ?? ""; } }
     public bool selected { get { return mSelected; } set { mSelected = value; } }
-
-    void OnSelect(bool isSelected) { mSelected = isSelected; }
 }

@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine's Animation, Animator, audio and particle components: they keep their state and time
-// but pose, sound and emit nothing. A played clip counts as playing until its length has passed (a looping one until
-// stopped).
+// but pose, sound and emit nothing. A played clip counts as playing until its length has passed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -12,14 +11,13 @@ namespace UnityEngine
 		List<AnimationState> m_kStates = new List<AnimationState>();
 		List<string> m_kQueued = new List<string>();
 		public AnimationClip clip;
-		public WrapMode wrapMode;
 
 		public AnimationState this[string name] { get { return m_kStates.Find(s => s.name == name); } }
 		public IEnumerator GetEnumerator() { return m_kStates.ToArray().GetEnumerator(); }
 		public void AddClip(AnimationClip clip, string newName)
 		{
 			m_kStates.RemoveAll(s => s.name == newName);
-			m_kStates.Add(new AnimationState { clip = clip, name = newName, wrapMode = clip != null ? clip.wrapMode : WrapMode.Default });
+			m_kStates.Add(new AnimationState { clip = clip, name = newName });
 		}
 		public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s != null ? s.clip : null; }
 		public int GetClipCount() { return m_kStates.Count; }
@@ -46,7 +44,6 @@ namespace UnityEngine
 			}
 		}
 		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
 		// Stopping also rewinds.
 		public void Stop() { m_kQueued.Clear(); foreach (AnimationState s in m_kStates) Stop(s); }
 		public void Stop(string name) { AnimationState s = this[name]; if (s != null) Stop(s); }
@@ -82,8 +79,8 @@ namespace UnityEngine
 		}
 		public float length { get { return clip != null ? clip.length : 0f; } }
 		public float time { get { return m_bEnabled ? m_fOffset + (Time.time - m_fStart) * speed : m_fOffset; } set { m_fOffset = value; m_fStart = Time.time; } }
-		public float normalizedTime { get { return length > 0f ? time / length : 1f; } set { time = value * length; } }
-		internal bool playing { get { return m_bEnabled && (wrapMode == WrapMode.Loop || wrapMode == WrapMode.PingPong || time < length); } }
+		public float normalizedTime { get { return length > 0f ? time / length : 1f; } }
+		internal bool playing { get { return m_bEnabled && time < length; } }
 	}
 
 	public class Animator : Behaviour

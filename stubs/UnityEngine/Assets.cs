@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's asset types: text, textures, materials, shaders, meshes, clips and curves.
-// Nothing is drawn or played; the objects keep what is set on them.
+// Nothing is drawn or played; the objects keep their fields (shader properties set by name are not kept).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -11,7 +11,6 @@ namespace UnityEngine
 	public class TextAsset : Object
 	{
 		readonly byte[] m_kBytes;
-		public TextAsset() : this(new byte[0]) { }
 		internal TextAsset(byte[] kBytes) { m_kBytes = kBytes; }
 		public byte[] bytes { get { return m_kBytes; } }
 		public string text { get { return new UTF8Encoding(false).GetString(m_kBytes).TrimStart('\uFEFF'); } }
@@ -34,17 +33,15 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		readonly Dictionary<string, object> m_kProps = new Dictionary<string, object>();
 		public Shader shader;
 		public Texture mainTexture;
 		public int renderQueue = -1;
 		public Color color = Color.white;
 		public Material(Shader shader) { this.shader = shader; name = ""; }
-		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; m_kProps = new Dictionary<string, object>(source.m_kProps); name = source.name; }
-		public void SetColor(string propertyName, Color color) { m_kProps[propertyName] = color; }
-		public void SetColor(int nameID, Color color) { m_kProps["#" + nameID] = color; }
-		public void SetFloat(string propertyName, float value) { m_kProps[propertyName] = value; }
-		internal override Object CloneAsset() { Material m = new Material(this); m.name = name + "(Clone)"; return m; }
+		public Material(Material source) { shader = source.shader; mainTexture = source.mainTexture; color = source.color; renderQueue = source.renderQueue; name = source.name; }
+		public void SetColor(string propertyName, Color color) { }
+		public void SetColor(int nameID, Color color) { }
+		public void SetFloat(string propertyName, float value) { }
 	}
 
 	public class Texture : Object
@@ -162,7 +159,6 @@ namespace UnityEngine
 	public class AnimationClip : Object
 	{
 		public float length;
-		public WrapMode wrapMode;
 	}
 
 	public class AudioClip : Object

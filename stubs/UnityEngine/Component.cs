@@ -10,27 +10,19 @@ namespace UnityEngine
 		public GameObject gameObject { get { return m_kGameObject; } }
 		public Transform transform { get { return m_kGameObject != null ? m_kGameObject.transform : null; } }
 		public override string name { get { return m_kGameObject != null ? m_kGameObject.name : base.name; } set { if (m_kGameObject != null) m_kGameObject.name = value; else base.name = value; } }
-		public string tag { get { return m_kGameObject.tag; } set { m_kGameObject.tag = value; } }
 
 		public T GetComponent<T>() { return m_kGameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return m_kGameObject.GetComponent(type); }
-		public Component GetComponent(string type) { return m_kGameObject.GetComponent(type); }
-		public T[] GetComponents<T>() { return m_kGameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return m_kGameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return m_kGameObject.GetComponentsInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_kGameObject.GetComponentsInChildren<T>(includeInactive); }
 
-		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_kGameObject.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { m_kGameObject.SendMessage(methodName, null, options); }
 		public void SendMessageUpwards(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_kGameObject.SendMessageUpwards(methodName, value, options); }
 		public void SendMessageUpwards(string methodName, SendMessageOptions options) { m_kGameObject.SendMessageUpwards(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { m_kGameObject.BroadcastMessage(methodName, parameter, options); }
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { m_kGameObject.BroadcastMessage(methodName, null, options); }
 
 		public Animation animation { get { return GetComponent<Animation>(); } }
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
-		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Camera camera { get { return GetComponent<Camera>(); } }
 
 		// The copy Instantiate makes for a new GameObject; behaviours get their fields from the serializer afterwards.

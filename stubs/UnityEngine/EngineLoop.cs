@@ -2,8 +2,8 @@
 //
 // Host-facing API:
 //   UnityEngine.EngineLoop.AssetRoot        the project's asset folder (default: the current directory), read as the
-//                                           engine reads its Assets folder: Resources.Load("a/b") and AssetBundle assets
-//                                           come from AssetRoot/Resources/a/b.<ext> (see Resources.cs),
+//                                           engine reads its Assets folder: Resources.Load("a/b") comes from
+//                                           AssetRoot/Resources/a/b.<ext>, AssetBundle assets from beside the bundle (see Resources.cs),
 //                                           Application.dataPath is AssetRoot;
 //                                           persistentDataPath and temporaryCachePath are folders of this run under the
 //                                           system temp folder. Set it before loading anything.
@@ -323,7 +323,7 @@ namespace UnityEngine
 
 		internal static void CancelInvoke(MonoBehaviour b, string strMethod)
 		{
-			ms_kInvokes.RemoveAll(i => i.m_kOwner == b && (strMethod == null || i.m_strMethod == strMethod));
+			ms_kInvokes.RemoveAll(i => i.m_kOwner == b && i.m_strMethod == strMethod);
 		}
 
 		internal static bool IsInvoking(MonoBehaviour b, string strMethod)

@@ -21,10 +21,6 @@ namespace UnityEngine
 			m_kComponents.Add(m_kTransform);
 			EngineLoop.Register(this);
 		}
-		public GameObject(string name, params Type[] components) : this(name)
-		{
-			foreach (Type t in components) AddComponent(t);
-		}
 
 		public Transform transform { get { return m_kTransform; } }
 		public GameObject gameObject { get { return this; } }
@@ -46,10 +42,7 @@ namespace UnityEngine
 		{
 			foreach (RequireComponent r in componentType.GetCustomAttributes(typeof(RequireComponent), true))
 			{
-				foreach (Type t in new[] { r.m_Type0, r.m_Type1, r.m_Type2 })
-				{
-					if (t != null && GetComponent(t) == null) AddComponent(t);
-				}
+				if (GetComponent(r.m_Type0) == null) AddComponent(r.m_Type0);
 			}
 			Component c = (Component)Activator.CreateInstance(componentType, true);
 			c.m_kGameObject = this;
@@ -98,7 +91,6 @@ namespace UnityEngine
 			foreach (Transform t in m_kTransform.m_kChildren) t.gameObject.Collect(kList, true, bIncludeInactive);
 		}
 
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			if (!Send(methodName, value) && options == SendMessageOptions.RequireReceiver) NoReceiver(methodName);
@@ -109,12 +101,10 @@ namespace UnityEngine
 			for (Transform t = m_kTransform; t != null; t = t.m_kParent) bFound |= t.gameObject.Send(methodName, value);
 			if (!bFound && options == SendMessageOptions.RequireReceiver) NoReceiver(methodName);
 		}
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { SendMessageUpwards(methodName, null, options); }
 		public void BroadcastMessage(string methodName, object parameter = null, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
 			if (!Broadcast(methodName, parameter) && options == SendMessageOptions.RequireReceiver) NoReceiver(methodName);
 		}
-		public void BroadcastMessage(string methodName, SendMessageOptions options) { BroadcastMessage(methodName, null, options); }
 
 		bool Broadcast(string methodName, object value)
 		{
@@ -165,6 +155,5 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 	}
 }

@@ -17,13 +17,9 @@ namespace UnityEngine
 			return EngineLoop.StartCoroutine(this, r, methodName);
 		}
 		public void StopCoroutine(string methodName) { EngineLoop.StopCoroutines(this, c => c.m_strName == methodName); }
-		public void StopCoroutine(IEnumerator routine) { EngineLoop.StopCoroutines(this, c => c.m_kRoutine == routine); }
-		public void StopCoroutine(Coroutine routine) { EngineLoop.StopCoroutines(this, c => c == routine); }
-		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this, null); }
 
 		public void Invoke(string methodName, float time) { EngineLoop.Invoke(this, methodName, time, 0f); }
 		public void InvokeRepeating(string methodName, float time, float repeatRate) { EngineLoop.Invoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { EngineLoop.CancelInvoke(this, null); }
 		public void CancelInvoke(string methodName) { EngineLoop.CancelInvoke(this, methodName); }
 		public bool IsInvoking(string methodName) { return EngineLoop.IsInvoking(this, methodName); }
 	}

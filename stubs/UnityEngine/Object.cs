@@ -15,7 +15,6 @@ namespace UnityEngine
 		internal bool m_bDontDestroyOnLoad;
 
 		public virtual string name { get { return m_strName; } set { m_strName = value; } }
-		public int GetInstanceID() { return m_nId; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object o) { return o is Object ? this == (Object)o : o == null && !this; }
 		public override int GetHashCode() { return m_nId; }
@@ -33,7 +32,6 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0f); }
 		public static void Destroy(Object obj, float t) { if (!IsNull(obj)) EngineLoop.QueueDestroy(obj, t); }
 		public static void DestroyObject(Object obj) { Destroy(obj, 0f); }
-		public static void DestroyObject(Object obj, float t) { Destroy(obj, t); }
 		public static void DestroyImmediate(Object obj) { EngineLoop.DestroyNow(obj); }
 		// Kept by the object's root GameObject.
 		public static void DontDestroyOnLoad(Object target)
@@ -46,12 +44,9 @@ namespace UnityEngine
 
 		public static Object Instantiate(Object original)
 		{
-			if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
 			Component c = original as Component;
 			GameObject go = c != null ? c.gameObject : original as GameObject;
-			if (go == null) return original.CloneAsset();
-			Transform src = go.transform;
-			return Instantiate(original, src.position, src.rotation);
+			return go == null ? Instantiate(original, Vector3.zero, Quaternion.identity) : Instantiate(original, go.transform.position, go.transform.rotation);
 		}
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
 		{
@@ -62,7 +57,6 @@ namespace UnityEngine
 			Dictionary<object, object> kMap = new Dictionary<object, object>();
 			GameObject clone = CloneTree(go, null, kMap);
 			clone.name = go.name + "(Clone)";
-			clone.transform.localScale = go.transform.localScale;
 			clone.transform.position = position;
 			clone.transform.rotation = rotation;
 			foreach (KeyValuePair<object, object> kv in kMap)
@@ -100,7 +94,7 @@ namespace UnityEngine
 		}
 
 		// A copy of an asset (material, texture...): same fields, new identity.
-		internal virtual Object CloneAsset()
+		internal Object CloneAsset()
 		{
 			Object o = CopyObject();
 			o.name = name + "(Clone)";

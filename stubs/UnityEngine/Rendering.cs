@@ -76,7 +76,7 @@ namespace UnityEngine
 			}
 			set { sharedMaterial = value; }
 		}
-		public Material[] materials { get { return m_kShared == null ? new Material[0] : new[] { material }; } set { sharedMaterial = value.Length > 0 ? value[0] : null; } }
+		public Material[] materials { get { return m_kShared == null ? new Material[0] : new[] { material }; } }
 		public Bounds bounds
 		{
 			get
@@ -107,7 +107,7 @@ namespace UnityEngine
 	public class MeshFilter : Component
 	{
 		Mesh m_kMesh;
-		public Mesh sharedMesh { get { return m_kMesh; } set { m_kMesh = value; } }
+		public Mesh sharedMesh { get { return m_kMesh; } }
 		public Mesh mesh { get { return m_kMesh ?? (m_kMesh = new Mesh()); } set { m_kMesh = value; } }
 	}
 
@@ -135,8 +135,7 @@ namespace UnityEngine
 	public static class QualitySettings
 	{
 		public static string[] names { get { return new[] { "Fastest", "Fast", "Simple", "Good", "Beautiful", "Fantastic" }; } }
-		static int ms_nLevel = 3;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { ms_nLevel = Mathf.Clamp(index, 0, names.Length - 1); }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	public static class Graphics

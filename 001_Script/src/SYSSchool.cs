@@ -100,27 +100,54 @@ public class SYSSchool : Singleton<SYSSchool>
         return false;
     }
 
-    // The shipped school skill table (CSVSchoolSkillItem) holds ids only: no skill of it has a
-    // name, quality, description or bonus.
+    /// <summary>
+    /// The card's school skill row adds its force, intellect and troops bonuses.
+    /// </summary>
     public bool GetCardSchoolBonus(int nGuid, Card kCard, ECardAbility eAbility, out int nBonus)
     {
         nBonus = 0;
+        if (kCard == null)
+            kCard = Singleton<SYSCardSystem>.Instance().FindOneCard(nGuid);
+        CSVSchoolSkillItem.Item kItem = kCard == null ? null : CSVSchoolSkillItem.Instance().GetItem(kCard.GetSchoolSkill());
+        if (kItem == null)
+            return false;
+        switch (eAbility)
+        {
+            case ECardAbility.CA_Wuli:
+                nBonus = kItem.nWuliBonus;
+                return true;
+            case ECardAbility.CA_Zhili:
+                nBonus = kItem.nZhiliBonus;
+                return true;
+            case ECardAbility.CA_Bingli:
+                nBonus = kItem.nBingliBonus;
+                return true;
+        }
         return false;
     }
 
     public string GetSchoolSkillName(int nGuid, int nSkillIndex, ESchoolSkillType eType)
     {
-        return string.Empty;
+        CSVSchoolSkillItem.Item kItem = CSVSchoolSkillItem.Instance().GetItem(nSkillIndex);
+        if (kItem == null)
+            return string.Empty;
+        return eType == ESchoolSkillType.ESST_Team ? kItem.strTeamName : kItem.strSelfName;
     }
 
     public string GetSchoolSkillDesc(int nGuid, int nSkillIndex, ESchoolSkillType eType)
     {
-        return string.Empty;
+        CSVSchoolSkillItem.Item kItem = CSVSchoolSkillItem.Instance().GetItem(nSkillIndex);
+        if (kItem == null)
+            return string.Empty;
+        return eType == ESchoolSkillType.ESST_Team ? kItem.strTeamDesc : kItem.strSelfDesc;
     }
 
     public int GetSchoolSkillQuailty(int nSkillIndex, ESchoolSkillType eType)
     {
-        return (int)ESchoolQuailty.ESQ_None;
+        CSVSchoolSkillItem.Item kItem = CSVSchoolSkillItem.Instance().GetItem(nSkillIndex);
+        if (kItem == null)
+            return (int)ESchoolQuailty.ESQ_None;
+        return eType == ESchoolSkillType.ESST_Team ? kItem.nTeamQuality : kItem.nSelfQuality;
     }
 
     public string GetSchoolRealTeamSkillId(int nGuid, CSVSchoolSkillItem.Item kItem, ESchoolSkillType eType)

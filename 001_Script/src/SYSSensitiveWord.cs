@@ -1,12 +1,22 @@
 using System.Collections.Generic;
 
 /// <summary>
-/// Finds and masks banned words in names and chat. The shipped word table (CSVSensitiveWord) holds
-/// ids only, so the list is empty and every text passes.
+/// Finds and masks banned words in names and chat. The word list is filled from the word table
+/// (CSVSensitiveWord) when first used, after the tables are loaded.
 /// </summary>
 public class SYSSensitiveWord : Singleton<SYSSensitiveWord>
 {
     private List<string> m_kWords = new List<string>();
+
+    public SYSSensitiveWord()
+    {
+        foreach (CSVSensitiveWord.Item kItem in CSVSensitiveWord.Instance().m_kItems.Values)
+        {
+            // An empty word would match every text and never stop masking.
+            if (!string.IsNullOrEmpty(kItem.strWord))
+                m_kWords.Add(kItem.strWord);
+        }
+    }
 
     public bool CheckSensitiveWord(string strText)
     {

@@ -95,6 +95,33 @@ public class CSVSchoolSkillItem
 				iColumn = 1;
 				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSchoolSkillItem", iRowNumber));
 				kItem.id = Convert.ToInt32(rows[0]);
+				iColumn = 2;
+				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.strTeamName = rows[1].Trim();
+				iColumn = 3;
+				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.strTeamDesc = rows[2].Trim();
+				iColumn = 4;
+				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.nTeamQuality = Convert.ToInt32(rows[3]);
+				iColumn = 5;
+				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.strSelfName = rows[4].Trim();
+				iColumn = 6;
+				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.strSelfDesc = rows[5].Trim();
+				iColumn = 7;
+				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.nSelfQuality = Convert.ToInt32(rows[6]);
+				iColumn = 8;
+				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.nWuliBonus = Convert.ToInt32(rows[7]);
+				iColumn = 9;
+				if (8 >= rows.Length) Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.nZhiliBonus = Convert.ToInt32(rows[8]);
+				iColumn = 10;
+				if (9 >= rows.Length) Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSchoolSkillItem", iRowNumber));
+				kItem.nBingliBonus = Convert.ToInt32(rows[9]);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
@@ -128,5 +155,14 @@ public class CSVSchoolSkillItem
 	public class Item
 	{
 		public int id;
+		public string strTeamName;
+		public string strTeamDesc;
+		public int nTeamQuality;
+		public string strSelfName;
+		public string strSelfDesc;
+		public int nSelfQuality;
+		public int nWuliBonus;
+		public int nZhiliBonus;
+		public int nBingliBonus;
 	}
 }

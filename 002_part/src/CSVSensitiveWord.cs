@@ -95,6 +95,9 @@ public class CSVSensitiveWord
 				iColumn = 1;
 				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSensitiveWord", iRowNumber));
 				kItem.id = Convert.ToInt32(rows[0]);
+				iColumn = 2;
+				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSensitiveWord", iRowNumber));
+				kItem.strWord = rows[1].Trim();
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
@@ -128,5 +131,6 @@ public class CSVSensitiveWord
 	public class Item
 	{
 		public int id;
+		public string strWord;
 	}
 }

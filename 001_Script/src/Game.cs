@@ -165,6 +165,7 @@ public class Game : MonoBehaviour
             Singleton<SYSGuildBattleSystem>.Instance().Init,
             Singleton<SYSGuildTeamBattleSystem>.Instance().Init,
             Singleton<SYSHoliday>.Instance().Init,
+            Singleton<SYSInfoSystem>.Instance().Init,
             Singleton<SYSJigsawSystem>.Instance().Init,
             Singleton<SYSJueXing>.Instance().Init,
             Singleton<SYSKungfuSystem>.Instance().Init,

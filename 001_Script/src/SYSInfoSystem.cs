@@ -194,6 +194,7 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
     private bool m_bInvited = false;
     private int m_nInviteIndex = 0;
     private int m_nInherit = 0;
+    private ulong m_uOrderTime = 0;
     private int[] m_arrBtnCount = new int[(int)EBtnClickCount.EBCC_Count];
     private string[] m_arrClientLog = new string[(int)EClientLogType.ECLT_Count];
     private List<NoticeInfo> m_kListBattleResultNotice = new List<NoticeInfo>();
@@ -209,6 +210,21 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
     {
         sanguoprotocol.SCDataMyAssets kAssets = GetAssets();
         return kAssets == null ? 0 : kField(kAssets);
+    }
+
+    public void Init()
+    {
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_JUNLING_LAST_REWARD_TIME, OnJunlingLastRewardTime);
+    }
+
+    /// <summary>
+    /// The server sends the military order time in the event's first 64-bit value.
+    /// </summary>
+    void OnJunlingLastRewardTime()
+    {
+        sanguoprotocol.GameEvent kEvent = PlayerData.Instance().GetGameEvent();
+        if (kEvent.int64param != null && kEvent.int64param.Count > 0)
+            m_uOrderTime = (ulong)kEvent.int64param[0];
     }
 
     /// <summary>
@@ -980,7 +996,8 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
 
     public bool IsCAHsdktype()
     {
-        return false;
+        SdkSource eChannel = Singleton<SdkInterface>.Instance().Data.ChannelType;
+        return eChannel >= SdkSource.CAH_America_AppStore && eChannel < SdkSource.CAH_America_Max;
     }
 
     /// <summary>
@@ -1009,7 +1026,7 @@ public class SYSInfoSystem : Singleton<SYSInfoSystem>
 
     public ulong GetOrderTime()
     {
-        return 0;
+        return m_uOrderTime;
     }
 
     public string FormatFullTime(int nHour, int nMinute, int nSecond)

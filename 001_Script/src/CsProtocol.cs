@@ -1152,10 +1152,10 @@ public enum EDamageType
   DT_Reflect = 300,
   DT_LossOfHp,
   DT_Count,
-  DT_baofa,
-  DT_zhuixing,
-  DT_dandao,
-  DT_qiyan,
+  DT_baofa = DT_Physics_Skill_Start,
+  DT_zhuixing = DT_Physics_End,
+  DT_dandao = DT_Magic_Skill_Start,
+  DT_qiyan = DT_Maigc_End,
 }
 
 public enum EDataType

@@ -1217,9 +1217,7 @@ public enum ProtocolType
     CS_ANS_GUILD_WAR_ROUND_GLOBAL_PLAYER_RANKING = SC_GUILD_WAR_ROUND_GLOBAL_PLAYER_RANKING,
 
     // Names the systems use that have no number elsewhere; the client's own.
-    SC_RUNE_LAUNCH_BATTLE                   = 30107,
     SC_CC_NOTICE                            = 30111,
     CS_RES_BUY_MONEY                        = 30112,
-    CS_GET_LOTTERY_ITEM_INFO                = 30113,
 
 };

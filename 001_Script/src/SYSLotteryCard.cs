@@ -65,9 +65,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
         MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.GET_LOTTERY_TARGET_LOST, OnLotteryUnfinish);        // 圣诞扭蛋未完成
 
 		MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.LotteryShopNotOpen, OnEventNotOpen);            // 活动未开启
-        // This registers a second handler on the same "not open" event, so both notices show for
-        // it. Exit removes the same pair.
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.LotteryShopNotOpen, OnEventResNotEnough);
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_MIXER_LOTTERY_NOT_ENOUGH_RES, OnEventResNotEnough);
         MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.BuyWeaponLotteryCardNotAchieve, OnCardNotMatch); ;     // 兵法商店未达购买条件
 
         MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.SheetLotteryNotOpen, OnEventNotOpen);
@@ -90,7 +88,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 
         MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.GET_LOTTERY_TARGET_LOST, OnLotteryUnfinish);        // 圣诞扭蛋未完成
 		MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.LotteryShopNotOpen, OnEventNotOpen);            // 活动未开启
-        MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.LotteryShopNotOpen, OnEventResNotEnough);
+        MessageDispatcher.Instance().UnRegeditEventFunc((int)EGameEvent.GE_MIXER_LOTTERY_NOT_ENOUGH_RES, OnEventResNotEnough);
         MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.BuyWeaponLotteryCardNotAchieve, OnCardNotMatch);     // 兵法商店未达购买条件
 
         MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.SheetLotteryNotOpen, OnEventNotOpen);
@@ -246,7 +244,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 			Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_LOTTERY_CARD);
 			// 发送抽卡
 			CSLotteryCard rr = new CSLotteryCard ();
-			rr.prototype = (int)ProtocolType.CS_GET_LOTTERY_ITEM_INFO;
+			rr.prototype = (int)ProtocolType.CS_LOTTERY_CARD;
 			rr.lotteryType = m_nLotType;
 			rr.times = m_nTimes;
 			Game.Instance().GetNetMsgSender().Send(rr, ProtocolType.CS_LOTTERY_CARD);

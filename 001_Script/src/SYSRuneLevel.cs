@@ -179,7 +179,7 @@ public class SYSRuneLevel : Singleton<SYSRuneLevel>
 		}
 
 		sanguoprotocol.CSBattle eventrm = new sanguoprotocol.CSBattle();
-		eventrm.prototype = (int)ProtocolType.SC_RUNE_LAUNCH_BATTLE;
+		eventrm.prototype = (int)ProtocolType.CS_RUNE_DO_BATTLE;
 		eventrm.battleType = sanguoprotocol.CSBattle.CST_LEVEL_FRAGMENT;
 
 		eventrm.battleValue = m_kRuneLevelBattleInfo.iLevel;

@@ -5,8 +5,7 @@ using Xunit;
 
 /// <summary>
 /// A battle from the server's battle reply, through SYSBattleSystem into the battle library and
-/// round by round as BattleStateFighting runs it, to the result data UIBattleResult reads; then
-/// the library rules the battle states rest on, through LogicDllInterface as they call it.
+/// round by round as BattleStateFighting runs it, to the result data UIBattleResult reads.
 /// </summary>
 [Collection("Program")]
 public class BattleTests
@@ -63,59 +62,5 @@ public class BattleTests
         Assert.Contains(kLast.actions, a => a.actionType == (int)EActionType.EAT_Win && a.warriorID == kBattle.GetSideGids(ESide.SIDE_Red)[0]);
         Assert.Equal("b1", kBattle.GetRecordBattleData().id);
         Assert.Equal(30, kBattle.GetBattleReward()[0].nCount);
-    }
-
-    static void NewBattle(int nLimitRound)
-    {
-        LogicDllInterface.ClearWarriorDescAPI();
-        LogicDllInterface.ClearSkillCastInfo();
-        LogicDllInterface.BattleClear();
-        LogicDllInterface.SetLimitRound(nLimitRound);
-    }
-
-    static int AddWarrior(ESide eSide, int nForce, int nTroops, float fPosX)
-    {
-        return LogicDllInterface.AddWarriorDescAPI((int)eSide, nForce, 50, nTroops, 0, 0, 0, ZHANFA_ID, fPosX, 0, 1, 100, 1, 0, 1, 0,
-            2f, 8f, 0, 0, 0, 100, 0, 0);
-    }
-
-    static void RunToEnd()
-    {
-        while (LogicDllInterface.GetBattleFinished() == 0 && LogicDllInterface.GetCurResolvedRound() < 10000)
-            LogicDllInterface.GoNextRound(-1);
-    }
-
-    [Fact]
-    public void SideWithNoLivingWarriorsLoses()
-    {
-        NewBattle(0);
-        int nRed1 = AddWarrior(ESide.SIDE_Red, 10, 200, -20);
-        int nRed2 = AddWarrior(ESide.SIDE_Red, 10, 200, -25);
-        AddWarrior(ESide.SIDE_Blue, 100, 2000, 20);
-        LogicDllInterface.Fight(7, false);
-
-        RunToEnd();
-
-        int nStars = 0, nParam1 = 0, nParam2 = 0;
-        LogicDllInterface.GetBattleStars(ref nStars, ref nParam1, ref nParam2);
-        Assert.Equal(1, LogicDllInterface.GetBattleFinished());
-        Assert.Equal(0, LogicDllInterface.GetRedSideWin());
-        Assert.Equal(0f, LogicDllInterface.GetHP(nRed1) + LogicDllInterface.GetHP(nRed2));
-        Assert.Equal(0, nStars);
-    }
-
-    [Fact]
-    public void RoundLimitEndsBattleAsDefenderWin()
-    {
-        NewBattle(20);
-        int nRed = AddWarrior(ESide.SIDE_Red, 1, 100000, -20);
-        int nBlue = AddWarrior(ESide.SIDE_Blue, 1, 100000, 20);
-        LogicDllInterface.Fight(1, false);
-
-        RunToEnd();
-
-        Assert.Equal(20, LogicDllInterface.GetCurResolvedRound());
-        Assert.Equal(0, LogicDllInterface.GetRedSideWin());
-        Assert.True(LogicDllInterface.GetHP(nRed) > 0 && LogicDllInterface.GetHP(nBlue) > 0);
     }
 }

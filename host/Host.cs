@@ -5,10 +5,10 @@ using UnityEngine;
 
 /// <summary>
 /// Runs the client the way the engine would: names the asset folder (also the asset bundle address
-/// of the SDK configuration), builds the first scene's object carrying Game and GameSequent, and
-/// steps frames until Ctrl+C, Application.Quit or the given frame or second count. With --server it
-/// stores the server address in the client's own setting (ConfigSystem) and, once the game is up,
-/// presses login as the player would.
+/// of the SDK configuration, whose server list is the folder's ServerList.json), builds the first
+/// scene's object carrying Game and GameSequent, and steps frames until Ctrl+C, Application.Quit or
+/// the given frame or second count. With --server, once the game is up, it chooses the listed server
+/// at that address and presses login, as the player would.
 /// Usage: Host [--assets DIR] [--server IP:PORT] [--frames N] [--seconds S]
 /// </summary>
 public static class Host
@@ -25,17 +25,11 @@ public static class Host
             else if (args[i] == "--frames") nFrames = int.Parse(args[i + 1]);
             else if (args[i] == "--seconds") fSeconds = double.Parse(args[i + 1]);
         }
-        // The SDK configuration the app package carries: here only the asset bundle address, the
-        // asset folder.
-        Singleton<UT_IniConfigSystem>.Instance().LoadSdkConfig("[SDK]\nAssetBundlesUrl=" + new Uri(EngineLoop.AssetRoot + "/").AbsoluteUri);
-        Singleton<SdkInterface>.Instance().Data.ResetAll();
-        if (strServer != null)
-        {
-            string[] kParts = strServer.Split(':');
-            Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_GameServerID, 1);
-            Singleton<ConfigSystem>.Instance().SetString(ConfigSystem.ConfigType.Account_IP, kParts[0]);
-            Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_port, int.Parse(kParts[1]));
-        }
+        // The SDK configuration the app package carries: here the asset bundle address, the
+        // asset folder, and the server list in it.
+        Singleton<UT_IniConfigSystem>.Instance().LoadSdkConfig("[SDK]\nAssetBundlesUrl=" + new Uri(EngineLoop.AssetRoot + "/").AbsoluteUri
+            + "\nServerListUrl=" + new Uri(EngineLoop.AssetRoot + "/ServerList.json").AbsoluteUri);
+        Singleton<SdkInterface>.Instance().Data.ResetAll(true);
 
         bool bStop = false;
         Console.CancelKeyPress += (s, e) => { e.Cancel = true; bStop = true; };
@@ -57,6 +51,9 @@ public static class Host
             if (strServer != null && !bLoginPressed && Game.Instance().IsInitialized)
             {
                 bLoginPressed = true;
+                foreach (ConnectInfo kInfo in SYSServerSystem.Instance().GetNewConnectList())
+                    if (kInfo.m_strIP + ":" + kInfo.m_iPort == strServer)
+                        SYSServerSystem.Instance().SetSelectConnectInfo(kInfo.m_iGameServerID.ToString());
                 Singleton<SYSLogin>.Instance().Login(0);
             }
             if (!bReported && Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count > 0)

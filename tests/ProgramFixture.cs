@@ -5,9 +5,10 @@ using Xunit;
 
 /// <summary>
 /// The program, booted once a run as host/Host.cs boots it: the repo's asset folder, the SDK
-/// configuration naming it, the server stand-in on a free 127.0.0.1 port in the client's own
-/// setting, Game and GameSequent stepped until the start is done, then login pressed and frames
-/// stepped until the player's cards arrive. What the boot produced is kept for the boot test.
+/// configuration naming it and a copy of its server list naming the server stand-in's free
+/// 127.0.0.1 port, Game and GameSequent stepped until the start is done, then the list's default
+/// server chosen, login pressed and frames stepped until the player's cards and the server's time
+/// arrive. What the boot produced is kept for the boot test.
 /// </summary>
 public class ProgramFixture : IDisposable
 {
@@ -23,11 +24,11 @@ public class ProgramFixture : IDisposable
         m_kServer = new GameServer(Path.Combine(AppContext.BaseDirectory, "player.json"));
         int iPort = m_kServer.Start(0);
         EngineLoop.AssetRoot = AssetRoot;
-        Singleton<UT_IniConfigSystem>.Instance().LoadSdkConfig("[SDK]\nAssetBundlesUrl=" + new Uri(EngineLoop.AssetRoot + "/").AbsoluteUri);
-        Singleton<SdkInterface>.Instance().Data.ResetAll();
-        Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_GameServerID, 1);
-        Singleton<ConfigSystem>.Instance().SetString(ConfigSystem.ConfigType.Account_IP, "127.0.0.1");
-        Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_port, iPort);
+        string strList = Path.Combine(AppContext.BaseDirectory, "ServerList.json");
+        File.WriteAllText(strList, File.ReadAllText(Path.Combine(AssetRoot, "ServerList.json")).Replace("9100", iPort.ToString()));
+        Singleton<UT_IniConfigSystem>.Instance().LoadSdkConfig("[SDK]\nAssetBundlesUrl=" + new Uri(EngineLoop.AssetRoot + "/").AbsoluteUri
+            + "\nServerListUrl=" + new Uri(strList).AbsoluteUri);
+        Singleton<SdkInterface>.Instance().Data.ResetAll(true);
 
         GameObject kRoot = new GameObject("Game");
         kRoot.AddComponent<Game>();
@@ -35,8 +36,10 @@ public class ProgramFixture : IDisposable
         kSequent.SplashRoot = new GameObject("SplashRoot");
         kSequent.Splash = kSequent.SplashRoot.AddComponent<UITexture>();
         Step(() => Game.Instance().IsInitialized);
+        SYSServerSystem.Instance().SetSelectConnectInfo(SYSServerSystem.Instance().DefaultServerId);
         Singleton<SYSLogin>.Instance().Login(0);
-        Step(() => Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count > 0);
+        // The server's time resets the clock's count of seconds passed since it arrived.
+        Step(() => Singleton<SYSCardSystem>.Instance().GetAllCardGuid().Count > 0 && Singleton<UT_TimeSystem>.Instance().GetPassSeconds() < 60);
         m_strName = PlayerData.Instance().GetPlayerName();
         m_nMoney = SYSInfoSystem.Instance().GetMoney();
         m_arrCards = Singleton<SYSCardSystem>.Instance().GetAllCardGuid().ToArray();

@@ -79,6 +79,15 @@ public class Game : MonoBehaviour
         m_strClientVersion = Singleton<SdkInterface>.Instance().Version;
         ConstString.InitialiseLocalText();
 
+        // The server list (of the SDK configuration) names the game servers and their states, for
+        // the choice at login.
+        WWW kServerList = new WWW(Singleton<SdkInterface>.Instance().Data.ServerListUrl);
+        yield return kServerList;
+        if (kServerList.error != null)
+            Debug.LogError("Failed to download server list " + kServerList.url + ": " + kServerList.error);
+        else
+            SYSServerSystem.Instance().UpdateServerInfo(kServerList.text, ServerGroupType.SGT_WAN);
+
         // The critical bundles (the language text) come first, since the others' download reports
         // through it; then the essential ones, the tables among them, are brought up to the bundle
         // server's list, and the table bundle is loaded so the tables can be read at once.

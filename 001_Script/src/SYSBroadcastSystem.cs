@@ -45,6 +45,7 @@ public class SYSBroadcastSystem : Singleton<SYSBroadcastSystem>
         // Event 13 is routed to OnRecieveBroadcast; Init must run before any broadcast arrives or
         // the event goes unhandled here.
         MessageDispatcher.Instance().RegeditEventFunc( 13, OnRecieveBroadcast );
+        RegisterRobotParse();
 
         GameObject resouceObj = ResourceMgr.LoadUIResources("UI/UI_BROADCAST_BACKSTAGE_Prefab");
         m_kBackstage = resouceObj.GetComponent<UIBroadcastBackstage>();

@@ -12,13 +12,15 @@ using sanguoprotocol;
 /// Accepts clients on 127.0.0.1, reads their frames (4-byte little-endian length of what follows,
 /// 4-byte message number, protobuf body), decodes each request with the project's serializer, logs
 /// it and answers: a login with the account of the data file, entering the game with the player's
-/// user data, assets, cards, troops and soldier levels. Other requests are logged and left unanswered.
+/// user data, assets, cards, troops and soldier levels, then the server-time event with its clock's
+/// time and the day it started. Other requests are logged and left unanswered.
 /// </summary>
 public class GameServer
 {
     // Message numbers, as the client's ProtocolType numbers them.
     public const int N_CS_LOGIN = 1000, N_LC_RTL_LOGIN = 1001, N_ENTER_GAME = 2009, CS_CLIENT_INFO = 100,
-        CS_LOGOUT = 3, SC_USER = 9, SC_SOLDIRES = 12, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22;
+        CS_LOGOUT = 3, SC_USER = 9, SC_SOLDIRES = 12, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22,
+        SC_GAME_EVENT = 700, GAME_EVENT_SERVER_TIME = 10107;
 
     static readonly Dictionary<int, Type> ms_kRequestTypes = new Dictionary<int, Type>
     {
@@ -35,6 +37,8 @@ public class GameServer
     readonly List<OneCard> m_kCards;
     readonly List<SCDataTroops.OneTroop> m_kTroops;
     readonly List<SCDataSoldiresTech.OneSoldireTech> m_kSoldiers;
+    // The day (UTC midnight, in seconds) this server started: its world's birth date.
+    readonly long m_nBornDate = DateTimeOffset.UtcNow.ToUnixTimeSeconds() / 86400 * 86400;
     TcpListener m_kListener;
 
     public GameServer(string strDataFile)
@@ -167,6 +171,8 @@ public class GameServer
             SCDataTroops kTroops = new SCDataTroops { prototype = SC_TROOPS, troops = m_kTroops };
             Reply(kStream, SC_TROOPS, kTroops);
             Reply(kStream, SC_SOLDIRES, new SCDataSoldiresTech { prototype = SC_SOLDIRES, soldires = m_kSoldiers });
+            Reply(kStream, SC_GAME_EVENT, new GameEvent { eventtype = GAME_EVENT_SERVER_TIME,
+                int64param = new List<long> { DateTimeOffset.UtcNow.ToUnixTimeSeconds(), m_nBornDate } });
         }
     }
 

@@ -40,6 +40,9 @@ public static class Host
         bool bStop = false;
         Console.CancelKeyPress += (s, e) => { e.Cancel = true; bStop = true; };
 
+        GameObject kCamera = new GameObject("Main Camera");
+        kCamera.tag = "MainCamera";
+        kCamera.AddComponent<Camera>();
         GameObject kRoot = new GameObject("Game");
         kRoot.AddComponent<Game>();
         GameSequent kSequent = kRoot.AddComponent<GameSequent>();

@@ -29,6 +29,9 @@ public class ProgramFixture : IDisposable
         Singleton<ConfigSystem>.Instance().SetString(ConfigSystem.ConfigType.Account_IP, "127.0.0.1");
         Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Account_port, iPort);
 
+        GameObject kCamera = new GameObject("Main Camera");
+        kCamera.tag = "MainCamera";
+        kCamera.AddComponent<Camera>();
         GameObject kRoot = new GameObject("Game");
         kRoot.AddComponent<Game>();
         GameSequent kSequent = kRoot.AddComponent<GameSequent>();

@@ -30,7 +30,7 @@ public class AudioPlayer
         AudioClip kClip;
         if (!m_kClips.TryGetValue(strPath, out kClip) || kClip == null)
         {
-            kClip = Resources.Load(strPath) as AudioClip;
+            kClip = Resources.Load<AudioClip>(strPath);
             if (kClip == null)
             {
                 Debug.LogWarning("AudioPlayer: no clip " + strPath);

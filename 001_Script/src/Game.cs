@@ -333,6 +333,7 @@ public class Game : MonoBehaviour
         MessageHelper.Broadcast<float>(MessageName.MN_LevelLoadedPercent, 1.0f);
         m_kSceneLoad = null;
         m_bLoadingScene = false;
+        MessageHelper.Broadcast<ELevel>(MessageName.MN_SceneChanged, eLevel);
     }
 
     /// <summary>

@@ -63,6 +63,9 @@ namespace UnityEngine
 			{
 				if (go.transform.m_kParent == null && !go.m_bDontDestroyOnLoad) DestroyNow(go);
 			}
+			GameObject kCamera = new GameObject("Main Camera");
+			kCamera.tag = "MainCamera";
+			kCamera.AddComponent<Camera>();
 			Application.loadedLevel = op.m_nLevel;
 			op.m_bDone = true;
 		}

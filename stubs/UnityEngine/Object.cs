@@ -154,7 +154,7 @@ namespace UnityEngine
 			}
 		}
 
-		static bool IsSerializable(Type t)
+		internal static bool IsSerializable(Type t)
 		{
 			if (t.IsPrimitive || t.IsEnum || t == typeof(string) || typeof(Object).IsAssignableFrom(t)) return true;
 			if (t.IsArray) return t.GetArrayRank() == 1 && IsSerializable(t.GetElementType());

@@ -2,9 +2,16 @@
 // Resources.Load("a/b") reads the file Resources/a/b.<any extension>; images give a Texture2D, sounds an AudioClip,
 // anything else a TextAsset of the file's bytes. An AssetBundle read from the file d/n.uab loads its asset x from
 // the file d/n/x.<any extension>, and its main asset is the bundle file itself as a TextAsset.
+// Placeholder prefabs: a file x.prefab stands for an engine prefab, as text with one component type name a line (an
+// empty file is a blank object). It loads as a GameObject carrying those components; each serialized reference field
+// of theirs (public or [SerializeField], of GameObject or a Component type) holds a blank child object of that type,
+// as the engine fills a prefab's references, and arrays and lists are empty. No layout, positions or art. The
+// prefab is an asset, out of the scene: its behaviours wake in the copies Instantiate makes.
+// Missing art asked for by its type (AudioClip, Texture2D) is a blank one; an untyped load of a missing file is null.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -20,6 +27,11 @@ namespace UnityEngine
 			Object o;
 			if (ms_kLoaded.TryGetValue(strKey, out o) && o) return o;
 			o = LoadFile(path, systemTypeInstance);
+			if (o == null && (systemTypeInstance == typeof(AudioClip) || systemTypeInstance == typeof(Texture2D)))
+			{
+				o = systemTypeInstance == typeof(AudioClip) ? new AudioClip() : (Object)new Texture2D(2, 2);
+				o.name = Path.GetFileName(path);
+			}
 			if (o != null) ms_kLoaded[strKey] = o;
 			return o;
 		}
@@ -56,12 +68,59 @@ namespace UnityEngine
 				case ".wav": case ".ogg": case ".mp3":
 					o = new AudioClip();
 					break;
+				case ".prefab":
+					o = Prefab(Path.GetFileNameWithoutExtension(strFile), System.Text.Encoding.UTF8.GetString(kBytes));
+					break;
 				default:
 					o = new TextAsset(kBytes);
 					break;
 			}
 			o.name = Path.GetFileNameWithoutExtension(strFile);
 			return o;
+		}
+
+		static GameObject Prefab(string strName, string strText)
+		{
+			GameObject go = AssetObject(strName, null);
+			go.m_bActiveSelf = false;
+			foreach (string strLine in strText.Split('\n'))
+			{
+				string strType = strLine.Trim();
+				if (strType.Length == 0) continue;
+				Type t = null;
+				foreach (Assembly a in AppDomain.CurrentDomain.GetAssemblies())
+				{
+					if (t == null) t = a.GetType(strType);
+				}
+				if (t == null || !typeof(Component).IsAssignableFrom(t)) { Debug.LogError("Prefab " + strName + ": no component " + strType); continue; }
+				Component c = go.AddComponent(t);
+				for (Type k = t; k != typeof(MonoBehaviour) && k != typeof(Component); k = k.BaseType)
+				{
+					foreach (FieldInfo f in k.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+					{
+						if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
+						Type ft = f.FieldType;
+						if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
+						{
+							if (f.GetValue(c) == null && Serialization.IsSerializable(ft)) f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
+							continue;
+						}
+						if (ft != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract)) continue;
+						GameObject child = AssetObject(f.Name, go.transform);
+						f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+					}
+				}
+			}
+			go.m_bActiveSelf = true;
+			return go;
+		}
+
+		static GameObject AssetObject(string strName, Transform kParent)
+		{
+			GameObject go = new GameObject(strName);
+			EngineLoop.ms_kObjects.Remove(go);
+			go.transform.parent = kParent;
+			return go;
 		}
 
 		public static void UnloadAsset(Object assetToUnload)

@@ -29,8 +29,9 @@ namespace UnityEngine
 		public static bool isEditor { get { return false; } }
 		public static bool isPlaying { get { return true; } }
 		public static int loadedLevel { get; internal set; }
-		// There are no scenes: loading level n destroys the objects not kept by DontDestroyOnLoad and sets loadedLevel,
-		// at the next frame once allowSceneActivation is true.
+		// There are no scene files: loading level n destroys the objects not kept by DontDestroyOnLoad, sets loadedLevel
+		// and makes the blank scene's one object, a camera tagged MainCamera, at the next frame once allowSceneActivation
+		// is true.
 		public static AsyncOperation LoadLevelAsync(int index)
 		{
 			AsyncOperation op = new AsyncOperation { m_nLevel = index };

@@ -19,11 +19,13 @@ public class GameServer
     // Message numbers, as the client's ProtocolType numbers them.
     public const int N_CS_LOGIN = 1000, N_LC_RTL_LOGIN = 1001, N_ENTER_GAME = 2009, CS_CLIENT_INFO = 100,
         CS_LOGOUT = 3, SC_USER = 9, SC_SOLDIRES = 12, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22;
+    public const int CS_LOTTERY_CARD = 27;
 
     static readonly Dictionary<int, Type> ms_kRequestTypes = new Dictionary<int, Type>
     {
         { N_CS_LOGIN, typeof(NCSLogin) }, { N_ENTER_GAME, typeof(NEnterGame) },
         { CS_CLIENT_INFO, typeof(ClientInfo) }, { CS_LOGOUT, typeof(CSLogout) },
+        { CS_LOTTERY_CARD, typeof(CSLotteryCard) },
     };
 
     class Account { public int uid = 0, aid = 0, playerid = 0; public string accountID = string.Empty; }

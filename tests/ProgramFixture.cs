@@ -30,6 +30,9 @@ public class ProgramFixture : IDisposable
             + "\nServerListUrl=" + new Uri(strList).AbsoluteUri);
         Singleton<SdkInterface>.Instance().Data.ResetAll(true);
 
+        GameObject kCamera = new GameObject("Main Camera");
+        kCamera.tag = "MainCamera";
+        kCamera.AddComponent<Camera>();
         GameObject kRoot = new GameObject("Game");
         kRoot.AddComponent<Game>();
         GameSequent kSequent = kRoot.AddComponent<GameSequent>();

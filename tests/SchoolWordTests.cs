@@ -75,11 +75,6 @@ public class SchoolWordTests
         Socket kServer = kListener.AcceptSocket();
         kListener.Stop();
         kServer.ReceiveTimeout = 5000;
-        // The served user data names card id 45 as the shown card where a guid is meant; chat sends
-        // the shown card, so a held guid is shown while the message goes out.
-        SCDataUser kUser = PlayerData.Instance().GetDataObject<SCDataUser>(DataTypeIndex.DTI_User);
-        int nShowCard = kUser.showCardID;
-        kUser.showCardID = 1;
         try
         {
             Singleton<SYSChat>.Instance().SendMsg((int)EChatMsgType.CMT_Friend, "Liu", 9, "you idiot", 1);
@@ -91,9 +86,9 @@ public class SchoolWordTests
         }
         finally
         {
-            kUser.showCardID = nShowCard;
             kServer.Close();
-            kConnector.ConnectHost("127.0.0.1", Singleton<ConfigSystem>.Instance().GetInt(ConfigSystem.ConfigType.Account_port));
+            ConnectInfo kInfo = SYSServerSystem.Instance().GetSelectConnectInfo();
+            kConnector.ConnectHost(kInfo.m_strIP, kInfo.m_iPort);
         }
     }
 }

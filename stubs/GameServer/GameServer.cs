@@ -20,8 +20,7 @@ public class GameServer
     // Message numbers, as the client's ProtocolType numbers them.
     public const int N_CS_LOGIN = 1000, N_LC_RTL_LOGIN = 1001, N_ENTER_GAME = 2009, CS_CLIENT_INFO = 100,
         CS_LOGOUT = 3, SC_USER = 9, SC_SOLDIRES = 12, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22,
-        SC_GAME_EVENT = 700, GAME_EVENT_SERVER_TIME = 10107;
-    public const int CS_LOTTERY_CARD = 27;
+        SC_GAME_EVENT = 700, GAME_EVENT_SERVER_TIME = 10107, CS_LOTTERY_CARD = 27;
 
     static readonly Dictionary<int, Type> ms_kRequestTypes = new Dictionary<int, Type>
     {

@@ -130,7 +130,7 @@ public class ArmyTests
     {
         SYSEquipmentSystem kEquip = Singleton<SYSEquipmentSystem>.Instance();
         int nVersion = kEquip.m_iFinishDataVersionID;
-        Receive((int)SSMsgType.GameEvent, new GameEvent { eventtype = (int)GAME_EVENT.EET_FinishEquipmentActivity, intparam = new List<int> { 1, 50, 2, 3 } });
+        Receive((int)SSMsgType.GameEvent, new GameEvent { eventtype = (int)EGameEvent.GE_EQUIPMENT_ACTIVITY_RESULT, intparam = new List<int> { 1, 50, 2, 3 } });
 
         Assert.Equal(new[] { 1, 50, 2, 3 }, new[] { kEquip.m_iRewardResType, kEquip.m_iRewardResNum, kEquip.m_iRewardTicketType, kEquip.m_iRewardTicketNum });
         Assert.Equal(nVersion + 1, kEquip.m_iFinishDataVersionID);

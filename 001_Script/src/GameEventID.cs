@@ -1,15 +1,16 @@
 /// <summary>
-/// Game event types of the client's own and some server events, numbered above the server's game
-/// event types (GEI_LEVEL_DATA_CHANGED as MessageDispatcher.GameEventID has it).
+/// Game event types under the names the systems use. The server's events take EGameEvent's
+/// numbers; the three the client sends appear in no declaration in the project and take the
+/// client's own numbers.
 /// </summary>
 public class GameEventID
 {
-    public const int GEI_LEVEL_DATA_CHANGED = 10001;
-    public const int TEAM_REWARD = 10101;
-    public const int EVENT_PLAY_LEVEL_UP = 10102;
+    public const int GEI_LEVEL_DATA_CHANGED = (int)EGameEvent.GE_Level;
+    public const int TEAM_REWARD = (int)EGameEvent.GE_Cupteam_GetReward_OK;
+    public const int EVENT_PLAY_LEVEL_UP = (int)EGameEvent.GE_ArenLevelUp;
     public const int GEI_UI_ADD_MONEY = 10103;
     public const int GEI_REQ_EQUIPMENT_CHALLENGE = 10104;
     public const int GEI_REQ_LEVEL_SKIP = 10105;
-    public const int GEI_GUILD_CMD = 10106;
-    public const int GAME_EVENT_SERVER_TIME = 10107;
+    public const int GEI_GUILD_CMD = (int)EGameEvent.GE_GUILD_WAR_CMD;
+    public const int GAME_EVENT_SERVER_TIME = (int)EGameEvent.GE_Server_Time;
 }

@@ -2,8 +2,9 @@ namespace sanguoprotocol
 {
     /// <summary>
     /// Game event types under the names the systems use. Where EGameEvent lists the event, the
-    /// number is EGameEvent's. The rest, events the client sends and the festival game states,
-    /// appear in no declaration in the project and take the client's own numbers from 1001.
+    /// number is EGameEvent's. The rest, which EGameEvent does not name (events the client sends,
+    /// the money state and unfinished lottery events, the festival game states), take the
+    /// client's own numbers from 1001.
     /// </summary>
     public class GameEventType
     {

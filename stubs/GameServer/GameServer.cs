@@ -17,10 +17,10 @@ using sanguoprotocol;
 /// </summary>
 public class GameServer
 {
-    // Message numbers, as the client's ProtocolType numbers them.
+    // Message numbers, as the client's ProtocolType numbers them; GE_Server_Time, as EGameEvent does.
     public const int N_CS_LOGIN = 1000, N_LC_RTL_LOGIN = 1001, N_ENTER_GAME = 2009, CS_CLIENT_INFO = 100,
         CS_LOGOUT = 3, SC_USER = 9, SC_SOLDIRES = 12, SC_TROOPS = 13, SC_MYCARDS = 14, SC_DATA_MYASSETS = 22,
-        SC_GAME_EVENT = 700, GAME_EVENT_SERVER_TIME = 10107, CS_LOTTERY_CARD = 27;
+        SC_GAME_EVENT = 700, GE_Server_Time = 102, CS_LOTTERY_CARD = 27;
 
     static readonly Dictionary<int, Type> ms_kRequestTypes = new Dictionary<int, Type>
     {
@@ -172,7 +172,7 @@ public class GameServer
             SCDataTroops kTroops = new SCDataTroops { prototype = SC_TROOPS, troops = m_kTroops };
             Reply(kStream, SC_TROOPS, kTroops);
             Reply(kStream, SC_SOLDIRES, new SCDataSoldiresTech { prototype = SC_SOLDIRES, soldires = m_kSoldiers });
-            Reply(kStream, SC_GAME_EVENT, new GameEvent { eventtype = GAME_EVENT_SERVER_TIME,
+            Reply(kStream, SC_GAME_EVENT, new GameEvent { eventtype = GE_Server_Time,
                 int64param = new List<long> { DateTimeOffset.UtcNow.ToUnixTimeSeconds(), m_nBornDate } });
         }
     }

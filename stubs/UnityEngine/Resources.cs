@@ -5,7 +5,8 @@
 // Placeholder prefabs: a file x.prefab stands for an engine prefab, as text with one component type name a line (an
 // empty file is a blank object). It loads as a GameObject carrying those components; each serialized reference field
 // of theirs (public or [SerializeField], of GameObject or a Component type) holds a blank child object of that type,
-// as the engine fills a prefab's references, and arrays and lists are empty. No layout, positions or art. The
+// as the engine fills a prefab's references; an array its field already sizes holds one in each slot, and other
+// arrays and lists are empty. No layout, positions or art. The
 // prefab is an asset, out of the scene: its behaviours wake in the copies Instantiate makes.
 // Missing art asked for by its type (AudioClip, Texture2D) is a blank one; an untyped load of a missing file is null.
 using System;
@@ -100,19 +101,37 @@ namespace UnityEngine
 					{
 						if (f.IsInitOnly || f.IsNotSerialized || !(f.IsPublic || f.IsDefined(typeof(SerializeField), false))) continue;
 						Type ft = f.FieldType;
+						Array a = f.GetValue(c) as Array;
+						if (a != null && a.Rank == 1 && IsReference(ft.GetElementType()))
+						{
+							for (int i = 0; i < a.Length; i++)
+							{
+								if (a.GetValue(i) == null) a.SetValue(Child(ft.GetElementType(), f.Name + i, go), i);
+							}
+							continue;
+						}
 						if (ft.IsArray || ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>))
 						{
 							if (f.GetValue(c) == null && Serialization.IsSerializable(ft)) f.SetValue(c, ft.IsArray ? Array.CreateInstance(ft.GetElementType(), 0) : Activator.CreateInstance(ft));
 							continue;
 						}
-						if (ft != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(ft) || ft.IsAbstract)) continue;
-						GameObject child = AssetObject(f.Name, go.transform);
-						f.SetValue(c, ft == typeof(GameObject) ? child : ft == typeof(Transform) ? child.transform : (object)child.AddComponent(ft));
+						if (IsReference(ft)) f.SetValue(c, Child(ft, f.Name, go));
 					}
 				}
 			}
 			go.m_bActiveSelf = true;
 			return go;
+		}
+
+		static bool IsReference(Type t)
+		{
+			return t == typeof(GameObject) || typeof(Component).IsAssignableFrom(t) && !t.IsAbstract;
+		}
+
+		static object Child(Type t, string strName, GameObject go)
+		{
+			GameObject child = AssetObject(strName, go.transform);
+			return t == typeof(GameObject) ? child : t == typeof(Transform) ? child.transform : (object)child.AddComponent(t);
 		}
 
 		static GameObject AssetObject(string strName, Transform kParent)

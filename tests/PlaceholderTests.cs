@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -64,5 +65,51 @@ public class PlaceholderTests
         Assert.True(Game.Instance().IsLoadingScene());
         Step(() => !Game.Instance().IsLoadingScene());
         Assert.Equal((int)ELevel.LVL_Jinzhou, Application.loadedLevel);
+    }
+    [Fact]
+    public void GuideShowRunsTheScriptOfItsPlaceholder()
+    {
+        UIGuideManager kGuide = Game.Instance().GetGuide();
+        kGuide.Show(1, new GameObject("Tech"));
+        Step(() => kGuide.m_bRunning);
+        Assert.True(GameObject.FindObjectOfType<UIGuide_Tech>().IsInvoking("ShowGoList"));
+        kGuide.Close();
+    }
+
+    [Fact]
+    public void AdventureResultWaitsInBattleAndPlaysOnTheMap()
+    {
+        // The shipped adventure tables have no rows; the played message comes from them.
+        CSVAdventure.Instance().m_kItems[901] = new CSVAdventure.Item { id = 901, nSizeID = 901 };
+        CSVAdventureBig.Instance().m_kItems[901] = new CSVAdventureBig.Item { id = 901, strMsgText1 = "adventure 901" };
+        UIManager kUI = Singleton<UIManager>.Instance();
+        try
+        {
+            Step(() => !Game.Instance().IsLoadingScene());
+            Game.Instance().LoadScene(ELevel.LVL_BattleField_0);
+            Step(() => !Game.Instance().IsLoadingScene());
+            kUI.ShowUI(FULLSCREENUI.UI_MAIN);
+            MemoryStream kStream = new MemoryStream();
+            NetReciever.m_kSerializer.Serialize(kStream, new sanguoprotocol.SCAdventureResult { nAdventureID = 901, nAdventureResultList = new List<int> { 1 } });
+            MessageDispatcher.Instance().ProcessMsg((int)ProtocolType.SC_ADVENTURE_RESULT, kStream.ToArray());
+            EngineLoop.Step(0.03f);
+            Assert.Null(kUI.GetUIObject(FULLSCREENUI.UI_ADVENTURE));
+
+            kUI.CloseUI(FULLSCREENUI.UI_MAIN);
+            Game.Instance().LoadScene(ELevel.LVL_Town);
+            Step(() => !Game.Instance().IsLoadingScene());
+            kUI.ShowUI(FULLSCREENUI.UI_MAIN);
+            Step(() => kUI.GetUIObject(FULLSCREENUI.UI_ADVENTURE) != null);
+            UIAdventure kAdventure = kUI.GetUIObject(FULLSCREENUI.UI_ADVENTURE).GetComponent<UIAdventure>();
+            Assert.Equal("adventure 901", kAdventure.m_kLabMsg.text);
+            EngineLoop.Step(0.03f);
+            kAdventure.m_kBtnConfirm.SendMessage("OnClick");
+            Assert.Null(kUI.GetUIObject(FULLSCREENUI.UI_ADVENTURE));
+        }
+        finally
+        {
+            CSVAdventure.Instance().m_kItems.Remove(901);
+            CSVAdventureBig.Instance().m_kItems.Remove(901);
+        }
     }
 }

@@ -99,7 +99,7 @@ public class SYSAdventureSystem : Singleton<SYSAdventureSystem>
         }
 
         ELevel eLevel = Game.Instance().GetCurScene();
-        if (Singleton<SYSSceneHelp>.Instance().GetPlayerSceneType((int)eLevel) != SceneType.ST_NONE)
+        if (Singleton<SYSSceneHelp>.Instance().GetPlayerSceneType((int)eLevel) != SceneType.Map)
         {
             return;
         }

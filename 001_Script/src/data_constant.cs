@@ -89,6 +89,7 @@ public enum SceneType
     ST_NONE,
     SCENETYPE_TOPARENA,
     ST_UNKNOWN = ST_NONE,
+    Map = ST_CITY,
 }
 #endregion
 

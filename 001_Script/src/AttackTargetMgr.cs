@@ -144,6 +144,7 @@ public class AttackTargetMgr
                 return false;
             }
 
+            m_kTarget[nTarget].Add(nUnitAttacker);
             kTarget = getTargetPos(nTarget);
             return true;
         }

@@ -37,7 +37,7 @@ public class BattleRecordDebugger : MonoBehaviour
     /// </summary>
     public void WriteMemStream2File(ref MemoryStream kStream, string strFileName)
     {
-        FileStream kDestStream = new FileStream(strFileName, FileMode.OpenOrCreate);
+        FileStream kDestStream = new FileStream(strFileName, FileMode.Create);
         kDestStream.Write(kStream.ToArray(), 0, (int)kStream.Length);
         kDestStream.Close();
     }

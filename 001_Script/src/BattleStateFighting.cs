@@ -485,6 +485,8 @@ public class BattleStateFighting : FSMState
             for (int i = 0; i < kAction.targetWarriors.Count; i++)
             {
                 // A nonzero nParam1 is passed as the last HpChangeDecrese flag.
+                if (GetBattlefield().GetWarriors().GetWarriorByGlobalID(kAction.targetWarriors[i].targetID) == null)
+                    continue;
                 bool param = (kAction.targetWarriors[i].nParam1 != 0 ? true : false);
 
                 GetBattlefield().GetWarriors().GetWarriorByGlobalID(kAction.targetWarriors[i].targetID)

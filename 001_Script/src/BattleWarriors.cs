@@ -197,8 +197,8 @@ public class BattleWarriors
         {
             {
                 // Example: startIdx 2 renames Group_1 to Group_3, and so on. Groups are visited in
-                // ascending order, so a renamed group is not found again in the same pass.
-                for (int i = 0; i < 5; ++i)
+                // descending order, so a renamed group is not found again in the same pass.
+                for (int i = 4; i >= 0; --i)
                 {
                     GameObject soldierGroupObj = GameObject.Find("Group_" + (i + 1) + "_" + side);
                     if (soldierGroupObj != null)
@@ -218,7 +218,7 @@ public class BattleWarriors
 			return;
 		}
 
-		int stIdx = 0;
+		int stIdx = -1;
 		for (int i = 0; i < lstWarriors.Count; ++i)
 		{            
 			// Only model types 0 to 2 get a path arrow; higher ones are skipped.
@@ -238,9 +238,8 @@ public class BattleWarriors
 					if (lstWarriors[i].nController == Singleton<SYSBuzhen>.Instance().GetGeneralTeamMyPos())
 					{
                         // Uses the first controlled index as the base so this player's arrows
-                        // number from 0. If that index is 0 it is taken again each time, so it
-                        // stays 0.
-                        stIdx = stIdx == 0 ? i : stIdx;
+                        // number from 0. It is taken once, at the first controlled warrior.
+                        stIdx = stIdx < 0 ? i : stIdx;
                         Game.Instance().GetBattlefield().GetPathArrow().ShowArrow((i - stIdx), kStartPos, nPathID);
 					}
 				}

@@ -22,7 +22,7 @@ public class BattlefieldAudioLogic : MonoBehaviour
     void _init()
     {
         // Random.Range with ints excludes the upper bound, so the voice suffix is 1 to 4.
-        m_strEcrWord = "Audio/battlefield/encourage/char" + PlayerData.Instance().GetCharAvatarID() + "e" + Random.Range(1,5);
+        m_strEcrWord = "battlefield/encourage/char" + PlayerData.Instance().GetCharAvatarID() + "e" + Random.Range(1,5);
         m_strEcrBG = "battlefield/encourage/eMusic";//only use for audio release
         m_strEcrCheer = "battlefield/encourage/cheer1";
 

@@ -43,6 +43,11 @@ public class CP_Fog : MonoBehaviour
 
 	void OnEnable()
 	{
+		if (!_hasSavedOrignalRenderSetting)
+		{
+			this._SaveOriginalRenderSettings();
+			_hasSavedOrignalRenderSetting = true;
+		}
 		this._UseFog();
 	}
 

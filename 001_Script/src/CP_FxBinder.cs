@@ -107,19 +107,18 @@ public class CP_FxBinder : MonoBehaviour
 			return Vector3.zero;
 		}
 		
-		// The fRes values are passed to RotateTowards as radians, not degrees.
-		Vector3 v = Vector3.RotateTowards( m_kTrans.forward * -1.0f, m_kTrans.forward , fRes ,0.0f);
+		// The fRes values are angles in degrees around the target's up axis.
+		Vector3 v = Quaternion.AngleAxis( fRes, m_kTrans.up ) * ( m_kTrans.forward * -1.0f );
 		return v;
 	}
 
 	/// <summary>
-	/// A target must be set before this runs; the position adds the target's local position, not
-	/// its world position.
+	/// A target must be set before this runs; the position adds the target's world position.
 	/// </summary>
 	public void ManualUpdate()
 	{
 		this.transform.rotation = Quaternion.Euler(this.m_kTrans.rotation.eulerAngles + this.getDirection(this.m_eDir));
-		this.transform.position = this.m_kTrans.localPosition + this.getRelativePos(this.m_ePos,this.m_kTrans.forward) * this.m_fDistance;
+		this.transform.position = this.m_kTrans.position + this.getRelativePos(this.m_ePos,this.m_kTrans.forward) * this.m_fDistance;
 	}
 
 	public void SetTarget( Transform trans, float fDistance , bool bManual = false , EPosition ePos = EPosition.None, EDirection eDir = EDirection.None )

@@ -11,7 +11,7 @@ public class CP_LabelFiller : MonoBehaviour {
 	// Use this for initialization
 	void Awake () 
 	{
-		if( m_kLabels == null )
+		if( m_kLabels == null || m_kLabels.Length == 0 )
 		{
 			m_kLabels = gameObject.GetComponentsInChildren<UILabel>();
 		}

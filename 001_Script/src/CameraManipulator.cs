@@ -85,11 +85,12 @@ class CameraManipulator
             }
             else if (Input.touchCount == 2)
             {
+                _startMovingCamera = false;
                 Touch touch = Input.GetTouch(0);
-                if (touch.phase == TouchPhase.Moved)
+                if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary)
                 {
                     Touch touch1 = Input.GetTouch(1);
-                    if (touch1.phase == TouchPhase.Moved)
+                    if (touch1.phase == TouchPhase.Moved || touch1.phase == TouchPhase.Stationary)
                     {
                         Touch touch2 = Input.GetTouch(0);
                         Vector3 start0Pos = touch2.position;

@@ -370,7 +370,7 @@ public class Card
                             string[] strSkill = kCSVItem.strSkill.Split('|');
                             // The level indexes the pipe-separated list from 1; level 2 of "a|b|c"
                             // picks "b". When several talents match, the last one processed wins.
-                            if (kPair.value <= strSkill.Length)
+                            if (kPair.value > 0 && kPair.value <= strSkill.Length)
                             {
                                 m_nRebelFateSkill = int.Parse(strSkill[kPair.value - 1]);
                             }
@@ -379,7 +379,7 @@ public class Card
                         if (kCSVItem.strPassiveSkill != string.Empty && kCSVItem.strPassiveSkill != "null" && kCSVItem.strPassiveSkill != "NULL" && kCSVItem.strPassiveSkill != " ")
                         {
                             string[] strSkill = kCSVItem.strPassiveSkill.Split('|');
-                            if (kPair.value <= strSkill.Length)
+                            if (kPair.value > 0 && kPair.value <= strSkill.Length)
                             {
                                 m_kListRebelFatePassiveSkill.Add(int.Parse(strSkill[kPair.value - 1]));
                             }

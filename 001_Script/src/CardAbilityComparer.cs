@@ -88,9 +88,8 @@ public class CardAbilityComparer : ICardComparer
                 Card card = Singleton<SYSCardSystem>.Instance().FindOneCard(nFrontGuid);
                 if (card != null)
                 {
-                    // Here the coop percent is added to the bonus rather than used as a
-                    // multiplier, which is not the same figure GetValue produces.
-                    nFrontAbilityValue = card.BattleMoraleBonus() + Singleton<SYSCardSystem>.Instance().CoopBonusPercent(m_nCommonderId, nFrontGuid);
+                    // The bonus is scaled by the coop percent, as in GetValue.
+                    nFrontAbilityValue = card.BattleMoraleBonus() * (1 + Singleton<SYSCardSystem>.Instance().CoopBonusPercent(m_nCommonderId, nFrontGuid));
                     CardListGenerator.AddAbilityCache(nFrontGuid, nFrontAbilityValue);
                 }
             }
@@ -109,7 +108,7 @@ public class CardAbilityComparer : ICardComparer
                 Card card = Singleton<SYSCardSystem>.Instance().FindOneCard(nBackGuid);
                 if (card != null)
                 {
-                    nBackAbilityValue = card.BattleMoraleBonus() + Singleton<SYSCardSystem>.Instance().CoopBonusPercent(m_nCommonderId, nBackGuid);
+                    nBackAbilityValue = card.BattleMoraleBonus() * (1 + Singleton<SYSCardSystem>.Instance().CoopBonusPercent(m_nCommonderId, nBackGuid));
                     CardListGenerator.AddAbilityCache(nBackGuid, nBackAbilityValue);
                 }
             }

@@ -317,21 +317,21 @@ public class City : MonoBehaviour
     /// </summary>
     IEnumerator CoroutinueAddCityPlayer()
     {
+        // Copied before waiting because m_kAddPlayers is cleared and refilled by the next dirty
+        // pass while this coroutine is still yielding.
+        List<SYSRemotePlayerSystem.RemotePlayer> kAddPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
+        foreach(SYSRemotePlayerSystem.RemotePlayer kRemote in m_kAddPlayers)
+        {
+            kAddPlayers.Add(kRemote);
+        }
+
         while (m_bAdding)
         {
             yield return null;
         }
 
         m_bAdding = true;
-        if (m_kAddPlayers.Count == 0) { m_bAdding = false; yield break; }
-
-        // Copied because m_kAddPlayers is cleared and refilled by the next dirty pass while this
-        // coroutine is still yielding.
-        List<SYSRemotePlayerSystem.RemotePlayer> kAddPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
-        foreach(SYSRemotePlayerSystem.RemotePlayer kRemote in m_kAddPlayers)
-        {
-            kAddPlayers.Add(kRemote);
-        }
+        if (kAddPlayers.Count == 0) { m_bAdding = false; yield break; }
 
         if(kAddPlayers.Count > 0)
         {
@@ -375,19 +375,19 @@ public class City : MonoBehaviour
     /// </summary>
     IEnumerator CoroutinueRemoveCityPlayer()
     {
+        List<SYSRemotePlayerSystem.RemotePlayer> kRemovedPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
+        foreach(SYSRemotePlayerSystem.RemotePlayer kRemote in m_kRemovedPlayers)
+        {
+            kRemovedPlayers.Add(kRemote);
+        }
+
         while (m_bRemoving)
         {
             yield return null;
         }
 
         m_bRemoving = true;
-        if (m_kRemovedPlayers.Count == 0) { m_bRemoving = false; yield break; }
-
-        List<SYSRemotePlayerSystem.RemotePlayer> kRemovedPlayers = new List<SYSRemotePlayerSystem.RemotePlayer>();
-        foreach(SYSRemotePlayerSystem.RemotePlayer kRemote in m_kRemovedPlayers)
-        {
-            kRemovedPlayers.Add(kRemote);
-        }
+        if (kRemovedPlayers.Count == 0) { m_bRemoving = false; yield break; }
 
         if(kRemovedPlayers.Count > 0)
         {

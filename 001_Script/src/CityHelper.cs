@@ -67,9 +67,10 @@ public class CityHelper
 
         float randomAngle = orientationAngle + randomAngleOffset;
 
-        // This angle is in degrees but Sin and Cos take radians, and the result's y is always 0.
-        position.x = pointPos.x + randomRadius * Mathf.Sin(randomAngle);
-        position.z = pointPos.z + randomRadius * Mathf.Cos(randomAngle);
+        // This angle is in degrees and measured from +x, so it is converted to radians; y keeps the point's height.
+        position.x = pointPos.x + randomRadius * Mathf.Cos(randomAngle * Mathf.Deg2Rad);
+        position.z = pointPos.z + randomRadius * Mathf.Sin(randomAngle * Mathf.Deg2Rad);
+        position.y = pointPos.y;
 
         return position;
     }
@@ -208,9 +209,9 @@ public class CityHelper
 
         foreach (KeyValuePair<string, GameObject> pair in m_kNpcGo)
         {
-            // A destroyed NPC ends the whole search, not just this entry.
+            // A destroyed NPC is skipped, and the search goes on with the next entry.
             if (pair.Value == null)
-                return;
+                continue;
 
             Vector3 pos = pair.Value.transform.position;
 

@@ -522,8 +522,7 @@ public class CityPlayer : MonoBehaviour
 
             Vector3 kPos = Vector3.zero;
             // When the clicked NPC is the task system's next NPC, no conversation is queued, but
-            // the player still walks to it. m_nCurConvNpcId then keeps its earlier value, which is
-            // used for the table lookup just below.
+            // the player still walks to it. m_nCurConvNpcId then keeps its earlier value.
             if (curNpcID != iNpcId)
             {
                 m_nCurConvNpcId = iNpcId;
@@ -534,7 +533,7 @@ public class CityPlayer : MonoBehaviour
             // click overrides it.
             SYSAreaPathSystem.Instance().m_kGotoDestMapID = 0;
 
-            CSVNPC.Item iN = CSVNPC.Instance().GetItem(m_nCurConvNpcId);
+            CSVNPC.Item iN = CSVNPC.Instance().GetItem(iNpcId);
             if (iN == null)
                 return;
             if (iN.iType == (int)ENPCTYPE.EHolidayTalkNPC || iN.iType == (int)ENPCTYPE.EActivityNPC)

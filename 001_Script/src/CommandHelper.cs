@@ -267,7 +267,7 @@ public class CommandHelper : MonoBehaviour
                 }
 
                 // Set function parameters
-                parameter = new object[words.Length - 1];
+                parameter = new object[parameters.Length];
                 for (int i = 0; i < parameters.Length; ++i)
                 {
                     string curWord = words[i + 1];
@@ -378,6 +378,7 @@ public class CommandHelper : MonoBehaviour
             else
             {
                 count++;
+                _logsDictionary[log] = count;
                 LogLabel.text = LogLabel.text.Replace(string.Format("\n{0} ({1})", log, count - 1), string.Format("\n{0} ({1})", log, count));
             }
         }

@@ -153,7 +153,10 @@ public class FXPool : MonoBehaviour
 		// @brief 当unit死亡时，所有特效设置为null
 		m_kWarriorFxs[warriorid].RemoveAll(info =>
 		{ 
-			ReturnFx(info.m_strFxName , info.m_Fx);
+			if (info.m_Fx != null)
+			{
+				ReturnFx(info.m_strFxName , info.m_Fx);
+			}
 			return true;
 		});
 	}
@@ -166,12 +169,15 @@ public class FXPool : MonoBehaviour
 		}
 		
 		List<FxInfo> infos = m_kSceneFxs[pos];
-		// Removes only the first effect with that name, and without returning its object to the
-		// pool.
+		// Removes only the first effect with that name, returning its object to the pool.
 		for (int i = 0, count = infos.Count; i < count; i++)
 		{
 			if (infos[i].m_strFxName == fxName)
 			{
+				if (infos[i].m_Fx != null)
+				{
+					ReturnFx(infos[i].m_strFxName, infos[i].m_Fx);
+				}
 				infos.RemoveAt(i);
 				break;
 			}
@@ -206,6 +212,11 @@ public class FXPool : MonoBehaviour
 					info.m_Fx = GetFreeFx(info.m_strFxName);
 				}
 				
+				if (info.m_Fx == null)
+				{
+					info.m_Actived = false;
+					continue;
+				}
 				// 父物体用来记录位置信息 控制父物体的位置
 				info.m_Fx.transform.parent.position = leader.GetTransform().position;
 				// Sits half a unit above the leader's position.
@@ -228,6 +239,12 @@ public class FXPool : MonoBehaviour
 				{
 					info.m_Fx = GetFreeFx(info.m_strFxName);
 				}
+				if (info.m_Fx == null)
+				{
+					info.m_Actived = false;
+					continue;
+				}
+				info.m_Fx.transform.parent.position = Vector3.zero;
 				info.m_Fx.transform.localPosition = pair.Key;
 				
 				Active(info.m_Fx, info.m_bMute);
@@ -292,7 +309,7 @@ public class FXPool : MonoBehaviour
                 // ends once its object has deactivated itself. E.g. life 90 ends on the 90th frame
                 // change.
                 bool bRet = (info.m_CurLifeRound == 0 && info.m_LifeRound !=0) || 
-                        (info.m_LifeRound == 0 && !info.m_Fx.activeSelf);
+                        (info.m_LifeRound == 0 && info.m_Fx != null && !info.m_Fx.activeSelf);
 
                 if (bRet)
                 {
@@ -311,7 +328,7 @@ public class FXPool : MonoBehaviour
             pair.Value.RemoveAll((FxInfo info) =>
             {
                 bool bRet = (info.m_CurLifeRound == 0 && info.m_LifeRound !=0) || 
-                        (info.m_LifeRound == 0 && !info.m_Fx.activeSelf);
+                        (info.m_LifeRound == 0 && info.m_Fx != null && !info.m_Fx.activeSelf);
                         
                 if (bRet)
                 {

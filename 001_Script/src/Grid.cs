@@ -92,7 +92,9 @@ public class Grid
 			if(kTexture == null){
 				Debug.LogError(" Load Failed ! Battlefield/shade_01_tex");	
 			}
-			kTexture.wrapMode = TextureWrapMode.Repeat;
+			else{
+				kTexture.wrapMode = TextureWrapMode.Repeat;
+			}
             m_kGridMtl.mainTexture = kTexture;
         }
 
@@ -207,7 +209,9 @@ public class Grid
 		if(kTexture == null){
 			Debug.LogError(" Load Failed ! Battlefield/shade_tex");	
 		}
-		kTexture.wrapMode = TextureWrapMode.Repeat;
+		else{
+			kTexture.wrapMode = TextureWrapMode.Repeat;
+		}
         m_kOccupiedMtl.mainTexture = kTexture;
         m_kOccupiedMtl.SetColor("_Color", m_OccupiedColor);
         m_kOccupiedMtl.renderQueue = 3010;
@@ -486,9 +490,9 @@ public class Grid
 
     public Vector3 GetGridCenterPos(int index)
     {
-        // The half-step is added in world axes without the rotation, so it gives the cell centre
-        // only when fRot is 0.
-        return GetGridPos(index) + new Vector3(m_fxStep / 2, 0.0f, m_fzStep / 2);
+        // The half-step is rotated by the grid's Y rotation, so it gives the cell centre for any
+        // fRot.
+        return GetGridPos(index) + Quaternion.Euler(0.0f, m_fRot, 0.0f) * new Vector3(m_fxStep / 2, 0.0f, m_fzStep / 2);
     }
 
     public int GetGridCount()
@@ -552,7 +556,7 @@ public class Grid
     {
         int z = index % m_nZCount;
         int x = (index - z) / m_nZCount;
-        return _IsPositionValid(x, z, 1, 1);
+        return _IsPositionValid(x + 1, z + 1, 1, 1);
     }
 
     public int GetClickItemIndex()

@@ -29,6 +29,7 @@ public class GuildCharTrigger : MonoBehaviour {
     private List<MatShaderPair> m_prevMtls;
     private float m_triggerStayTime;    // 记录触发器滞留的时间
     private Renderer[] m_renderers;
+    private int m_insideCount;    // number of colliders currently inside the trigger
 
 	// Use this for initialization
 	void Start () {
@@ -83,6 +84,8 @@ public class GuildCharTrigger : MonoBehaviour {
     }
 
     void OnTriggerEnter(Collider other) {
+        if (m_insideCount++ > 0)
+            return;
         m_triggerStayTime = 0.0f;
         // Accessing materials gives per-renderer instances, so the shader change does not touch
         // shared assets.
@@ -91,8 +94,8 @@ public class GuildCharTrigger : MonoBehaviour {
             // 修改角色shader
             Material[] mats = m_renderers[i].materials;
             for (int j = 0; j < mats.Length; ++j) {
-                // Each material is recorded with its shader so exit can put it back; a second
-                // enter before an exit records the override shader as the previous one.
+                // Each material is recorded with its shader so exit can put it back; only the
+                // first collider to enter records them.
                 m_prevMtls.Add(new MatShaderPair(mats[j], mats[j].shader));
                 mats[j].shader = m_overrideShader;
             }
@@ -100,6 +103,8 @@ public class GuildCharTrigger : MonoBehaviour {
     }
 
     void OnTriggerExit(Collider other) {
+        if (m_insideCount > 0 && --m_insideCount > 0)
+            return;
         // Restores every recorded shader, then clears the list so the next enter starts fresh.
         for (int i = 0; i < m_prevMtls.Count; ++i) {
             MatShaderPair pair = m_prevMtls[i];

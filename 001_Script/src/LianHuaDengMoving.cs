@@ -23,7 +23,7 @@ public class LianHuaDengMoving : MonoBehaviour
 		if (Vector3.Distance (transform.position, posList [posID]) < 0.04)
 			MoveToNextPos ();
 		else
-			transform.position += speed * direct * Time.deltaTime;
+			transform.position = Vector3.MoveTowards (transform.position, posList [posID], speed * Time.deltaTime);
 	}
 
 	/// <summary>

@@ -111,6 +111,10 @@ public class ResourceMgr {
 
     public static UnityEngine.GameObject LoadUIResources(string strResource) {
         UnityEngine.GameObject kGameObj = load(strResource);
+        if (kGameObj == null) {
+            UnityEngine.Debug.LogError("prefab is not exist = " + strResource);
+            return null;
+        }
         setUIScale(kGameObj, strResource);
 
         var kUICameraArray = kGameObj.GetComponentInChildren<UICamera>();

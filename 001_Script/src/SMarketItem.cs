@@ -51,6 +51,9 @@ public enum EPanelType
     
     private ResData m_kResData = null;
     private UIResIcon m_resIcon = null;
+    private Vector3 m_kSprBg1BaseScale;
+    private Vector3 m_kSprBg2BaseScale;
+    private bool m_bBgScaleSaved = false;
 
     private EPanelType m_panelType = EPanelType.EPT_NORMAL;
 	private int m_nSelectedID=0;
@@ -300,7 +303,15 @@ private void OnBuyGoods()
         m_kTipsName.text = name;
         m_kTipsContent.text = content;
         // Tips with more than 4 lines grow both backgrounds. For example, 6 lines at scale 22 add
-        // (6 - 4) * 22 + 20 = 64. Growth adds to the current scale and is never reset.
+        // (6 - 4) * 22 + 20 = 64. Growth adds to the original scale, restored on each refresh.
+        if (!m_bBgScaleSaved)
+        {
+            m_kSprBg1BaseScale = m_kSprBg1.transform.localScale;
+            m_kSprBg2BaseScale = m_kSprBg2.transform.localScale;
+            m_bBgScaleSaved = true;
+        }
+        m_kSprBg1.transform.localScale = m_kSprBg1BaseScale;
+        m_kSprBg2.transform.localScale = m_kSprBg2BaseScale;
         if (m_kTipsContent.relativeSize.y > 4)
         {
             float interval = (m_kTipsContent.relativeSize.y - 4) * m_kTipsContent.transform.localScale.y + 20f;

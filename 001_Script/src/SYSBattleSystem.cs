@@ -1312,7 +1312,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 
                 if (be.type == (int)ETrapEffect.TE_Trap_Create)
                 {
-                    var golemItem = CSVEquipmentGolem.Instance().GetItem((int)item.fEffect1);
+                    var golemItem = CSVEquipmentGolem.Instance().GetItem((int)item.fEffect2);
                     if (golemItem != null)
                     {
                         be.param2 = golemItem.nWu;
@@ -1340,7 +1340,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 
                 if (be.type == (int)ETrapEffect.TE_Trap_Create)
                 {
-                    var golemItem = CSVEquipmentGolem.Instance().GetItem((int)item.fEffect1);
+                    var golemItem = CSVEquipmentGolem.Instance().GetItem((int)item.fEffect3);
                     if (golemItem != null)
                     {
                         be.param2 = golemItem.nWu;
@@ -1368,7 +1368,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 
                 if (be.type == (int)ETrapEffect.TE_Trap_Create)
                 {
-                    var golemItem = CSVEquipmentGolem.Instance().GetItem((int)item.fEffect1);
+                    var golemItem = CSVEquipmentGolem.Instance().GetItem((int)item.fEffect4);
                     if (golemItem != null)
                     {
                         be.param2 = golemItem.nWu;

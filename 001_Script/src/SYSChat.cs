@@ -856,7 +856,10 @@ public class SYSChat : Singleton<SYSChat>
             {
                 if (chat.channelType == (int)EChatMsgType.CMT_Friend && chat.channelID == nTargetID)
                 {
-                    CheckMsgCount((EChatMsgType)kChat.m_extraInfo.iChatType);
+                    if (chat.msgList.Count >= Max_ChatMsg)
+                    {
+                        chat.msgList.RemoveAt(0);
+                    }
                     chat.msgList.Add(kChat);
                     chat.beRead = bHaveBeenRead;
 

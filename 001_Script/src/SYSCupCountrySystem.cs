@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Globalization;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using sanguoprotocol;
@@ -3852,9 +3853,9 @@ public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
             float a;
             float b;
             float c;
-            // float.TryParse uses the current culture, so the decimal separator follows the device
-            // locale.
-            if (float.TryParse(xyz[0], out a) && float.TryParse(xyz[1], out b) && float.TryParse(xyz[2], out c))
+            // Parsed with the invariant culture, so the decimal separator is always '.' whatever
+            // the device locale.
+            if (float.TryParse(xyz[0], NumberStyles.Float, CultureInfo.InvariantCulture, out a) && float.TryParse(xyz[1], NumberStyles.Float, CultureInfo.InvariantCulture, out b) && float.TryParse(xyz[2], NumberStyles.Float, CultureInfo.InvariantCulture, out c))
             {
                 target = new Vector3(a, b, c);
                 return target;

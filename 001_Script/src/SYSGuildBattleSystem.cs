@@ -380,7 +380,6 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         {
             cp = new CityPoint();
             cp.m_iID = iSrcID;
-            cp.AddBattlePos(point1, point2);
             m_kCityMap.Add(iSrcID, cp);
         }
         cp.AddBattlePos(point1, point2);
@@ -1713,7 +1712,7 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         SCGuildBaseInfo pData = Singleton<SYSGuild>.Instance().OnGetGuildBaseInfo();
         // Shown as not open when the player has no guild (id 0) or the war feature is locked.
         // Otherwise the text cached by Update is returned.
-        if (pData.guild_info.id == 0 || !SYSInfoSystem.Instance().IsOpened((int)SYSinfoIndex.SYS_GuildWar))
+        if (pData == null || pData.guild_info.id == 0 || !SYSInfoSystem.Instance().IsOpened((int)SYSinfoIndex.SYS_GuildWar))
         {
             return ConstString.NotOpen;
         }

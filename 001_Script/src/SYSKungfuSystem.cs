@@ -215,8 +215,8 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 		{
 			m_kTroopPlanData.kTroopPlan		= m_kKungfuInfo.kMySelf.kTroopPlan;
 		}
-		// This iterates kMySelf.kTroopPlan directly, so a null plan from the server throws here
-		// even though the copy above skips null.
+		// This iterates kMySelf.kTroopPlan directly. A null plan from the server counts as no
+		// saved formation.
 		OnReceiveSaveBuzhenInfo(m_kKungfuInfo.kMySelf.kTroopPlan);
 		// 布阵完成标志 
 		if(m_kKungfuInfo.kRoom != null)
@@ -250,7 +250,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 		bool bFlag = false;
 		// A saved formation counts as present when at least one troop has a nonzero iChief. An
 		// empty plan leaves the flag false.
-		for(int i = 0; i < kTroopPlan.Count; ++i)
+		for(int i = 0; kTroopPlan != null && i < kTroopPlan.Count; ++i)
 		{
 			if(kTroopPlan[i].iChief != 0)
 			{

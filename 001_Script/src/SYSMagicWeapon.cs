@@ -661,8 +661,8 @@ public class SYSMagicWeapon : Singleton<SYSMagicWeapon>
             if (CalcWeaponAttrLev(weapon.CsvID, arrType, arrExp, out lev2))
             {
                 CSVMagicWeaponLevel.Item levCsv = CSVMagicWeaponLevel.Instance().GetItem(lev2[0]);
-                CSVMagicWeaponLevel.Item nextLevCsv = CSVMagicWeaponLevel.Instance().GetItem(lev2[1] + 1);
-                CSVPassiveSkill.Item item = Singleton<SYSMagicWeapon>.Instance().GetSkill(attrType, lev2[1] + 1);
+                CSVMagicWeaponLevel.Item nextLevCsv = CSVMagicWeaponLevel.Instance().GetItem(lev2[0] + 1);
+                CSVPassiveSkill.Item item = Singleton<SYSMagicWeapon>.Instance().GetSkill(attrType, lev2[0] + 1);
                 if (levCsv != null && item != null && nextLevCsv != null)
                 {
                     addLev = lev2[0] - lev1[0];

@@ -40,6 +40,9 @@ public class SYSMailSystem : Singleton<SYSMailSystem>
 	{
 		// Entering with another character must not show mail left over from the previous one.
 		m_kMailAsset.Clear();
+		m_kSelect = null;
+		++m_nDetailDirty;
+		++m_nDirty;
 	}
 
 	public void OnMailAessetUpdate(int iMsgType, MemoryStream kStream)

@@ -455,6 +455,8 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
             case ERankType.ERT_TopArena:
                 {
                     // 先刷新排名信息
+                    if (!m_TopList.ContainsKey((int)eRankType))
+                        return topItemList;
                     TopListInfo info = m_TopList[(int)eRankType];
                     if (info.rankItems != null)
                     {

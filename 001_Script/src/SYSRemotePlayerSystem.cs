@@ -541,12 +541,12 @@ public class SYSRemotePlayerSystem : Singleton<SYSRemotePlayerSystem>
             kRet.m_nTechLevelQi = PlayerData.Instance().GetDataObject<SCDataSoldiresTech>(DataTypeIndex.DTI_Tech).soldires[2].level;
             SCDataTroops kTroops = PlayerData.Instance().GetDataObject<SCDataTroops>(DataTypeIndex.DTI_Troops);
             SCDataTroops kMercTroops = Singleton<SYSBuduiSystem>.Instance().GetMercenaryTroopData();
-            // Rejects more than 5 troops but not fewer. The loop below reads indexes 0 to 4, so a
-            // list shorter than 5 throws.
+            // Rejects more than 5 troops but not fewer. The loop below reads only the entries that
+            // are present.
             if (kTroops == null || kTroops.troops.Count > 5)
                 return null;
 
-            for (int i = 0; i < 5; ++i)
+            for (int i = 0; i < kTroops.troops.Count; ++i)
             {
                 if (kTroops.troops[i].commandercardguid == SYSCardSystem.INVALID_GUID)
                     continue;
@@ -558,10 +558,9 @@ public class SYSRemotePlayerSystem : Singleton<SYSRemotePlayerSystem>
                 kRet.m_kWarriorCards.Add(tCard);
             }
 
-            for (int i = 0; i < 5; ++i)
+            for (int i = 0; i < kMercTroops.troops.Count; ++i)
             {
-                // kMercTroops is not null-checked, and it is also read as if it held at least 5
-                // troops.
+                // kMercTroops is not null-checked; only the troops present are read.
                 if (kMercTroops.troops[i].commandercardguid == SYSCardSystem.INVALID_GUID)
                     continue;
 

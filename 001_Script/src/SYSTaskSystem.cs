@@ -119,9 +119,9 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
         {
             Singleton<UIManager>.Instance().m_kLastShowUI = FULLSCREENUI.UI_MAIN;
             int nType = GetExDialogShow();
-            // This checks the main quest's conversation, not the extra line's, yet completes the
-            // extra line.
-            if (kItem != null && kItem.strConversation.Contains("[[$]]"))
+            // This checks the extra line's own conversation and completes the extra line.
+            CSVStory.Item kExItem = CSVStory.Instance().GetItem(m_kDicExStoryIndex[nType]);
+            if (kExItem != null && kExItem.strConversation.Contains("[[$]]"))
             {
                 ExTaskFinished(nType,m_kDicExStoryIndex[nType]);
                 return;
@@ -195,9 +195,9 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
             return;
         }
 
-        // The bound check lets index equal normalopen.Count, and it reads intparam[0] before
-        // checking that the list has at least 4 entries.
-        if (kGameEvent.intparam[0] > kData.normalopen.Count || kGameEvent.intparam[0] < 0 || kGameEvent.intparam.Count < 4)
+        // The bound check requires at least 4 entries before reading intparam[0], and an index
+        // below normalopen.Count.
+        if (kGameEvent.intparam.Count < 4 || kGameEvent.intparam[0] >= kData.normalopen.Count || kGameEvent.intparam[0] < 0)
         {
             Debug.LogError("LevelDataParam is Out of boundary.");
             return;

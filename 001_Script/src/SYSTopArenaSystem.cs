@@ -259,13 +259,12 @@ public class SYSTopArenaSystem : Singleton<SYSTopArenaSystem>
 
         ulong endtime = kSCTopArena == null ? 0 : kSCTopArena.uiSeasonEndTime;
         // The season start is the end time minus nPeriod days, e.g. nPeriod 7 gives end minus
-        // 604800 seconds. The subtraction is unsigned, so an end time of 0 wraps around instead of
-        // going negative, and only an exact 0 result gives an empty start date.
-        string bgtime = (endtime - (ulong)((ulong)(3600 * 24) * (ulong)curItem.nPeriod)) == 0 ? string.Empty : UT_TimeSystem.FormatTime(endtime - (ulong)((ulong)(3600 * 24) * (ulong)curItem.nPeriod), "yyyy/MM/dd");
+        // 604800 seconds. The subtraction is unsigned, so an end time of 0 is treated as no data
+        // and, like an exact 0 result, gives an empty start date.
+        string bgtime = (endtime == 0 || (endtime - (ulong)((ulong)(3600 * 24) * (ulong)curItem.nPeriod)) == 0) ? string.Empty : UT_TimeSystem.FormatTime(endtime - (ulong)((ulong)(3600 * 24) * (ulong)curItem.nPeriod), "yyyy/MM/dd");
         // One second is taken off the end time so the shown end date is the last day still inside
-        // the season. An end time of 0 wraps to the maximum value rather than giving an empty
-        // string.
-        string edtime = (endtime - 1) == 0 ? string.Empty : UT_TimeSystem.FormatTime(endtime - 1, "yyyy/MM/dd");
+        // the season. An end time of 0 gives an empty string.
+        string edtime = (endtime == 0 || (endtime - 1) == 0) ? string.Empty : UT_TimeSystem.FormatTime(endtime - 1, "yyyy/MM/dd");
         strTime = string.Format(ConstString.UI_CardOperation_Notice7, bgtime, edtime);
         return strTime;
     }

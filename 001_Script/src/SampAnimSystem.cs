@@ -178,6 +178,10 @@ public class SampAnimSystem {
 				}
 				//combine obj
 				meshA.CombineMeshes(combineInstances);
+				for(int i = 0 ; i < combineInstances.Length; i++)
+				{
+					GameObject.Destroy(combineInstances[i].mesh);
+				}
 				
 				// Vertex count is taken from the first frame and used for every later frame.
 				if (iFrame == 0)

@@ -33,6 +33,7 @@ public class ScreenOverlayEx : MonoBehaviour {
 		{
 			m_kWhiteTex = new Texture2D(1,1);
 			m_kWhiteTex.SetPixel(0,0,Color.white);
+			m_kWhiteTex.Apply();
 		}
 
 		screenWidth = Screen.width;

@@ -675,6 +675,11 @@ namespace Script
             }
 
             Type type = UnityTools.GetType(csvName);
+            if (type == null)
+            {
+                UnityEngine.Debug.LogError("get csv failed, csvName:" + csvName);
+                return 0;
+            }
             // The csv type must expose public static Instance() and GetItem(int). A missing row
             // returns nothing rather than nil.
             object instance = type.GetMethod("Instance").Invoke(null, null);

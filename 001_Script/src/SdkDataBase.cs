@@ -521,6 +521,7 @@ public class SdkDataBase
             return false;
         }
 
+        SwitchResourceURL((m_nResourceRootURLIndex + 1) % len);
         return true;
     }
 

@@ -43,9 +43,8 @@ public class ShadowPool : MonoBehaviour {
 	public int INVALID_SHADOW_ID = -1;
 	void Start () 
 	{
-		// Set on the Vector3 returned by transform.position modifies a copy, so the transform is
-		// not moved by this line.
-		transform.position.Set(0, 0, 0);
+		// Vertex data is in world space, so the transform is placed at the origin.
+		transform.position = Vector3.zero;
 
 		//添加存在guishadow的gameobject上创建阴影物体
 		gameObject.AddComponent<MeshFilter>();

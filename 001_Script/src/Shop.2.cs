@@ -23,8 +23,8 @@ public class Shop
 
     /// <summary>
     /// When more friends arrive than DEFAULT_FRIENDS_COUNT, that many are picked at random with no
-    /// repeats. Otherwise the whole list is copied and an error is logged. Picked friends are added
-    /// to the existing list, which is never cleared first.
+    /// repeats. Otherwise the whole list is copied and an error is logged. The existing list is
+    /// cleared before picked friends are added.
     /// </summary>
     public void SetFriendList(List<ShopFriend> pBriefList)
     {
@@ -36,6 +36,8 @@ public class Shop
 
             // Works on a copy so that removing picks leaves the caller's list unchanged.
             pList = pBriefList.ToList();
+
+            m_PDetail.Clear();
 
             for (int i = 0; i < CardShopTable.DEFAULT_FRIENDS_COUNT; i++)
             {

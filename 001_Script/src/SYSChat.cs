@@ -1507,9 +1507,9 @@ public class SYSChat : Singleton<SYSChat>
                         CSVCupCountryFaction.Item kItem = CSVCupCountryFaction.Instance().GetItem(nOtherOfficer);
                         if (kItem != null)
                         {
-                            // Each color component is written in hex without zero padding. For
-                            // example, (255, 0, 128) gives "[ff080]".
-                            strColor = "[" + Convert.ToString(kItem.nTextColor[0], 16) + Convert.ToString(kItem.nTextColor[1], 16) + Convert.ToString(kItem.nTextColor[2], 16) + "]";
+                            // Each color component is written in hex padded to two digits. For
+                            // example, (255, 0, 128) gives "[ff0080]".
+                            strColor = "[" + Convert.ToString(kItem.nTextColor[0], 16).PadLeft(2, '0') + Convert.ToString(kItem.nTextColor[1], 16).PadLeft(2, '0') + Convert.ToString(kItem.nTextColor[2], 16).PadLeft(2, '0') + "]";
                         }
                         strTitle = string.Format(ConstString.UI_CupCountry_Notice115, ConstString.UI_CupCountry_Notice27, UTF8String.GetCountryName(nOtherOfficer));
                     }

@@ -37,10 +37,9 @@ public partial class StringHelper
                     CSVCupCountryFaction.Item kFaction = CSVCupCountryFaction.Instance().GetItem((int)eColor - 100);
                     if (kFaction != null)
                     {
-                        // Each channel is converted to hex without padding, so values below 16
-                        // give a single digit and the NGUI colour tag comes out shorter than six
-                        // characters.
-                        string strHeader = "[" + System.Convert.ToString(kFaction.nTextColor[0], 16) + System.Convert.ToString(kFaction.nTextColor[1], 16) + System.Convert.ToString(kFaction.nTextColor[2], 16) + "]";
+                        // Each channel is converted to hex and padded to two digits, so the NGUI
+                        // colour tag is always six characters.
+                        string strHeader = "[" + System.Convert.ToString(kFaction.nTextColor[0], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[1], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[2], 16).PadLeft(2, '0') + "]";
                         strFinalContent = strHeader + strContent + "[-]";
                         return new Color((float)kFaction.nColor[0] / 255.0f, (float)kFaction.nColor[1] / 255.0f, (float)kFaction.nColor[2] / 255.0f, (float)kFaction.nColor[3] / 255.0f);
                     }
@@ -55,7 +54,7 @@ public partial class StringHelper
                     CSVCupCountryFaction.Item kFaction = CSVCupCountryFaction.Instance().GetItem((int)eColor);
                     if (kFaction != null)
                     {
-                        string strHeader = "[" + System.Convert.ToString(kFaction.nTextColor[0], 16) + System.Convert.ToString(kFaction.nTextColor[1], 16) + System.Convert.ToString(kFaction.nTextColor[2], 16) + "]";
+                        string strHeader = "[" + System.Convert.ToString(kFaction.nTextColor[0], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[1], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[2], 16).PadLeft(2, '0') + "]";
                         strFinalContent = strHeader + strContent + "[-]";
                         return new Color((float)kFaction.nColor[0] / 255.0f, (float)kFaction.nColor[1] / 255.0f, (float)kFaction.nColor[2] / 255.0f, (float)kFaction.nColor[3] / 255.0f);
                     }

@@ -527,8 +527,8 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 			int iType = kTrainingCardData.iIndex;
 			// Level 0 when fewer than five books are equipped, in which case a match requires a
 			// level-0 row and otherwise the result stays 0.
-			int nLevel = GetCardWarriorAdvLevel(nGuid, iType);
 			List<int> kWarriorType = GetWarriorTypeList(card.GetCsvId());
+			int nLevel = GetCardWarriorAdvLevel(nGuid, kWarriorType.IndexOf(iType) + 1);
 			if (kWarriorType.Contains(iType))
 			{
 				foreach (var pair in CSVSoldireTech.Instance().m_kItems)
@@ -546,9 +546,8 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 				foreach (var pair in CSVSoldireTech.Instance().m_kItems)
 				{
 					CSVSoldireTech.Item kTech = pair.Value;
-					// Level is not checked here, so the last row of the type in enumeration order
-					// is used.
-					if (kTech.nType == iType )
+					// The level-1 row of the card's military type is used as the default.
+					if (kTech.nType == iType && kTech.nLevel == 1)
 					{
 						nTechCsvId = kTech.id;
 					}

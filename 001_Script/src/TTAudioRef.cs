@@ -12,6 +12,10 @@ public class TTAudioRef : MonoBehaviour
     
 	public TTAudioRef()
 	{
+	}
+
+	void Awake()
+	{
         // Adds an AudioSource only when none is assigned, so an inspector-set source is kept.
         if(!audioSource)
 		    audioSource = this.gameObject.AddComponent<AudioSource>();

@@ -41,7 +41,7 @@ public class TTAudioSystem:Singleton<TTAudioSystem>
 	/// </summary>
 	public ulong TTAudio_GetTotalTime()
 	{
-		if (audioSource_ != null)
+		if (audioSource_ != null && audioSource_.clip != null)
 		{
 			return (ulong)(audioSource_.clip.length * 1000);
 		}

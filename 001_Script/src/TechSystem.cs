@@ -34,8 +34,8 @@ public class TechSystem
         // the log is sent once per change rather than every call.
         if (m_nTechDirtyFlag != PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_Tech))
         {
-            // Only these three slots are passed to the log; nothing in the loop writes them, so
-            // the logged values stay at their initial zero.
+            // Only these three slots are passed to the log; the loop fills one per troop type
+            // with its current share of the full bonus, as a percent.
             int[] iAttackBonus = new int[3];
             for (int i = 0; i < 3; i++)
             {
@@ -78,6 +78,8 @@ public class TechSystem
                     fTotalZhili += techLevelItem.fZhiliBonus;
                     fTotalBingli += techLevelItem.fBingliBonus;
                 }
+
+                iAttackBonus[i] = (int)((fCurrentWuli + fCurrentZhili + fCurrentBingli) / (fTotalWuli + fTotalZhili + fTotalBingli) * 100);
             }
 
             OSSLog.Tech.UpgradePercent(iAttackBonus[0], iAttackBonus[1], iAttackBonus[2]);

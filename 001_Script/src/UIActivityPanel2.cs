@@ -60,9 +60,8 @@ public class UIActivityPanel2 : MonoBehaviour
     {
         // A new list rather than Clear, so a fresh selection starts for the new activity.
         m_nListSelectedIndex = new List<int>();
-        // m_kActivity is dereferenced here before the null test below, so that test cannot guard
-        // this call.
-        m_kListActivityData = m_kActivity.GetAccumulationActivityDataList(m_nActivityId);
+        // With no running activity the list is left empty, so RefreshUI stops before reading it.
+        m_kListActivityData = m_kActivity == null ? new List<ActivityData>() : m_kActivity.GetAccumulationActivityDataList(m_nActivityId);
         if (m_kActivity == null || m_kListActivityData.Count < 1)
         {
             return;

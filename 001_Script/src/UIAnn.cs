@@ -160,7 +160,7 @@ public class UIAnn : MonoBehaviour
         for (int i = 0; i < m_kListItem.Count; i++)
         {
             m_kListItem[i].SetSelect(m_kListItem[i].GetKey() == nKey);
-            if (m_kListItem[i].GetKey() == nKey)
+            if (i < m_kListContent.Count && m_kListItem[i].GetKey() == nKey)
             {
                 m_kLabel.text = m_kListItem[i].GetContent();
                 LineNumCount();

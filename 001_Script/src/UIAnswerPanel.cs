@@ -250,6 +250,7 @@ public class UIAnswerPanel : MonoBehaviour
         {
             if (kAnswerData != null)
             {
+                m_bSelectAnswer = false;
                 UpdateAnsterState(EAnswerState.AS_Ing);
                 UpdateCorrectAnswerCount(kAnswerData.m_nCorrectAnswerCount);
                 UpdateAnswerLeftCount(kAnswerData.m_nLeftAnswerCount);
@@ -454,7 +455,7 @@ public class UIAnswerPanel : MonoBehaviour
     /// </summary>
     void RefreshCountDown()
     {
-        if(m_eAnswerState == EAnswerState.AS_Ing)
+        if(m_eAnswerState == EAnswerState.AS_Ing && !m_bSelectAnswer)
         {
             if (m_nCountDown > 0)
             {
@@ -709,7 +710,12 @@ public class UIAnswerPanel : MonoBehaviour
     void OnAnswerButtonClicked(GameObject go)
     {
         // All answer buttons are locked right away, so only one choice can be sent per question.
-        // Update re-enables them unless the state is Waiting.
+        // Update keeps them locked until the next question arrives.
+        if (m_bSelectAnswer)
+        {
+            return;
+        }
+        m_bSelectAnswer = true;
         foreach (GameObject kButton in m_kButtonAnswer)
         {
             kButton.GetComponent<BoxCollider>().enabled = false;
@@ -808,7 +814,7 @@ public class UIAnswerPanel : MonoBehaviour
 
     void RefreshAnswerButton()
     {
-        if(m_eAnswerState == EAnswerState.AS_Waiting)
+        if(m_eAnswerState == EAnswerState.AS_Waiting || m_bSelectAnswer)
         {
             foreach (GameObject kButton in m_kButtonAnswer)
             {

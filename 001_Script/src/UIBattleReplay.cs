@@ -288,11 +288,19 @@ public class UIBattleReplay : MonoBehaviour
         m_kLabRedName.text = string.Empty;
         m_kLabBlueName.text = string.Empty;
 
-        // Only the lists are cleared; the child objects made earlier stay under the grids, and the
-        // loops in SetData and RefreshHead then build a fresh set.
+        // The child objects made earlier are destroyed with the lists, and the loops in SetData
+        // and RefreshHead then build a fresh set.
+        foreach (UIPortraitById kPortrait in m_kListRedWarriors)
+            NGUITools.Destroy(kPortrait.transform.parent.gameObject);
+        foreach (UIPortraitById kPortrait in m_kListBlueWarriors)
+            NGUITools.Destroy(kPortrait.transform.parent.gameObject);
         m_kListRedWarriors.Clear();
         m_kListBlueWarriors.Clear();
 
+        foreach (UISprite kItem in m_kListRedMorale)
+            NGUITools.Destroy(kItem.gameObject);
+        foreach (UISprite kItem in m_kListBlueMorale)
+            NGUITools.Destroy(kItem.gameObject);
         m_kListRedMorale.Clear();
         m_kListBlueMorale.Clear();
 

@@ -28,6 +28,14 @@ public static class NGUITools
         go.layer = parent.layer;
     }
 
+    // Takes a GameObject out of its parent at once, then destroys it.
+    public static void Destroy(Object obj)
+    {
+        GameObject go = obj as GameObject;
+        if (go != null) go.transform.parent = null;
+        Object.Destroy(obj);
+    }
+
     public static void SetLayer(GameObject go, int layer)
     {
         go.layer = layer;

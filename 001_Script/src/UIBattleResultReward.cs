@@ -62,8 +62,8 @@ public class UIBattleResultReward : MonoBehaviour
     }
 
 	/// <summary>
-	/// Grows the icon pool to the reward count and hides extra icons. It does not reactivate icons
-	/// that were hidden earlier.
+	/// Grows the icon pool to the reward count and hides extra icons. Icons that were hidden earlier
+	/// are shown again when they receive a reward.
 	/// </summary>
 	void SetReward()
 	{
@@ -87,6 +87,7 @@ public class UIBattleResultReward : MonoBehaviour
             }
             else
             {
+                m_kListIcon[i].gameObject.SetActive(true);
                 m_kListIcon[i].SetResData(m_kNormalReward[i]);
 				m_kListIcon[i].SetTip(1, ETipPosititon.ETC_Zero);
             }

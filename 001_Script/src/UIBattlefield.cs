@@ -503,6 +503,7 @@ public class UIBattlefield : MonoBehaviour {
         // target monitor instead of selecting it a second time.
         if(m_nSelectedWarrior == nIndex && m_bCanCastSkill == bCanCastSkill) {
             m_nSelectedWarrior = -1;
+            m_bCanCastSkill = false;
             m_kSkillCastBtnBG.spriteName = "button_1";
             m_kSkillCastBtnFx.SetActive(false);
             Game.Instance().GetBattlefield().m_kSkillTargetsUpdater.SetMornitorWarriorID(-1);

@@ -253,7 +253,8 @@ public class UIBudui : UIScriptBase
 
     public void Init()
     {
-        m_kPanelDetail.gameObject.SetActive(true);
+        if (m_kPanelDetail != null)
+            m_kPanelDetail.gameObject.SetActive(true);
         m_kObjDetail.gameObject.SetActive(true);
         m_kPanelSuiCong.gameObject.SetActive(false);
         m_kPanelWeapon.gameObject.SetActive(false);
@@ -404,6 +405,10 @@ public class UIBudui : UIScriptBase
              // The remembered slot may have been emptied since the last refresh, so the selection
              // moves forward to the next filled slot.
              m_nCurSelectIndex = GetNextIndex(1);
+             if (m_nCurSelectIndex < 0)
+             {
+                 return;
+             }
              m_nGuid = m_nGuidList[m_nCurSelectIndex];
          }
 

@@ -42,6 +42,7 @@ public class UIBuduiPlan : MonoBehaviour
         InitDefendPlan();
 
         m_kCloseChange.SetActive(false);
+        UIEventListener.Get(m_kCloseChange).onClick += OnCloseChange;
         for (int i = 0; i < m_kCloseCollider.Length; ++i)
         {
             UIEventListener.Get(m_kCloseCollider[i]).onClick += OnClose;
@@ -94,6 +95,7 @@ public class UIBuduiPlan : MonoBehaviour
         // The flag is stored in the system so plan items can tell, when clicked, that a click
         // means assigning a defence plan.
         SYSBuduiSystem.Instance().SetDefendPlanChangingFlag(bFlag);
+        m_kCloseChange.SetActive(bFlag);
 
         for (int i = 0; i < kDefendList.Count; ++i)
         {

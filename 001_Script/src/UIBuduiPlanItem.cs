@@ -96,14 +96,20 @@ public class UIBuduiPlanItem : MonoBehaviour
         {
             for (int i = 0; i < m_kListHead.Count; ++i)
             {
-                // Portraits are filled by slot position. Slots holding an invalid guid are skipped
-                // and are not cleared.
+                // Portraits are filled by slot position. Slots holding an invalid guid or no troop
+                // are cleared.
                 if (null == m_kData.troops || i >= m_kData.troops.Count)
-                    break;
+                {
+                    m_kListHead[i].SetGuid(SYSCardSystem.INVALID_GUID);
+                    continue;
+                }
 
                 int nCardGuid = m_kData.troops[i].commandercardguid;
                 if (nCardGuid == SYSCardSystem.INVALID_GUID)
+                {
+                    m_kListHead[i].SetGuid(nCardGuid);
                     continue;
+                }
                 ++n;
                 m_kListHead[i].SetGuid(nCardGuid);
             }

@@ -403,8 +403,8 @@ public class UIBuduiShengxing : MonoBehaviour
                 m_kMaterialPortrait.transform.parent = m_kAdvPanel.transform;
                 m_kMaterialPortrait.gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
                 m_kMaterialPortrait.gameObject.transform.localPosition = new Vector3(377f, -107f, -1f);
-                m_kMaterialPortrait.gameObject.SetActive(true);
             }
+            m_kMaterialPortrait.gameObject.SetActive(true);
             m_kMaterialPortrait.SetResData(kResCost);
             m_kMaterialPortrait.SetClickFunc(OnClickMeterial, 0);
             if (kIsNotEnough)
@@ -419,6 +419,16 @@ public class UIBuduiShengxing : MonoBehaviour
                 kIsNotEnough = Singleton<SYSCardSystem>.Instance().GetCardByCSVID(m_nMaterialId) == SYSCardSystem.INVALID_GUID;
             }
             m_kMaterialPortrait.SetGray(kIsNotEnough);
+        }
+        else
+        {
+            m_nMaterialId = (int)m_kBigCardItem.nMaterialID;
+            m_nAdvResAmt = 0;
+            kResCost = null;
+            if (m_kMaterialPortrait != null)
+            {
+                m_kMaterialPortrait.gameObject.SetActive(false);
+            }
         }
         if (m_kCardPortrait == null)
         {
@@ -775,6 +785,14 @@ public class UIBuduiShengxing : MonoBehaviour
             }
         }
         m_nBigCardCSVID = m_kCardList[m_nCurIndex];
+        m_nParentGuid = SYSCardSystem.INVALID_GUID;
+        m_nLimitCardSoul = 0;
+        m_nLimitJade = 0;
+        if (m_kCardPortrait != null)
+        {
+            m_kCardPortrait.gameObject.SetActive(false);
+        }
+        m_kAddCardBg.SetActive(true);
         InitUI();
     }
 }

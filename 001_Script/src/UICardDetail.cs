@@ -218,9 +218,10 @@ public class UICardDetail : MonoBehaviour
         List<ECardBonusType> ActiveBonus = SYSCardSystem.CardDetailAbilityBonusType;
         string strJob = string.Empty;
         CardAttrDetailInfo kCardAttrInfo = new CardAttrDetailInfo();
-        // A new list is assigned but m_nCurPage is not reset, so RefresAttrDetail may start past
-        // the end of a shorter list and show no rows.
+        // A new list is assigned and m_nCurPage goes back to the first page, so RefresAttrDetail
+        // always starts inside the new list.
         m_kListAttrInfo = new List<CardAttrDetailInfo>();
+        m_nCurPage = 0;
 
         if (m_nGuid == SYSCardSystem.INVALID_GUID)
         {

@@ -351,7 +351,11 @@ public class UICardJueXingTalent : MonoBehaviour
 	
 	void OnShowSkill(GameObject kGo)
 	{
-		// This relies on RefreshUI having found both table items. Otherwise they stay null.
+		// Nothing is shown unless RefreshUI found both table items.
+		if(null == m_kJueXingItem || null == m_kJueXingSkillItem)
+		{
+			return ;
+		}
 		m_kPanelTip.SetSkillData(m_kJueXingItem.nSkillIcon, "Common/Button/icon_border01_tex", m_kJueXingSkillItem.strName, m_kJueXingSkillItem.strDesc);
 	}
 	void OnClearTalent(GameObject kGo)

@@ -131,7 +131,7 @@ public class UICardOperation : MonoBehaviour
 	{
 		if(m_bOpened)
 		{
-			m_kAnchorLeftTab.ShowBtnTypeFormIndex((int)GetPreSelectedButtonType());
+			m_kAnchorLeftTab.ShowBtnTypeFormIndex(m_preSelectButtonType == EButtonType.EBT_AdvStar ? 0 : GetPreSelectedArrBtnIndex());
 		}
 	}
 

@@ -549,8 +549,10 @@ public class UICardSelect : MonoBehaviour
             
             // Marks every row whose value equals a preset guid. The row index is counted in
             // GetData order.
-            foreach (int nGuid in m_kUIDragPanel.GetData())
+            foreach (object row in m_kUIDragPanel.GetData())
             {
+                UICardData rowCard = row as UICardData;
+                int nGuid = rowCard != null ? rowCard.guid : (int)row;
                 if (nGuid == m_kSelectedList[i])
                 {
                     m_kUIDragPanel.SetSelected(selectedIndex, true);

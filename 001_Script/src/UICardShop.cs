@@ -363,7 +363,8 @@ public class UICardShop : UIScriptBase
                     case ELotteryBoardType.LBT_3:
                         {
                             m_kListCardShopItem[i].SetInitData(listLotteryType[i], ECardLotteryCountType.CLCT_Once);
-                            m_kListCardShopItem[i + 1].SetInitData(listLotteryType[i], ECardLotteryCountType.CLCT_Multiple);
+                            if (i + 1 < m_kListCardShopItem.Count)
+                                m_kListCardShopItem[i + 1].SetInitData(listLotteryType[i], ECardLotteryCountType.CLCT_Multiple);
                             int nNext = i + 1;
                             for (int j = nNext + 1; j < m_kListCardShopItem.Count; j++)
                             {
@@ -715,15 +716,16 @@ public class UICardShop : UIScriptBase
         if (kCardID.Count > m_kListRemoteCard.Count)
         {
             int nTotal = kCardID.Count - m_kListRemoteCard.Count;
+            int nStart = m_kListRemoteCard.Count;
             for (int i = 0; i < nTotal; i++)
             {
-                if (i < m_kListGodCardObj.Count)
+                if (nStart + i < m_kListGodCardObj.Count)
                 {
                     UIRemoteCard kCard = UICardFactory.GetUIRemoteCard();
-                    kCard.gameObject.transform.parent = m_kListGodCardObj[i].transform;
+                    kCard.gameObject.transform.parent = m_kListGodCardObj[nStart + i].transform;
                     Vector3 kVec = new Vector3(0.4f, 0.4f, 1.0f);
                     // Holders from index 4 onward use a slightly larger scale, 0.45 against 0.4.
-                    if (i >= 4)
+                    if (nStart + i >= 4)
                     {
                         kVec = new Vector3(0.45f, 0.45f, 1.0f);
                     }

@@ -185,9 +185,9 @@ public class UICardShopTreasureLottery : MonoBehaviour {
 	private void  RefreshUI()
 	{
 		m_kItem.gameObject.SetActive(false);
-		// Builds a fresh set of 14 cells each call and appends them to m_kListItem, so the list
-		// grows by 14 per refresh while only the first kItems.Count entries get data.
-		for(int i=0;i<m_kArrGridPos.Length;i++)
+		// Builds the 14 cells once and reuses them on later calls; only the first kItems.Count
+		// entries get data.
+		for(int i=m_kListItem.Count;i<m_kArrGridPos.Length;i++)
 		{
 			GameObject kNewObj = NGUITools.AddChild( m_kParent , m_kItem.gameObject );
 			if(kNewObj == null)

@@ -104,6 +104,8 @@ public class UICashGiftBagReminder : MonoBehaviour
 	{
 		if( ItemDataFromCSV == null )
 			ItemDataFromCSV = Singleton<SYSShopSystem>.Instance().GetFirstLoginCashGiftBagItem();
+		if( ItemDataFromCSV == null )
+			return;
 
 		// Textures may not have finished loading yet, so loading is retried every frame until all
 		// three report loaded.

@@ -113,14 +113,14 @@ public class UIChallenge : MonoBehaviour {
         m_nCountryType = (int)ECountryType.ECT_Wei;
         InitAnchorPanel();
 			
-        // Only the first open activity of type 16 is kept. A null activity ends Start early, which
-        // also skips the level-panel restore below.
+        // Only the first open activity of type 16 is kept. A null activity is skipped and the
+        // search goes on with the next entry.
         foreach (KeyValuePair<int, CSVActivity.Item> pair in CSVActivity.Instance().m_kItems)
         {
             CSVActivity.Item kItem = pair.Value;
             SYSAcivityBase kActivity = Singleton<SYSActivitySystem>.Instance().GetAcivity(kItem.id);
             if (kActivity == null)
-                return;
+                continue;
             if (kItem.nType == 16
                 && kActivity.IsOpen())
             {

@@ -181,13 +181,13 @@ public class UICharacterInfo : UIScriptBase
 
         if(m_nPlayerId == PlayerData.Instance().GetPlayerID())
             m_kAvatar = SYSPlayerAvatarIconSystem.Instance().GetSelfAvatarData();
-        else
+        else if (m_kPlayerInfo != null)
         {
             // A visitor's avatar is taken from the remote info and replaced with a default built
-            // from the first warrior card when invalid; this indexes m_kWarriorCards[0], so the
-            // list must not be empty.
+            // from the first warrior card when invalid and that card is present.
             m_kAvatar = m_kPlayerInfo.m_kAvatarInfo;	//许诺自己是否合法
-            if( !SYSPlayerAvatarIconSystem.Instance().ValidSelfAvatar(m_kAvatar) )	//如果不合法用主英雄的头像作为默认头像
+            if( !SYSPlayerAvatarIconSystem.Instance().ValidSelfAvatar(m_kAvatar) &&
+                m_kPlayerInfo.m_kWarriorCards.Count > 0 && null != m_kPlayerInfo.m_kWarriorCards[0] )	//如果不合法用主英雄的头像作为默认头像
             {
                 m_kAvatar = SYSPlayerAvatarIconSystem.Instance().GetDefultAvatar(m_kPlayerInfo.m_kWarriorCards[0].GetCsvId(), 2);
             }
@@ -551,13 +551,13 @@ public class UICharacterInfo : UIScriptBase
         switch(nType)
         {
             case 0:
-            if (nIndex < m_kPlayerInfo.m_kWarriorCards.Count)
+            if (nIndex < m_kPlayerInfo.m_kWarriorCards.Count && m_kPlayerInfo.m_kWarriorCards[nIndex] != null)
             {
                 nCardId = m_kPlayerInfo.m_kWarriorCards[nIndex].GetCsvId();
             }
             break;
             case 1:
-            if (nIndex < m_kPlayerInfo.m_kMercenaryCards.Count)
+            if (nIndex < m_kPlayerInfo.m_kMercenaryCards.Count && m_kPlayerInfo.m_kMercenaryCards[nIndex] != null)
             {
                 nCardId = m_kPlayerInfo.m_kMercenaryCards[nIndex].GetCsvId();
             }

@@ -482,7 +482,7 @@ public class UIChat : MonoBehaviour
                 item.iType = 1;
                 MemoryStream strm = new MemoryStream();
                 NetReciever.m_kSerializer.Serialize(strm, m_kOneCard);
-                item.item = strm.GetBuffer();
+                item.item = strm.ToArray();
                 kItems.Add(item);
             }
             else if (m_kOneWeapon != null)
@@ -490,7 +490,7 @@ public class UIChat : MonoBehaviour
                 item.iType = 2;
                 MemoryStream strm = new MemoryStream();
                 NetReciever.m_kSerializer.Serialize(strm, m_kOneWeapon);
-                item.item = strm.GetBuffer();
+                item.item = strm.ToArray();
                 kItems.Add(item);
             }
              

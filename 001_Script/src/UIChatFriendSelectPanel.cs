@@ -90,9 +90,9 @@ public class UIChatFriendSelectPanel : MonoBehaviour
             return;
         }
 
-        // Indexes both kList and the friend list up to Max_Friend_Count, so both must hold at
-        // least that many entries.
-        for (int i = 0; i < Max_Friend_Count; ++i)
+        // Indexes both kList and the friend list up to Max_Friend_Count or the friend list's
+        // current count, whichever is smaller.
+        for (int i = 0; i < Max_Friend_Count && i < kFriendAesst.kFriendAesst.Count; ++i)
         {
             kList[i].SetData(kFriendAesst.kFriendAesst[i]);
             kList[i].gameObject.SetActive(true);

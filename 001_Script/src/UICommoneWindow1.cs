@@ -30,6 +30,11 @@ public class UICommoneWindow1 : MonoBehaviour
 	
 	int m_nSelectId = 0;
 	
+	bool m_bLayoutDefaultsSaved = false;
+	bool m_bCloseBgDefaultActive = true;
+	Vector3 m_vParentBigDefaultPos = Vector3.zero;
+	Vector3 m_vTitleDefaultPos = Vector3.zero;
+	
 	public delegate void OnClickButton(int nSelectID);
 	public delegate void OnCloseWindow();
     public event OnClickButton m_eventOnConfirm;
@@ -100,6 +105,16 @@ public class UICommoneWindow1 : MonoBehaviour
 		Vector3 vPosCloseBtn = Vector3.zero;
 		Vector3 vPosGrid = Vector3.zero;
 		int nIndex = 0;
+		if (!m_bLayoutDefaultsSaved)
+		{
+			m_bCloseBgDefaultActive = m_kTexCloseBg.gameObject.activeSelf;
+			m_vParentBigDefaultPos = m_kObjParentBig.transform.localPosition;
+			m_vTitleDefaultPos = m_kLabTitle.transform.localPosition;
+			m_bLayoutDefaultsSaved = true;
+		}
+		m_kTexCloseBg.gameObject.SetActive(m_bCloseBgDefaultActive);
+		m_kObjParentBig.transform.localPosition = m_vParentBigDefaultPos;
+		m_kLabTitle.transform.localPosition = m_vTitleDefaultPos;
 		switch(m_eType)
 		{
 		case ECommonWindowSize.EWS_Big_One:

@@ -42,8 +42,8 @@ public class UIConfigForSDK : MonoBehaviour
     {
         InitSDKButton();
         // Both are hidden first, so any check below that fails leaves them hidden.
-        m_kBtnGoogleLogin.SetActive(false);
-        m_kBtnGoogleAchievement.SetActive(false);
+        if (m_kBtnGoogleLogin != null) m_kBtnGoogleLogin.SetActive(false);
+        if (m_kBtnGoogleAchievement != null) m_kBtnGoogleAchievement.SetActive(false);
         if (m_kBtnGoogleLogin != null)
         {
             UIEventListener.Get(m_kBtnGoogleLogin).onClick = OnGoogleLogin;

@@ -89,7 +89,10 @@ public class UICupCountryBattleFinish : MonoBehaviour
 		
         sanguoprotocol.CCBattleData battleData = SYSCupCountrySystem.Instance().GetBattleData();
 		if(null==battleData)
+		{
+			showAllFlag = true;
 			return;
+		}
 		
 		LogicDllInterface.CC_GetTroopBattleResult(m_myInfo.playerID,ref m_killEnemyNum,ref m_breakChengFangNum,ref m_getZhangongNum,battleData.damageThreshold,battleData.damageReduceRate,battleData.tagedCityAddRate);
 		

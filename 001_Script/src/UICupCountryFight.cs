@@ -210,7 +210,7 @@ public class UICupCountryFight : MonoBehaviour
 
     /// <summary>
     /// Rebuilds the teammate list from the dictionary, skipping the local player. When no teammates
-    /// remain, SetData is not called and the list keeps its previous contents.
+    /// remain, the list is set to an empty list.
     /// </summary>
     void RefreshData()
     {
@@ -227,10 +227,7 @@ public class UICupCountryFight : MonoBehaviour
             itemData.teammate = myTeammate;
             myTeammateList.Add(itemData);
         }
-        if ( myTeammateList.Count > 0 )
-        {
-            m_kTeammateInfoList.SetData(myTeammateList, false);
-        }
+        m_kTeammateInfoList.SetData(myTeammateList, false);
     }
 
 	//相差秒数

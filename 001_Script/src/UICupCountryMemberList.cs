@@ -233,6 +233,11 @@ public class UICupCountryMemberList : MonoBehaviour {
             }
         }
 
+        if (m_nCityId != m_kTeamInfo.tarCity)
+        {
+            m_bReqBuffFlag = false;
+            m_nBuffParam = 0;
+        }
         m_nCityId = m_kTeamInfo.tarCity;
         // 请求buff
         if (m_bReqBuffFlag == false)

@@ -57,6 +57,7 @@ public class UICupCountryMyInfo : MonoBehaviour
     public GameObject m_kBtnCreateQiXie = null;
     private List<int[]> m_createQiXieNeedRes = null;
     private CSVCupCountryQixie.Item m_qiXieItem = null;
+    private CSVCupCountryQixie.Item m_confirmQiXieItem = null;
     /// <summary>
     /// -1 means every engine is already owned; set by refreshBuildQixiePanle.
     /// </summary>
@@ -323,6 +324,7 @@ public class UICupCountryMyInfo : MonoBehaviour
                 strShow += ConstString.UI_CupCountry_Notice32;
                 break;
         }
+        m_confirmQiXieItem = m_qiXieItem;
         GameObject go1 = Singleton<UIManager>.Instance().ShowConfirmAskUI(strShow);
         go1.GetComponent<UIMessageBoxConfirm>().m_eventOnConfirm += _reqCreateQiXie;
         go1.GetComponent<UIMessageBoxConfirm>().m_eventOnCancel += OnCloseAskUI;
@@ -332,7 +334,7 @@ public class UICupCountryMyInfo : MonoBehaviour
     {
         // The table row id is cast straight to the engine type, so table ids must match the enum
         // values.
-        eCCQixieType mType = (eCCQixieType)m_qiXieItem.id;
+        eCCQixieType mType = (eCCQixieType)m_confirmQiXieItem.id;
         Singleton<SYSCupCountrySystem>.Instance().ReqCreateQiXie(mType);
     }
 

@@ -30,6 +30,13 @@ public class UICupCountryNotice : MonoBehaviour {
         UIEventListener.Get(m_kBtnConfirm).onClick += OnMark;
         UIEventListener.Get(m_kBtnClose).onClick += OnClose;
 
+        m_kItemList.Add(m_kItem);
+        for (int i = 1; i < Max_Item_Count; i++)
+        {
+            GameObject kObj = NGUITools.AddChild(m_kGrid.gameObject, m_kItem.gameObject);
+            m_kItemList.Add(kObj.GetComponent<UICupCountryNoticeItem>());
+        }
+
         MessageHelper.AddListener<CCGuildFlags>(MessageName.MN_CC_ShowCityFlag, RefreshUI);
         SCGuildMemberInfo guildinfo = Singleton<SYSGuild>.Instance().GetMemberInfo();
         if (guildinfo == null || guildinfo.member_self == null)

@@ -278,14 +278,11 @@ public class UICupCountryReady : MonoBehaviour
 
     /// <summary>
     /// Runs the setup steps in order; each failure logs and returns before init is set, leaving the
-    /// screen static. The dictionaries are replaced with the config tables' own instances, so the
-    /// Clear calls empty the previous references, not the new ones.
+    /// screen static. The dictionaries are replaced with the config tables' own instances, never
+    /// emptied, since they may already be those instances.
     /// </summary>
     public void Init()
     {
-        m_CsvFactionDict.Clear();
-        m_CsvCityDict.Clear();
-
         m_CsvFactionDict = CSVCupCountryFaction.Instance().m_kItems;
         m_CsvCityDict = CSVCupCountryCitys.Instance().m_kItems;
         m_mySeasonID = SYSCupCountrySystem.Instance().getSeasonID();

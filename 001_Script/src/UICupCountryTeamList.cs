@@ -249,8 +249,11 @@ public class UICupCountryTeamList : MonoBehaviour
         // This only happens when MN_CC_RefreshTeamlist arrives or another refresh runs.
         m_kLabRefresh.gameObject.SetActive(false);
 
-    	// m_nCurPage is not clamped to m_nMaxPage. If the list shrinks, the current page can be
-    	// past the end, and then every row is hidden.
+    	// m_nCurPage is clamped to m_nMaxPage, so if the list shrinks the last page is shown.
+    	if(m_nCurPage > m_nMaxPage)
+    	{
+    		m_nCurPage = m_nMaxPage;
+    	}
     	int nTeamIndex = (m_nCurPage - 1) * Max_ItemCount_EachPage;
     	for(int i = 0; i<m_kTeamItemList.Count; i++)
     	{

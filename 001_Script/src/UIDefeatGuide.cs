@@ -132,9 +132,11 @@ public class UIDefeatGuide : UIScriptBase
 
     void clearItem()
     {
-        for (int i = 0; i < m_kGrid.transform.childCount; i++)
+        for (int i = m_kGrid.transform.childCount - 1; i >= 0; i--)
         {
-            Object.Destroy(m_kGrid.transform.GetChild(i).gameObject);
+            Transform kChild = m_kGrid.transform.GetChild(i);
+            kChild.parent = null;
+            Object.Destroy(kChild.gameObject);
         }
     }
 

@@ -275,7 +275,7 @@ public class UIEquipmentUpgrade : MonoBehaviour
 	//更新树节点
 	void SetTreeData(List<CSVEquipmentLevelInfo.Item> kList)
 	{
-		if (null == kList)
+		if (null == kList || kList.Count < 1)
 			return;
 
 		int nPosType = kList[0].nPosType;

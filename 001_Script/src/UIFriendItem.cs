@@ -187,6 +187,7 @@ public class UIFriendItem : UIDragBaseItem
                     this.m_kLabPlayerID.transform.localPosition = new Vector3(-15f, 25f, -9f);
                     this.m_kLabZhanli.transform.localPosition = new Vector3(-225f, -5f, -9f);
                     this.m_kLabGuildNameStatic.transform.localPosition = new Vector3(-15f, 5f, -9f);
+                    this.m_kLabGuildNameStatic.gameObject.SetActive(true);
                     this.m_kLabGuildName.transform.localPosition = new Vector3(-15f, -27f, -9f);
 
                     // 最后登陆时间
@@ -270,8 +271,8 @@ public class UIFriendItem : UIDragBaseItem
                     this.m_kLabPlayerID.text = string.Empty;
                     this.m_kLabZhanli.transform.localPosition = new Vector3(-65f, -5f, -9f);
                     this.m_kLabGuildName.text = string.Empty;
-                    // The hidden ID label is not turned back on by the all-friend layout, so a
-                    // reused row keeps it hidden.
+                    // The ID label is hidden here; the all-friend layout turns it back on when
+                    // the row is reused.
                     this.m_kLabGuildNameStatic.gameObject.SetActive(false);
 
                     //心法

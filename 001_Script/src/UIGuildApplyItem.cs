@@ -8,6 +8,7 @@ public class UIGuildApplyItem : MonoBehaviour
     public GameObject m_kButton;            // 通过按钮
     public uint m_nPlayerID;                // 玩家ID
     private bool nApplyFlag = false;        // 用来判断是否为已批准状态
+    private string m_strButtonText;         // 通过按钮原来的文字
     private UIPlayerAvatarIcon m_kHeadIcon;      // 头像
     private Vector3 vPos = new Vector3(-197,0,-3);
 
@@ -22,6 +23,11 @@ public class UIGuildApplyItem : MonoBehaviour
     /// </summary>
     public void SetParam(sanguoprotocol.GuildApplicantInfo kInfo)
     {
+        if (nApplyFlag)
+        {
+            nApplyFlag = false;
+            m_kButton.GetComponentInChildren<UILabel>().text = m_strButtonText;
+        }
         m_LabName.text = kInfo.name;
         m_LabContrible.text = ConstString.UI_Guild_TotalContribute + ": "+ kInfo.total_contribution.ToString();
         CSVZhanliLevel.Item kItem = CSVZhanliLevel.Instance().GetItem((int)kInfo.level);
@@ -66,6 +72,7 @@ public class UIGuildApplyItem : MonoBehaviour
         if (!nApplyFlag)
         {
             nApplyFlag = true;
+            m_strButtonText = m_kButton.GetComponentInChildren<UILabel>().text;
             m_kButton.GetComponentInChildren<UILabel>().text = ConstString.UI_Guild_Apply_Passed;
             Singleton<SYSGuild>.Instance().OnRatifyPlayer(m_nPlayerID);
         }

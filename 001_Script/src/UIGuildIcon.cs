@@ -8,8 +8,8 @@ public class UIGuildIcon : MonoBehaviour {
 
   
     /// <summary>
-    /// A zero for either icon or border loads the style-1 defaults first, but the lines after
-    /// always apply the values passed in as well.
+    /// A zero for either icon or border loads the style-1 defaults instead of
+    /// the values passed in.
     /// </summary>
     public void SetData(uint nIconType, uint nBroderType,bool bShowOutline = true)
     {
@@ -19,8 +19,11 @@ public class UIGuildIcon : MonoBehaviour {
             m_kTexBroder.color = Singleton<SYSGuild>.Instance().GetGuildIconBgColor(1);
             RenderUtility.LoadUITexture(m_kTexIcon, Singleton<SYSGuild>.Instance().GetGuildIconTexture(1), RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED, "Common/Bg/Transparent");
         }
-		m_kTexBroder.color = Singleton<SYSGuild>.Instance().GetGuildIconBgColor(nBroderType);
-        RenderUtility.LoadUITexture(m_kTexIcon, Singleton<SYSGuild>.Instance().GetGuildIconTexture(nIconType), RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED, "Common/Bg/Transparent");
+        else
+        {
+		    m_kTexBroder.color = Singleton<SYSGuild>.Instance().GetGuildIconBgColor(nBroderType);
+            RenderUtility.LoadUITexture(m_kTexIcon, Singleton<SYSGuild>.Instance().GetGuildIconTexture(nIconType), RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED, "Common/Bg/Transparent");
+        }
         gameObject.SetActive(true);
     }
 }

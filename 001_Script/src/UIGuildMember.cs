@@ -162,9 +162,10 @@ public class UIGuildMember : MonoBehaviour
                     SetUIByPower((int)kGuildMemberResp.members[i].title);
             }
         }
-        // The template may have been filled and shown as row 0, so it is hidden again after
-        // filling.
-        m_kItem.SetActive(false);
+        // Under the grid the template is filled and shown as a member row, so it is hidden again
+        // only when it lies outside the grid.
+        if (m_kItem.transform.parent != m_kGrid.transform)
+            m_kItem.SetActive(false);
         m_kGrid.GetComponent<UIGrid>().repositionNow = true;
 		
 		//reset

@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Runs in the editor too, so any label that does not show the "(Load)" suffix was never refreshed
-/// by the translation load. Every Start appends the suffix again.
+/// by the translation load. Start appends the suffix only to labels that do not already show it.
 /// </summary>
 [ExecuteInEditMode]
 public class UIInternationalCheck : MonoBehaviour {
@@ -11,7 +11,8 @@ public class UIInternationalCheck : MonoBehaviour {
 	void Start () {
         UILabel[] labels = this.gameObject.GetComponentsInChildren<UILabel>(true);
         foreach(var item in labels){
-            item.text += "(Load)";
+            if (item.text == null || !item.text.EndsWith("(Load)"))
+                item.text += "(Load)";
         }
 	}	
 }

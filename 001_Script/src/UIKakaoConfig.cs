@@ -39,7 +39,7 @@ public class UIKakaoConfig : MonoBehaviour {
     void Start()
     {
         m_kUserInfo = SYSFriendSystemKK.Instance().m_friendsAsset_KK.userInfo;
-        // If user info is missing, Start returns early but Update still reads it.
+        // If user info is missing, Start returns early and Update skips the sync.
         if (m_kUserInfo == null)
         {
             Debug.LogError("m_kUserInfo is null");
@@ -85,6 +85,10 @@ public class UIKakaoConfig : MonoBehaviour {
     void Update()
     {
         // Each frame, sync the button with the latest user info; a block always forces it off.
+        if (m_kUserInfo == null)
+        {
+            return;
+        }
         if(!m_kUserInfo.message_blocked)
         {
             if(m_kPresent.isEnabled!=m_kUserInfo.can_be_sent)

@@ -64,15 +64,15 @@ public class UIKakaoFlaunt : MonoBehaviour {
             i = m_kFlaunts.Count;
             for(;i<rGameKK.Count;++i)
             {
+                Friend_KK rSdkKK = SYSFriendSystemKK.Instance().GetFriendAccountByAid(rGameKK[i].accountID);
+                // A friend with no matching account gets no row and skips the yield
+                // for that index.
+                if (rSdkKK == null)
+                    continue;
                 GameObject go = NGUITools.AddChild(m_kGrid, m_kItem.gameObject);
                 // Rows are placed by hand, i times the cell height down, rather than by the grid.
                 go.transform.localPosition = new Vector3(0, -m_kGrid.GetComponent<UIGrid>().cellHeight * i, 0);
                 UIKakaoFlauntItem item = go.GetComponent<UIKakaoFlauntItem>();
-                Friend_KK rSdkKK = SYSFriendSystemKK.Instance().GetFriendAccountByAid(rGameKK[i].accountID);
-                // A friend with no matching account leaves an empty row behind and skips the yield
-                // for that index.
-                if (rSdkKK == null)
-                    continue;
                 item.Fill(rSdkKK.user_id, rSdkKK.profile_image_url, rSdkKK.nickname, rGameKK[i].maxZhanli);
                 m_kFlaunts.Add(item);
                 UIEventListener.Get(item.m_kButton.gameObject).onClick += OnFlauntClick;
@@ -137,7 +137,13 @@ public class UIKakaoFlaunt : MonoBehaviour {
 
     void OnConfirm(GameObject go)
     {
-        // Sends the card given to Fill; if Fill never ran, the key, message and picture are unset.
+        // Sends the card given to Fill; if Fill never ran, nothing is sent.
+        if (m_kKey == null)
+        {
+            m_kClickItem = null;
+            m_kPanelConfirm.SetActive(false);
+            return;
+        }
         SdkInterface.Instance().CallSdkMethod(SdkExtensionMethod.KlKakaoSendMessage,
             new object[] { m_kClickItem.GetAccount(), string.Empty, m_kTempID, m_kPicture, m_kKey, m_kMessage });
         // Starts the shared show-off cooldown that every row button reads.

@@ -24,9 +24,8 @@ public class UIKoreanAgreement : MonoBehaviour
 
     void Update()
     {
-        // Ticking either checkbox is enough to dismiss the gate; the shown code never requires
-        // both.
-        if (m_kBtnLeft.isChecked || m_kBtnRight.isChecked)
+        // Both checkboxes must be ticked to dismiss the gate.
+        if (m_kBtnLeft.isChecked && m_kBtnRight.isChecked)
         {
             string strVersion = Singleton<SdkInterface>.Instance().Version;
             // Storing the current SDK version records that this version's terms were accepted.

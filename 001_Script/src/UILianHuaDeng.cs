@@ -30,9 +30,9 @@ public class UILianHuaDeng : MonoBehaviour
 
 		for (int i = 0; i < list.Count; i++)
 		{
-			// Each lantern on a path gets its own start index, 0 to 6, since Random.Range excludes
-			// max; nCount above 7 would never finish picking.
-			List<int> getls = RandomKDiffer(0, 7, list[i].nCount);
+			// Each lantern on a path gets its own start index, 0 to 7, since Random.Range excludes
+			// max; nCount above 8 would never finish picking.
+			List<int> getls = RandomKDiffer(0, 8, list[i].nCount);
 			for (int j = 0; j < list[i].nCount; j++)
 			{
 				// The template prefab may be left inactive in the scene, so each copy is activated

@@ -335,7 +335,10 @@ public class UIMail : MonoBehaviour
             {
                 nCardNum += m_kDetailData.attachments[i].iCount;
                 int id = m_kDetailData.attachments[i].iParam[0];
-                dicCard.Add(id, m_kDetailData.attachments[i].iCount);
+                if (dicCard.ContainsKey(id))
+                    dicCard[id] += m_kDetailData.attachments[i].iCount;
+                else
+                    dicCard.Add(id, m_kDetailData.attachments[i].iCount);
             }
             else if (m_kDetailData.attachments[i].iType == (int)ERewardType.RT_Weapon)
             {

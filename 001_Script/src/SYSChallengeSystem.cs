@@ -353,6 +353,8 @@ public class SYSChallengeSystem : Singleton<SYSChallengeSystem>
 		{
 			// Show Event UI ,
 			GameObject kUI = Singleton<UIManager>.Instance().ShowRepeatResult();
+			if(kUI == null)
+				return;
 			
 			UIRepeatResult RepeatUI = kUI.GetComponent<UIRepeatResult>();
 			if(RepeatUI == null)

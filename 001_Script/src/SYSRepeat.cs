@@ -162,6 +162,8 @@ public class SYSRepeat : Singleton<SYSRepeat>
         // The result window is shown before the component check, so a missing UIRepeatResult
         // leaves the window open with no data.
         GameObject kObj = Singleton<UIManager>.Instance().ShowRepeatResult();
+        if (kObj == null)
+            return;
         UIRepeatResult kResultComp = kObj.GetComponent<UIRepeatResult>();
         if (kResultComp == null)
             return;

@@ -1294,6 +1294,10 @@ public class UIManager : Singleton<UIManager>
     public void ShowEquipmentRepeatResult(List<RepeatResultData> data)
     {
         GameObject kObj = UIManager.Instance().ShowRepeatResult();
+        if (kObj == null)
+        {
+            return;
+        }
         UIRepeatResult kUI = kObj.GetComponent<UIRepeatResult>();
         if (kUI == null)
         {

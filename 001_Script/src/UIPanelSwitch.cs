@@ -52,7 +52,7 @@ public class UIPanelSwitch : MonoBehaviour
     /// </summary>
     public void SetCollider(bool bEnable)
     {
-        if (collider != null)
+        if (colliders != null)
         {
             foreach(var col in colliders)
             {

@@ -21,14 +21,15 @@ public class UIPersonalBet : MonoBehaviour {
 
     void Awake()
     {
-        // The current version is read here, so Update redraws only after the data changes. The
-        // slots stay hidden until then.
+        // The current version is read here and the panel is drawn once, so Update redraws only
+        // after the data changes.
         m_nVersion = GetDataVersion();
         m_bGuess = Singleton<SYSTeamBattleSystem>.Instance().IsGuessMode();
         foreach (UIBetItem item in m_kItems)
         {
             item.gameObject.SetActive(false);
         }
+        Refresh();
     }
 
     void Update()

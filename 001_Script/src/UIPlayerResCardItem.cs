@@ -67,7 +67,8 @@ public class UIPlayerResCardItem : UIDragBaseItem
     {
         var go = Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_BOSS_CHALLENGE);
         var challenge = go.GetComponent<UIChallenge>();
-        // This uses whatever m_nCardID currently holds. RefreshData does not set it.
+        // The card id is looked up from the material id of this entry.
+        TryGetCardIdByMaterialId(m_iItemCsvID, out m_nCardID);
         challenge.ShowLevelPanel(m_nCardID);
         challenge.SetUICloseStyle(true);
     }

@@ -87,6 +87,7 @@ public class UIPortrait : MonoBehaviour
 			m_kPortrait.material = RenderUtility.CreateMaterial(RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED);
 			RenderUtility.LoadUITexture( m_kPortrait, iconPortrait, RenderUtility.MATERIALTYPE.MT_UNLIT_TRANSPARENT_COLORED,
                 "UITexture/card_list/who");
+			m_kPortrait.gameObject.SetActive(true);
 		}else
 		{
 			Debug.LogError("Can not find card id: "+nCardId);

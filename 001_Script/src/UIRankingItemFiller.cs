@@ -40,6 +40,7 @@ public class UIRankingItemFiller : UIDragBaseItem
         else
         {
             m_kLabRank.gameObject.SetActive(true);
+            m_kLabRank.text = nRank.ToString();
             m_kTexRank.gameObject.SetActive(false);
         }
         // The self-highlight object is optional in the prefab.

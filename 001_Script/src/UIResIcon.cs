@@ -119,10 +119,10 @@ public class UIResIcon : MonoBehaviour
             
         }
 
-        // kParam is read here with no null check. The checks above protect only the name and
-        // description lookups.
-        int nParam1 = m_kData.kParam.Count > 0 ? m_kData.kParam[0] :0;
-        int nParam2 = m_kData.kParam.Count > 1 ? m_kData.kParam[1] : 0;
+        // kParam is null-checked here as in the name and description lookups above; missing
+        // params default to 0.
+        int nParam1 = m_kData.kParam != null && m_kData.kParam.Count > 0 ? m_kData.kParam[0] :0;
+        int nParam2 = m_kData.kParam != null && m_kData.kParam.Count > 1 ? m_kData.kParam[1] : 0;
         // The second argument picks the texture: 10 gives the border and 0 gives the icon.
         m_kData.resIconData.strBorder = SYSInfoSystem.Instance().GetResourceTextureName(m_kData.eType, 10, nParam1, nParam2);
         m_kData.resIconData.strIcon = SYSInfoSystem.Instance().GetResourceTextureName(m_kData.eType, 0, nParam1, nParam2);
@@ -322,7 +322,7 @@ public class UIResIcon : MonoBehaviour
             {
                 // A rune with id 0 keeps the transforms from the last use. Its count reset still
                 // runs after the switch.
-                if (m_kData.kParam[0] == 0)
+                if (m_kData.kParam == null || m_kData.kParam.Count == 0 || m_kData.kParam[0] == 0)
                 {
                     break;
                 }
@@ -683,7 +683,7 @@ public class UIResIcon : MonoBehaviour
 			return;
 		}
 
-		int nParam = m_kData.kParam.Count > 0 ? m_kData.kParam[0] : 0;
+		int nParam = m_kData.kParam != null && m_kData.kParam.Count > 0 ? m_kData.kParam[0] : 0;
 		if (m_kData.eType == ERewardType.RG_PSKILL_EXP && nParam < 1000)
 		{
 			CSVMagicWeaponPassiveSkillClient.Item item = CSVMagicWeaponPassiveSkillClient.Instance().GetItem(nParam);

@@ -131,9 +131,9 @@ public class UIResProduce : MonoBehaviour
         int iPlunderResTalent = 0;
 
         SCGuildBaseInfo kGuild = Singleton<SYSGuild>.Instance().OnGetGuildBaseInfo();
-        // Unlike refreshUI, this does not check kGuild or guild_info for null before reading the
+        // Like refreshUI, this checks kGuild and guild_info for null before reading the
         // id.
-        if (kGuild.guild_info.id == 0)
+        if (kGuild == null || kGuild.guild_info == null || kGuild.guild_info.id == 0)
         {
             iResTalent = 0;
             iPlunderResTalent = 0;

@@ -95,6 +95,7 @@ public class UIResProduceTaskeDetail : MonoBehaviour
     public void SetData(ResTask data)
     {
         m_kTaskData = data;
+        bFinishTaskFlag = false;
         // The previous pick is cleared so that a new task does not inherit heroes chosen for
         // another task.
         m_kListCard.Clear();

@@ -61,6 +61,7 @@ public class UIRuneEnchant : MonoBehaviour
         {
             m_nGuid = guid;
             m_kRune = kMode;
+            m_nPreAttrsCount = -1;
         }
         m_nCost = Singleton<SYSRuneSystem>.Instance().GetEnchantCost(m_kRune.Quality);
 

@@ -280,9 +280,8 @@ public class UIRuneOperation : MonoBehaviour
             item1.iType = (int)EItemBehavior.EIB_Attr;
             MemoryStream stream = new MemoryStream();
             NetReciever.m_kSerializer.Serialize(stream, itemInfo);
-            // GetBuffer returns the whole internal buffer, which can be longer than the written
-            // data.
-            item1.item = stream.GetBuffer();
+            // ToArray copies only the written data, not the whole internal buffer.
+            item1.item = stream.ToArray();
             item.Add(item1);
         }
         // Blue-coloured rune label using NGUI colour markup; [-] ends the colour.

@@ -77,6 +77,10 @@ public class UIRuneSuits : MonoBehaviour
             {
                 m_kObjAddTips[index].SetActive(Singleton<SYSRuneSystem>.Instance().IsShowAddTip(index + 1));
             }
+            else
+            {
+                m_kObjAddTips[index].SetActive(false);
+            }
         }
         // The effect shows only when all six positions are filled.
         m_kFx.SetActive(m_kSuitsData.Count == Max_Pos_Count);

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Enhancement panel. m_nPreLevel is the rune level last shown; it is -1 until the first SetRune.
+/// Enhancement panel. m_nPreLevel is the rune level last shown; it is -1 until the first SetRune of a rune.
 /// </summary>
 public class UIRuneUpgrade : MonoBehaviour
 {
@@ -78,6 +78,7 @@ public class UIRuneUpgrade : MonoBehaviour
         {
             m_nGuid = guid;
             m_kRune = pRune;
+            m_nPreLevel = -1;
         }
 
         // 实现成功之后的数据更新

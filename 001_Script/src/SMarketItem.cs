@@ -62,10 +62,11 @@ public enum EPanelType
 /// Time of the last press release. OnBuyGoods ignores confirms that arrive in the same whole
 /// second.
 /// </summary>
-float m_PressDate = Time.time;
+float m_PressDate;
 
 public void Awake()
 {
+    m_PressDate = Time.time;
     m_kTips.SetActive(false);
     UIEventListener.Get(gameObject).onClick += OnItemClick;
     UIEventListener.Get(gameObject).onLongPress += OnItemLongPress;

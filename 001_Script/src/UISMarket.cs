@@ -37,7 +37,7 @@ public class UISMarket : UIScriptBase
 
     float m_kTipHOffset = 400;
     float m_kTipVOffset = 30;
-    float m_PressDate = Time.time;
+    float m_PressDate;
 
     /// <summary>
     /// Handlers are registered once here. Re-registering them would make a single click fire each
@@ -45,6 +45,7 @@ public class UISMarket : UIScriptBase
     /// </summary>
     void Awake()
     {
+        m_PressDate = Time.time;
         UIEventListener.Get(m_kOpenGoodsAll).onClick += OnOpenGoodsList;
         UIEventListener.Get(m_kRefreshBtn).onClick += OnRefresh;
         UIEventListener.Get(m_kRefreshBtn2).onClick += OnRefresh;
@@ -339,9 +340,8 @@ public class UISMarket : UIScriptBase
             data.panelType = m_panelType;
             data.iPos = i;
             data.iCsvID = itemID;
-            // Reads the bought count by list index. In the goods-list view the index may go past
-            // market.items.
-            data.iBuyCount = m_kData.market.items[i].iBuyCount;
+            // Reads the bought count by list index. An index past the market's slots reads as 0.
+            data.iBuyCount = i < m_kData.market.iItemCount ? m_kData.market.items[i].iBuyCount : 0;
             data.fDiscount = m_kData.market.iDiscount;
             data.iMarketID = m_nParam1;
             data.nParam2 = m_nParam2;

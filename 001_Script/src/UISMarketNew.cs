@@ -45,7 +45,7 @@ public class UISMarketNew : UIScriptBase
 
     int m_nCardFlag = Singleton<SYSCardSystem>.Instance().GetDirtyFlag();
 
-    private float m_fRecordTime = Time.time;
+    private float m_fRecordTime = 0f;
 
     private float m_fCDTime = 5f;
 
@@ -67,6 +67,7 @@ public class UISMarketNew : UIScriptBase
         UIEventListener.Get(m_kObjLeftArrow).onClick = OnPageLeft;
         UIEventListener.Get(m_kObjRightArrow).onClick = OnPageRight;
         m_fPanelItemWidth = m_kGridPanel.cellWidth;
+        m_fRecordTime = Time.time;
     }
 
     void OnDestroy()

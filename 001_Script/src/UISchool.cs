@@ -382,6 +382,10 @@ public class UISchool : UIScriptBase {
 
     void OnInfo(GameObject kGo)
     {
+        if (m_kItemUpgrade == null)
+        {
+            return;
+        }
         GameObject kTip = Singleton<UIManager>.Instance().ShowTip();
         if (kTip == null)
         {

@@ -134,8 +134,13 @@ public class UIShareHide : MonoBehaviour
             return;
         }
 
+        for (int h = 0; h < m_kHeadList.Count; h++)
+        {
+            m_kHeadList[h].gameObject.SetActive(false);
+        }
+
         // Slot index k maps straight to portrait k, so empty or unknown commanders leave gaps;
-        // portraits shown earlier are not hidden again.
+        // portraits shown earlier are hidden first.
         for (int k = 0; k < data.troops.Count; k++)
         {
             if (data.troops[k].commandercardguid == SanguoDef.INVALID_CARD_GUID)

@@ -188,6 +188,7 @@ public class UISimpleCardSelect : MonoBehaviour
         if (selectList.Count <= 0)
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.PleaseSelectCardFirst);
+            return;
         }
         if (m_eventOnCardSelect != null)
         {

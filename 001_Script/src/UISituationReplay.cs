@@ -266,7 +266,6 @@ const int maxArrow = 10;
         m_kLabReport.pivot = UIWidget.Pivot.TopLeft;
         m_kLabReport.transform.localPosition = m_kLabReportPos;
         m_kLabReport.text = string.Empty;
-        m_kLabReport.transform.localPosition = Vector3.zero;
 
         m_bStartWatching = true;
         m_kMyIcon.SetActive (false);

@@ -83,6 +83,10 @@ public class UISkillCast : MonoBehaviour
         // External big-card effects are parented under m_kExBigCardFxPb, not under this banner's
         // own effect fields. They are cleared here so the next show starts with that root empty.
         this.ClearExternalBigCardFxPrefab();
+        if (m_kFXMain == null)
+        {
+            m_strFXMain = string.Empty;
+        }
     }
     /// <summary>
     /// Resets the banner for one cast and starts WaitToPlay. Quality 5 with sub-quality 3 takes the

@@ -312,8 +312,8 @@ public class UISkillConfig : MonoBehaviour
 			List < int > zhanli = new List < int > ( ) ;
 			for ( int i = 0 ; i < m_troopLimit ; ++ i )
 			{
-				// Reads chiefs of the default line-up rather than m_eBattleType and m_nPlanIndex.
-				int guid = SYSBuduiSystem . GetChiefGUID ( i , EBattleType . EBT_None , 0 ) ;
+				// Reads chiefs of this screen's battle type and plan.
+				int guid = SYSBuduiSystem . GetChiefGUID ( i , m_eBattleType , m_nPlanIndex ) ;
 				if ( guid != SYSCardSystem . INVALID_GUID )
 				{
 					zhanli . Add ( SYSBuduiSystem . GetWarriorAbility ( guid , ECardAbility . CA_Zhanli ) ) ;
@@ -326,7 +326,7 @@ public class UISkillConfig : MonoBehaviour
 			{
 				for ( int i = 0 ; i < m_troopLimit ; ++ i )
 				{
-					int guid = SYSBuduiSystem . GetChiefGUID ( i , EBattleType . EBT_None , 0 ) ;
+					int guid = SYSBuduiSystem . GetChiefGUID ( i , m_eBattleType , m_nPlanIndex ) ;
 					// Matching by power value means two chiefs with equal power both resolve to
 					// the first troop found.
 					if ( ( guid != SYSCardSystem . INVALID_GUID ) && SYSBuduiSystem . GetWarriorAbility ( guid , ECardAbility . CA_Zhanli ) == zhanli [ j ] )
@@ -518,9 +518,9 @@ public class UISkillConfig : MonoBehaviour
 			}
 		}
 
-		// The soul card is compared against the default line-up's card, not this screen's battle
-		// type and plan.
-		int oldJianghun = Singleton < SYSBuduiSystem > . Instance ( ) . GetJianghunCard (EBattleType.EBT_None,0) ;
+		// The soul card is compared against the card saved for this screen's battle type and
+		// plan.
+		int oldJianghun = Singleton < SYSBuduiSystem > . Instance ( ) . GetJianghunCard ( m_eBattleType , m_nPlanIndex ) ;
 		if ( m_nJianghunCard != oldJianghun )
 		{
 			return true ;
@@ -571,6 +571,7 @@ public class UISkillConfig : MonoBehaviour
 			int nPassiveSkillId = 0 ;
 			if ( SYSBuduiSystem . IsTopTeamBattle ( m_eBattleType ) )
 			{
+				m_kIconJianghun . gameObject . SetActive ( true ) ;
 				nPassiveSkillId = SYSBuduiSystem . GetjianghunCardSkillId ( m_nJianghunCard ) ;
 			}
 			else

@@ -33,6 +33,10 @@ public class UISkillConfigHead : MonoBehaviour
 
 			if ( m_Index != - 1 )
 			{
+				if ( m_kPortraitGuid != null && ! m_kPortraitGuid . gameObject . activeSelf )
+				{
+					m_kPortraitGuid . gameObject . SetActive ( true ) ;
+				}
 				if ( SYSBuduiSystem . IsSpecialBattle ( m_eBattleType ) )
 				{
 					int Cardid = SYSBuduiSystem . GetChiefCsvID ( m_Index , m_eBattleType , m_nPlanIndex ) ;

@@ -275,6 +275,7 @@ public class UIStoreItem : MonoBehaviour {
         m_eStoreType = eType;
         m_nIndex = nIndex;
         m_nResIndex = nItemIndex;
+        EndTime = 0;
         // Shared elements are reset because a reused entry may still show another kind's badges,
         // title or gift panel.
         m_kTextureRechargeBackFirst.gameObject.SetActive(false);
@@ -501,7 +502,7 @@ public class UIStoreItem : MonoBehaviour {
 
             CashGiftBagItem kGiftItem = Singleton<SYSShopSystem>.Instance().GetGiftBagItemByIndex(m_nIndex);
             // A finishTime of -1 means no deadline: the countdown and its backing are hidden and
-            // EndTime keeps its previous value.
+            // EndTime stays 0.
             if (kGiftItem.finishTime != -1) {
                 this.m_kLabCountdown.gameObject.SetActive(true);
                 this.m_kTexLabelBg.gameObject.SetActive(true);

@@ -104,8 +104,7 @@ public class UITeamBattleList : MonoBehaviour
         m_kInviteTeamList = kList;
         eType = EListType.ELT_Invite;
 
-        // The page number is kept across SetData calls, so new data may open on a page past its
-        // end.
+        // The page number is kept across SetData calls and clamped once the new page count is known.
         if (m_nPageNum == 0)
         {
             m_nPageNum = 1;
@@ -113,16 +112,22 @@ public class UITeamBattleList : MonoBehaviour
         
         if (m_kInviteTeamList == null || m_kInviteTeamList.room_list == null || m_kInviteTeamList.room_list.room_list == null || m_kInviteTeamList.room_list.room_list.Count < 1)
         {
-            // An empty invite list gives max page 0 and no redraw, so old rows stay visible.
+            // An empty invite list gives max page 0 and is redrawn so old rows are cleared.
             m_nMaxPage = 0;
+            m_nPageNum = 1;
             m_kBtnSearch.gameObject.SetActive(false);
             m_kLabTitle.text = ConstString.UI_TeamBattle_Notice15;
             this.gameObject.SetActive(true);
+            RefreshUI(m_nPageNum);
         }
         else
         {
             // Ceiling division: 11 rooms give 11/5 + 1 = 3 pages; 10 give 2.
             m_nMaxPage = (m_kInviteTeamList.room_list.room_list.Count % Max_ItemNum_EachPage) != 0 ? m_kInviteTeamList.room_list.room_list.Count / Max_ItemNum_EachPage + 1 : m_kInviteTeamList.room_list.room_list.Count / Max_ItemNum_EachPage;
+            if (m_nPageNum > m_nMaxPage)
+            {
+                m_nPageNum = m_nMaxPage;
+            }
             m_kBtnSearch.gameObject.SetActive(false);
             m_kLabTitle.text = ConstString.UI_TeamBattle_Notice15;
             this.gameObject.SetActive(true);
@@ -157,6 +162,7 @@ public class UITeamBattleList : MonoBehaviour
         {
             // An empty room list still counts as one page and is redrawn so rows are cleared.
             m_nMaxPage = 1;
+            m_nPageNum = 1;
             m_kBtnSearch.gameObject.SetActive(true);
             m_kLabTitle.text = ConstString.UI_TeamBattle_Notice14;
             this.gameObject.SetActive(true);
@@ -165,6 +171,10 @@ public class UITeamBattleList : MonoBehaviour
         else
         {
             m_nMaxPage = (m_kTeamList.room_list.room_list.Count % Max_ItemNum_EachPage) != 0 ? m_kTeamList.room_list.room_list.Count / Max_ItemNum_EachPage + 1 : m_kTeamList.room_list.room_list.Count / Max_ItemNum_EachPage;
+            if (m_nPageNum > m_nMaxPage)
+            {
+                m_nPageNum = m_nMaxPage;
+            }
             m_kBtnSearch.gameObject.SetActive(true);
             m_kLabTitle.text = ConstString.UI_TeamBattle_Notice14;
             this.gameObject.SetActive(true);

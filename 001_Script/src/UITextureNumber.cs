@@ -99,7 +99,7 @@ public class UITextureNumber : MonoBehaviour
 	{
         bool bActive = this.gameObject.activeSelf;
         this.gameObject.SetActive(true);
-        UISprite[] kSprite = this.gameObject.GetComponentsInChildren<UISprite>();
+        UISprite[] kSprite = this.gameObject.GetComponentsInChildren<UISprite>(true);
         foreach (UISprite spr in kSprite)
         {
             spr.color = c;

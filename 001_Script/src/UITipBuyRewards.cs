@@ -60,21 +60,18 @@ public class UITipBuyRewards : MonoBehaviour
     }
 
     /// <summary>
-    /// Builds icons and buttons only the first time; once icons exist, later data is ignored,
-    /// including title and rewards.
+    /// Builds icons and buttons the first time and reuses them on later calls, refreshing the
+    /// title and rewards.
     /// </summary>
     private void IntiUI()
     {
-        if (m_kListReward.Count > 0)
-            return;
-
         m_kTitle.text = m_kData.strTitle;
 
         List<ResData> kListData = m_kData.kListData;
 
         // One pooled icon per reward, parented to the grid at 0.7 scale; the grid places them when
         // repositioned.
-        for (int i = 0; i < kListData.Count; ++i)
+        for (int i = m_kListReward.Count; i < kListData.Count; ++i)
         {
             UIResIcon resIcon = SYSInfoSystem.Instance().GetResIcon();
             resIcon.transform.parent = m_kGrid.gameObject.transform;
@@ -92,6 +89,7 @@ public class UITipBuyRewards : MonoBehaviour
 
             if (i < kListData.Count)
             {
+                m_kListReward[i].gameObject.SetActive(true);
                 m_kListReward[i].SetResData(kListData[i]);
            
                 m_kListReward[i].m_kResName.gameObject.SetActive(true);
@@ -100,7 +98,7 @@ public class UITipBuyRewards : MonoBehaviour
             }
             else
             {
-                goParent.SetActive(false);
+                m_kListReward[i].gameObject.SetActive(false);
             }
 
             //计算道具ICON宽度

@@ -51,17 +51,14 @@ public class UITipRewards : MonoBehaviour
 
     private void IntiUI()
     {
-        // Only the first data builds icons; later calls keep the old title and rewards.
-        if (m_kListReward.Count > 0)
-            return;
-
+        // Icons built by earlier data are reused; only missing ones are added.
         m_kTitle.text = m_kData.strTitle;
         m_kContent.text = m_kData.strContent;
 
         List<ResData> kListData = m_kData.kListData;
 
         // Assumes kListData is not null; only the data itself is checked.
-        for (int i = 0; i < kListData.Count; ++i)
+        for (int i = m_kListReward.Count; i < kListData.Count; ++i)
         {
             UIResIcon resIcon = SYSInfoSystem.Instance().GetResIcon();
             resIcon.transform.parent = m_kGrid.gameObject.transform;
@@ -86,7 +83,7 @@ public class UITipRewards : MonoBehaviour
             }
             else
             {
-                goParent.SetActive(false);
+                m_kListReward[i].gameObject.SetActive(false);
             }
         }
 

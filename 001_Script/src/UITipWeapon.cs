@@ -34,6 +34,9 @@ public class UITipWeapon : MonoBehaviour {
     /// </summary>
     private float[] m_kPosListY = new float[]{ -95f, -120f, -150f };
     private MagicWeapon m_kWeapon;
+    private Vector3 m_kBgBaseScale;
+    private Vector3 m_kBgShadowBaseScale;
+    private bool m_bBgScaleSaved = false;
 
 	public void SetTipWeapon(MagicWeapon kWeapon)
 	{
@@ -62,6 +65,14 @@ public class UITipWeapon : MonoBehaviour {
         m_kIconWeapon.SetWeapon(m_kWeapon);
 		m_kIconWeapon.gameObject.SetActive (true);
         m_kExclusiveObj.SetActive(false);
+        if (!m_bBgScaleSaved)
+        {
+            m_kBgBaseScale = m_kBg.transform.localScale;
+            m_kBgShadowBaseScale = m_kBgShadow.transform.localScale;
+            m_bBgScaleSaved = true;
+        }
+        m_kBg.transform.localScale = m_kBgBaseScale;
+        m_kBgShadow.transform.localScale = m_kBgShadowBaseScale;
         refreshType(m_kWeapon.GetWeaponType());
         // One star per quality point, with at most Max_Quality_Count stars. m_kStarList must hold
         // at least that many entries.
@@ -168,7 +179,7 @@ public class UITipWeapon : MonoBehaviour {
         }
 
         //强化
-        m_kSmeltObj.transform.localPosition = new Vector3(0, m_kPosListY[m_nSkillCount-1], 0);
+        m_kSmeltObj.transform.localPosition = new Vector3(0, m_kPosListY[Mathf.Max(m_nSkillCount-1, 0)], 0);
         updateSmelt();
         //专属
         if (!m_kSmeltObj.activeSelf)
@@ -250,8 +261,8 @@ public class UITipWeapon : MonoBehaviour {
         if (formulaItem == null)
         {
             m_kExclusiveObj.gameObject.SetActive(false);
-            // The background shrinks by 160 on every call that finds no formula, and nothing here
-            // grows it back. Repeated calls therefore keep shrinking it.
+            // The background shrinks by 160 on every call that finds no formula; InitUI restores
+            // the original scale before each refresh.
             m_kBg.transform.localScale -= new Vector3(0, 160, 0);
             m_kBgShadow.transform.localScale -= new Vector3(0, 160, 0);
             return;

@@ -198,6 +198,7 @@ public class UITuitu : UIScriptBase
 	void OnDestroy()
 	{
 		MessageHelper.RemoveListener<int>(MessageName.MN_UITuituItemSelected, OnMSGLevelItemSelected);
+		MessageHelper.RemoveListener<int>(MessageName.MN_StoryIDChanged, OnStoryChanged);
 		MessageHelper.RemoveListener<List<ComRewardPanelData>>(MessageName.MN_Holiday_RefreshData, RefreshChallengeCount);
 		MessageHelper.RemoveListener(MessageName.MN_TuituReward_Update, RefreshRewardBox);
 	}

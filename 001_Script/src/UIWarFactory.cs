@@ -59,7 +59,7 @@ public class UIWarFactory : MonoBehaviour
         UIEventListener.Get(this.m_kBtnClose).onClick += OnClose;
     }
 
-    private void OnDestory()
+    private void OnDestroy()
     { 
         MessageHelper.RemoveListener(MessageName.MN_NewBuzhen_SetEquipment, RefreshUI);
     }
@@ -143,7 +143,7 @@ public class UIWarFactory : MonoBehaviour
     {
         m_kLabCurType.text = SYSInfoSystem.Instance().GetEquipmentNameByType((int)m_nType);
         // Only type values 1 to 4 can index the limit list; anything else gives a limit of 0.
-        if ((int)m_nType-1<0 || (int)m_nType-1 >3 || m_kLimitCountList == null)
+        if ((int)m_nType-1<0 || (int)m_nType-1 >3 || m_kLimitCountList == null || (int)m_nType - 1 >= m_kLimitCountList.Count)
         {
             m_nLimitCount = 0;
         }

@@ -71,6 +71,7 @@ public class UIWeaponList : MonoBehaviour
         if(strDefaultNotice != string.Empty)
         {
             m_kSelectPrompt.text = strDefaultNotice;        
+            m_kSelectPrompt.gameObject.SetActive(true);
         }
         else if (m_bSelectMulity)
         {

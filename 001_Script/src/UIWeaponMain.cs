@@ -171,7 +171,7 @@ public class UIWeaponMain : MonoBehaviour
         }
 
         bool bRecycle = (m_nRightViewIndex == (int)EWeaponRightViewType.Recycle);
-        if (m_kFilterParam.Count == 0)
+        if (m_kFilterParam.Count == 0 && !bRecycle)
         {
             MagicWeaponSort sort = new MagicWeaponSort();
             sort.Sort(weaponList, false);
@@ -180,8 +180,8 @@ public class UIWeaponMain : MonoBehaviour
         {
             MagicWeaponFilterController controller = new MagicWeaponFilterController();
 
-            // A list holding only the filter kind adds no filter, so Run has nothing to filter by
-            // and only the sort below applies.
+            // A list holding only the filter kind adds no kind filter, so outside recycle view Run
+            // has nothing to filter by and only the sort below applies.
             if (m_kFilterParam.Count > 1)
             {
                 int nCount = m_kFilterParam.Count -1;
@@ -204,15 +204,16 @@ public class UIWeaponMain : MonoBehaviour
                         break;
                 }
                 
-                // Only in recycle view are the troop and lock filters added; they are added only
-                // when filter parameters exist.
-                if(bRecycle)
-                {
-                    controller.AddFilter(new MagicWeaponTroopFilter(),false);
-                    controller.AddFilter(new MagicWeaponLockFilter(),false);
-                }
-		        
             }
+
+            // Only in recycle view are the troop and lock filters added; they are added whether
+            // or not filter parameters exist.
+            if(bRecycle)
+            {
+                controller.AddFilter(new MagicWeaponTroopFilter(),false);
+                controller.AddFilter(new MagicWeaponLockFilter(),false);
+            }
+		        
 
             controller.Run(weaponList);
 

@@ -90,13 +90,16 @@ public class UIWeaponSelectDetail : MonoBehaviour
     {
         // Polling the dirty flag each frame re-reads the weapon by guid, so a stale reference is
         // replaced after any magic-weapon data change; a guid that no longer resolves leaves
-        // m_kWeapon null for RefreshUI.
+        // m_kWeapon null and the panel is not refreshed.
         int dwKeyDataType = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_MagicWeapon);
         if (m_nDecFlag != dwKeyDataType)
         {
             m_nDecFlag = dwKeyDataType;
             m_kWeapon = Singleton<SYSMagicWeapon>.Instance().GetMagicWeapon(m_nGuid);
-            RefreshUI();
+            if (m_kWeapon != null)
+            {
+                RefreshUI();
+            }
         }
     }
 

@@ -38,8 +38,8 @@ public class UIWeaponSmriti : MonoBehaviour
 	private int m_nSmritiReelNum;
 	private int m_nDiamondNum;
 	/// <summary>
-	/// This is read when the component is created, so Update reacts only to data changes made after
-	/// that point.
+	/// This is read when the component is created and again each time it is shown, so Update reacts
+	/// only to data changes made while it is shown.
 	/// </summary>
 	int m_nDirtyResult = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_MagicWeapon);
 	int m_nNeedSmritiLevel=0;
@@ -348,6 +348,7 @@ public class UIWeaponSmriti : MonoBehaviour
 	void OnEnable()
 	{
 		m_kLabActivity.gameObject.SetActive(Singleton<SYSActivitySystem>.Instance().IsActivitySmritiOpen());
+		m_nDirtyResult = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_MagicWeapon);
 		RefreshCost(m_nNeedSmritiLevel);
 	}
 

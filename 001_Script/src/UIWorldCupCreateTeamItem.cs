@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using sanguoprotocol;
 using UnityEngine;
 
@@ -80,7 +81,7 @@ public class UIWorldCupCreateTeamItem : MonoBehaviour
     {
         List<int> member = Singleton<SYSCompetitor>.Instance().GetCompetitorMemberId();
 
-        if (member.Contains((int)PlayerData.Instance().GetPlayerID()) && m_kData.members.Count < MAX_MEMBER_COUNT)
+        if (member.Contains((int)PlayerData.Instance().GetPlayerID()) && m_kData.members.Count(m => m.playerID > 0) < MAX_MEMBER_COUNT)
         {
             Singleton<SYSCompetitor>.Instance().OnReqCompetitorJoinTeam(m_kData.teamID);
         }

@@ -184,7 +184,7 @@ public class UIZhengTao : MonoBehaviour
 				}
 				else
 				{
-					_cTime = Math.Ceiling(item.ntime % 1 * 100).ToString();
+					_cTime = Math.Round(item.ntime % 1 * 100).ToString();
 				}
 				item_Data.time = ((int)(item.ntime / 1)).ToString() + ":" + _cTime;
 				

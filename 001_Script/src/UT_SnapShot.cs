@@ -117,15 +117,15 @@ public class UT_SnapShot : MonoBehaviour
 		// image per tile.
 		if(m_nFinishedC!=m_nCurC||m_nFinishedR!=m_nCurR)
 		{
-			m_kText2D.ReadPixels(new Rect( 0.0f, 0.0f, 1024, 124),0,0);
+			m_kText2D.ReadPixels(new Rect( 0.0f, 0.0f, 1024, 1024),0,0);
 			m_kText2D.Apply();
 
 			byte[] bytes = m_kText2D.EncodeToPNG();
 			char[] Chars = System.Text.Encoding.ASCII.GetChars(bytes);
 
 			//将每个角色的渲染图的二进制数据写入文件
-			StreamWriter sw = new StreamWriter("c:/png/"+(m_nCurR)+""+m_nCurC+"_.png");
-			sw.Write(Chars);
+			BinaryWriter sw = new BinaryWriter(File.Open("c:/png/"+(m_nCurR)+""+m_nCurC+"_.png", FileMode.Create));
+			sw.Write(bytes);
 			sw.Close();
 			
 			saveToPng("c:/png/"+(m_nCurR)+""+m_nCurC+".png");

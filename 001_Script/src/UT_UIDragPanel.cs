@@ -355,6 +355,10 @@ public class UT_UIDragPanel : MonoBehaviour {
 
     void Update()
     {
+        if (m_lLineItems.Count == 0)
+        {
+            return;
+        }
         if (m_bDirty)
         {
             m_bDirty = false;
@@ -432,8 +436,8 @@ public class UT_UIDragPanel : MonoBehaviour {
             //尾—>头 滑动加
             m_fScrollPosition += softVal / fRigHigVal;
         }
-        if ((m_kAlign == Align.Left || m_kAlign == Align.Up) && pos > softVal || 
-            (m_kAlign == Align.Right || m_kAlign == Align.Down) && pos < softVal)
+        if ((m_kAlign == Align.Left || m_kAlign == Align.Down) && pos > softVal || 
+            (m_kAlign == Align.Right || m_kAlign == Align.Up) && pos < softVal)
             m_fScrollPosition = 0;
         else if (m_fScrollPosition < 0)
         {
@@ -570,11 +574,15 @@ public class UT_UIDragPanel : MonoBehaviour {
                 m_lLineItems[i][j].transform.localPosition += tempVec;
                 m_lLineItems[i][j].Data = m_lData[i * maxPerLine + j];
 
-                // Old selection highlights are cleared only when nothing is selected; otherwise
-                // widgets keep their previous Select state.
+                // Old selection highlights are cleared when nothing is selected; otherwise
+                // widgets take their Select state from selectedIndex.
                 if (null == selectedIndex || selectedIndex.Count < 1)
                 {
                     m_lLineItems[i][j].Select(false);
+                }
+                else
+                {
+                    m_lLineItems[i][j].Select(selectedIndex.Contains(i * maxPerLine + j));
                 }
                 m_lLineItems[i][j].gameObject.SetActive(true);
             }
@@ -654,10 +662,10 @@ public class UT_UIDragPanel : MonoBehaviour {
                 if (m_lData.Count > index)
                 {
                     args[0] = m_lData[index];
-                    // Reported as Select even when the queued change deselects.
-                    args[1] = SelectAction.Select;
+                    // Reported as Select or Cancel according to the queued change.
+                    args[1] = selected ? SelectAction.Select : SelectAction.Cancel;
                     m_kController.SendMessage("OnDragItemSelect", args, SendMessageOptions.DontRequireReceiver);
-                    Singleton<ScriptMgr>.Instance().CallUIScript(m_kController, "OnDragItemSelect", m_lData[index], SelectAction.Select);
+                    Singleton<ScriptMgr>.Instance().CallUIScript(m_kController, "OnDragItemSelect", m_lData[index], selected ? SelectAction.Select : SelectAction.Cancel);
                 }
             }
         }
@@ -811,10 +819,10 @@ public class UT_UIDragPanel : MonoBehaviour {
                 UIDragBaseItem temp = m_lLineItems[tmpLine][tmpRow];
                 temp.Select(false);
             }
-            if (null != m_kController)
+            if (null != m_kController && index < m_lData.Count)
             {
                 object[] args = new object[2];
-                // Assumes every selected index is still within m_lData.
+                // Only selected indices still within m_lData are reported.
                 args[0] = m_lData[index];
                 args[1] = SelectAction.Cancel;
                 m_kController.SendMessage("OnDragItemSelect", args, SendMessageOptions.DontRequireReceiver);

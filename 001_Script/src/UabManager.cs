@@ -548,9 +548,9 @@ public class UabManager : Singleton<UabManager>
         // Today's date as an integer, e.g. 20170716, compared numerically with the key's date.
         int currentTime = Convert.ToInt32(nowTime);
         
-        // Takes eight digits that follow '_' and precede 'D'. For the sample key this yields
+        // Takes the first eight digits that follow '_D'. For the sample key this yields
         // 20170715; it is due once today's yyyyMMdd is at least that.
-        var reg = System.Text.RegularExpressions.Regex.Matches(Key, @"(?<=_)\d{8}(?=D)", System.Text.RegularExpressions.RegexOptions.ExplicitCapture);
+        var reg = System.Text.RegularExpressions.Regex.Matches(Key, @"(?<=_D)\d{8}", System.Text.RegularExpressions.RegexOptions.ExplicitCapture);
 
         if (reg.Count == 1)
         {

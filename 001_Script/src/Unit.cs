@@ -479,7 +479,8 @@ public class Unit : FSMControl
             if (m_fRemoteAttackElapse < m_fRemoteAttackCastingTime &&
                 m_fRemoteAttackElapse + deltaTime * animSpeed > m_fRemoteAttackCastingTime)
             {
-                m_kAE.Callback(0);
+                if (m_kAE != null)
+                    m_kAE.Callback(0);
             }
 
             m_fRemoteAttackElapse += deltaTime * animSpeed;

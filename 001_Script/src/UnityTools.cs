@@ -5,7 +5,7 @@ public static class UnityTools
 	/// <summary>
 	/// 反射查找时使用的全部标志位
 	/// </summary>
-	private const System.Reflection.BindingFlags AllBindingFlags = (System.Reflection.BindingFlags)0xFFFFF;
+	private const System.Reflection.BindingFlags AllBindingFlags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.FlattenHierarchy;
 
 	public static GameObject AddChild(GameObject parent)
 	{
@@ -24,18 +24,19 @@ public static class UnityTools
 	
 	public static GameObject AddChild(GameObject parent, GameObject prefab)
 	{
+		GameObject go = prefab;
 		if (prefab != null && parent != null)
 		{
-			// The prefab object itself is reparented, not a copy, so passing a project asset
-			// rather than an instance moves nothing useful.
-			Transform t = prefab.transform;
+			// A copy of the prefab is instantiated and placed under the parent.
+			go = GameObject.Instantiate(prefab) as GameObject;
+			Transform t = go.transform;
 			t.parent = parent.transform;
 			t.localPosition = Vector3.zero;
 			t.localRotation = Quaternion.identity;
 			t.localScale = Vector3.one;
-			prefab.layer = parent.layer;
+			go.layer = parent.layer;
 		}
-		return prefab;
+		return go;
 	}
 		
 	/// <summary>

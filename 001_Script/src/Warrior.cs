@@ -207,7 +207,7 @@ public class Warrior : MiliBase
 			for (int i = 0; i < nSoldires - 1 ; ++i)
 			{
 				GameObject kSoldire = ResourceMgr.LoadResources(kDef.m_strUnitModel);
-				kSoldire.transform.parent = m_kWarriorObj.transform;
+				kSoldire.transform.parent = bWarrior ? m_kWarriorObj.transform : kRoot.transform;
 				kSoldire.transform.position = kDef.m_kSpawnPoint;	
 				this.SetMaterial(kSoldire, m_eMySide);
 				if(bWarrior)
@@ -292,9 +292,8 @@ public class Warrior : MiliBase
             if(equipCsv != null)
     		{
     			attackHeight = equipCsv.fAttackHeight;
-                // Unlike the battle initialiser, the table value is stored without converting it
-                // to frames.
-                m_kData.m_nLifeRound = equipCsv.nLifeRound;
+                // As in the battle initialiser, the table value is converted to frames.
+                m_kData.m_nLifeRound = equipCsv.nLifeRound * LogicDllInterface.GetFramesPerSecond();
     		}
 		}
 		else
@@ -997,9 +996,9 @@ public class Warrior : MiliBase
 		{
 			return;
 		}
-		// HP is shared equally among every unit, including the commander. Integer count 0 would
+		// Initial HP is shared equally among every unit, including the commander. Integer count 0 would
 		// divide to infinity, so this must run after AddUnit.
-		m_fHPPerSoldire = m_kData.m_fHP / m_lsUnits.Count;
+		m_fHPPerSoldire = m_kData.m_fHPInit / m_lsUnits.Count;
 	}
 	
 	public int GetUnitCount()
@@ -1197,7 +1196,7 @@ public class Warrior : MiliBase
                 data.nStartFrame = m_nCurFrame;
             }
         }
-        // Healing raises HP, so HP per soldier is recomputed from the new HP divided by all units,
+        // HP per soldier stays based on the initial HP divided by all units,
         // both alive and dead.
         CaculateHpPerSoldire();
     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 using System;
+using System.Globalization;
 
 /// <summary>
 /// Singleton table of event positions keyed by row id. The first Instance() call parses the whole
@@ -161,23 +162,23 @@ public class CSVAccreditEventPos
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAccreditEventPos", iLine));
 				}
-				// float.Parse uses the current culture. A comma-decimal locale changes how these
-				// values are read.
-				kInstance.fPosX = float.Parse(arrStrColumns[2]);
+				// float.Parse uses the invariant culture. A comma-decimal locale does not change how
+				// these values are read.
+				kInstance.fPosX = float.Parse(arrStrColumns[2], CultureInfo.InvariantCulture);
 				iLastColumn = 4;
 				// fPosY
 				if( 3 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAccreditEventPos", iLine));
 				}
-				kInstance.fPosY = float.Parse(arrStrColumns[3]);
+				kInstance.fPosY = float.Parse(arrStrColumns[3], CultureInfo.InvariantCulture);
 				iLastColumn = 5;
 				// fPosZ
 				if( 4 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAccreditEventPos", iLine));
 				}
-				kInstance.fPosZ = float.Parse(arrStrColumns[4]);
+				kInstance.fPosZ = float.Parse(arrStrColumns[4], CultureInfo.InvariantCulture);
 
 				// A duplicate id is logged, and then Add throws. The catch block ends the load, so
 				// later rows are not read.

@@ -257,6 +257,7 @@ public class CSVActivity
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVActivity", nRow));
 				}
+				item.bCacheData = arr[10].Trim() == "1" || arr[10].Trim().Equals("true", StringComparison.OrdinalIgnoreCase);
 				// The column index still advances here, so every later column keeps its fixed
 				// position (arr[11] and onward). Column order must match the file layout exactly.
 				nCol = 12;

@@ -80,10 +80,10 @@ public class CSVAccreditEventPos
 	/// </summary>
 	private void InitCSV()
 	{
-		// This only logs. With a null asset and IsLoaded true, the next access to _asset throws
-		// outside the try block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null) {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAccreditEventPos");
+			return;
 		}
 		if (!IsLoaded) {
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

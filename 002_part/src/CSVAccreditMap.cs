@@ -73,6 +73,7 @@ public class CSVAccreditMap
 	{
 		if (_asset == null) {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAccreditMap");
+			return;
 		}
 		if (!IsLoaded) {
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -73,10 +73,11 @@ public class CSVAccumulationActivityRewardsSpecial
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAccumulationActivityRewardsSpecial");
+			return;
 		}
 		
-		// When IsLoaded is false, this returns before parsing and the table stays empty. When only
-		// _asset is null, the method goes on after logging.
+		// When IsLoaded is false, this returns before parsing and the table stays empty, as it does
+		// above when _asset is null.
 		if (!IsLoaded)
 		{
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

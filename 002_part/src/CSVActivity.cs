@@ -110,11 +110,11 @@ public class CSVActivity
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVActivity");
+			return;
 		}
 		
-		// When IsLoaded is false, this returns with an empty table, and every later lookup fails.
-		// When only _asset is null, execution continues after the log, into the decrypt call
-		// below.
+		// When IsLoaded is false, this returns with an empty table, and every later lookup fails;
+		// a null _asset returns the same way above.
 		if (!IsLoaded)
 		{
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

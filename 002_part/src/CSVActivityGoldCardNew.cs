@@ -148,11 +148,11 @@ public class CSVActivityGoldCardNew
 
     private void InitCSV()
     {
-        // A null asset is only logged here. Loading continues, and the IsLoaded check below
-        // decides whether parsing is attempted.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVActivityGoldCardNew");
+            return;
         }
 
         // The return here sits before the try block, so the finally below does not run on this

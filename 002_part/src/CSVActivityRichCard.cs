@@ -67,11 +67,12 @@ public class CSVActivityRichCard
 
 	private void InitCSV()	//  读入配置表，存放在m_kItems中
 	{
-		// This only logs. If IsLoaded is true while _asset is null, the _asset.bytes read below
-		// throws outside the try block.
+		// This logs and returns, leaving the singleton cached with no rows, since the _asset.bytes
+		// read below would throw outside the try block.
 		if(_asset == null)
 		{
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVActivityRichCard");
+			return;
 		}
 		// Returning here leaves the singleton cached with no rows. Later Instance() calls do not
 		// retry.
@@ -160,9 +161,9 @@ public class CSVActivityRichCard
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCard",4,nRowNum));
 				}
-				// float.Parse uses the current culture, so a comma-decimal locale reads "1.5"
-				// differently or fails.
-				pkItem.fExtra       = float.Parse(arrInfo[3]);
+				// float.Parse uses the invariant culture, so "1.5" reads the same in every
+				// locale.
+				pkItem.fExtra       = float.Parse(arrInfo[3], System.Globalization.CultureInfo.InvariantCulture);
 				
 				
 				

@@ -62,11 +62,11 @@ public class CSVActivityRichCardProbability
 
 	private void InitCSV()	//  读入配置表，存放在m_kItems中
 	{
-		// This only logs. A null _asset with IsLoaded true throws at _asset.bytes, outside the try
-		// block.
+		// A null asset is logged and the table is left empty.
 		if(_asset == null)
 		{
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVActivityRichCardProbability");
+            return;
 		}
 		if (!IsLoaded)
 		{

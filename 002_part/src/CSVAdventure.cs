@@ -65,11 +65,11 @@ public class CSVAdventure
 
 	private void InitCSV()	//  读入配置表，存放在m_kItems中
 	{
-		// This only logs. _asset.bytes below throws outside the try block if IsLoaded is still
-		// true.
+		// A null asset is logged and the table is left empty.
 		if(_asset == null)
 		{
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAdventure");
+            return;
 		}
 		// An early return leaves an empty table cached for the life of the process.
 		if (!IsLoaded)

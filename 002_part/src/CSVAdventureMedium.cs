@@ -78,6 +78,7 @@ public class CSVAdventureMedium
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAdventureMedium");
+            return;
         }
 
         // Returns before touching _asset, leaving m_kItems empty for the life of the instance.

@@ -79,6 +79,7 @@ public class CSVAdventureSmall
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAdventureSmall");
+            return;
         }
 
         // Returns before reading _asset, leaving m_kItems empty permanently.

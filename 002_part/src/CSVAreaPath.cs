@@ -78,6 +78,7 @@ public class CSVAreaPath
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAreaPath");
+            return;
         }
 
         // Returns before reading _asset, so m_kItems stays empty permanently.

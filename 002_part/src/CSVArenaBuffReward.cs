@@ -64,6 +64,7 @@ public class CSVArenaBuffReward
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVArenaBuffReward");
+            return;
         }
 
         // Returns before reading _asset, leaving m_kItems empty permanently.

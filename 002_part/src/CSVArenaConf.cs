@@ -31,11 +31,11 @@ public class CSVArenaConf
 	
 	private void InitCSV()
 	{
-		// A null _asset is only logged here, and execution carries on. If IsLoaded is true, the
-		// next access to _asset.bytes throws, because it is outside the try block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVArenaConf");
+			return;
 		}
 
 		if (!IsLoaded)

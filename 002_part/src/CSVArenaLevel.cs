@@ -114,10 +114,11 @@ public class CSVArenaLevel
 	/// </summary>
 	private void InitCSV()
 	{
-		// Only logs here; the IsLoaded check below decides whether to go on.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVArenaLevel");
+			return;
 		}
 		if (!IsLoaded)
 		{

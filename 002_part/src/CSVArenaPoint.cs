@@ -80,6 +80,7 @@ public class CSVArenaPoint
 		if (_asset == null)
 		{
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVArenaPoint");
+			return;
 		}
 		if (!IsLoaded)
 		{

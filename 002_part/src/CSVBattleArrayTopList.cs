@@ -69,11 +69,11 @@ public class CSVBattleArrayTopList
     //初始化，调用前需先加载CSV中数据
     void InitCSV()
     {
-        // Only logged; execution goes on, and if IsLoaded is true a null asset throws outside the
-        // try block.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVBattleArrayTopList");
+            return;
         }
 
         // Returning here skips the finally block, so _asset is not unloaded on this path.

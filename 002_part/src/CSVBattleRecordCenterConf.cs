@@ -67,11 +67,11 @@ public class CSVBattleRecordCenterConf
     //初始化，调用前需先加载CSV中数据
     void InitCSV()
     {
-        // A null asset is only logged here; with IsLoaded true, the next dereference throws
-        // outside the try block.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVBattleRecordCenterConf");
+            return;
         }
 
         // This early return bypasses the finally block, so a present _asset stays loaded.

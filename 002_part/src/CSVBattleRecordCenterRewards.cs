@@ -63,11 +63,11 @@ public class CSVBattleRecordCenterRewards
     //初始化，调用前需先加载CSV中数据
     void InitCSV()
     {
-        // Only logged; execution goes on, and with IsLoaded true the null asset throws before the
-        // try block.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVBattleRecordCenterRewards");
+            return;
         }
 
         // Leaving here skips the finally block, so the asset is not unloaded and the instance

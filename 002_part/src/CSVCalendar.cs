@@ -63,10 +63,11 @@ public class CSVCalendar
         if (null == _asset)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCalendar");
+            return;
         }
 
-        // When IsLoaded is false the method returns before touching _asset. When it is true and
-        // _asset is null, _asset.bytes throws outside the try block.
+        // When IsLoaded is false the method returns before touching _asset, as it does above when
+        // _asset is null.
         if (!IsLoaded)
         {
             Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

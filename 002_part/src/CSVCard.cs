@@ -136,9 +136,12 @@ private CSVCard()
 /// </summary>
 private void InitCSV()
 {
-	// A null asset is only logged here. Loading continues past this check.
+	// A null asset is logged and the table is left empty.
 	if(_asset == null)
+	{
 		Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCard");
+		return;
+	}
 	// Without IsLoaded the method returns with an empty table, and the asset is not unloaded
 	// because the try block is never entered.
 	if (IsLoaded == false)

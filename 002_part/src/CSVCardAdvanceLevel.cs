@@ -68,6 +68,7 @@ public class CSVCardAdvanceLevel
 	    if (null == _asset)
 	    {
 	        Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardAdvanceLevel");
+	        return;
 	    }
         // If IsLoaded is false, the table is left empty and stays empty, because the singleton is
         // already built and InitCSV never runs again.

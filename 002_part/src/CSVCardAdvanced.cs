@@ -69,6 +69,7 @@ public class CSVCardAdvanced
 	    if (null == _asset)
 	    {
 	        Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardAdvanced");
+	        return;
 	    }
         if (!IsLoaded)
 	    {

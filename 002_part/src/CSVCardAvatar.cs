@@ -60,6 +60,7 @@ public class CSVCardAvatar
 	    if (null == _asset)
 	    {
 	        Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardAvatar");
+	        return;
 	    }
         if (!IsLoaded)
 	    {

@@ -65,6 +65,7 @@ public class CSVCardJuexingConf
 	    if (null == _asset)
 	    {
 	        Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardJuexingConf");
+	        return;
 	    }
         if (!IsLoaded)
 	    {

@@ -64,6 +64,7 @@ public class CSVCardRecommend
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardRecommend");
+			return;
 		}
 		if (!IsLoaded)
 		{

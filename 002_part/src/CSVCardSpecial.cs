@@ -60,6 +60,7 @@ public class CSVCardSpecial
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardSpecial");
+			return;
 		}
 		// Returning here leaves an empty table. The singleton still exists, so later Instance()
 		// calls do not retry the load.

@@ -60,6 +60,7 @@ public class CSVCardStyleBonus
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCardStyleBonus");
+			return;
 		}
 		if (!IsLoaded)
 		{

@@ -45,6 +45,7 @@ public class CSVCelebratInfo
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCelebratInfo");
+			return;
 		}
 
 		if (!IsLoaded)

@@ -91,6 +91,7 @@ public class CSVChangeObject
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVChangeObject");
+			return;
 		}
 
 		// Returning here skips the try block, so _asset is neither unloaded nor cleared on this

@@ -64,6 +64,7 @@ public class CSVChannelName
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVChannelName");
+			return;
 		}
 
 		// This early return happens before the try block, so _asset is left loaded.

@@ -67,6 +67,7 @@ public class CSVCharList
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCharList");
+			return;
 		}
 
 		// Returning here skips the finally block, so _asset stays loaded.

@@ -67,6 +67,7 @@ public class CSVChatFace
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVChatFace");
+			return;
 		}
 
 		// This return comes before the try block, so the asset is not unloaded on this path.

@@ -55,10 +55,10 @@ public class CSVCommanderShinvBonus
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVCommanderShinvBonus");
+            return;
         }
 
-        // A null _asset alone is only logged; execution continues and reads _asset.bytes, which
-        // then throws outside the try.
+        // A null _asset has returned above, leaving the table empty.
         if (!IsLoaded)
         {
             Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -55,6 +55,7 @@ public class CSVCommanderSuicongBonus
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVCommanderSuicongBonus");
+            return;
         }
 
         if (!IsLoaded)

@@ -63,6 +63,7 @@ public class CSVCommonResSource
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVCommonResSource");
+            return;
         }
 
         if (!IsLoaded)

@@ -58,6 +58,7 @@ public class CSVCompetitorInfo
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVCompetitorInfo");
+            return;
         }
 
         if (!IsLoaded)

@@ -56,6 +56,7 @@ public class CSVCompetitorTextInfo
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVCompetitorTextInfo");
+            return;
         }
 
         if (!IsLoaded)

@@ -47,6 +47,7 @@ public class CSVCupCountryCitys
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryCitys");
+			return;
 		}
 
 		if (!IsLoaded)

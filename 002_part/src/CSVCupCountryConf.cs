@@ -224,10 +224,10 @@ public class CSVCupCountryConf
 	/// </summary>
 	private void InitCSV()
 	{
-		// A null asset is only logged here. Execution continues to the IsLoaded check and, when
-		// that passes, on to the decrypt step.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null) {
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryConf");
+			return;
 		}
 		// The early return happens before the try block, so the finally block does not run and
 		// _asset is not unloaded on this path.

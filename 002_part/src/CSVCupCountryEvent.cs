@@ -47,6 +47,7 @@ public class CSVCupCountryEvent
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryEvent");
+			return;
 		}
 
 		if (!IsLoaded)

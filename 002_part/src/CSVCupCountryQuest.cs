@@ -98,11 +98,11 @@ public class CSVCupCountryQuest
 
     private void InitCSV()
     {
-        // This only logs. If IsLoaded is still true, the _asset.bytes read below runs outside the
-        // try and throws.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryQuest");
+            return;
         }
 
         // Returning here leaves m_kItems empty. The asset is not unloaded, because the finally

@@ -66,6 +66,7 @@ public class CSVCupCountryServers
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryServers");
+            return;
         }
 
         if (!IsLoaded)

@@ -79,6 +79,7 @@ public class CSVCupCountryTeamBuff
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryTeamBuff");
+			return;
 		}
 
 		// Returning here skips the finally block, so the asset is not unloaded in this case.

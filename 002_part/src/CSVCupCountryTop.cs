@@ -64,6 +64,7 @@ public class CSVCupCountryTop
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryTop");
+			return;
 		}
 
 		// This early return leaves the asset loaded and the table empty.

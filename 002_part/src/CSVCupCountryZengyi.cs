@@ -68,6 +68,7 @@ public class CSVCupCountryZengyi
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupCountryZengyi");
+			return;
 		}
 
 		// Returning before the try block means the finally block does not unload the asset.

@@ -45,6 +45,7 @@ public class CSVDailySignReward
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVDailySignReward");
+			return;
 		}
 
 		if (!IsLoaded)

@@ -102,6 +102,7 @@ private void InitCSV()
 	if (_asset == null)
 	{
 		Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVEquipment");
+		return;
 	}
 	// 【防呆】如果还没有IsLoaded就不该执行这个初始化函数，报错
 	if (!IsLoaded)

@@ -114,11 +114,10 @@ public class CSVEquipmentEffect
 	/// </summary>
 	private void InitCSV()
 	{
-		// Only logs. If IsLoaded is true while _asset is null, the next step throws a
-		// NullReferenceException out of the constructor, because that access sits outside the try
-		// block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null) {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVEquipmentEffect");
+			return;
 		}
 
 		// Returns with an empty table, and the singleton keeps it, so later lookups all report

@@ -75,11 +75,11 @@ public class CSVEquipmentGolem
 	
 	private void InitCSV()
 	{
-		// Only logged, not returned: a null asset goes on to throw at _asset.bytes, outside the
-		// try, so the finally does not run.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVEquipmentGolem");
+			return;
 		}
 		if (IsLoaded == false)
 		{

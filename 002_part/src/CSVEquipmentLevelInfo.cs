@@ -56,11 +56,11 @@ public class CSVEquipmentLevelInfo
 	
 	private void InitCSV()
 	{
-		// Only logged; a null asset then throws at _asset.bytes, before the try, and the finally
-		// does not run.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVEquipmentLevelInfo");
+			return;
 		}
 		if (IsLoaded == false)
 		{

@@ -52,10 +52,11 @@ public class CSVEvaluateConfig
 	
 	private void InitCSV()
 	{
-		// Only logged; a null asset then throws at _asset.bytes, outside the try.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVEvaluateConfig");
+			return;
 		}
 		if (IsLoaded == false)
 		{

@@ -244,7 +244,10 @@ public class CSVEventShow
 	private void InitCSV()
 	{
 		if(_asset == null)
+		{
 		Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVEventShow");
+		return;
+		}
 		if(IsLoaded == false)
 		{
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -134,7 +134,10 @@ public class CSVExBuzhenPos
 	private void InitCSV()
 	{
 		if(_asset == null)
+		{
 		Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVExBuzhenPos");
+		return;
+		}
 		if(IsLoaded == false)
 		{
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -64,6 +64,7 @@ public class CSVFirstCard
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVFirstCard");
+			return;
 		}
 		// Returns before any parsing, leaving m_kItems empty.
 		if (!IsLoaded)

@@ -55,6 +55,7 @@ public class CSVFixedCardSoul
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVFixedCardSoul");
+			return;
 		}
 		// Early return, so the table stays empty.
 		if (!IsLoaded)

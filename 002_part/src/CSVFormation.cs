@@ -59,6 +59,7 @@ public class CSVFormation
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVFormation");
+			return;
 		}
 		// Early return, so no rows are loaded.
 		if (!IsLoaded)

@@ -73,6 +73,7 @@ public class CSVGiftPackage
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + "CSVGiftPackage");
+			return;
 		}
 		// Early return, so the table stays empty.
 		if (!IsLoaded)

@@ -83,11 +83,11 @@ public class CSVGiftPackageCondition
 	/// </summary>
 	void InitCSV()
 	{
-		// This check only logs. If IsLoaded is true, execution continues and _asset.bytes below is
-		// read from the null reference.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGiftPackageCondition");
+			return;
 		}
 		if (IsLoaded == false)
 		{

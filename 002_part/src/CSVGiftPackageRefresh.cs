@@ -74,10 +74,11 @@ public class CSVGiftPackageRefresh
 	/// </summary>
 	void InitCSV()
 	{
-		// Only logs. A null asset with IsLoaded true fails on _asset.bytes outside the try.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGiftPackageRefresh");
+			return;
 		}
 		if (IsLoaded == false)
 		{

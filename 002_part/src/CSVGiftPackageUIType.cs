@@ -76,10 +76,11 @@ public class CSVGiftPackageUIType
 	/// </summary>
 	void InitCSV()
 	{
-		// Only logged. With IsLoaded true, execution goes on and reads _asset.bytes.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGiftPackageUIType");
+			return;
 		}
 		if (IsLoaded == false)
 		{

@@ -64,7 +64,7 @@ public class Item {
 
 	void InitCSV()
 	{
-		if (_asset == null) {Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGlobalBuff");}
+		if (_asset == null) {Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGlobalBuff");return;}
 		// This return happens before the try block, so the asset is not unloaded on this path.
 		if (!IsLoaded) {Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");return;}
 

@@ -73,7 +73,7 @@ public class Item {
 
 	void InitCSV()
 	{
-		if (_asset == null) {Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGlobalWar");}
+		if (_asset == null) {Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGlobalWar");return;}
 		// Returning here bypasses the finally block, so the asset is not released on this path.
 		if (!IsLoaded) {Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");return;}
 

@@ -59,7 +59,7 @@ public class Item {
 
 	void InitCSV()
 	{
-		if (_asset == null) {Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGlobalWarBuildings");}
+		if (_asset == null) {Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGlobalWarBuildings");return;}
 		// This early return skips the finally block, so _asset is not unloaded here.
 		if (!IsLoaded) {Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");return;}
 

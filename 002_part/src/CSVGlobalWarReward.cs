@@ -74,11 +74,11 @@
   	
   	void InitCSV()
   	{
-  		// This only logs and does not return. With IsLoaded still true, the read of _asset.bytes
-  		// below runs against a null asset.
+  		// A null asset is logged and the table is left empty.
   		if (_asset == null)
   		{
   			Debug.LogError(string.Format("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain {0}", ASSET_NAME));
+  			return;
   		}
   		
   		// If the table is not flagged as loaded, nothing is parsed and the instance stays empty.

@@ -171,10 +171,11 @@
   	
   	void InitCSV()
   	{
-  		// This only logs and does not stop the method. Execution continues to the IsLoaded check.
+  		// A null asset is logged and the table is left empty.
   		if (_asset == null)
   		{
   			Debug.LogError(string.Format("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain {0}", ASSET_NAME));
+  			return;
   		}
   		
   		// When IsLoaded is false, the method returns before any parsing, and the table stays empty

@@ -65,6 +65,7 @@ public class CSVGuildBuy
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildBuy");
+            return;
         }
 
         if (!IsLoaded)

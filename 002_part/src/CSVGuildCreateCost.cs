@@ -64,6 +64,7 @@ public class CSVGuildCreateCost
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildCreateCost");
+            return;
         }
 
         if (!IsLoaded)

@@ -66,6 +66,7 @@ public class CSVGuildDonation
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildDonation");
+            return;
         }
 
         if (!IsLoaded)

@@ -63,6 +63,7 @@ public class CSVGuildJubaopenExtraReward
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildJubaopenExtraReward");
+            return;
         }
 
         if (!IsLoaded)

@@ -65,6 +65,7 @@ public class CSVGuildLevel
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildLevel");
+            return;
         }
 
         if (!IsLoaded)

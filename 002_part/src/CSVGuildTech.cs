@@ -81,6 +81,7 @@ public class CSVGuildTech
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildTech");
+			return;
 		}
 		// Returns with an empty table, and the finally block below does not run because the try
 		// has not started yet.

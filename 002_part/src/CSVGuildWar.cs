@@ -90,6 +90,7 @@ public class CSVGuildWar
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildWar");
+			return;
 		}
 		// Returns with an empty table, and the finally block below does not run because the try
 		// has not started yet.

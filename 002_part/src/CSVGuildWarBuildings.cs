@@ -73,6 +73,7 @@ public class CSVGuildWarBuildings
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVGuildWarBuildings");
+			return;
 		}
 		// Returns with an empty table, and the finally block below does not run because the try
 		// has not started yet.

@@ -76,11 +76,11 @@ public class Item
 }
 	private void InitCSV()
 	{
-		// Only logs; execution continues, so a null asset with IsLoaded true reaches _asset.bytes
-		// outside the try and throws from the constructor.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{		
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVHoliday");
+			return;
 		}
 		// Returning here leaves m_kItems empty for the life of the singleton, since the
 		// constructor never runs again.

@@ -50,6 +50,7 @@ public class Item
 		if (_asset == null)
 		{		
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVInviteConfig");
+			return;
 		}
 		if (!IsLoaded)
 		{

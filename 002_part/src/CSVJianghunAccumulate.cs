@@ -47,6 +47,7 @@ public class Item
 		if (_asset == null)
 		{		
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVJianghunAccumulate");
+			return;
 		}
 		if (!IsLoaded)
 		{

@@ -72,6 +72,7 @@ public class CSVKungfuChest
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuChest");
+            return;
         }
 
         // Returns with an empty table. _asset is left in place because the finally block below is

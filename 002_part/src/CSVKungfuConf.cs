@@ -83,6 +83,7 @@ public class CSVKungfuConf
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuConf");
+            return;
         }
 
         // Returns with an empty table and leaves _asset loaded, because the finally block below is

@@ -74,6 +74,7 @@ public class CSVKungfuRobot
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuRobot");
+            return;
         }
 
         // Returns with an empty table and leaves _asset loaded, because the finally block below is

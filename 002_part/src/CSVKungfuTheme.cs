@@ -57,11 +57,11 @@ public class CSVKungfuTheme
 	/// </summary>
 	private void InitCSV()
 	{
-		// This only logs. When _asset is null and IsLoaded is true, reading _asset.bytes below
-		// throws before the try block is reached.
+		// A null asset is logged and the table is left empty.
 		if(_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuTheme");
+			return;
 		}
 		
 		if (!IsLoaded)

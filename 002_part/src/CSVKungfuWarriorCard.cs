@@ -57,6 +57,7 @@ public class CSVKungfuWarriorCard
 		if(_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuWarriorCard");
+			return;
 		}
 		
 		if (!IsLoaded)

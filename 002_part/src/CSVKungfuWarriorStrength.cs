@@ -59,6 +59,7 @@ public class CSVKungfuWarriorStrength
 		if(_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuWarriorStrength");
+			return;
 		}
 		
 		if (!IsLoaded)

@@ -84,6 +84,7 @@ public class CSVKungfuWeaponCard
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVKungfuWeaponCard");
+            return;
         }
 
         if (!IsLoaded)

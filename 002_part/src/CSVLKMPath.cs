@@ -76,6 +76,7 @@ public class CSVLKMPath
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLKMPath");
+            return;
         }
 
         if (!IsLoaded)

@@ -109,10 +109,12 @@ public class CSVLevel
 
 	void InitCSV()
 	{
-		// Only logged; when _asset is null and IsLoaded is true, _asset.bytes below throws, and
-		// that happens before the try, so the finally does not run.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
+		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLevel");
+			return;
+		}
 
 		// When IsLoaded is false the table is left empty and every lookup returns false.
 		if (!IsLoaded)

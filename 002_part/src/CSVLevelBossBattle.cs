@@ -87,11 +87,11 @@ public class CSVLevelBossBattle
 
     private void InitCSV()
     {
-        // This only logs. A null asset with IsLoaded true throws on _asset.bytes below, before the
-        // try block.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLevelBossBattle");
+            return;
         }
         if (!IsLoaded)
         {

@@ -64,6 +64,7 @@ public class CSVLevelEquipmentInfo
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLevelEquipmentInfo");
+            return;
         }
         if (!IsLoaded)
         {

@@ -122,11 +122,11 @@ public class CSVLevelWarriors
     /// </summary>
     private void InitCSV()
     {
-        // This only logs and execution continues. A null asset then throws when its bytes are read
-        // below, outside the try block.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLevelWarriors");
+            return;
         }
         // Returns before the try block, so the asset is not released in this case.
         if (!IsLoaded)

@@ -95,6 +95,7 @@ public class CSVLnorPath
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLnorPath");
+            return;
         }
         if (!IsLoaded)
         {

@@ -48,6 +48,7 @@ public class CSVLoading {
     void InitCSV() {
         if(_asset == null) {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLoading");
+            return;
         }
 
         //添加CSV文件未载入情况下的保护

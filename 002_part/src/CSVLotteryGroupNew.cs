@@ -52,6 +52,7 @@ public class CSVLotteryGroupNew {
     void InitCSV() {
         if(_asset == null) {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLotteryGroupNew");
+            return;
         }
 
         //添加CSV文件未载入情况下的保护

@@ -71,10 +71,10 @@ public class CSVLotteryRateNew {
     /// three header lines, read rows from file line 4, and release the asset in finally.
     /// </summary>
     void InitCSV() {
-        // A null asset is only logged here. Execution goes on to the IsLoaded check, and a null
-        // asset would throw when its bytes are read below.
+        // A null asset is logged and the table is left empty.
         if(_asset == null) {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVLotteryRateNew");
+            return;
         }
 
         //添加CSV文件未载入情况下的保护

@@ -72,6 +72,7 @@ public class CSVMagicWeaponAttr
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMagicWeaponAttr");
+			return;
 		}
 		// Without the preload flag nothing is parsed and the table stays empty, with no exception
 		// thrown.

@@ -58,6 +58,7 @@ public class CSVMagicWeaponBag
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMagicWeaponBag");
+			return;
 		}
 		if (!IsLoaded)
 		{

@@ -79,6 +79,7 @@ public class CSVMagicWeaponConf
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMagicWeaponConf");
+			return;
 		}
 		if (!IsLoaded)
 		{

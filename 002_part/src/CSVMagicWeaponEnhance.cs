@@ -83,9 +83,9 @@ public class CSVMagicWeaponEnhance
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMagicWeaponEnhance");
+			return;
 		}
-		// An unset _asset alone is only logged, so the decrypt step below fails with a null
-		// reference. The finally block then still runs.
+		// An unset _asset has returned above, leaving the table empty.
 		if(!IsLoaded)
 		{
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -73,6 +73,7 @@ public class CSVMagicWeaponFormula
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMagicWeaponFormula");
+			return;
 		}
 		// Without this flag the method returns with an empty table, and the cached instance stays
 		// empty.

@@ -64,6 +64,7 @@ public class CSVMagicWeaponLevel
 		if(_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMagicWeaponLevel");
+			return;
 		}
 		// The method returns early with an empty table if the preload flag was never set.
 		if(!IsLoaded)

@@ -72,6 +72,7 @@ public class CSVMagicWeaponMaterial
 		if (null == _asset)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain "+ASSET_NAME);
+			return;
 		}
 
 		// Returns before the try, so the finally never runs and _asset stays loaded.

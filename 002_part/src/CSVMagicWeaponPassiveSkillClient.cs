@@ -70,6 +70,7 @@ public class CSVMagicWeaponPassiveSkillClient
 		if (null == _asset)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain "+ASSET_NAME);
+			return;
 		}
 
 		// This early return skips the finally, leaving _asset in memory and the table empty.

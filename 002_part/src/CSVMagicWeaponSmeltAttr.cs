@@ -75,6 +75,7 @@ public class CSVMagicWeaponSmeltAttr
 		if (null == _asset)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain "+ASSET_NAME);
+			return;
 		}
 
 		// Returning here bypasses the finally, so the asset is not unloaded.

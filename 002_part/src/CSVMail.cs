@@ -87,6 +87,7 @@ public class CSVMail
 		if (null == _asset)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain "+ASSET_NAME);
+			return;
 		}
 
 		// Exits before the try, so the finally is skipped and the asset is kept.

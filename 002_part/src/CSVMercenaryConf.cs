@@ -46,6 +46,7 @@ public class CSVMercenaryConf
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVMercenaryConf");
+			return;
 		}
 
 		if (!IsLoaded)

@@ -96,6 +96,7 @@ public class CSVNPC
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVNPC");
+            return;
         }
 
         if(!IsLoaded)

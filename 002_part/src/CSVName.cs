@@ -74,6 +74,7 @@ public class CSVName
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVName");
+            return;
         }
 
         if(!IsLoaded)

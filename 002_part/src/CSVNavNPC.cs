@@ -79,6 +79,7 @@ public class CSVNavNPC
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVNavNPC");
+            return;
         }
 
         if(!IsLoaded)

@@ -80,6 +80,7 @@ public class CSVNewSerTopListReward
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVNewSerTopListReward");
+            return;
         }
 
         if(!IsLoaded)

@@ -81,6 +81,7 @@ public class CSVOperationGong
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVOperationGong");
+            return;
         }
 
         // Returning here skips the finally block, so the asset is not unloaded and the table stays

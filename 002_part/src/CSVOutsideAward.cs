@@ -54,6 +54,7 @@ public class CSVOutsideAward
 		if (_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVOutsideAward");
+			return;
 		}
 
 		if (IsLoaded == false)

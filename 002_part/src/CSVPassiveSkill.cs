@@ -61,11 +61,11 @@ public class CSVPassiveSkill
 	// Init
 	private void InitCSV()
 	{
-		// A null asset is only logged. The code falls through, and if IsLoaded is true the
-		// _asset.bytes access below throws NullReferenceException before the try block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVPassiveSkill");
+			return;
 		}
 		
 		// Without the preload flag nothing is parsed and m_kItems stays empty. The singleton is

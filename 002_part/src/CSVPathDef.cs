@@ -45,6 +45,7 @@ public class CSVPathDef
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVPathDef");
+			return;
 		}
 
 		if (!IsLoaded)

@@ -45,6 +45,7 @@ public class CSVPhaseReward
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVPhaseReward");
+			return;
 		}
 
 		if (!IsLoaded)

@@ -46,6 +46,7 @@ public class CSVPlayerReturnType
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVPlayerReturnType");
+			return;
 		}
 
 		if (!IsLoaded)

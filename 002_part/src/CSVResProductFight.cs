@@ -86,6 +86,7 @@ public class CSVResProductFight
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResProductFight");
+            return;
         }
 
         // Returns before touching _asset, so the table stays empty and the asset is not unloaded.

@@ -86,6 +86,7 @@ public class CSVResProductNpcConfig
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResProductNpcConfig");
+            return;
         }
 
         // Leaves the table empty and skips the finally block, so _asset is neither unloaded nor

@@ -109,6 +109,7 @@ public class CSVResProductTask
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResProductTask");
+            return;
         }
 
         // Returns before decryption, which leaves the table empty and the asset still loaded.

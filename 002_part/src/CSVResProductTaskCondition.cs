@@ -62,6 +62,7 @@ public class CSVResProductTaskCondition
 	{
 		if (null == _asset) {
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResProductTaskCondition");
+			return;
 		}
 		// Returns before touching _asset. The table then stays empty, and every later lookup
 		// reports "not found".

@@ -71,6 +71,7 @@ public class CSVResProductTaskReward
 	{
 		if (null == _asset) {
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResProductTaskReward");
+			return;
 		}
 		// Returns before touching _asset. The table then stays empty, and every later lookup
 		// reports "not found".

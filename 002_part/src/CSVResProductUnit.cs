@@ -65,6 +65,7 @@ public class CSVResProductUnit
 	{
 		if (null == _asset) {
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResProductUnit");
+			return;
 		}
 		// Returns before touching _asset. The table then stays empty, and every later lookup
 		// reports "not found".

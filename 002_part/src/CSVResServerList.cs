@@ -53,6 +53,7 @@ public class CSVResServerList
 	{
 		if (null == _asset) {
 			Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVResServerList");
+			return;
 		}
 		// Returns before touching _asset. The table then stays empty, and every id reports "not
 		// found".

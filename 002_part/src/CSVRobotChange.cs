@@ -55,10 +55,10 @@ public Item GetItem(int nIndex)
 
     void  InitCSV()
     {
-        // Only logs; if IsLoaded is true while _asset is null, the _asset.bytes read below throws
-        // outside the try and the table stays empty.
+        // A null asset is logged and the table is left empty.
         if (_asset == null) {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + ASSET_NAME);
+            return;
         }
 		// Returning here leaves m_kItems empty, and since the instance is cached, every later
 		// lookup fails until the process restarts.

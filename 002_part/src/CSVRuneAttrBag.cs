@@ -50,6 +50,7 @@ public Item GetItem(int nIndex)
     {
         if (_asset == null) {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain " + ASSET_NAME);
+            return;
         }
 		if (!IsLoaded) {
 			Debug.LogError (" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -105,6 +105,7 @@ public class CSVRuneConf
         if (_asset == null)
         {
             Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVRuneConf");
+            return;
         }
 
         // Returning here skips the finally block, so _asset is left loaded and the table stays

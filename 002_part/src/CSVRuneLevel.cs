@@ -104,6 +104,7 @@ public class CSVRuneLevel
         if (_asset == null)
         {
             Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVRuneLevel");
+            return;
         }
 
         // This return happens before the try block, so the asset is not unloaded here and the

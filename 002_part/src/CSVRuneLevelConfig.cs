@@ -110,6 +110,7 @@ public class CSVRuneLevelConfig
         if (_asset == null)
         {
             Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVRuneLevelConfig");
+            return;
         }
 
         // This early return leaves the table empty and _asset not unloaded.

@@ -75,6 +75,7 @@ public class CSVRuneSecondAttrNum
         if (_asset == null)
         {
             Debug.LogError ("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVRuneSecondAttrNum");
+            return;
         }
 
         // Returning before the try block keeps _asset loaded and leaves the table empty.

@@ -50,6 +50,7 @@ public class CSVRuneSet
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVRuneSet");
+			return;
 		}
 		if (IsLoaded == false) // we force load by CsvManager, So should not go here.
 		{

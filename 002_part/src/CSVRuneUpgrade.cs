@@ -51,6 +51,7 @@ public class CSVRuneUpgrade
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVRuneUpgrade");
+			return;
 		}
 		if (IsLoaded == false) // we force load by CsvManager, So should not go here.
 		{

@@ -81,6 +81,7 @@ public class CSVSMarket
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSMarket");
+			return;
 		}
 		if (IsLoaded == false) // we force load by CsvManager, So should not go here.
 		{

@@ -45,6 +45,7 @@ public class CSVSchoolUpgrade
 		if (_asset == null)
 		{
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSchoolUpgrade");
+			return;
 		}
 
 		if (!IsLoaded)

@@ -82,6 +82,7 @@ public class CSVServerPrompt
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVServerPrompt" );
+            return;
         }
 
         // When IsLoaded is false, the method returns before the finally block, so _asset is not

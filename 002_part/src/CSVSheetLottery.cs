@@ -88,6 +88,7 @@ public class CSVSheetLottery
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSheetLottery" );
+            return;
         }
 
         // Returning here skips the finally block, so _asset stays loaded and the item map stays

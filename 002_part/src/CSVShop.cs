@@ -88,6 +88,7 @@ public class CSVShop
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVShop" );
+            return;
         }
 
         // An early return here skips the finally block, so _asset is kept and no rows are added.

@@ -83,6 +83,7 @@ public class CSVShopCard
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVShopCard" );
+            return;
         }
 
         // Returning here bypasses the finally block, so the asset is not unloaded and the table

@@ -58,11 +58,11 @@ public class CSVShopFushang
     // ^@^@^@ 需要手动编写的代码 ^@^@^@
     void InitCSV()
     {
-        // Only logs. If IsLoaded is true with a null _asset, _asset.bytes below throws
-        // NullReferenceException outside the try.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVShopFushang");
+            return;
         }
 
         // Returning here leaves the instance cached with an empty table, and Instance() never

@@ -59,6 +59,7 @@ public class CSVShopMoney
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVShopMoney");
+            return;
         }
 
         if (!IsLoaded)

@@ -77,7 +77,7 @@ public class CSVSkill
    /// </summary>
    private void InitCSV()
    {
-      if (_asset == null) { UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSkill"); }
+      if (_asset == null) { UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSkill"); return; }
       // This return comes before the try, so the finally block does not run and _asset is not
       // unloaded on this path.
       if (IsLoaded == false) { UnityEngine.Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets."); return; }

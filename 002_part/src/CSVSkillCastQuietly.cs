@@ -76,6 +76,7 @@ public class CSVSkillCastQuietly
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSkillCastQuietly");
+            return;
         }
 
         // This check returns before the try block, so the finally never runs on this path and

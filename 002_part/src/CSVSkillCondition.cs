@@ -113,10 +113,10 @@ public class CSVSkillCondition
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSkillCondition");
+            return;
         }
 
-        // An early return here leaves m_kItems empty. If IsLoaded is true but _asset is null, the
-        // _asset.bytes read below throws outside the try and reaches the caller of Instance().
+        // An early return here leaves m_kItems empty, as the one above does when _asset is null.
         if (!IsLoaded)
         {
             Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -72,6 +72,7 @@ public class CSVSkillTarget
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSkillTarget");
+            return;
         }
 
         if (!IsLoaded)

@@ -87,6 +87,7 @@ public class CSVSmriti
             if (_asset == null)
             {
                 Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSmriti");
+                return;
             }
 
             if (!IsLoaded)

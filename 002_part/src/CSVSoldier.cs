@@ -98,6 +98,7 @@ public class CSVSoldier
             if (_asset == null)
             {
                 Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSoldier");
+                return;
             }
 
             if (!IsLoaded)

@@ -99,11 +99,11 @@ public class CSVSoldireTech
     {
         #region
 
-        // This only logs; if IsLoaded is true while _asset is null, reading _asset.bytes below
-        // throws outside the try block.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSoldireTech");  
+            return;
         }
         // Returning here leaves m_kItems empty, and the asset is not unloaded because the finally
         // block is never reached.

@@ -73,6 +73,7 @@ public class CSVSpecialAttack
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSpecialAttack");  
+            return;
         }
         // Returning here leaves m_kItems empty and skips the finally block, so the asset is not
         // unloaded.

@@ -74,6 +74,7 @@ public class CSVSpeed
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSpeed");  
+            return;
         }
         // Returning here leaves m_kItems empty and skips the finally block, so the asset is not
         // unloaded.

@@ -79,6 +79,7 @@ public class CSVStone
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVStone" );
+            return;
         }
         // Without the IsLoaded flag nothing is parsed and the table stays empty. The finally block
         // is not reached on this path, so _asset is kept.

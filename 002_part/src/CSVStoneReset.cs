@@ -55,6 +55,7 @@ public class CSVStoneReset
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVStoneReset" );
+            return;
         }
         if (IsLoaded == false)
         {

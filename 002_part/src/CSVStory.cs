@@ -69,6 +69,7 @@ public class CSVStory
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVStory" );
+            return;
         }
         if (IsLoaded == false)
         {

@@ -54,10 +54,10 @@ public class CSVStrategy {
 	/// Item per remaining line.
 	/// </summary>
 	private void InitCSV() {
-		// Logging here does not stop execution. If IsLoaded is true and _asset is null, the next
-		// step throws a NullReferenceException outside the try block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null) {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVStrategy");
+			return;
 		}
 		if (!IsLoaded) {
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -51,9 +51,10 @@ public class CSVSystemLimit {
 	/// exception leaves only the earlier rows loaded.
 	/// </summary>
 	private void InitCSV() {
-		// This only logs. If IsLoaded is true, a null _asset throws below, outside the try block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null) {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVSystemLimit");
+			return;
 		}
 		if (!IsLoaded) {
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -49,10 +49,10 @@ public class CSVTech {
 	/// Uses the same AES-or-XOR decoding and the same three skipped lines as the other tables.
 	/// </summary>
 	private void InitCSV() {
-		// Only logged. A null _asset with IsLoaded true throws at the decrypt step, outside the
-		// try block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null) {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTech");
+			return;
 		}
 		if (!IsLoaded) {
 			Debug.LogError(" This should never happen. The logic must be wrong, since CsvManager should stay in PreloadAssets.");

@@ -68,11 +68,11 @@ public class CSVTechConfig
 
     private void InitCSV()
     {
-        // Only logged, not returned: if IsLoaded is true the next access to _asset.bytes throws
-        // NullReferenceException outside the try.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTechConfig");
+            return;
         }
 
         // Returning here leaves the singleton built but empty, and it is never rebuilt because

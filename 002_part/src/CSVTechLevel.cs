@@ -58,10 +58,11 @@ public class CSVTechLevel
 
     private void InitCSV()
     {
-        // Only logged; with IsLoaded true the later _asset.bytes access throws outside the try.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTechLevel");
+            return;
         }
 
         // An early return leaves the created instance permanently empty since Instance() will not

@@ -61,11 +61,11 @@ public class CSVTopTeamConf
 	/// </summary>
 	void InitCSV()
 	{
-		// Only logs; a null asset still proceeds and throws on _asset.bytes below, outside the try
-		// block.
+		// A null asset is logged and the table is left empty.
 		if (_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTopTeamConf");
+			return;
 		}
 		if (!IsLoaded)
 		{

@@ -56,6 +56,7 @@ public class CSVTopTeamSeasons
 		if (_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTopTeamSeasons");
+			return;
 		}
 		if (!IsLoaded)
 		{

@@ -48,6 +48,7 @@ public class CSVTopTeamServerList
 		if (_asset == null)
 		{
 			UnityEngine.Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTopTeamServerList");
+			return;
 		}
 		if (!IsLoaded)
 		{

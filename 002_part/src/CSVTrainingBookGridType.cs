@@ -74,10 +74,11 @@ public class CSVTrainingBookGridType
     /// </summary>
     void InitCSV()
     {
-        // Only logged here. Execution goes on to the IsLoaded check and then reads _asset.bytes.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTrainingBookGridType");
+            return;
         }
 
         // Returns before the try block, so the finally below does not run and _asset is neither

@@ -69,6 +69,7 @@ public class CSVTrainingBookInfo
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTrainingBookInfo");
+            return;
         }
 
         // Returns before the try block, so the finally does not run and _asset stays loaded on

@@ -63,6 +63,7 @@ public class CSVTrainingWarriorInfo
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTrainingWarriorInfo");
+            return;
         }
 
         // Returns before the try, so the finally does not run and _asset is not unloaded on this

@@ -56,6 +56,7 @@ public class CSVTreasureLottery
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTreasureLottery");
+            return;
         }
 
         if(!IsLoaded)

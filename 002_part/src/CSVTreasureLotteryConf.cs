@@ -59,6 +59,7 @@ public class CSVTreasureLotteryConf
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVTreasureLotteryConf");
+            return;
         }
 
         if(!IsLoaded)

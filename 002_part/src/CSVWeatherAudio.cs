@@ -53,6 +53,7 @@ public class CSVWeatherAudio
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVWeatherAudio");
+            return;
         }
 
         if(!IsLoaded)

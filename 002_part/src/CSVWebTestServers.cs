@@ -51,6 +51,7 @@ public class CSVWebTestServers
         if(_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVWebTestServers");
+            return;
         }
 
         if(!IsLoaded)

@@ -71,11 +71,11 @@ public class CSVYellowBattleLevel
     /// </summary>
     void InitCSV()
     {
-        // This only logs. The code carries on, so a null asset with IsLoaded set fails at the
-        // bytes access below.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVYellowBattleLevel");
+            return;
         }
 		if(!IsLoaded)
 		{

@@ -56,10 +56,11 @@ public class CSVYellowBattleNPCOpen
 
     void InitCSV()
     {
-        // Logging only. When IsLoaded is true, a null asset still throws at the decrypt call.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVYellowBattleNPCOpen");
+            return;
         }
 		if(!IsLoaded)
 		{

@@ -57,6 +57,7 @@ public class CSVYellowBattleNotice
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVYellowBattleNotice");
+            return;
         }
 		if(!IsLoaded)
 		{

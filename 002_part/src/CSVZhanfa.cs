@@ -67,6 +67,7 @@ public class CSVZhanfa
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVZhanfa");
+            return;
         }
 		if(!IsLoaded)
 		{

@@ -78,6 +78,7 @@ public class CSVAdventureBig
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAdventureBig");
+            return;
         }
 
         // This return comes before the try, so the finally block does not run and the asset is

@@ -61,6 +61,7 @@ public class CSVAdventureBigConfig
         if (_asset == null)
         {
             Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVAdventureBigConfig");
+            return;
         }
 
         // Returning here skips the finally block, so the asset is not unloaded.

@@ -86,11 +86,11 @@ public class CSVCupTeam
     /// </summary>
     void InitCSV()
     {
-        // This only logs. If IsLoaded is true while _asset is null, the _asset.bytes access below
-        // throws NullReferenceException outside the try block, so the finally block does not run.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupTeam");
+			return;
 		}		
 		// IsLoaded must be set by the loader before the first Instance() call. Otherwise the table
 		// stays empty and the asset is not released.
@@ -611,6 +611,7 @@ public class CSVCupTeamBet
         if (_asset == null)
         {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVCupTeamBet");
+			return;
 		}		
 		if (!IsLoaded)
 		{
@@ -919,11 +920,11 @@ public class CSVDailySignContent
 
     void InitCSV()
     {
-        // This only logs. Accessing _asset.bytes below throws when _asset is null, and because
-        // that happens before the try block, the asset state is left untouched.
+        // A null asset is logged and the table is left empty.
         if (_asset == null)
         {
 			Debug.LogError("_asset is null in InitCSV, the reason may be that CsvManager doesn't contain CSVDailySignContent");
+			return;
 		}		
 		if (!IsLoaded)
 		{

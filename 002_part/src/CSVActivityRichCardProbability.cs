@@ -142,9 +142,9 @@ public class CSVActivityRichCardProbability
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCardProbability",3,nRowNum));
 				}
-				// The percent is parsed with the current culture. No check is made that the values
+				// The percent is parsed with the invariant culture. No check is made that the values
 				// sum to any total.
-				pkItem.fPercent       = float.Parse(arrInfo[2]);
+				pkItem.fPercent       = float.Parse(arrInfo[2], System.Globalization.CultureInfo.InvariantCulture);
 				
 				
 				

@@ -98,16 +98,16 @@ public class CSVBattlefield
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattlefield", iRowNumber));
-				kItem.fBuzhenLeftTopX = float.Parse(rows[1]);
+				kItem.fBuzhenLeftTopX = float.Parse(rows[1], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattlefield", iRowNumber));
-				kItem.fBuzhenLeftTopY = float.Parse(rows[2]);
+				kItem.fBuzhenLeftTopY = float.Parse(rows[2], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 4;
 				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattlefield", iRowNumber));
-				kItem.fHeight = float.Parse(rows[3]);
+				kItem.fHeight = float.Parse(rows[3], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 5;
 				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattlefield", iRowNumber));
-				kItem.fWidth = float.Parse(rows[4]);
+				kItem.fWidth = float.Parse(rows[4], System.Globalization.CultureInfo.InvariantCulture);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{

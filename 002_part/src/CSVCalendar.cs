@@ -144,9 +144,9 @@ public class CSVCalendar
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
                 }
-                // float.Parse uses the current culture, so a decimal separator in the file has to
-                // match it.
-                LoadItem.ntime = float.Parse(strlist[3]);
+                // float.Parse uses the invariant culture, so the file's decimal separator is a point on
+                // every device.
+                LoadItem.ntime = float.Parse(strlist[3], System.Globalization.CultureInfo.InvariantCulture);
                 nCol++;
                 //显示日
                 if (nCol > strlist.Length)

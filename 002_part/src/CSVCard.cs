@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 public class CSVCard
@@ -451,9 +452,9 @@ private void InitCSV()
 		nCol = 34;
 		if( 33 >= fields.Length)
 			Debug.LogError( string.Format( "Column is less than 34 in Line {0} CSVCard", nRow));
-		// double.Parse uses the current culture, so the decimal separator in the table must match
-		// the device culture.
-		kItem.fCoopBonus1 = double.Parse( fields[ 33]);
+		// double.Parse uses the invariant culture, so the table's decimal separator is a point on
+		// every device.
+		kItem.fCoopBonus1 = double.Parse( fields[ 33], CultureInfo.InvariantCulture);
 
 								//SpecID2
 
@@ -474,7 +475,7 @@ private void InitCSV()
 		nCol = 37;
 		if( 36 >= fields.Length)
 			Debug.LogError( string.Format( "Column is less than 37 in Line {0} CSVCard", nRow));
-		kItem.fCoopBonus2 = double.Parse( fields[ 36]);
+		kItem.fCoopBonus2 = double.Parse( fields[ 36], CultureInfo.InvariantCulture);
 
 								//SpecID3
 
@@ -495,7 +496,7 @@ private void InitCSV()
 		nCol = 40;
 		if( 39 >= fields.Length)
 			Debug.LogError( string.Format( "Column is less than 40 in Line {0} CSVCard", nRow));
-		kItem.fCoopBonus3 = double.Parse( fields[ 39]);
+		kItem.fCoopBonus3 = double.Parse( fields[ 39], CultureInfo.InvariantCulture);
 
 								//SpecID4
 
@@ -516,7 +517,7 @@ private void InitCSV()
 		nCol = 43;
 		if( 42 >= fields.Length)
 			Debug.LogError( string.Format( "Column is less than 43 in Line {0} CSVCard", nRow));
-		kItem.fCoopBonus4 = double.Parse( fields[ 42]);
+		kItem.fCoopBonus4 = double.Parse( fields[ 42], CultureInfo.InvariantCulture);
 
 								//SpecID5
 
@@ -537,7 +538,7 @@ private void InitCSV()
 		nCol = 46;
 		if( 45 >= fields.Length)
 			Debug.LogError( string.Format( "Column is less than 46 in Line {0} CSVCard", nRow));
-		kItem.fCoopBonus5 = double.Parse( fields[ 45]);
+		kItem.fCoopBonus5 = double.Parse( fields[ 45], CultureInfo.InvariantCulture);
 
 								//SpecID6
 
@@ -558,7 +559,7 @@ private void InitCSV()
 		nCol = 49;
 		if( 48 >= fields.Length)
 			Debug.LogError( string.Format( "Column is less than 49 in Line {0} CSVCard", nRow));
-		kItem.fCoopBonus6 = double.Parse( fields[ 48]);
+		kItem.fCoopBonus6 = double.Parse( fields[ 48], CultureInfo.InvariantCulture);
 
 								//Model
 

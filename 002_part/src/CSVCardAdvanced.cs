@@ -143,9 +143,9 @@ public class CSVCardAdvanced
                 nColumn = 5;
                 if(4 >= lines.Length)
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanced",nLine));
-                // Double.Parse uses the current culture, so the decimal separator the data expects
-                // depends on the device locale.
-                item.fOAbility = Double.Parse(lines[4]);
+                // Double.Parse uses the invariant culture, so the data's decimal separator is a point
+                // whatever the device locale.
+                item.fOAbility = Double.Parse(lines[4], System.Globalization.CultureInfo.InvariantCulture);
 				//m_nVCardUpgSoul
                 nColumn = 6;
                 if(5 >= lines.Length)
@@ -155,7 +155,7 @@ public class CSVCardAdvanced
                 nColumn = 7;
                 if(6 >= lines.Length)
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanced",nLine));
-                item.fVAbility = Double.Parse(lines[6]);
+                item.fVAbility = Double.Parse(lines[6], System.Globalization.CultureInfo.InvariantCulture);
 				//m_nBCardUpgSoul
                 nColumn = 8;
                 if(7 >= lines.Length)
@@ -165,7 +165,7 @@ public class CSVCardAdvanced
                 nColumn = 9;
                 if(8 >= lines.Length)
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardAdvanced",nLine));
-                item.fBAbility = Double.Parse(lines[8]);
+                item.fBAbility = Double.Parse(lines[8], System.Globalization.CultureInfo.InvariantCulture);
 				//m_nGCardUpgSoul
                 nColumn = 10;
                 if(9 >= lines.Length)
@@ -175,7 +175,7 @@ public class CSVCardAdvanced
                 nColumn = 11;
                 if(10 >= lines.Length)
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardAdvanced",nLine));
-                item.fGAbility = Double.Parse(lines[10]);
+                item.fGAbility = Double.Parse(lines[10], System.Globalization.CultureInfo.InvariantCulture);
 				//m_strPrefix
                 nColumn = 12;
                 if(11 >= lines.Length)

@@ -101,7 +101,7 @@ public class CSVCardJuexingQuality
 				kItem.nAddExp = Convert.ToInt32(rows[1]);
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardJuexingQuality", iRowNumber));
-				kItem.nDoubleRate = float.Parse(rows[2]);
+				kItem.nDoubleRate = float.Parse(rows[2], System.Globalization.CultureInfo.InvariantCulture);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{

@@ -98,7 +98,7 @@ public class CSVCashGiftBag
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCashGiftBag", iRowNumber));
-				kItem.fOriginalPrice = float.Parse(rows[1]);
+				kItem.fOriginalPrice = float.Parse(rows[1], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCashGiftBag", iRowNumber));
 				kItem.nDisplaySwitch = Convert.ToInt32(rows[2]);

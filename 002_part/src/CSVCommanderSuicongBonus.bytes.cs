@@ -125,9 +125,9 @@ public class CSVCommanderSuicongBonus
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommanderSuicongBonus", nRowIndex));
                 }
-                // float.Parse follows the current culture, so a decimal separator in the data must
-                // match it.
-                kItem.fBonus = float.Parse(datas[nColumnIndex - 1]);
+                // float.Parse uses the invariant culture, so the data's decimal separator is a point on
+                // every device.
+                kItem.fBonus = float.Parse(datas[nColumnIndex - 1], System.Globalization.CultureInfo.InvariantCulture);
 
                 // Logged, then Add throws on the same key and the rest of the table is not loaded.
                 if (m_kItems.ContainsKey(kItem.id))

@@ -107,7 +107,7 @@ public class CSVCupCountryCitys
 				}
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryCitys", iRowNumber));
-				kItem.dRewardCoeff = double.Parse(rows[2]);
+				kItem.dRewardCoeff = double.Parse(rows[2], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 4;
 				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryCitys", iRowNumber));
 				kItem.nAttackZengyiMax = Convert.ToInt32(rows[3]);

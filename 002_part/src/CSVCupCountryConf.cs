@@ -578,22 +578,21 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVCupCountryConf", row));
 				}
-				// double.Parse and float.Parse use the current thread culture. Under a culture
-				// whose decimal separator is a comma, a cell like "1.5" is read differently or
-				// throws.
-				kItem.dMoveTimeRate = double.Parse(fields[35]);
+				// double.Parse and float.Parse use the invariant culture, so a cell like "1.5" reads
+				// the same under a culture whose decimal separator is a comma.
+				kItem.dMoveTimeRate = double.Parse(fields[35], System.Globalization.CultureInfo.InvariantCulture);
 				col = 37;
 				if(36 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVCupCountryConf", row));
 				}
-				kItem.dRaoxiTimeRate = double.Parse(fields[36]);
+				kItem.dRaoxiTimeRate = double.Parse(fields[36], System.Globalization.CultureInfo.InvariantCulture);
 				col = 38;
 				if(37 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVCupCountryConf", row));
 				}
-				kItem.dZGRewardRetio = double.Parse(fields[37]);
+				kItem.dZGRewardRetio = double.Parse(fields[37], System.Globalization.CultureInfo.InvariantCulture);
 				col = 39;
 				if(38 >= fields.Length)
 				{
@@ -635,7 +634,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVCupCountryConf", row));
 				}
-				kItem.fDmgReduceRate = double.Parse(fields[44]);
+				kItem.fDmgReduceRate = double.Parse(fields[44], System.Globalization.CultureInfo.InvariantCulture);
 				col = 46;
 				if(45 >= fields.Length)
 				{
@@ -733,7 +732,7 @@ public class CSVCupCountryConf
 				}
 				// This value is parsed as float, and it is the only float in the row. All other
 				// fractional columns are parsed as double.
-				kItem.fTagCityAddRate = float.Parse(fields[60]);
+				kItem.fTagCityAddRate = float.Parse(fields[60], System.Globalization.CultureInfo.InvariantCulture);
 				col = 62;
 				if(61 >= fields.Length)
 				{
@@ -761,7 +760,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 65 in Line {0} CSVCupCountryConf", row));
 				}
-				kItem.nJoinShanzeiRewardReduceRate = double.Parse(fields[64]);
+				kItem.nJoinShanzeiRewardReduceRate = double.Parse(fields[64], System.Globalization.CultureInfo.InvariantCulture);
 				col = 66;
 				if(65 >= fields.Length)
 				{
@@ -807,7 +806,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 72 in Line {0} CSVCupCountryConf", row));
 				}
-				kItem.nImpeachRate = double.Parse(fields[71]);
+				kItem.nImpeachRate = double.Parse(fields[71], System.Globalization.CultureInfo.InvariantCulture);
 				col = 73;
 				if(72 >= fields.Length)
 				{
@@ -843,7 +842,7 @@ public class CSVCupCountryConf
 				}
 				// This is column 77, the last one read. Any further columns allowed by the header
 				// are never parsed.
-				kItem.nSZBuyResCostRatdouble = double.Parse(fields[76]);
+				kItem.nSZBuyResCostRatdouble = double.Parse(fields[76], System.Globalization.CultureInfo.InvariantCulture);
 
 				
 				// A repeated id is logged here, and then Dictionary.Add throws ArgumentException
@@ -1681,7 +1680,7 @@ public class CSVCupCountryConf
     }
 
     /// <summary>
-    /// This is a double despite its n prefix. It is parsed with the current culture the same way as
+    /// This is a double despite its n prefix. It is parsed with the invariant culture the same way as
     /// the other fractional columns.
     /// </summary>
     public bool GetJoinShanzeiRewardReduceRate(int csvid, out double fValue)

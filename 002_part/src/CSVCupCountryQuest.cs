@@ -215,9 +215,9 @@ public class CSVCupCountryQuest
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupCountryQuest", num));
                 }
 
-                // float.Parse follows the current culture. Under a culture that uses a comma as
-                // the decimal separator, "1.5" is read differently or fails.
-                item.nPvpZhanliMin = float.Parse(array2[5]);
+                // float.Parse uses the invariant culture. Under a culture that uses a comma as
+                // the decimal separator, "1.5" still reads as 1.5.
+                item.nPvpZhanliMin = float.Parse(array2[5], System.Globalization.CultureInfo.InvariantCulture);
 
                 num2 = 7;
                 if (6 >= array2.Length)
@@ -225,7 +225,7 @@ public class CSVCupCountryQuest
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupCountryQuest", num));
                 }
 
-                item.nPvpZhanliMax = float.Parse(array2[6]);
+                item.nPvpZhanliMax = float.Parse(array2[6], System.Globalization.CultureInfo.InvariantCulture);
 
                 num2 = 8;
                 if (7 >= array2.Length)

@@ -173,20 +173,20 @@ public class CSVCupCountryTeamBuff
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupCountryTeamBuff", nRow));
 				}
-				// float.Parse follows the current culture's decimal separator.
-				item.fColorR = float.Parse(column[6]);				
+				// float.Parse uses the invariant culture's decimal separator, a point.
+				item.fColorR = float.Parse(column[6], System.Globalization.CultureInfo.InvariantCulture);				
 				nCol = 8; 
 				if (7 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupCountryTeamBuff", nRow));
 				}
-				item.fColorG = float.Parse(column[7]);				
+				item.fColorG = float.Parse(column[7], System.Globalization.CultureInfo.InvariantCulture);				
 				nCol = 9; 
 				if (8 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCupCountryTeamBuff", nRow));
 				}
-				item.fColorB = float.Parse(column[8]);
+				item.fColorB = float.Parse(column[8], System.Globalization.CultureInfo.InvariantCulture);
 				// Add throws on a duplicate id. The catch block then ends loading, so later rows
 				// are lost.
 				if(m_kItems.ContainsKey(item.id))

@@ -98,10 +98,10 @@ public class CSVDamageFormula
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVDamageFormula", iRowNumber));
-				kItem.fHPTroopsCoef = float.Parse(rows[1]);
+				kItem.fHPTroopsCoef = float.Parse(rows[1], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVDamageFormula", iRowNumber));
-				kItem.fMoralIncrease = float.Parse(rows[2]);
+				kItem.fMoralIncrease = float.Parse(rows[2], System.Globalization.CultureInfo.InvariantCulture);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{

@@ -246,18 +246,18 @@ public class CSVEquipmentEffect
 				item.nTrigFindSide = System.Convert.ToInt32(fields[17]);
 				nCol = 19;
 				if( (18 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 18 + 1, lineNo));}
-				// float.Parse uses the current culture. On a device whose culture uses a comma as
-				// the decimal separator, "1.5" fails or parses differently.
-				item.fTrigRange = float.Parse(fields[18]);
+				// float.Parse uses the invariant culture. On a device whose culture uses a comma as
+				// the decimal separator, "1.5" still reads as 1.5.
+				item.fTrigRange = float.Parse(fields[18], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 20;
 				if( (19 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 19 + 1, lineNo));}
 				item.nTrigMiliFiter = System.Convert.ToInt32(fields[19]);
 				nCol = 21;
 				if( (20 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 20 + 1, lineNo));}
-				item.fTrigParam1 = float.Parse(fields[20]);
+				item.fTrigParam1 = float.Parse(fields[20], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 22;
 				if( (21 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 21 + 1, lineNo));}
-				item.fTrigParam2 = float.Parse(fields[21]);
+				item.fTrigParam2 = float.Parse(fields[21], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 23;
 				if( (22 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 22 + 1, lineNo));}
 				item.nEffectFindType = System.Convert.ToInt32(fields[22]);
@@ -269,7 +269,7 @@ public class CSVEquipmentEffect
 				item.nMaxTarget = System.Convert.ToInt32(fields[24]);
 				nCol = 26;
 				if( (25 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 25 + 1, lineNo));}
-				item.fEffectRange = float.Parse(fields[25]);
+				item.fEffectRange = float.Parse(fields[25], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 27;
 				if( (26 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 26 + 1, lineNo));}
 				item.nEffectMiliFiter = System.Convert.ToInt32(fields[26]);
@@ -284,7 +284,7 @@ public class CSVEquipmentEffect
 				item.nAttrType1 = System.Convert.ToInt32(fields[29]);
 				nCol = 31;
 				if( (30 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 30 + 1, lineNo));}
-				item.fEffect1 = float.Parse(fields[30]);
+				item.fEffect1 = float.Parse(fields[30], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 32;
 				if( (31 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 31 + 1, lineNo));}
 				item.nAttachToCreature1 = System.Convert.ToInt32(fields[31]);
@@ -299,7 +299,7 @@ public class CSVEquipmentEffect
 				item.nAttrType2 = System.Convert.ToInt32(fields[34]);
 				nCol = 36;
 				if( (35 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 35 + 1, lineNo));}
-				item.fEffect2 = float.Parse(fields[35]);
+				item.fEffect2 = float.Parse(fields[35], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 37;
 				if( (36 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 36 + 1, lineNo));}
 				item.nAttachToCreature2 = System.Convert.ToInt32(fields[36]);
@@ -314,7 +314,7 @@ public class CSVEquipmentEffect
 				item.nAttrType3 = System.Convert.ToInt32(fields[39]);
 				nCol = 41;
 				if( (40 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 40 + 1, lineNo));}
-				item.fEffect3 = float.Parse(fields[40]);
+				item.fEffect3 = float.Parse(fields[40], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 42;
 				if( (41 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 41 + 1, lineNo));}
 				item.nAttachToCreature3 = System.Convert.ToInt32(fields[41]);
@@ -329,7 +329,7 @@ public class CSVEquipmentEffect
 				item.nAttrType4 = System.Convert.ToInt32(fields[44]);
 				nCol = 46;
 				if( (45 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 45 + 1, lineNo));}
-				item.fEffect4 = float.Parse(fields[45]);
+				item.fEffect4 = float.Parse(fields[45], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 47;
 				if( (46 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 46 + 1, lineNo));}
 				item.nAttachToCreature4 = System.Convert.ToInt32(fields[46]);

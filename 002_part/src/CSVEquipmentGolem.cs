@@ -221,9 +221,9 @@ public class CSVEquipmentGolem
 				{
 					Debug.LogError( string.Format("Column is less than 14 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
 				}
-				// float.Parse follows the current culture, so a decimal point may be rejected on
+				// float.Parse uses the invariant culture, so a decimal point reads the same on
 				// devices using a comma separator.
-				item.fAttackHeight = float.Parse(currLine[13]);
+				item.fAttackHeight = float.Parse(currLine[13], System.Globalization.CultureInfo.InvariantCulture);
 				nInnerIterIndex = 15;
 				if(14 >= currLine.Length)
 				{

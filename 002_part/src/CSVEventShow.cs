@@ -346,9 +346,9 @@ public class CSVEventShow
 				{
 				Debug.LogError(string.Format( "Column is less than 8 in Line {0} CSVEventShow",iRowNum));
 				}
-                // float.Parse uses the current culture, so the decimal separator in the cell must
-                // match it or the load stops here.
-                _item.fSoundDelay = float.Parse(vec[7]);
+                // float.Parse uses the invariant culture, so the decimal separator in the cell must
+                // be a point or the load stops here.
+                _item.fSoundDelay = float.Parse(vec[7], System.Globalization.CultureInfo.InvariantCulture);
                 iColumnNum = 9;
 				if(8 >= vec.Length)
 				{

@@ -131,27 +131,27 @@ public class CSVFormation
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} " + "CSVFormation", iLine));
 				}
-				// float.Parse follows the current culture's number format, so the decimal
-				// separator of the cell text must match it. An empty cell throws.
-				item.fX = float.Parse(acolumns[2]);
+				// float.Parse uses the invariant culture's number format, so the decimal
+				// separator of the cell text is a point. An empty cell throws.
+				item.fX = float.Parse(acolumns[2], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 4;
 				if (3 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} " + "CSVFormation", iLine));
 				}
-				item.fZ = float.Parse(acolumns[3]);
+				item.fZ = float.Parse(acolumns[3], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 5;
 				if (4 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} " + "CSVFormation", iLine));
 				}
-				item.fExX = float.Parse(acolumns[4]);
+				item.fExX = float.Parse(acolumns[4], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 6;
 				if (5 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} " + "CSVFormation", iLine));
 				}
-				item.fExZ = float.Parse(acolumns[5]);
+				item.fExZ = float.Parse(acolumns[5], System.Globalization.CultureInfo.InvariantCulture);
 
 				// A duplicate id is logged, and then Add throws. Rows loaded so far remain, and
 				// loading stops.

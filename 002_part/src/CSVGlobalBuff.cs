@@ -120,9 +120,9 @@ public class Item {
 				kItem.nType = System.Convert.ToInt32(chars[1]);
 				iCol = 3;
 				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
-				// float.Parse uses the current culture, so a decimal point may be read differently
-				// under some locales.
-				kItem.fFactor = float.Parse(chars[2]);
+				// float.Parse uses the invariant culture, so a decimal point reads the same
+				// under every locale.
+				kItem.fFactor = float.Parse(chars[2], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 4;
 				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
 				kItem.strDesc = chars[3].Trim();
@@ -134,7 +134,7 @@ public class Item {
 				kItem.strPerfix = chars[5].Trim();
 				iCol = 7;
 				if (6 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
-				kItem.fModelFactor = float.Parse(chars[6]);
+				kItem.fModelFactor = float.Parse(chars[6], System.Globalization.CultureInfo.InvariantCulture);
 				// A duplicate id is logged first. Add then throws, and the catch block ends the
 				// load, keeping the rows read before it.
 				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalBuff, line {1}", kItem.id, nLine));}

@@ -155,16 +155,16 @@ public class CSVLKMPath
                 {
                     Debug.LogError($"Column is less than 4 in Line {row} CSVLKMPath");
                 }
-                // float.Parse uses the current culture's number format and throws on an empty
+                // float.Parse uses the invariant culture's number format and throws on an empty
                 // cell, which aborts the rest of the load.
-                item.fTargetHight = float.Parse(sdata[3]);
+                item.fTargetHight = float.Parse(sdata[3], System.Globalization.CultureInfo.InvariantCulture);
 
                 col = 5;
                 if (4 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 5 in Line {row} CSVLKMPath");
                 }
-                item.nSize = float.Parse(sdata[4]);
+                item.nSize = float.Parse(sdata[4], System.Globalization.CultureInfo.InvariantCulture);
 
 
                 // The duplicate is logged, and then Add throws. Later rows are not loaded.

@@ -436,9 +436,9 @@ public class CSVLevel
                 {
                     Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVLevel", row));
                 }
-                // float.Parse uses the current culture, so on a device whose decimal mark is a
-                // comma, a value like "0.5" may parse wrongly or throw.
-                item.fItemPro = float.Parse(buffer[40]);
+                // float.Parse uses the invariant culture, so on a device whose decimal mark is a
+                // comma, a value like "0.5" still reads as 0.5.
+                item.fItemPro = float.Parse(buffer[40], System.Globalization.CultureInfo.InvariantCulture);
                 col = 42;
                 if(41 >= buffer.Length)
                 {
@@ -1036,8 +1036,8 @@ public class CSVLevel
 		}
 
 		/// <summary>
-		/// Gets the value read with float.Parse, so it depends on the culture in use when the table
-		/// was loaded.
+		/// Gets the value read with float.Parse in the invariant culture, so it does not depend on
+		/// the culture in use when the table was loaded.
 		/// </summary>
 		public bool GetItemPro(int csvid, out float fValue)
 		{

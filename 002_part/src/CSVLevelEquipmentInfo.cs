@@ -151,15 +151,15 @@ public class CSVLevelEquipmentInfo
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVLevelEquipmentInfo", nLine) );
                 }
-                // float.Parse uses the current culture, so on a system where the comma is the
-                // decimal separator, "1.5" may not parse as 1.5.
-                item.fPosX = float.Parse(columns[3]);
+                // float.Parse uses the invariant culture, so on a system where the comma is the
+                // decimal separator, "1.5" still parses as 1.5.
+                item.fPosX = float.Parse(columns[3], System.Globalization.CultureInfo.InvariantCulture);
                 nColumn = 5;
                 if (4 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVLevelEquipmentInfo", nLine) );
                 }
-                item.fPosY = float.Parse(columns[4]);
+                item.fPosY = float.Parse(columns[4], System.Globalization.CultureInfo.InvariantCulture);
                 nColumn = 6;
                 if (5 >= columns.Count())
                 {

@@ -195,7 +195,7 @@ public class CSVLevelWarriors
                     Debug.LogError( String.Format( "Column is less than 1 in Line {0} CSVLevelWarriors", nLine ) );
                 }
                 // The Convert.ToInt32 and float.Parse calls throw on empty or non-numeric cells.
-                // The float.Parse calls use the current culture's decimal separator.
+                // The float.Parse calls use the invariant culture's decimal separator, a point.
                 kItem.id = Convert.ToInt32( strColName[0] );
                 
                 nCol = 2;
@@ -260,28 +260,28 @@ public class CSVLevelWarriors
                 {
                     Debug.LogError( String.Format( "Column is less than 10 in Line {0} CSVLevelWarriors", nLine ) );
                 }
-                kItem.fForce = float.Parse( strColName[9] );
+                kItem.fForce = float.Parse( strColName[9], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 11;
                 if( 10 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 11 in Line {0} CSVLevelWarriors", nLine ) );
                 }
-                kItem.fIntelligence = float.Parse( strColName[10] );
+                kItem.fIntelligence = float.Parse( strColName[10], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 12;
                 if( 11 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 12 in Line {0} CSVLevelWarriors", nLine ) );
                 }
-                kItem.fTroops = float.Parse( strColName[11] );
+                kItem.fTroops = float.Parse( strColName[11], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 13;
                 if( 12 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 13 in Line {0} CSVLevelWarriors", nLine ) );
                 }
-                kItem.fMoral = float.Parse( strColName[12] );
+                kItem.fMoral = float.Parse( strColName[12], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 14;
                 if( 13 >= strColName.Length )
@@ -365,14 +365,14 @@ public class CSVLevelWarriors
                 {
                     Debug.LogError( String.Format( "Column is less than 25 in Line {0} CSVLevelWarriors", nLine ) );
                 }
-                kItem.fPosX = float.Parse( strColName[24] );
+                kItem.fPosX = float.Parse( strColName[24], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 26;
                 if( 25 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 26 in Line {0} CSVLevelWarriors", nLine ) );
                 }
-                kItem.fPosY = float.Parse( strColName[25] );
+                kItem.fPosY = float.Parse( strColName[25], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 27;
                 if( 26 >= strColName.Length )

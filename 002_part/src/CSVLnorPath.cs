@@ -176,9 +176,9 @@ public class CSVLnorPath
                 {
                     Debug.LogError( String.Format( "Column is less than 4 in Line {0} CSVLnorPath", nLine ) );
                 }
-                // Uses the current culture's number format. An empty or non-numeric cell throws
+                // Uses the invariant culture's number format. An empty or non-numeric cell throws
                 // and ends the load.
-                kItem.speed = float.Parse( strColName[3] );
+                kItem.speed = float.Parse( strColName[3], System.Globalization.CultureInfo.InvariantCulture );
                 
                 nCol = 5;
                 if( 4 >= strColName.Length )

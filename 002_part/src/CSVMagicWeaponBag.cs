@@ -144,9 +144,9 @@ public class CSVMagicWeaponBag
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponBag", nRowNow));
 				}
-				// float.Parse uses the current culture, so the decimal separator of the device
-				// locale decides how this column reads.
-				kItem.fChance = float.Parse(csvRelate[3]);
+				// float.Parse uses the invariant culture, so the decimal separator of the device
+				// locale does not change how this column reads.
+				kItem.fChance = float.Parse(csvRelate[3], System.Globalization.CultureInfo.InvariantCulture);
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponBag, line {1}",kItem.id, nRowNow));

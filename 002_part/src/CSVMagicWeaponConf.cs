@@ -178,21 +178,21 @@ public class CSVMagicWeaponConf
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponConf", nRowNow));
 				}
-				// double.Parse and float.Parse depend on the current culture for the decimal
+				// double.Parse and float.Parse use the invariant culture for the decimal
 				// separator.
-				kItem.fDecompseBloodRate = double.Parse(csvRelate[3]);
+				kItem.fDecompseBloodRate = double.Parse(csvRelate[3], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 5;
 				if (4 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMagicWeaponConf", nRowNow));
 				}
-				kItem.fDecomposeMaterialRate = double.Parse(csvRelate[4]);
+				kItem.fDecomposeMaterialRate = double.Parse(csvRelate[4], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 6;
 				if (5 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMagicWeaponConf", nRowNow));
 				}
-				kItem.fUpgradeCardsoulExpRate = double.Parse(csvRelate[5]);
+				kItem.fUpgradeCardsoulExpRate = double.Parse(csvRelate[5], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 7;
 				if (6 >= csvRelate.Length )
 				{
@@ -204,7 +204,7 @@ public class CSVMagicWeaponConf
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMagicWeaponConf", nRowNow));
 				}
-				kItem.fQdtgRate = float.Parse(csvRelate[7]);
+				kItem.fQdtgRate = float.Parse(csvRelate[7], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 9;
 				if (8 >= csvRelate.Length )
 				{

@@ -203,8 +203,8 @@ public class CSVMagicWeaponEnhance
 				kItem.nCostBlood = System.Convert.ToInt32(arrSplitedLine[8]);
                 nCol = 10;
                 if (9 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
-				// Parsed with the current culture's decimal separator.
-				kItem.fRate = float.Parse(arrSplitedLine[9]);
+				// Parsed with the invariant culture's decimal separator.
+				kItem.fRate = float.Parse(arrSplitedLine[9], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 11;
                 if (10 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
 				kItem.nLevDown = System.Convert.ToInt32(arrSplitedLine[10]);

@@ -170,8 +170,8 @@ public class CSVMagicWeaponFormula
 				string[] arrarrSplitedLine_10 = arrSplitedLine[10].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrBaseEnhanceIndex && arr_index < arrarrSplitedLine_10.Length; ++arr_index)
                 {
-                    // These are floats, parsed with the current culture's decimal separator.
-                    kItem.arrBaseEnhance[arr_index] = float.Parse(arrarrSplitedLine_10[arr_index]);
+                    // These are floats, parsed with the invariant culture's decimal separator.
+                    kItem.arrBaseEnhance[arr_index] = float.Parse(arrarrSplitedLine_10[arr_index], System.Globalization.CultureInfo.InvariantCulture);
                 }				
                 nCol = 12;
                 if (11 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 

@@ -159,9 +159,9 @@ public class CSVMagicWeaponSmeltAttr
 						item.nQdtgMax = System.Convert.ToInt32(chars[5]);
 					nCol = 7;
 					if(6 >= chars.Length){ Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
-						// float.Parse uses the current culture, so a decimal point in the file is
-						// read according to the device locale.
-						item.fZhanliFactor = float.Parse(chars[6]);
+						// float.Parse uses the invariant culture, so a decimal point in the file is
+						// read the same whatever the device locale.
+						item.fZhanliFactor = float.Parse(chars[6], System.Globalization.CultureInfo.InvariantCulture);
 					nCol = 8;
 					if(7 >= chars.Length){ Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
 						item.nPassiveSkill = System.Convert.ToInt32(chars[7]);

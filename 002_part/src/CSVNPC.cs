@@ -177,21 +177,21 @@ public class CSVNPC
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 4, row));
             }
-            // Single.Parse uses the current culture, so the decimal separator depends on the
-            // device locale.
-            item.fX = Single.Parse(strArray[3]);
+            // Single.Parse uses the invariant culture, so the decimal separator does not depend
+            // on the device locale.
+            item.fX = Single.Parse(strArray[3], System.Globalization.CultureInfo.InvariantCulture);
             col = 5;
             if(4 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 5, row));
             }
-            item.fY = Single.Parse(strArray[4]);
+            item.fY = Single.Parse(strArray[4], System.Globalization.CultureInfo.InvariantCulture);
             col = 6;
             if(5 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 6, row));
             }
-            item.fZ = Single.Parse(strArray[5]);
+            item.fZ = Single.Parse(strArray[5], System.Globalization.CultureInfo.InvariantCulture);
             col = 7;
             if(6 >= strArray.Length)
             {

@@ -187,9 +187,9 @@ public class CSVOperationGong
                     {
                         Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVOperationGong", iLine));
                     }
-                    // float.Parse uses the current culture, so a decimal point may be rejected or
-                    // misread where the decimal separator is a comma.
-                    kItem.fMoveSpeed = float.Parse(kData[5]);
+                    // float.Parse uses the invariant culture, so a decimal point reads the same
+                    // where the decimal separator is a comma.
+                    kItem.fMoveSpeed = float.Parse(kData[5], System.Globalization.CultureInfo.InvariantCulture);
 
                     // A duplicate is logged, then Add throws ArgumentException, so loading stops
                     // at the first repeated id.

@@ -294,10 +294,10 @@ public class CSVPassiveSkill
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVPassiveSkill", nLine));
 				}
-				// float.Parse follows the current culture's decimal separator. Under a culture
-				// that uses a comma, a value like "0.5" can fail or parse wrongly. This applies to
+				// float.Parse uses the invariant culture's decimal separator. Under a culture
+				// that uses a comma, a value like "0.5" still reads as 0.5. This applies to
 				// every float column.
-				kItem.fPKChanceUp = float.Parse(cols[20]);
+				kItem.fPKChanceUp = float.Parse(cols[20], System.Globalization.CultureInfo.InvariantCulture);
 				//col 22
 				nCol = 22;
 				if( 21 >= cols.Length )
@@ -311,140 +311,140 @@ public class CSVPassiveSkill
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fResistDebuff = float.Parse(cols[22]);
+				kItem.fResistDebuff = float.Parse(cols[22], System.Globalization.CultureInfo.InvariantCulture);
 				//col 24
 				nCol = 24;
 				if( 23 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fDamageToSexUp = float.Parse(cols[23]);
+				kItem.fDamageToSexUp = float.Parse(cols[23], System.Globalization.CultureInfo.InvariantCulture);
 				//col 25
 				nCol = 25;
 				if( 24 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fMagicDamageUp = float.Parse(cols[24]);
+				kItem.fMagicDamageUp = float.Parse(cols[24], System.Globalization.CultureInfo.InvariantCulture);
 				//col 26
 				nCol = 26;
 				if( 25 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fMagicResist = float.Parse(cols[25]);
+				kItem.fMagicResist = float.Parse(cols[25], System.Globalization.CultureInfo.InvariantCulture);
 				//col 27
 				nCol = 27;
 				if( 26 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fPhysicalUp = float.Parse(cols[26]);
+				kItem.fPhysicalUp = float.Parse(cols[26], System.Globalization.CultureInfo.InvariantCulture);
 				//col 28
 				nCol = 28;
 				if( 27 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fPhysicalResist = float.Parse(cols[27]);
+				kItem.fPhysicalResist = float.Parse(cols[27], System.Globalization.CultureInfo.InvariantCulture);
 				//col 29
 				nCol = 29;
 				if( 28 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fPhysicalDefence = float.Parse(cols[28]);
+				kItem.fPhysicalDefence = float.Parse(cols[28], System.Globalization.CultureInfo.InvariantCulture);
 				//col 30
 				nCol = 30;
 				if( 29 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fQiangResist = float.Parse(cols[29]);
+				kItem.fQiangResist = float.Parse(cols[29], System.Globalization.CultureInfo.InvariantCulture);
 				//col 31
 				nCol = 31;
 				if( 30 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fQiResist = float.Parse(cols[30]);
+				kItem.fQiResist = float.Parse(cols[30], System.Globalization.CultureInfo.InvariantCulture);
 				//col 32
 				nCol = 32;
 				if( 31 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fGongResist = float.Parse(cols[31]);
+				kItem.fGongResist = float.Parse(cols[31], System.Globalization.CultureInfo.InvariantCulture);
 				//col 33
 				nCol = 33;
 				if( 32 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fTroopBuffs = float.Parse(cols[32]);
+				kItem.fTroopBuffs = float.Parse(cols[32], System.Globalization.CultureInfo.InvariantCulture);
 				//col 34
 				nCol = 34;
 				if( 33 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fSpeed = float.Parse(cols[33]);
+				kItem.fSpeed = float.Parse(cols[33], System.Globalization.CultureInfo.InvariantCulture);
 				//col 35
 				nCol = 35;
 				if( 34 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fAttackRange = float.Parse(cols[34]);
+				kItem.fAttackRange = float.Parse(cols[34], System.Globalization.CultureInfo.InvariantCulture);
 				//col 36
 				nCol = 36;
 				if( 35 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fChance = float.Parse(cols[35]);
+				kItem.fChance = float.Parse(cols[35], System.Globalization.CultureInfo.InvariantCulture);
 				//col 37
 				nCol = 37;
 				if( 36 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fHujia = float.Parse(cols[36]);
+				kItem.fHujia = float.Parse(cols[36], System.Globalization.CultureInfo.InvariantCulture);
 				//col 38
 				nCol = 38;
 				if( 37 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fPojia = float.Parse(cols[37]);
+				kItem.fPojia = float.Parse(cols[37], System.Globalization.CultureInfo.InvariantCulture);
 				//col 39
 				nCol = 39;
 				if( 38 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fKangxing = float.Parse(cols[38]);
+				kItem.fKangxing = float.Parse(cols[38], System.Globalization.CultureInfo.InvariantCulture);
 				//col 40
 				nCol = 40;
 				if( 39 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fPofa = float.Parse(cols[39]);
+				kItem.fPofa = float.Parse(cols[39], System.Globalization.CultureInfo.InvariantCulture);
 				//col 41
 				nCol = 41;
 				if( 40 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fTiebi = float.Parse(cols[40]);
+				kItem.fTiebi = float.Parse(cols[40], System.Globalization.CultureInfo.InvariantCulture);
 				//col 42
 				nCol = 42;
 				if( 41 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVPassiveSkill", nLine));
 				}
-				kItem.fChuantou = float.Parse(cols[41]);
+				kItem.fChuantou = float.Parse(cols[41], System.Globalization.CultureInfo.InvariantCulture);
 				//col 43
 				nCol = 43;
 				if( 42 >= cols.Length )

@@ -172,9 +172,9 @@ public class CSVResProductFight
                 if (1 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVResProductFight", nRow));
                 }
-										// float.Parse uses the current culture. The error log
+										// float.Parse uses the invariant culture. The error log
 										// names this row and column 2 if parsing fails.
-										data.fParam = float.Parse(tokens[1]);
+										data.fParam = float.Parse(tokens[1], System.Globalization.CultureInfo.InvariantCulture);
 					
 
                 // The duplicate is only logged here. Dictionary.Add on the next line then throws

@@ -180,9 +180,9 @@ public class CSVResProductNpcConfig
                 if (2 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVResProductNpcConfig", nRow));
                 }
-										// float.Parse follows the current culture's decimal
+										// float.Parse uses the invariant culture's decimal
 										// separator.
-										data.nFactor = float.Parse(tokens[2]);
+										data.nFactor = float.Parse(tokens[2], System.Globalization.CultureInfo.InvariantCulture);
 					
 
                 // The message is only a log. The Add below throws on the same key, which aborts

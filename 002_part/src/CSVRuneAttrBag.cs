@@ -125,9 +125,9 @@ public Item GetItem(int nIndex)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRuneAttrBag", row));
 				}
-				// float.Parse follows the current culture, so on a locale that uses a comma
-				// decimal separator a value like 0.5 may fail or misread.
-				item.fChance = float.Parse(columns[3]);
+				// float.Parse uses the invariant culture, so on a locale that uses a comma
+				// decimal separator a value like 0.5 still reads as 0.5.
+				item.fChance = float.Parse(columns[3], System.Globalization.CultureInfo.InvariantCulture);
                 
 				// Ids must be unique per row; a repeat makes Add throw and stops loading.
 				if (m_kItems.ContainsKey(item.id))

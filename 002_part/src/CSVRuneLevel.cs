@@ -219,8 +219,8 @@ public class CSVRuneLevel
                 {
                     Debug.LogError ("Column is less than 9 in " + "Line " + row + " CSVRuneLevel");
                 }
-                // float.Parse follows the current culture's decimal separator.
-                tmp.fRate = float.Parse(splitStr[8]);
+                // float.Parse uses the invariant culture's decimal separator, a point.
+                tmp.fRate = float.Parse(splitStr[8], System.Globalization.CultureInfo.InvariantCulture);
 
                 if (m_kItems.ContainsKey(tmp.id))
                 {

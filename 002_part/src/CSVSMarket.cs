@@ -255,9 +255,9 @@ public class CSVSMarket
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSMarket", nRow));
 				}
-				// float.Parse uses the current culture. The value is stored as written, so 10000
+				// float.Parse uses the invariant culture. The value is stored as written, so 10000
 				// means no discount, as the field comment says.
-				pItem.fDiscount = float.Parse(items[13]);
+				pItem.fDiscount = float.Parse(items[13], System.Globalization.CultureInfo.InvariantCulture);
 				nColumn = 15;
 				if (14 >= items.Length)
 				{

@@ -200,9 +200,9 @@ public class CSVShopMoney
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVShopMoney", nLineNum));
                 }
-                // float.Parse uses the current culture. Where the decimal separator is a comma, a
-                // value like "6.5" fails to parse or gives a different number.
-                kItem.fActualPrice = float.Parse(aszCol[11]);
+                // float.Parse uses the invariant culture. Where the decimal separator is a comma, a
+                // value like "6.5" still reads as 6.5.
+                kItem.fActualPrice = float.Parse(aszCol[11], System.Globalization.CultureInfo.InvariantCulture);
                 
                 nColNum = 13;
                 if (12 >= aszCol.Length)

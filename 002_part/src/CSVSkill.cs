@@ -146,9 +146,9 @@ public class CSVSkill
             kItem.strName = strArray[1].Trim();
             nColIndex = 3;
             if (2 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkill", nRowIndex));}
-            // float.Parse uses the current culture's number format. The same applies to every
+            // float.Parse uses the invariant culture's number format. The same applies to every
             // float column below.
-            kItem.fNeedMoral = float.Parse(strArray[2]);
+            kItem.fNeedMoral = float.Parse(strArray[2], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 4;
             if (3 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkill", nRowIndex));}
             kItem.nMainOverload = Convert.ToInt32(strArray[3]);
@@ -202,22 +202,22 @@ public class CSVSkill
             kItem.nMainLifeRound = Convert.ToInt32(strArray[17]);
             nColIndex = 19;
             if (18 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainSpeed = float.Parse(strArray[18]);
+            kItem.fMainSpeed = float.Parse(strArray[18], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 20;
             if (19 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainBaseCureValue = float.Parse(strArray[19]);
+            kItem.fMainBaseCureValue = float.Parse(strArray[19], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 21;
             if (20 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainBaseDamageValue1 = float.Parse(strArray[20]);
+            kItem.fMainBaseDamageValue1 = float.Parse(strArray[20], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 22;
             if (21 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainBaseDamageValue2 = float.Parse(strArray[21]);
+            kItem.fMainBaseDamageValue2 = float.Parse(strArray[21], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 23;
             if (22 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainForceEffect = float.Parse(strArray[22]);
+            kItem.fMainForceEffect = float.Parse(strArray[22], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 24;
             if (23 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainIntelligenceEffect = float.Parse(strArray[23]);
+            kItem.fMainIntelligenceEffect = float.Parse(strArray[23], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 25;
             if (24 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVSkill", nRowIndex));}
             kItem.nMainContainSpecialSkill = Convert.ToInt32(strArray[24]);
@@ -238,7 +238,7 @@ public class CSVSkill
             kItem.nMainRefTarget = Convert.ToInt32(strArray[29]);
             nColIndex = 31;
             if (30 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fMainLifeRoundOnIntelligence = float.Parse(strArray[30]);
+            kItem.fMainLifeRoundOnIntelligence = float.Parse(strArray[30], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 32;
             if (31 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVSkill", nRowIndex));}
             kItem.nMainOnRepeat = Convert.ToInt32(strArray[31]);
@@ -294,22 +294,22 @@ public class CSVSkill
             kItem.nSubLifeRound = Convert.ToInt32(strArray[46]);
             nColIndex = 48;
             if (47 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 48 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubSpeed = float.Parse(strArray[47]);
+            kItem.fSubSpeed = float.Parse(strArray[47], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 49;
             if (48 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 49 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubBaseCureValue = float.Parse(strArray[48]);
+            kItem.fSubBaseCureValue = float.Parse(strArray[48], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 50;
             if (49 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 50 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubBaseDamageValue1 = float.Parse(strArray[49]);
+            kItem.fSubBaseDamageValue1 = float.Parse(strArray[49], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 51;
             if (50 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 51 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubBaseDamageValue2 = float.Parse(strArray[50]);
+            kItem.fSubBaseDamageValue2 = float.Parse(strArray[50], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 52;
             if (51 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 52 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubForceEffect = float.Parse(strArray[51]);
+            kItem.fSubForceEffect = float.Parse(strArray[51], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 53;
             if (52 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 53 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubIntelligenceEffect = float.Parse(strArray[52]);
+            kItem.fSubIntelligenceEffect = float.Parse(strArray[52], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 54;
             if (53 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 54 in Line {0} CSVSkill", nRowIndex));}
             kItem.nSubContainSpecialSkill = Convert.ToInt32(strArray[53]);
@@ -330,7 +330,7 @@ public class CSVSkill
             kItem.nSubRefTarget = Convert.ToInt32(strArray[58]);
             nColIndex = 60;
             if (59 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 60 in Line {0} CSVSkill", nRowIndex));}
-            kItem.fSubLifeRoundOnIntelligence = float.Parse(strArray[59]);
+            kItem.fSubLifeRoundOnIntelligence = float.Parse(strArray[59], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 61;
             if (60 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 61 in Line {0} CSVSkill", nRowIndex));}
             kItem.nSubOnRepeat = Convert.ToInt32(strArray[60]);

@@ -228,29 +228,29 @@ public class CSVSkillCondition
                 if (10 >= ctxSplit.Length)
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSkillCondition", line));
 
-                // float.Parse uses the current culture. Under a locale whose decimal separator is
-                // a comma, a value such as "1.5" is rejected or misread.
-                _temp.fBegin = float.Parse(ctxSplit[10]);
+                // float.Parse uses the invariant culture. Under a locale whose decimal separator is
+                // a comma, a value such as "1.5" still reads as 1.5.
+                _temp.fBegin = float.Parse(ctxSplit[10], System.Globalization.CultureInfo.InvariantCulture);
                 col = 12;
                 if (11 >= ctxSplit.Length)
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSkillCondition", line));
 
-                _temp.fEnd = float.Parse(ctxSplit[11]);
+                _temp.fEnd = float.Parse(ctxSplit[11], System.Globalization.CultureInfo.InvariantCulture);
                 col = 13;
                 if (12 >= ctxSplit.Length)
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSkillCondition", line));
 
-                _temp.fStepRange = float.Parse(ctxSplit[12]);
+                _temp.fStepRange = float.Parse(ctxSplit[12], System.Globalization.CultureInfo.InvariantCulture);
                 col = 14;
                 if (13 >= ctxSplit.Length)
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSkillCondition", line));
 
-                _temp.fBaseCeof = float.Parse(ctxSplit[13]);
+                _temp.fBaseCeof = float.Parse(ctxSplit[13], System.Globalization.CultureInfo.InvariantCulture);
                 col = 15;
                 if (14 >= ctxSplit.Length)
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSkillCondition", line));
 
-                _temp.fStepCeof = float.Parse(ctxSplit[14]);
+                _temp.fStepCeof = float.Parse(ctxSplit[14], System.Globalization.CultureInfo.InvariantCulture);
                 col = 16;
                 if (15 >= ctxSplit.Length)
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSkillCondition", line));

@@ -231,10 +231,9 @@ public class CSVSoldier
                     {
                         Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSoldier", i3));
                     }
-                    // float.Parse uses the current culture, so a comma-decimal locale reads "1.5"
-                    // differently or throws. The table's decimal format has to match the device
-                    // culture.
-                    item.fSpAtkBonus = float.Parse(values[10]);
+                    // float.Parse uses the invariant culture, so a comma-decimal locale reads "1.5"
+                    // the same. The table's decimal separator is a point on every device.
+                    item.fSpAtkBonus = float.Parse(values[10], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 12;
                     if (11 >= values.Length)
                     {
@@ -246,25 +245,25 @@ public class CSVSoldier
                     {
                         Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSoldier", i3));
                     }
-                    item.fSpAtkRadiusBonus = float.Parse(values[12]);
+                    item.fSpAtkRadiusBonus = float.Parse(values[12], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 14;
                     if (13 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSoldier", i3));
                     }
-                    item.fWuliBonus = float.Parse(values[13]);
+                    item.fWuliBonus = float.Parse(values[13], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 15;
                     if (14 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSoldier", i3));
                     }
-                    item.fZhiliBonus = float.Parse(values[14]);
+                    item.fZhiliBonus = float.Parse(values[14], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 16;
                     if (15 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSoldier", i3));
                     }
-                    item.fBingliBonus = float.Parse(values[15]);
+                    item.fBingliBonus = float.Parse(values[15], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 17;
                     if (16 >= values.Length)
                     {

@@ -152,9 +152,9 @@ public class CSVSpecialAttack
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSpecialAttack", iRow));
                 }
 
-                // Single.Parse follows the current culture, so "1.5" can fail or be read
-                // differently where the decimal separator is a comma.
-                kItem.fForce = Single.Parse(values[2]);
+                // Single.Parse uses the invariant culture, so "1.5" reads the same
+                // where the decimal separator is a comma.
+                kItem.fForce = Single.Parse(values[2], System.Globalization.CultureInfo.InvariantCulture);
         
                 // A duplicate id is logged, then Add throws, which ends loading at this row and
                 // drops all later rows.

@@ -147,9 +147,9 @@ public class CSVSpeed
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSpeed", iRow));
                 }
 
-                // The three speed columns use Single.Parse, which follows the current culture's
+                // The three speed columns use Single.Parse, which follows the invariant culture's
                 // decimal separator and throws on an empty cell.
-                kItem.fSpeedQiang = Single.Parse(values[1]);
+                kItem.fSpeedQiang = Single.Parse(values[1], System.Globalization.CultureInfo.InvariantCulture);
         
                 iCol = 3;
                 if (2 >= values.Length)
@@ -157,7 +157,7 @@ public class CSVSpeed
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSpeed", iRow));
                 }
 
-                kItem.fSpeedGong = Single.Parse(values[2]);
+                kItem.fSpeedGong = Single.Parse(values[2], System.Globalization.CultureInfo.InvariantCulture);
         
                 iCol = 4;
                 if (3 >= values.Length)
@@ -165,7 +165,7 @@ public class CSVSpeed
                     UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSpeed", iRow));
                 }
 
-                kItem.fSpeedQi = Single.Parse(values[3]);
+                kItem.fSpeedQi = Single.Parse(values[3], System.Globalization.CultureInfo.InvariantCulture);
         
                 // A duplicate id is logged, then Add throws, which ends loading at this row and
                 // drops all later rows.

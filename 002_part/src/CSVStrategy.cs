@@ -117,14 +117,14 @@ public class CSVStrategy {
 				if (1 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVStrategy", row));
 				}
-				// float.Parse uses the current culture. Under a locale with a comma decimal
-				// separator, a value such as "1.5" will not parse as intended.
-				itemBase.fx0 = float.Parse(valueArray[1]);
+				// float.Parse uses the invariant culture. Under a locale with a comma decimal
+				// separator, a value such as "1.5" still parses as 1.5.
+				itemBase.fx0 = float.Parse(valueArray[1], System.Globalization.CultureInfo.InvariantCulture);
 				col = 3;
 				if (2 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fz0 = float.Parse(valueArray[2]);
+				itemBase.fz0 = float.Parse(valueArray[2], System.Globalization.CultureInfo.InvariantCulture);
 				col = 4;
 				if (3 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVStrategy", row));
@@ -134,12 +134,12 @@ public class CSVStrategy {
 				if (4 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fx1 = float.Parse(valueArray[4]);
+				itemBase.fx1 = float.Parse(valueArray[4], System.Globalization.CultureInfo.InvariantCulture);
 				col = 6;
 				if (5 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fz1 = float.Parse(valueArray[5]);
+				itemBase.fz1 = float.Parse(valueArray[5], System.Globalization.CultureInfo.InvariantCulture);
 				col = 7;
 				if (6 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVStrategy", row));
@@ -149,12 +149,12 @@ public class CSVStrategy {
 				if (7 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fx2 = float.Parse(valueArray[7]);
+				itemBase.fx2 = float.Parse(valueArray[7], System.Globalization.CultureInfo.InvariantCulture);
 				col = 9;
 				if (8 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fz2 = float.Parse(valueArray[8]);
+				itemBase.fz2 = float.Parse(valueArray[8], System.Globalization.CultureInfo.InvariantCulture);
 				col = 10;
 				if (9 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVStrategy", row));
@@ -164,12 +164,12 @@ public class CSVStrategy {
 				if (10 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fx3 = float.Parse(valueArray[10]);
+				itemBase.fx3 = float.Parse(valueArray[10], System.Globalization.CultureInfo.InvariantCulture);
 				col = 12;
 				if (11 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fz3 = float.Parse(valueArray[11]);
+				itemBase.fz3 = float.Parse(valueArray[11], System.Globalization.CultureInfo.InvariantCulture);
 				col = 13;
 				if (12 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVStrategy", row));
@@ -179,12 +179,12 @@ public class CSVStrategy {
 				if (13 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fx4 = float.Parse(valueArray[13]);
+				itemBase.fx4 = float.Parse(valueArray[13], System.Globalization.CultureInfo.InvariantCulture);
 				col = 15;
 				if (14 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVStrategy", row));
 				}
-				itemBase.fz4 = float.Parse(valueArray[14]);
+				itemBase.fz4 = float.Parse(valueArray[14], System.Globalization.CultureInfo.InvariantCulture);
 				col = 16;
 				if (15 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVStrategy", row));

@@ -148,9 +148,9 @@ public class CSVTechLevel
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
                 }
-                // double.Parse uses the current culture, so a decimal point may be read
-                // differently on a device whose locale uses a comma separator.
-                item.fResBonus = double.Parse(row[2]);
+                // double.Parse uses the invariant culture, so a decimal point reads the same
+                // on a device whose locale uses a comma separator.
+                item.fResBonus = double.Parse(row[2], System.Globalization.CultureInfo.InvariantCulture);
 
                 col = 4;
                 if (3 >= row.Length)
@@ -166,7 +166,7 @@ public class CSVTechLevel
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
                 }
-                item.fSpAtkBonus = double.Parse(row[4]);
+                item.fSpAtkBonus = double.Parse(row[4], System.Globalization.CultureInfo.InvariantCulture);
 
                 col = 6;
                 if (5 >= row.Length)
@@ -182,7 +182,7 @@ public class CSVTechLevel
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
                 }
-                item.fSpAtkRadiusBonus = double.Parse(row[6]);
+                item.fSpAtkRadiusBonus = double.Parse(row[6], System.Globalization.CultureInfo.InvariantCulture);
 
                 col = 8;
                 if (7 >= row.Length)
@@ -190,7 +190,7 @@ public class CSVTechLevel
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
                 }
-                item.fWuliBonus = double.Parse(row[7]);
+                item.fWuliBonus = double.Parse(row[7], System.Globalization.CultureInfo.InvariantCulture);
 
                 col = 9;
                 if (8 >= row.Length)
@@ -198,7 +198,7 @@ public class CSVTechLevel
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
                 }
-                item.fZhiliBonus = double.Parse(row[8]);
+                item.fZhiliBonus = double.Parse(row[8], System.Globalization.CultureInfo.InvariantCulture);
                 
                 col = 10;
                 if (9 >= row.Length)
@@ -206,7 +206,7 @@ public class CSVTechLevel
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
                 }
-                item.fBingliBonus = double.Parse(row[9]);
+                item.fBingliBonus = double.Parse(row[9], System.Globalization.CultureInfo.InvariantCulture);
 
                 col = 11;
                 if (10 >= row.Length)

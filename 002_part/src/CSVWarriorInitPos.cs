@@ -119,15 +119,15 @@ public class CSVWarriorInitPos
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVWarriorInitPos", nLine));
                     }
-					// float.Parse uses the current culture, so a value such as "1.5" can fail or
-					// misread where the decimal separator is a comma.
-					kItem.fX = float.Parse(splitString[1]);
+					// float.Parse uses the invariant culture, so a value such as "1.5" reads the same
+					// where the decimal separator is a comma.
+					kItem.fX = float.Parse(splitString[1], System.Globalization.CultureInfo.InvariantCulture);
                     nCol = 3;
                     if (2 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVWarriorInitPos", nLine));
                     }
-					kItem.fY = float.Parse(splitString[2]);
+					kItem.fY = float.Parse(splitString[2], System.Globalization.CultureInfo.InvariantCulture);
 				}
                 if (m_kItems.ContainsKey(kItem.id))
                 {

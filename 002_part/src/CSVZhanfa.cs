@@ -159,16 +159,16 @@ public class CSVZhanfa
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
                 }
-                // float.Parse uses the current culture, so under a comma-decimal culture "1.5"
-                // fails or is misread. It also throws on an empty cell.
-                tItem.fMoveSpeed = float.Parse(cc[col - 1]); // 移动速度
+                // float.Parse uses the invariant culture, so under a comma-decimal culture "1.5"
+                // still reads as 1.5. It throws on an empty cell.
+                tItem.fMoveSpeed = float.Parse(cc[col - 1], System.Globalization.CultureInfo.InvariantCulture); // 移动速度
                 col = 8;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
                 }
                 // The same culture and empty-cell rules apply as for move speed.
-                tItem.fAttackRange = float.Parse(cc[col - 1]); // 攻击范围
+                tItem.fAttackRange = float.Parse(cc[col - 1], System.Globalization.CultureInfo.InvariantCulture); // 攻击范围
                 col = 9;
                 if (col > cc.Length)
                 {

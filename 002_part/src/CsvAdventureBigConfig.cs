@@ -136,19 +136,19 @@ public class CSVAdventureBigConfig
                 }
                 // float.Parse throws on an empty or malformed cell, which stops the load at this
                 // row, as Convert.ToInt32 does.
-                aItem.fNotNom = float.Parse(fields[1]);
+                aItem.fNotNom = float.Parse(fields[1], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 3;
                 if (2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureBigConfig", nLine));
                 }
-                aItem.fNomNotReward = float.Parse(fields[2]);
+                aItem.fNomNotReward = float.Parse(fields[2], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 4;
                 if (3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureBigConfig", nLine));
                 }
-                aItem.fReward = float.Parse(fields[3]);
+                aItem.fReward = float.Parse(fields[3], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 5;
                 if (4 >= fields.Length)
                 {

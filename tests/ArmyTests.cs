@@ -47,6 +47,32 @@ public class ArmyTests
     }
 
     [Fact]
+    public void CardDataWithATalentNotYetLearnedKeepsEveryCard()
+    {
+        SYSCardSystem kCards = Singleton<SYSCardSystem>.Instance();
+        SCDataCards kOld = PlayerData.Instance().GetDataObject<SCDataCards>(DataTypeIndex.DTI_Card);
+        // The shipped rebel-fate table has no rows: one is lent for the first card's talent 1.
+        CSVRebelFate.Instance().m_kItems[9001] = new CSVRebelFate.Item { id = 9001, nCardID = 45, nTalentID = 1, nMaxSkillLv = 2, strSkill = "7|8", strPassiveSkill = "null" };
+        ValueGroup kTalent = new ValueGroup { values = new List<ValuePair> { new ValuePair { key = 1, value = 0 } } };
+        List<int> kStones = new List<int> { 1, 1, 1, 1 }, kStars = new List<int> { 0, 0, 0, 0 };
+        OneCard kFirst = new OneCard { guid = 1, cardID = 45, caredLevel = 10, arrStoneLevel = kStones, arrStoneStar = kStars, rebelFateTalent = kTalent };
+        OneCard kSecond = new OneCard { guid = 2, cardID = 445, caredLevel = 5, arrStoneLevel = kStones, arrStoneStar = kStars };
+        try
+        {
+            Receive((int)SSMsgType.SC_CardData, new SCDataCards { cards = new List<OneCard> { kFirst, kSecond } });
+            kCards.Update();
+            Assert.Equal(0, kCards.FindOneCard(1).GetRebelFateSkill());
+            Assert.NotNull(kCards.FindOneCard(2));
+        }
+        finally
+        {
+            CSVRebelFate.Instance().m_kItems.Remove(9001);
+            Receive((int)SSMsgType.SC_CardData, kOld);
+            kCards.Update();
+        }
+    }
+
+    [Fact]
     public void BattleTroopLoadStoresTheTroopInClientPositions()
     {
         sanguoprotocol.WarriorDesc kWarrior = new sanguoprotocol.WarriorDesc { fStartPosX = 0.25f, fStartPosY = -0.5f };

@@ -63,4 +63,23 @@ public class BattleTests
         Assert.Equal("b1", kBattle.GetRecordBattleData().id);
         Assert.Equal(30, kBattle.GetBattleReward()[0].nCount);
     }
+
+    [Fact]
+    public void TrapCreatingInItsSecondSlotTakesThatSlotsGolem()
+    {
+        CSVEquipmentEffect.Instance().m_kItems[9001] = new CSVEquipmentEffect.Item { id = 9001, nEffectType2 = (int)ETrapEffect.TE_Trap_Create, fEffect2 = 9002 };
+        CSVEquipmentGolem.Instance().m_kItems[9002] = new CSVEquipmentGolem.Item { id = 9002, nWu = 70, nZhi = 40 };
+        try
+        {
+            SYSBattleSystem.EquipEffect kTrap = new SYSBattleSystem.EquipEffect();
+            Singleton<SYSBattleSystem>.Instance().FillEquipByCSV(kTrap, 9001, 0f, 0f, true);
+            Assert.Equal(70f, kTrap.effects[0].param2);
+            Assert.Equal(40f, kTrap.effects[0].param3);
+        }
+        finally
+        {
+            CSVEquipmentEffect.Instance().m_kItems.Remove(9001);
+            CSVEquipmentGolem.Instance().m_kItems.Remove(9002);
+        }
+    }
 }

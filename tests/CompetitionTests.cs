@@ -73,6 +73,21 @@ public class CompetitionTests
     }
 
     [Fact]
+    public void KungfuInfoWithoutATroopPlanCountsAsNoSavedFormation()
+    {
+        SYSKungfuSystem kKungfu = Singleton<SYSKungfuSystem>.Instance();
+        KungfuRoom kRoom = new KungfuRoom { kRed = new KungfuPlayer { iPlayerId = 5, iRegionId = 1 }, kBlue = new KungfuPlayer { iRegionId = 1 } };
+        Receive((int)ProtocolType.SC_KUNGFU_INFO, new SCKungfuInfo { kMySelf = new KungfuPlayer { kTroopPlan = new List<SimpleTroop> { new SimpleTroop { iChief = 1 } } }, kRoom = kRoom });
+        Assert.True(kKungfu.GetSucessSaveBuzhenFlag());
+        Assert.False(kKungfu.GetEnemyFinishBuZhen());
+
+        // An empty plan is not on the wire, so the list arrives null; the room has no opponent.
+        Receive((int)ProtocolType.SC_KUNGFU_INFO, new SCKungfuInfo { kMySelf = new KungfuPlayer(), kRoom = new KungfuRoom { kRed = new KungfuPlayer(), kBlue = new KungfuPlayer() } });
+        Assert.False(kKungfu.GetSucessSaveBuzhenFlag());
+        Assert.True(kKungfu.GetEnemyFinishBuZhen());
+    }
+
+    [Fact]
     public void TopListGivesMyRankAndTheTopArenaListKeepsRowsWhenUnchanged()
     {
         int nMe = (int)PlayerData.Instance().GetPlayerID();

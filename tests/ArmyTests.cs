@@ -73,6 +73,41 @@ public class ArmyTests
     }
 
     [Fact]
+    public void TrainingCardInfoShowsTheChosenTypesTechAtTheBooksLevel()
+    {
+        // The shipped training tables have no rows: a card's two tech types (11 and 12), a book
+        // of level 2 and the techs of type 11 and of the card's own military type are lent.
+        CardEvent((int)ECardOperation.CO_Add, 19, 101, 1, 0, 0, 0);
+        int nMili = (int)Singleton<SYSCardSystem>.Instance().FindOneCard(19).Militype();
+        CSVTrainingWarriorInfo.Instance().m_kItems[101] = new CSVTrainingWarriorInfo.Item { id = 101, nTechType1 = 11, nTechType2 = 12 };
+        CSVTrainingBookInfo.Instance().m_kItems[9401] = new CSVTrainingBookInfo.Item { id = 9401, nLevel = 2 };
+        CSVSoldireTech.Instance().m_kItems[9201] = new CSVSoldireTech.Item { id = 9201, nType = 11, nLevel = 1, strLimit = "1|1|1|1|1" };
+        CSVSoldireTech.Instance().m_kItems[9202] = new CSVSoldireTech.Item { id = 9202, nType = 11, nLevel = 2, strLimit = "2|2|2|2|2" };
+        CSVSoldireTech.Instance().m_kItems[9211] = new CSVSoldireTech.Item { id = 9211, nType = nMili, nLevel = 1, strLimit = "1|1|1|1|1" };
+        CSVSoldireTech.Instance().m_kItems[9212] = new CSVSoldireTech.Item { id = 9212, nType = nMili, nLevel = 2, strLimit = "2|2|2|2|2" };
+        TrainingCardData kData = new TrainingCardData { iGUID = 19, iIndex = 11, iBookID = new List<int> { 9401, 9401, 9401, 9401, 9401 } };
+        try
+        {
+            Receive(666, new TrainingCardInfo { kTrainingCardData = new List<TrainingCardData> { kData } });
+            Assert.Equal(9202, Singleton<SysTrainingWarrior>.Instance().GetCurTrainingAdvTechId(19));
+
+            // A chosen type the card does not have falls back to its military type's level-1 tech.
+            kData.iIndex = 5;
+            Receive(666, new TrainingCardInfo { kTrainingCardData = new List<TrainingCardData> { kData } });
+            Assert.Equal(9211, Singleton<SysTrainingWarrior>.Instance().GetCurTrainingAdvTechId(19));
+        }
+        finally
+        {
+            Receive(666, new TrainingCardInfo());
+            CSVTrainingWarriorInfo.Instance().m_kItems.Remove(101);
+            CSVTrainingBookInfo.Instance().m_kItems.Remove(9401);
+            foreach (int nId in new[] { 9201, 9202, 9211, 9212 })
+                CSVSoldireTech.Instance().m_kItems.Remove(nId);
+            CardEvent((int)ECardOperation.CO_Delete, 19, 101, 1, 0, 0, 0);
+        }
+    }
+
+    [Fact]
     public void BattleTroopLoadStoresTheTroopInClientPositions()
     {
         sanguoprotocol.WarriorDesc kWarrior = new sanguoprotocol.WarriorDesc { fStartPosX = 0.25f, fStartPosY = -0.5f };

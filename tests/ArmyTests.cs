@@ -198,6 +198,25 @@ public class ArmyTests
     }
 
     [Fact]
+    public void EquipmentRepeatResultWhileTheResultWindowIsOpenKeepsTheRewards()
+    {
+        UIManager.Instance().CloseRepeatResult();
+        UnityEngine.GameObject kOpen = UIManager.Instance().ShowRepeatResult();
+        try
+        {
+            Receive((int)SSMsgType.GameEvent, new GameEvent { eventtype = (int)EGameEvent.GE_EQUIPMENT_ACTIVITY_REPEATRESULT, intparam = new List<int> { 1, 40, 2, 4 } });
+
+            SYSEquipmentSystem kEquip = Singleton<SYSEquipmentSystem>.Instance();
+            Assert.Equal(new[] { 1, 40, 2, 4 }, new[] { kEquip.m_iRewardResType, kEquip.m_iRewardResNum, kEquip.m_iRewardTicketType, kEquip.m_iRewardTicketNum });
+        }
+        finally
+        {
+            UIManager.Instance().CloseRepeatResult();
+            UnityEngine.Object.Destroy(kOpen);
+        }
+    }
+
+    [Fact]
     public void TuituRewardAssetTellsWhichRewardsAreTaken()
     {
         Receive((int)SSMsgType.SC_RewardsAsset, new SCTuituRewardAsset { status = new List<int> { 4 } });

@@ -63,6 +63,49 @@ public class TableTests
 	}
 
 	[Fact]
+	public void DecimalCellReadsAsWrittenUnderACommaDecimalCulture()
+	{
+		// A card row of the table's 61 columns, its first cooperation bonus 1.5, loaded on a device
+		// whose culture writes decimals with a comma.
+		string[] arrFields = new string[61];
+		Array.Fill(arrFields, "0");
+		arrFields[1] = "Test";
+		arrFields[33] = "1.5";
+		string strRow = "7," + string.Join(",", arrFields, 1, 60);
+		System.Globalization.CultureInfo kWas = System.Globalization.CultureInfo.CurrentCulture;
+		System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+		try
+		{
+			CSVCard kTable = Build<CSVCard>("h", "h", new string(',', 60), strRow);
+			Assert.Equal(1.5, kTable.GetItem(7).fCoopBonus1);
+		}
+		finally
+		{
+			System.Globalization.CultureInfo.CurrentCulture = kWas;
+		}
+	}
+
+	[Fact]
+	public void TableMissingFromTheBundleLoadsEmpty()
+	{
+		// As CsvManager leaves a table the "CSV" bundle does not hold: marked loaded, no asset.
+		TextAsset kWasAsset = CSVActivityRichCard._asset;
+		bool bWasLoaded = CSVActivityRichCard.IsLoaded;
+		CSVActivityRichCard._asset = null;
+		CSVActivityRichCard.IsLoaded = true;
+		try
+		{
+			CSVActivityRichCard kTable = (CSVActivityRichCard)Activator.CreateInstance(typeof(CSVActivityRichCard), true);
+			Assert.Empty(kTable.m_kItems);
+		}
+		finally
+		{
+			CSVActivityRichCard._asset = kWasAsset;
+			CSVActivityRichCard.IsLoaded = bWasLoaded;
+		}
+	}
+
+	[Fact]
 	public void DuplicateIdKeepsFirstRowAndStopsTheLoad()
 	{
 		CSVChannelName kTable = Build<CSVChannelName>("h", "h", "id,name", "1,first", "2,second", "1,again", "3,third");

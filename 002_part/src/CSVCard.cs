@@ -309,7 +309,7 @@ private void InitCSV()
 			// The weapon types share one cell, separated by '|'. At most six entries are kept, at
 			// indices 0 to Max_arrWeaponTypeIndex. Extra entries are ignored, and missing ones
 			// stay 0. For example, "3|7" gives [3,7,0,0,0,0].
-			string[] subs = fields[ 13].Trim().Split('|');
+			string[] subs = fields[ 13].Trim().Length == 0 ? new string[0] : fields[ 13].Trim().Split('|');
 			for (int i = 0; i <= Max_arrWeaponTypeIndex && i < subs.Length; i++ ) 
 				kItem.arrWeaponType[i] = Convert.ToInt32( subs[i])  ;
 		}

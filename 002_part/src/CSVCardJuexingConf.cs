@@ -125,10 +125,10 @@ public class CSVCardJuexingConf
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardJuexingConf",nLine));
 				// The cell is split on '|'; for example "10|20|30" fills costOthers as
 				// [10,20,30,0,0,0]. Values after the sixth are ignored.
-				var tempm_costOthers = lines[2].Trim().Split('|');
+				var tempm_costOthers = lines[2].Trim().Length == 0 ? new string[0] : lines[2].Trim().Split('|');
 				for(int i = 0; i <= Max_costOthersIndex && i < tempm_costOthers.Length; ++i)
 				{
-                    // An empty cell splits to a single "" entry, which makes Convert.ToInt32
+                    // An empty entry inside a non-empty cell makes Convert.ToInt32
                     // throw; the catch then reports column 3.
                     item.costOthers[i] = Convert.ToInt32(tempm_costOthers[i]);
 				}

@@ -159,9 +159,8 @@ public class CSVCommonResSource
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCommonResSource", nRowIndex));
                 }
                 // Example: "3|7" fills nGainUI as {3, 7, 0}; extra entries past the third are
-                // ignored and unfilled slots stay 0. An empty cell gives one empty piece, and
-                // Convert.ToInt32 throws on it, ending the load.
-                string[] nGainUIStr = datas[nColumnIndex - 1].Trim().Split('|');
+                // ignored and unfilled slots stay 0. An empty cell gives no entries.
+                string[] nGainUIStr = datas[nColumnIndex - 1].Trim().Length == 0 ? new string[0] : datas[nColumnIndex - 1].Trim().Split('|');
                 for (int i = 0; i <= Max_nGainUIIndex && i < nGainUIStr.Length; ++i) 
                 {
                     kItem.nGainUI[i] = Convert.ToInt32(nGainUIStr[i]);

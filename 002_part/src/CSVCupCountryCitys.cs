@@ -101,7 +101,7 @@ public class CSVCupCountryCitys
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryCitys", iRowNumber));
 				{
-					string[] subs = rows[1].Trim().Split('|');
+					string[] subs = rows[1].Trim().Length == 0 ? new string[0] : rows[1].Trim().Split('|');
 					for (int i = 0; i <= Max_arrResZcIndex && i < subs.Length; i++)
 						kItem.arrResZc[i] = Convert.ToInt32(subs[i]);
 				}
@@ -123,7 +123,7 @@ public class CSVCupCountryCitys
 				iColumn = 8;
 				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupCountryCitys", iRowNumber));
 				{
-					string[] subs = rows[7].Trim().Split('|');
+					string[] subs = rows[7].Trim().Length == 0 ? new string[0] : rows[7].Trim().Split('|');
 					for (int i = 0; i <= Max_nResRateIndex && i < subs.Length; i++)
 						kItem.nResRate[i] = Convert.ToInt32(subs[i]);
 				}

@@ -377,10 +377,9 @@ public class CSVCupCountryConf
 				// arrWallInfo[0..4]. Values past the array's last index are dropped. Missing
 				// trailing values keep their default of 0, so "10|20" into arrEngCost gives {10,
 				// 20, 0}.
-				string [] arrWallInfoArray = fields[10].Trim().Split(new Char [] {'|'});
+				string [] arrWallInfoArray = fields[10].Trim().Length == 0 ? new string[0] : fields[10].Trim().Split(new Char [] {'|'});
 				// The bound uses <= because the Max_*Index constants hold the last valid index
-				// (length - 1), not the length. An empty cell splits into one empty string, and
-				// converting that throws.
+				// (length - 1), not the length. An empty cell gives no entries.
 				for(int i = 0; i <= Max_arrWallInfoIndex && i < arrWallInfoArray.Length; i++)
 				{
 					kItem.arrWallInfo[i] = System.Convert.ToInt32(arrWallInfoArray[i]);
@@ -390,7 +389,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrBoundArray = fields[11].Trim().Split(new Char [] {'|'});
+				string [] arrBoundArray = fields[11].Trim().Length == 0 ? new string[0] : fields[11].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBoundIndex && i < arrBoundArray.Length; i++)
 				{
 					kItem.arrBound[i] = System.Convert.ToInt32(arrBoundArray[i]);
@@ -400,7 +399,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrEngCostArray = fields[12].Trim().Split(new Char [] {'|'});
+				string [] arrEngCostArray = fields[12].Trim().Length == 0 ? new string[0] : fields[12].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrEngCostIndex && i < arrEngCostArray.Length; i++)
 				{
 					kItem.arrEngCost[i] = System.Convert.ToInt32(arrEngCostArray[i]);
@@ -410,7 +409,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrDmgRateArray = fields[13].Trim().Split(new Char [] {'|'});
+				string [] arrDmgRateArray = fields[13].Trim().Length == 0 ? new string[0] : fields[13].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrDmgRateIndex && i < arrDmgRateArray.Length; i++)
 				{
 					kItem.arrDmgRate[i] = System.Convert.ToInt32(arrDmgRateArray[i]);
@@ -420,7 +419,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrQixieDmgArray = fields[14].Trim().Split(new Char [] {'|'});
+				string [] arrQixieDmgArray = fields[14].Trim().Length == 0 ? new string[0] : fields[14].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrQixieDmgIndex && i < arrQixieDmgArray.Length; i++)
 				{
 					kItem.arrQixieDmg[i] = System.Convert.ToInt32(arrQixieDmgArray[i]);
@@ -454,7 +453,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrResMaxArray = fields[19].Trim().Split(new Char [] {'|'});
+				string [] arrResMaxArray = fields[19].Trim().Length == 0 ? new string[0] : fields[19].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrResMaxIndex && i < arrResMaxArray.Length; i++)
 				{
 					kItem.arrResMax[i] = System.Convert.ToInt32(arrResMaxArray[i]);
@@ -464,7 +463,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrBuyResCostArray = fields[20].Trim().Split(new Char [] {'|'});
+				string [] arrBuyResCostArray = fields[20].Trim().Length == 0 ? new string[0] : fields[20].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBuyResCostIndex && i < arrBuyResCostArray.Length; i++)
 				{
 					kItem.arrBuyResCost[i] = System.Convert.ToInt32(arrBuyResCostArray[i]);
@@ -474,7 +473,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrBuyResAddArray = fields[21].Trim().Split(new Char [] {'|'});
+				string [] arrBuyResAddArray = fields[21].Trim().Length == 0 ? new string[0] : fields[21].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBuyResAddIndex && i < arrBuyResAddArray.Length; i++)
 				{
 					kItem.arrBuyResAdd[i] = System.Convert.ToInt32(arrBuyResAddArray[i]);
@@ -484,7 +483,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrQixieRateArray = fields[22].Trim().Split(new Char [] {'|'});
+				string [] arrQixieRateArray = fields[22].Trim().Length == 0 ? new string[0] : fields[22].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrQixieRateIndex && i < arrQixieRateArray.Length; i++)
 				{
 					kItem.arrQixieRate[i] = System.Convert.ToInt32(arrQixieRateArray[i]);
@@ -494,7 +493,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrQixieFinalRateArray = fields[23].Trim().Split(new Char [] {'|'});
+				string [] arrQixieFinalRateArray = fields[23].Trim().Length == 0 ? new string[0] : fields[23].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrQixieFinalRateIndex && i < arrQixieFinalRateArray.Length; i++)
 				{
 					kItem.arrQixieFinalRate[i] = System.Convert.ToInt32(arrQixieFinalRateArray[i]);
@@ -558,7 +557,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] nShanzeiPeriodArray = fields[33].Trim().Split(new Char [] {'|'});
+				string [] nShanzeiPeriodArray = fields[33].Trim().Length == 0 ? new string[0] : fields[33].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_nShanzeiPeriodIndex && i < nShanzeiPeriodArray.Length; i++)
 				{
 					kItem.nShanzeiPeriod[i] = System.Convert.ToInt32(nShanzeiPeriodArray[i]);
@@ -568,7 +567,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] nInitResArray = fields[34].Trim().Split(new Char [] {'|'});
+				string [] nInitResArray = fields[34].Trim().Length == 0 ? new string[0] : fields[34].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_nInitResIndex && i < nInitResArray.Length; i++)
 				{
 					kItem.nInitRes[i] = System.Convert.ToInt32(nInitResArray[i]);
@@ -750,7 +749,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 64 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrJoinShanzeiInitResArray = fields[63].Trim().Split(new Char [] {'|'});
+				string [] arrJoinShanzeiInitResArray = fields[63].Trim().Length == 0 ? new string[0] : fields[63].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrJoinShanzeiInitResIndex && i < arrJoinShanzeiInitResArray.Length; i++)
 				{
 					kItem.arrJoinShanzeiInitRes[i] = System.Convert.ToInt32(arrJoinShanzeiInitResArray[i]);
@@ -778,7 +777,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 68 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrShanzeiMoveCostResArray = fields[67].Trim().Split(new Char [] {'|'});
+				string [] arrShanzeiMoveCostResArray = fields[67].Trim().Length == 0 ? new string[0] : fields[67].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrShanzeiMoveCostResIndex && i < arrShanzeiMoveCostResArray.Length; i++)
 				{
 					kItem.arrShanzeiMoveCostRes[i] = System.Convert.ToInt32(arrShanzeiMoveCostResArray[i]);
@@ -824,7 +823,7 @@ public class CSVCupCountryConf
 				{
 					Debug.LogError(string.Format("Column is less than 75 in Line {0} CSVCupCountryConf", row));
 				}
-				string [] arrBookJoinShanzeiRewardArray = fields[74].Trim().Split(new Char [] {'|'});
+				string [] arrBookJoinShanzeiRewardArray = fields[74].Trim().Length == 0 ? new string[0] : fields[74].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBookJoinShanzeiRewardIndex && i < arrBookJoinShanzeiRewardArray.Length; i++)
 				{
 					kItem.arrBookJoinShanzeiReward[i] = System.Convert.ToInt32(arrBookJoinShanzeiRewardArray[i]);

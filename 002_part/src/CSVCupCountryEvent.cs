@@ -101,7 +101,7 @@ public class CSVCupCountryEvent
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryEvent", iRowNumber));
 				{
-					string[] subs = rows[1].Trim().Split('|');
+					string[] subs = rows[1].Trim().Length == 0 ? new string[0] : rows[1].Trim().Split('|');
 					for (int i = 0; i <= Max_arrRewardsIndex && i < subs.Length; i++)
 						kItem.arrRewards[i] = Convert.ToInt32(subs[i]);
 				}
@@ -111,7 +111,7 @@ public class CSVCupCountryEvent
 				iColumn = 4;
 				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryEvent", iRowNumber));
 				{
-					string[] subs = rows[3].Trim().Split('|');
+					string[] subs = rows[3].Trim().Length == 0 ? new string[0] : rows[3].Trim().Split('|');
 					for (int i = 0; i <= Max_nStartTimeIndex && i < subs.Length; i++)
 						kItem.nStartTime[i] = Convert.ToInt32(subs[i]);
 				}

@@ -101,14 +101,14 @@ public class CSVCupCountryFaction
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryFaction", iRowNumber));
 				{
-					string[] subs = rows[1].Trim().Split('|');
+					string[] subs = rows[1].Trim().Length == 0 ? new string[0] : rows[1].Trim().Split('|');
 					for (int i = 0; i <= Max_nColorIndex && i < subs.Length; i++)
 						kItem.nColor[i] = Convert.ToInt32(subs[i]);
 				}
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryFaction", iRowNumber));
 				{
-					string[] subs = rows[2].Trim().Split('|');
+					string[] subs = rows[2].Trim().Length == 0 ? new string[0] : rows[2].Trim().Split('|');
 					for (int i = 0; i <= Max_nTextColorIndex && i < subs.Length; i++)
 						kItem.nTextColor[i] = Convert.ToInt32(subs[i]);
 				}

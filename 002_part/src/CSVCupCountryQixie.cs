@@ -100,7 +100,7 @@ public class CSVCupCountryQixie
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryQixie", iRowNumber));
 				{
-					string[] subs = rows[1].Trim().Split('|');
+					string[] subs = rows[1].Trim().Length == 0 ? new string[0] : rows[1].Trim().Split('|');
 					for (int i = 0; i <= Max_nCostResIndex && i < subs.Length; i++)
 						kItem.nCostRes[i] = Convert.ToInt32(subs[i]);
 				}

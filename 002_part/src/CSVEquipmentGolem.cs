@@ -237,7 +237,7 @@ public class CSVEquipmentGolem
 				}
 				// The cell is a '|'-separated list, e.g. "101|102" fills indices 0 and 1 and
 				// leaves index 2 at 0; extra values beyond index 2 are dropped.
-				string[] strArrPassives = currLine[15].Trim().Split('|');
+				string[] strArrPassives = currLine[15].Trim().Length == 0 ? new string[0] : currLine[15].Trim().Split('|');
 				for(int __count = 0; __count<=Max_nArrPassivesIndex && __count < strArrPassives.Length; ++__count)
 				{
 					item.nArrPassives[__count] = Convert.ToInt32(strArrPassives[__count]);
@@ -253,7 +253,7 @@ public class CSVEquipmentGolem
 				{
 					Debug.LogError( string.Format("Column is less than 18 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
 				}
-				string[] strArrInheritPercent = currLine[17].Trim().Split('|');
+				string[] strArrInheritPercent = currLine[17].Trim().Length == 0 ? new string[0] : currLine[17].Trim().Split('|');
 				for(int __count = 0; __count<=Max_nArrInheritPercentIndex && __count < strArrInheritPercent.Length; ++__count)
 				{
 					item.nArrInheritPercent[__count] = Convert.ToInt32(strArrInheritPercent[__count]);

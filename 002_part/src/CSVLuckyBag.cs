@@ -103,7 +103,7 @@ public class CSVLuckyBag
 				iColumn = 3;
 				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVLuckyBag", iRowNumber));
 				{
-					string[] subs = rows[2].Trim().Split('|');
+					string[] subs = rows[2].Trim().Length == 0 ? new string[0] : rows[2].Trim().Split('|');
 					for (int i = 0; i <= Max_iRewardIdIndex && i < subs.Length; i++)
 						kItem.iRewardId[i] = Convert.ToInt32(subs[i]);
 				}

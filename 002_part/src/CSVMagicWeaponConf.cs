@@ -154,9 +154,8 @@ public class CSVMagicWeaponConf
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponConf", nRowNow));
 				}
 				// For example "10|20|30" fills nQualityExp[0..2] with 10, 20 and 30 and leaves
-				// [3..5] at 0; values past the sixth are ignored. An empty cell gives one empty
-				// string, and Convert.ToInt32 throws on it.
-				string[] array1 = csvRelate[1].Trim().Split(new char[] { '|' });
+				// [3..5] at 0; values past the sixth are ignored. An empty cell gives no entries.
+				string[] array1 = csvRelate[1].Trim().Length == 0 ? new string[0] : csvRelate[1].Trim().Split(new char[] { '|' });
                 // Both bounds are needed: the first keeps j inside the 6-slot array, the second
                 // stops at short lists.
                 for (int j = 0; j <= Max_nQualityExpIndex && j < array1.Length; ++j)
@@ -168,7 +167,7 @@ public class CSVMagicWeaponConf
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponConf", nRowNow));
 				}
-				string[] array2 = csvRelate[2].Trim().Split(new char[] { '|' });
+				string[] array2 = csvRelate[2].Trim().Length == 0 ? new string[0] : csvRelate[2].Trim().Split(new char[] { '|' });
                 for (int j = 0; j <= Max_nQualityCostSoulIndex && j < array2.Length; ++j)
                 {
                     kItem.nQualityCostSoul[j] = Convert.ToInt32(array2[j]);

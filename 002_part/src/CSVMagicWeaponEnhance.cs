@@ -150,7 +150,7 @@ public class CSVMagicWeaponEnhance
 				
 				// A multi-value cell is split on '|'. For example, "5|10" gives arrKnife = {5, 10,
 				// 0}. Each part must be an integer, or the whole load stops.
-				string[] arrarrSplitedLine_0 = arrSplitedLine[1].Trim().Split('|');
+				string[] arrarrSplitedLine_0 = arrSplitedLine[1].Trim().Length == 0 ? new string[0] : arrSplitedLine[1].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrKnifeIndex && arr_index < arrarrSplitedLine_0.Length; ++arr_index)
                 {
                     kItem.arrKnife[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_0[arr_index]);
@@ -158,7 +158,7 @@ public class CSVMagicWeaponEnhance
                 nCol = 3;
                 if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_1 = arrSplitedLine[2].Trim().Split('|');
+				string[] arrarrSplitedLine_1 = arrSplitedLine[2].Trim().Length == 0 ? new string[0] : arrSplitedLine[2].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrSwordIndex && arr_index < arrarrSplitedLine_1.Length; ++arr_index)
                 {
                     kItem.arrSword[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_1[arr_index]);
@@ -166,7 +166,7 @@ public class CSVMagicWeaponEnhance
                 nCol = 4;
                 if (3 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_2 = arrSplitedLine[3].Trim().Split('|');
+				string[] arrarrSplitedLine_2 = arrSplitedLine[3].Trim().Length == 0 ? new string[0] : arrSplitedLine[3].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrSpearIndex && arr_index < arrarrSplitedLine_2.Length; ++arr_index)
                 {
                     kItem.arrSpear[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_2[arr_index]);
@@ -174,7 +174,7 @@ public class CSVMagicWeaponEnhance
                 nCol = 5;
                 if (4 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_3 = arrSplitedLine[4].Trim().Split('|');
+				string[] arrarrSplitedLine_3 = arrSplitedLine[4].Trim().Length == 0 ? new string[0] : arrSplitedLine[4].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrBowIndex && arr_index < arrarrSplitedLine_3.Length; ++arr_index)
                 {
                     kItem.arrBow[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_3[arr_index]);
@@ -182,7 +182,7 @@ public class CSVMagicWeaponEnhance
                 nCol = 6;
                 if (5 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_4 = arrSplitedLine[5].Trim().Split('|');
+				string[] arrarrSplitedLine_4 = arrSplitedLine[5].Trim().Length == 0 ? new string[0] : arrSplitedLine[5].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrFdFanIndex && arr_index < arrarrSplitedLine_4.Length; ++arr_index)
                 {
                     kItem.arrFdFan[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_4[arr_index]);
@@ -190,7 +190,7 @@ public class CSVMagicWeaponEnhance
                 nCol = 7;
                 if (6 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_5 = arrSplitedLine[6].Trim().Split('|');
+				string[] arrarrSplitedLine_5 = arrSplitedLine[6].Trim().Length == 0 ? new string[0] : arrSplitedLine[6].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrCommonIndex && arr_index < arrarrSplitedLine_5.Length; ++arr_index)
                 {
                     kItem.arrCommon[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_5[arr_index]);

@@ -158,8 +158,9 @@ public class CSVMagicWeaponFormula
                 if (9 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
 				
 				// Ten '|'-separated integers at most. For example, "3|7" gives arrTargets = {3, 7,
-				// 0, ...}. An empty part makes Convert.ToInt32 throw and ends the load.
-				string[] arrarrSplitedLine_9 = arrSplitedLine[9].Trim().Split('|');
+				// 0, ...}. An empty cell gives no entries. An empty part within a cell, as in
+				// "1||2", makes Convert.ToInt32 throw and ends the load.
+				string[] arrarrSplitedLine_9 = arrSplitedLine[9].Trim().Length == 0 ? new string[0] : arrSplitedLine[9].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrTargetsIndex && arr_index < arrarrSplitedLine_9.Length; ++arr_index)
                 {
                     kItem.arrTargets[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_9[arr_index]);
@@ -167,7 +168,7 @@ public class CSVMagicWeaponFormula
                 nCol = 11;
                 if (10 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_10 = arrSplitedLine[10].Trim().Split('|');
+				string[] arrarrSplitedLine_10 = arrSplitedLine[10].Trim().Length == 0 ? new string[0] : arrSplitedLine[10].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrBaseEnhanceIndex && arr_index < arrarrSplitedLine_10.Length; ++arr_index)
                 {
                     // These are floats, parsed with the invariant culture's decimal separator.
@@ -176,7 +177,7 @@ public class CSVMagicWeaponFormula
                 nCol = 12;
                 if (11 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_11 = arrSplitedLine[11].Trim().Split('|');
+				string[] arrarrSplitedLine_11 = arrSplitedLine[11].Trim().Length == 0 ? new string[0] : arrSplitedLine[11].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrPassiveIDsIndex && arr_index < arrarrSplitedLine_11.Length; ++arr_index)
                 {
                     kItem.arrPassiveIDs[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_11[arr_index]);
@@ -184,7 +185,7 @@ public class CSVMagicWeaponFormula
                 nCol = 13;
                 if (12 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 13 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
 				
-				string[] arrarrSplitedLine_12 = arrSplitedLine[12].Trim().Split('|');
+				string[] arrarrSplitedLine_12 = arrSplitedLine[12].Trim().Length == 0 ? new string[0] : arrSplitedLine[12].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrPassiveLevsIndex && arr_index < arrarrSplitedLine_12.Length; ++arr_index)
                 {
                     kItem.arrPassiveLevs[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_12[arr_index]);

@@ -100,7 +100,7 @@ public class CSVMercenaryConf
 				iColumn = 2;
 				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMercenaryConf", iRowNumber));
 				{
-					string[] subs = rows[1].Trim().Split('|');
+					string[] subs = rows[1].Trim().Length == 0 ? new string[0] : rows[1].Trim().Split('|');
 					for (int i = 0; i <= Max_arrUnlockDimondIndex && i < subs.Length; i++)
 						kItem.arrUnlockDimond[i] = Convert.ToInt32(subs[i]);
 				}

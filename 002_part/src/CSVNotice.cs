@@ -167,7 +167,7 @@ public class CSVNotice
             }
 			{
 				// Only the first two values are kept. "7" gives {7, 0}.
-				string[] strArrayArray = strArray[3].Trim().Split(new char[] {'|'});
+				string[] strArrayArray = strArray[3].Trim().Length == 0 ? new string[0] : strArray[3].Trim().Split(new char[] {'|'});
 				for(int i = 0; i <= Max_nArrShowParamIndex && i < strArrayArray.Length; ++i)
 				{
 					item.nArrShowParam[i] = Convert.ToInt32(strArrayArray[i]);

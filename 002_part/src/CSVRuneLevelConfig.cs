@@ -219,9 +219,9 @@ public class CSVRuneLevelConfig
                     Debug.LogError ("Column is less than 8 in " + "Line " + row + " CSVRuneLevelConfig");
                 }
                 // The cell is a '|'-separated list. "10|20|30" fills slots 0 to 2 and leaves slots
-                // 3 to 9 at 0. Entries beyond the tenth are ignored. An empty cell produces one
-                // empty entry, and Convert.ToInt32 throws on it.
-                string[] splitArrayStr = splitStr[7].Trim().Split('|');
+                // 3 to 9 at 0. Entries beyond the tenth are ignored. An empty cell gives no
+                // entries.
+                string[] splitArrayStr = splitStr[7].Trim().Length == 0 ? new string[0] : splitStr[7].Trim().Split('|');
                 for (int i = 0; i <= Max_arrResetPriceIndex && i < splitArrayStr.Length; i++)
                 {
                     tmp.arrResetPrice[i] = System.Convert.ToInt32(splitArrayStr[i]);

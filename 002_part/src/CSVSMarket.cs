@@ -167,9 +167,8 @@ public class CSVSMarket
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSMarket", nRow));
 				}
 				// A cell such as "101|102|103" fills slots 0 to 2. Values past index 49 are
-				// silently dropped. An empty cell splits into one empty string, and
-				// Convert.ToInt32 throws on it, so the cell needs at least one number.
-				string[] attDropBagList = (items[5]).Trim().Split('|');
+				// silently dropped. An empty cell gives no entries.
+				string[] attDropBagList = (items[5]).Trim().Length == 0 ? new string[0] : (items[5]).Trim().Split('|');
 				for (int i = 0; i <= Max_nDropBagIndex; ++i)
 				{
 					if (i >= attDropBagList.Length)
@@ -185,7 +184,7 @@ public class CSVSMarket
 				}
 				// This is parsed the same way as the drop bags. For example, "5|1" sets
 				// nCanBuyCount[0]=5 and nCanBuyCount[1]=1.
-				string[] attBuyCount = (items[6]).Trim().Split('|');
+				string[] attBuyCount = (items[6]).Trim().Length == 0 ? new string[0] : (items[6]).Trim().Split('|');
 				for (int i = 0; i <= Max_nCanBuyCountIndex; ++i)
 				{
 					if (i >= attBuyCount.Length)
@@ -219,7 +218,7 @@ public class CSVSMarket
 				}
 				// Only the first two values are read. For example, "1|2" gives attRefreshClass
 				// {1,2}, and a third value would be ignored.
-				string[] attRefreshClassList = (items[10]).Trim().Split('|');
+				string[] attRefreshClassList = (items[10]).Trim().Length == 0 ? new string[0] : (items[10]).Trim().Split('|');
 				for (int i = 0; i <= Max_attRefreshClassIndex; ++i)
 				{
 					if (i >= attRefreshClassList.Length)
@@ -235,7 +234,7 @@ public class CSVSMarket
 				}
 				// Two values are read, the first-refresh price and the later price. For example,
 				// "0|50" makes the first refresh cost 0 and later ones cost 50.
-				string[] attRefreshCostList = (items[11]).Trim().Split('|');
+				string[] attRefreshCostList = (items[11]).Trim().Length == 0 ? new string[0] : (items[11]).Trim().Split('|');
 				for (int i = 0; i <= Max_attPriceCountIndex; ++i)
 				{
 					if (i >= attRefreshCostList.Length)

@@ -168,7 +168,7 @@ public class CSVSkill
             if (8 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSkill", nRowIndex));}
             // The cell holds up to three ids separated by '|'. For "5|7", the slots become {5, 7,
             // 0}: missing slots keep their default of 0, and a fourth or later piece is ignored.
-            string[] strSplitArray9 = strArray[8].Trim().Split('|');
+            string[] strSplitArray9 = strArray[8].Trim().Length == 0 ? new string[0] : strArray[8].Trim().Split('|');
             for (int i = 0; i <= Max_nArrEquipEffectIDIndex && i < strSplitArray9.Length; i++)
             {
                kItem.nArrEquipEffectID[i] = Convert.ToInt32(strSplitArray9[i]);
@@ -260,7 +260,7 @@ public class CSVSkill
             nColIndex = 38;
             if (37 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVSkill", nRowIndex));}
             // Same '|' rule as column 9, applied to the secondary effect ids.
-            string[] strSplitArray37 = strArray[37].Trim().Split('|');
+            string[] strSplitArray37 = strArray[37].Trim().Length == 0 ? new string[0] : strArray[37].Trim().Split('|');
             for (int i = 0; i <= Max_nArrSubEquipEffectIDIndex && i < strSplitArray37.Length; i++)
             {
                kItem.nArrSubEquipEffectID[i] = Convert.ToInt32(strSplitArray37[i]);

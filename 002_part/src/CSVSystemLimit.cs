@@ -119,9 +119,8 @@ public class CSVSystemLimit {
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSystemLimit", row));
 				}
 				// The cell is split on '|' and at most the first two parts are stored. "10|20|30"
-				// fills {10, 20}, and "10" fills {10, 0}. An empty cell gives one empty part, and
-				// Convert.ToInt32 throws on it.
-				string[] GuanQiaLimitArr = valueArray[4].Trim().Split('|');
+				// fills {10, 20}, and "10" fills {10, 0}. An empty cell gives no entries.
+				string[] GuanQiaLimitArr = valueArray[4].Trim().Length == 0 ? new string[0] : valueArray[4].Trim().Split('|');
 				for (int i = 0; i <= Max_guanQiaLimitIndex && i < GuanQiaLimitArr.Length; ++i) {
 					itemBase.guanQiaLimit[i] = Convert.ToInt32(GuanQiaLimitArr[i]);
 				}

@@ -195,9 +195,9 @@ public class CSVTopTeamConf
 				}
 				{ //Array
 					// Cell holds up to four '|'-separated ints, e.g. "10|20|30" fills slots 0 to 2
-					// and leaves slot 3 at 0. Extra values are ignored; an empty cell gives one ""
-					// entry, so Convert throws.
-					String[] arrayreaderstringvalues = strSplitLine[7].Trim().Split('|');
+					// and leaves slot 3 at 0. Extra values are ignored; an empty cell gives no
+					// entries.
+					String[] arrayreaderstringvalues = strSplitLine[7].Trim().Length == 0 ? new string[0] : strSplitLine[7].Trim().Split('|');
 					for (int arrayreaderindex = 0; arrayreaderindex <= Max_nFinalWaitIndex && arrayreaderindex < arrayreaderstringvalues.Length; ++arrayreaderindex)
 					{
 						kItem.nFinalWait[arrayreaderindex] = Convert.ToInt32(arrayreaderstringvalues[arrayreaderindex]);
@@ -285,7 +285,7 @@ public class CSVTopTeamConf
 				}
 				{ //Array
 					// Same '|' layout as nFinalWait, capped at three values; missing slots keep 0.
-					String[] arrayreaderstringvalues = strSplitLine[16].Trim().Split('|');
+					String[] arrayreaderstringvalues = strSplitLine[16].Trim().Length == 0 ? new string[0] : strSplitLine[16].Trim().Split('|');
 					for (int arrayreaderindex = 0; arrayreaderindex <= Max_nExchangePriceIndex && arrayreaderindex < arrayreaderstringvalues.Length; ++arrayreaderindex)
 					{
 						kItem.nExchangePrice[arrayreaderindex] = Convert.ToInt32(arrayreaderstringvalues[arrayreaderindex]);

@@ -170,8 +170,8 @@ public class CSVTopTeamSeasons
 				}
 				{ //Array
 					// Up to four '|'-separated ints; extras are dropped and missing slots stay 0.
-					// An empty cell makes Convert throw.
-					String[] arrayreaderstringvalues = strSplitLine[6].Trim().Split('|');
+					// An empty cell gives no entries.
+					String[] arrayreaderstringvalues = strSplitLine[6].Trim().Length == 0 ? new string[0] : strSplitLine[6].Trim().Split('|');
 					for (int arrayreaderindex = 0; arrayreaderindex <= Max_arrFinalTeamRewardIndex && arrayreaderindex < arrayreaderstringvalues.Length; ++arrayreaderindex)
 					{
 						kItem.arrFinalTeamReward[arrayreaderindex] = Convert.ToInt32(arrayreaderstringvalues[arrayreaderindex]);
@@ -187,7 +187,7 @@ public class CSVTopTeamSeasons
 				}
 				{ //Array
 					// Up to five '|'-separated ints, read the same way as arrFinalTeamReward.
-					String[] arrayreaderstringvalues = strSplitLine[7].Trim().Split('|');
+					String[] arrayreaderstringvalues = strSplitLine[7].Trim().Length == 0 ? new string[0] : strSplitLine[7].Trim().Split('|');
 					for (int arrayreaderindex = 0; arrayreaderindex <= Max_arrFinalServerRewardIndex && arrayreaderindex < arrayreaderstringvalues.Length; ++arrayreaderindex)
 					{
 						kItem.arrFinalServerReward[arrayreaderindex] = Convert.ToInt32(arrayreaderstringvalues[arrayreaderindex]);

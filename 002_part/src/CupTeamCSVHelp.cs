@@ -262,7 +262,7 @@ public class CSVCupTeam
 				// The top-rewards cell holds "|"-separated ints, for example "100|50|20|10" gives
 				// arrTopRewards = {100,50,20,10}. Entries past index Max_arrTopRewardsIndex are
 				// ignored, and missing ones stay 0.
-				string[] arr = cells[16].Trim().Split('|');
+				string[] arr = cells[16].Trim().Length == 0 ? new string[0] : cells[16].Trim().Split('|');
                 // The i <= Max_arrTopRewardsIndex bound keeps i inside the four-slot array.
                 // Raising the constant without enlarging arrTopRewards would overrun it.
                 for (int i = 0; i <= Max_arrTopRewardsIndex && i < arr.Length; i++) 

@@ -134,8 +134,7 @@ public class CSVAccreditEventPos
 			strLine = streamReader.ReadLine();
 			while (strLine != null ) {
 				arrStrColumns = CSVReader.SplitCsvLine(strLine);
-				// A width mismatch is only logged. Parsing continues, and too few fields then fail
-				// when a column is indexed.
+				// A width mismatch is only logged. Parsing continues, and a short row is skipped.
 				if(arrStrColumns.Length != iColumnNumber )
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAccreditEventPos: {1} != {2}", iLine, arrStrColumns.Length, iColumnNumber));
@@ -147,6 +146,9 @@ public class CSVAccreditEventPos
 				if( 0 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAccreditEventPos", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.id = Convert.ToInt32(arrStrColumns[0]);
 				iLastColumn = 2;
@@ -154,6 +156,9 @@ public class CSVAccreditEventPos
 				if( 1 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAccreditEventPos", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nMapID = Convert.ToInt32(arrStrColumns[1]);
 				iLastColumn = 3;
@@ -161,6 +166,9 @@ public class CSVAccreditEventPos
 				if( 2 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAccreditEventPos", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// float.Parse uses the invariant culture. A comma-decimal locale does not change how
 				// these values are read.
@@ -170,6 +178,9 @@ public class CSVAccreditEventPos
 				if( 3 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAccreditEventPos", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.fPosY = float.Parse(arrStrColumns[3], CultureInfo.InvariantCulture);
 				iLastColumn = 5;
@@ -177,13 +188,18 @@ public class CSVAccreditEventPos
 				if( 4 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAccreditEventPos", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.fPosZ = float.Parse(arrStrColumns[4], CultureInfo.InvariantCulture);
 
-				// A duplicate id is logged, and then Add throws. The catch block ends the load, so
-				// later rows are not read.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if( m_kItems.ContainsKey(kInstance.id) ) {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVAccreditEventPos, line {1}", kInstance.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(kInstance.id,kInstance);
 				

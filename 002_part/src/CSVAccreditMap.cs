@@ -119,8 +119,7 @@ public class CSVAccreditMap
 			strLine = streamReader.ReadLine();
 			while (strLine != null ) {
 				arrStrColumns = CSVReader.SplitCsvLine(strLine);
-				// A mismatch is only logged. A short row still fails later when a missing column
-				// is indexed.
+				// A mismatch is only logged. A short row is skipped at its first missing column.
 				if(arrStrColumns.Length != iColumnNumber )
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAccreditMap: {1} != {2}", iLine, arrStrColumns.Length, iColumnNumber));
@@ -132,6 +131,9 @@ public class CSVAccreditMap
 				if( 0 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAccreditMap", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.id = Convert.ToInt32(arrStrColumns[0]);
 				iLastColumn = 2;
@@ -139,6 +141,9 @@ public class CSVAccreditMap
 				if( 1 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAccreditMap", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// The name is trimmed, so surrounding spaces in the cell are not stored.
 				kInstance.strName = arrStrColumns[1].Trim();
@@ -147,12 +152,18 @@ public class CSVAccreditMap
 				if( 2 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAccreditMap", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nFightingMin = Convert.ToInt32(arrStrColumns[2]);
 
-				// A repeated id is logged, and then Add throws. That stops the load at this row.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if( m_kItems.ContainsKey(kInstance.id) ) {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVAccreditMap, line {1}", kInstance.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(kInstance.id,kInstance);
 				

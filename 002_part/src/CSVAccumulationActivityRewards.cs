@@ -145,8 +145,8 @@ public class CSVAccumulationActivityRewards
 			strLine = streamReader.ReadLine();
 			while (strLine != null ) {
 				arrStrColumns = CSVReader.SplitCsvLine(strLine);
-				// Width mismatches are only logged. A row shorter than 26 fields throws when a
-				// missing column is indexed, and the load stops there.
+				// Width mismatches are only logged. A row shorter than 26 fields is skipped at its
+				// first missing column.
 				if(arrStrColumns.Length != iColumnNumber )
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAccumulationActivityRewards: {1} != {2}", iLine, arrStrColumns.Length, iColumnNumber));
@@ -158,6 +158,9 @@ public class CSVAccumulationActivityRewards
 				if( 0 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.id = Convert.ToInt32(arrStrColumns[0]);
 				iLastColumn = 2;
@@ -165,6 +168,9 @@ public class CSVAccumulationActivityRewards
 				if( 1 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.iActivityId = Convert.ToInt32(arrStrColumns[1]);
 				iLastColumn = 3;
@@ -172,6 +178,9 @@ public class CSVAccumulationActivityRewards
 				if( 2 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// Text columns are trimmed. Numeric columns go through Convert.ToInt32, which
 				// throws on empty or non-numeric cells.
@@ -181,6 +190,9 @@ public class CSVAccumulationActivityRewards
 				if( 3 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.iRewardType = Convert.ToInt32(arrStrColumns[3]);
 				iLastColumn = 5;
@@ -188,6 +200,9 @@ public class CSVAccumulationActivityRewards
 				if( 4 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nMaxRewardCount = Convert.ToInt32(arrStrColumns[4]);
 				iLastColumn = 6;
@@ -195,6 +210,9 @@ public class CSVAccumulationActivityRewards
 				if( 5 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// The goods slots start here. Slot k uses columns 3k+2, 3k+3 and 3k+4
 				// (zero-based), so slot 1 uses 5, 6 and 7, and slot 7 uses 23, 24 and 25.
@@ -204,6 +222,9 @@ public class CSVAccumulationActivityRewards
 				if( 6 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood1Param = arrStrColumns[6].Trim();
 				iLastColumn = 8;
@@ -211,6 +232,9 @@ public class CSVAccumulationActivityRewards
 				if( 7 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood1Count = Convert.ToInt32(arrStrColumns[7]);
 				iLastColumn = 9;
@@ -218,6 +242,9 @@ public class CSVAccumulationActivityRewards
 				if( 8 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood2Type = Convert.ToInt32(arrStrColumns[8]);
 				iLastColumn = 10;
@@ -225,6 +252,9 @@ public class CSVAccumulationActivityRewards
 				if( 9 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood2Param = arrStrColumns[9].Trim();
 				iLastColumn = 11;
@@ -232,6 +262,9 @@ public class CSVAccumulationActivityRewards
 				if( 10 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood2Count = Convert.ToInt32(arrStrColumns[10]);
 				iLastColumn = 12;
@@ -239,6 +272,9 @@ public class CSVAccumulationActivityRewards
 				if( 11 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood3Type = Convert.ToInt32(arrStrColumns[11]);
 				iLastColumn = 13;
@@ -246,6 +282,9 @@ public class CSVAccumulationActivityRewards
 				if( 12 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood3Param = arrStrColumns[12].Trim();
 				iLastColumn = 14;
@@ -253,6 +292,9 @@ public class CSVAccumulationActivityRewards
 				if( 13 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood3Count = Convert.ToInt32(arrStrColumns[13]);
 				iLastColumn = 15;
@@ -260,6 +302,9 @@ public class CSVAccumulationActivityRewards
 				if( 14 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood4Type = Convert.ToInt32(arrStrColumns[14]);
 				iLastColumn = 16;
@@ -267,6 +312,9 @@ public class CSVAccumulationActivityRewards
 				if( 15 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood4Param = arrStrColumns[15].Trim();
 				iLastColumn = 17;
@@ -274,6 +322,9 @@ public class CSVAccumulationActivityRewards
 				if( 16 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood4Count = Convert.ToInt32(arrStrColumns[16]);
 				iLastColumn = 18;
@@ -281,6 +332,9 @@ public class CSVAccumulationActivityRewards
 				if( 17 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood5Type = Convert.ToInt32(arrStrColumns[17]);
 				iLastColumn = 19;
@@ -288,6 +342,9 @@ public class CSVAccumulationActivityRewards
 				if( 18 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood5Param = arrStrColumns[18].Trim();
 				iLastColumn = 20;
@@ -295,6 +352,9 @@ public class CSVAccumulationActivityRewards
 				if( 19 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood5Count = Convert.ToInt32(arrStrColumns[19]);
 				iLastColumn = 21;
@@ -302,6 +362,9 @@ public class CSVAccumulationActivityRewards
 				if( 20 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood6Type = Convert.ToInt32(arrStrColumns[20]);
 				iLastColumn = 22;
@@ -309,6 +372,9 @@ public class CSVAccumulationActivityRewards
 				if( 21 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood6Param = arrStrColumns[21].Trim();
 				iLastColumn = 23;
@@ -316,6 +382,9 @@ public class CSVAccumulationActivityRewards
 				if( 22 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood6Count = Convert.ToInt32(arrStrColumns[22]);
 				iLastColumn = 24;
@@ -323,6 +392,9 @@ public class CSVAccumulationActivityRewards
 				if( 23 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood7Type = Convert.ToInt32(arrStrColumns[23]);
 				iLastColumn = 25;
@@ -330,6 +402,9 @@ public class CSVAccumulationActivityRewards
 				if( 24 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.sGood7Param = arrStrColumns[24].Trim();
 				iLastColumn = 26;
@@ -337,12 +412,18 @@ public class CSVAccumulationActivityRewards
 				if( 25 >= arrStrColumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVAccumulationActivityRewards", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				kInstance.nGood7Count = Convert.ToInt32(arrStrColumns[25]);
 
-				// A duplicate id logs here, and then Add throws. Every later row is skipped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if( m_kItems.ContainsKey(kInstance.id) ) {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVAccumulationActivityRewards, line {1}", kInstance.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(kInstance.id,kInstance);
 				

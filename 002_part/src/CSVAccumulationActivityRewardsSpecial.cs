@@ -132,11 +132,13 @@ public class CSVAccumulationActivityRewardsSpecial
 				Item item = new Item();
 				nCol = 1;
 
-				// These checks only log. The index that follows still throws when the column is
-				// missing, and the catch reports the row and the 1-based nCol.
+				// A missing column is logged and the row is skipped.
 				if (0 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.id = Convert.ToInt32(arr[0]);
 				nCol = 2;
@@ -144,6 +146,9 @@ public class CSVAccumulationActivityRewardsSpecial
 				if (1 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.iActivityId = Convert.ToInt32(arr[1]);
 				nCol = 3;
@@ -151,6 +156,9 @@ public class CSVAccumulationActivityRewardsSpecial
 				if (2 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strDesc = arr[2].Trim();
 				nCol = 4;
@@ -158,6 +166,9 @@ public class CSVAccumulationActivityRewardsSpecial
 				if (3 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.iRewardType = Convert.ToInt32(arr[3]);
 				nCol = 5;
@@ -165,6 +176,9 @@ public class CSVAccumulationActivityRewardsSpecial
 				if (4 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nGood1Type = Convert.ToInt32(arr[4]);
 				nCol = 6;
@@ -172,6 +186,9 @@ public class CSVAccumulationActivityRewardsSpecial
 				if (5 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.sGood1Param = arr[5].Trim();
 				nCol = 7;
@@ -179,13 +196,18 @@ public class CSVAccumulationActivityRewardsSpecial
 				if (6 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAccumulationActivityRewardsSpecial", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nGood1Count = Convert.ToInt32(arr[6]);
-				// Dictionary.Add throws on a duplicate id. The catch then ends the load, so rows
-				// after the duplicate are not read.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVAccumulationActivityRewardsSpecial, line {1}", item.id, nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = sr.ReadLine();

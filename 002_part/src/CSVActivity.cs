@@ -159,8 +159,8 @@ public class CSVActivity
 			
 			string line = sr.ReadLine();
 			string[] arr = CSVReader.SplitCsvLine(line);
-			// The width of the header row is the expected width of every data row. Mismatches are
-			// logged but not skipped: a shorter row still fails at its first missing index.
+			// The width of the header row is the expected width of every data row. A mismatch is
+			// only logged; a shorter row is skipped at its first missing column.
 			int ColumnNum = arr.Length;
 			line = sr.ReadLine();
 
@@ -175,12 +175,13 @@ public class CSVActivity
 				Item item = new Item();
 				nCol = 1;
 
-				// Each of these checks logs before indexing. The log does not stop execution, so a
-				// missing column still throws IndexOutOfRangeException, and the catch ends the
-				// whole load.
+				// Each of these checks logs a missing column and skips the row.
 				if (0 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				// Convert.ToInt32 throws FormatException on non-numeric text and OverflowException
 				// outside the Int32 range. Either one aborts the load at this row and column. An
@@ -191,6 +192,9 @@ public class CSVActivity
 				if (1 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nType = Convert.ToInt32(arr[1]);
 				nCol = 3;
@@ -198,6 +202,9 @@ public class CSVActivity
 				if (2 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nSortID = Convert.ToInt32(arr[2]);
 				nCol = 4;
@@ -205,6 +212,9 @@ public class CSVActivity
 				if (3 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				// String columns are trimmed, so surrounding spaces in the file never reach
 				// callers. Empty cells become empty strings rather than null.
@@ -214,6 +224,9 @@ public class CSVActivity
 				if (4 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.iHoldTime = Convert.ToInt32(arr[4]);
 				nCol = 6;
@@ -221,6 +234,9 @@ public class CSVActivity
 				if (5 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strCloseTime = arr[5].Trim();
 				nCol = 7;
@@ -228,6 +244,9 @@ public class CSVActivity
 				if (6 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strDefaultTimeDes = arr[6].Trim();
 				nCol = 8;
@@ -235,6 +254,9 @@ public class CSVActivity
 				if (7 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strDefaultTitle = arr[7].Trim();
 				nCol = 9;
@@ -242,6 +264,9 @@ public class CSVActivity
 				if (8 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strBtnText = arr[8].Trim();
 				nCol = 10;
@@ -249,6 +274,9 @@ public class CSVActivity
 				if (9 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strUIIndex = arr[9].Trim();
 				nCol = 11;
@@ -256,6 +284,9 @@ public class CSVActivity
 				if (10 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.bCacheData = arr[10].Trim() == "1" || arr[10].Trim().Equals("true", StringComparison.OrdinalIgnoreCase);
 				// The column index still advances here, so every later column keeps its fixed
@@ -265,6 +296,9 @@ public class CSVActivity
 				if (11 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strServerID = arr[11].Trim();
 				nCol = 13;
@@ -272,6 +306,9 @@ public class CSVActivity
 				if (12 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strMiniPic = arr[12].Trim();
 				nCol = 14;
@@ -279,6 +316,9 @@ public class CSVActivity
 				if (13 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strGBBasePic = arr[13].Trim();
 				nCol = 15;
@@ -286,6 +326,9 @@ public class CSVActivity
 				if (14 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nZhanLiLimited = Convert.ToInt32(arr[14]);
 				nCol = 16;
@@ -293,6 +336,9 @@ public class CSVActivity
 				if (15 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nAFKDays = Convert.ToInt32(arr[15]);
 				nCol = 17;
@@ -300,6 +346,9 @@ public class CSVActivity
 				if (16 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nTotalRecharge = Convert.ToInt32(arr[16]);
 				nCol = 18;
@@ -307,6 +356,9 @@ public class CSVActivity
 				if (17 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam1 = Convert.ToInt32(arr[17]);
 				nCol = 19;
@@ -314,6 +366,9 @@ public class CSVActivity
 				if (18 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam2 = Convert.ToInt32(arr[18]);
 				nCol = 20;
@@ -321,6 +376,9 @@ public class CSVActivity
 				if (19 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam3 = Convert.ToInt32(arr[19]);
 				nCol = 21;
@@ -328,6 +386,9 @@ public class CSVActivity
 				if (20 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam4 = Convert.ToInt32(arr[20]);
 				nCol = 22;
@@ -335,6 +396,9 @@ public class CSVActivity
 				if (21 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam5 = Convert.ToInt32(arr[21]);
 				nCol = 23;
@@ -342,6 +406,9 @@ public class CSVActivity
 				if (22 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam6 = Convert.ToInt32(arr[22]);
 				nCol = 24;
@@ -349,6 +416,9 @@ public class CSVActivity
 				if (23 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam7 = Convert.ToInt32(arr[23]);
 				nCol = 25;
@@ -356,6 +426,9 @@ public class CSVActivity
 				if (24 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam8 = Convert.ToInt32(arr[24]);
 				nCol = 26;
@@ -363,6 +436,9 @@ public class CSVActivity
 				if (25 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam9 = Convert.ToInt32(arr[25]);
 				nCol = 27;
@@ -370,6 +446,9 @@ public class CSVActivity
 				if (26 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam10 = Convert.ToInt32(arr[26]);
 				nCol = 28;
@@ -377,6 +456,9 @@ public class CSVActivity
 				if (27 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nParam11 = Convert.ToInt32(arr[27]);
 				nCol = 29;
@@ -384,6 +466,9 @@ public class CSVActivity
 				if (28 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strParam1 = arr[28].Trim();
 				nCol = 30;
@@ -391,6 +476,9 @@ public class CSVActivity
 				if (29 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strParam2 = arr[29].Trim();
 				nCol = 31;
@@ -398,6 +486,9 @@ public class CSVActivity
 				if (30 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strParam3 = arr[30].Trim();
 				nCol = 32;
@@ -405,6 +496,9 @@ public class CSVActivity
 				if (31 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strParam4 = arr[31].Trim();
 				nCol = 33;
@@ -412,6 +506,9 @@ public class CSVActivity
 				if (32 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strParam5 = arr[32].Trim();
 				nCol = 34;
@@ -419,6 +516,9 @@ public class CSVActivity
 				if (33 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strParam6 = arr[33].Trim();
 				nCol = 35;
@@ -426,6 +526,9 @@ public class CSVActivity
 				if (34 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.strTip = arr[34].Trim();
 				nCol = 36;
@@ -433,13 +536,18 @@ public class CSVActivity
 				if (35 >= arr.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVActivity", nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				item.nAutoMailID = Convert.ToInt32(arr[35]);
-				// A repeated id is logged, and then Add throws ArgumentException. The catch stops
-				// parsing, so the rows after it are missing from the table.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivity, line {1}", item.id, nRow));
+					line = sr.ReadLine();
+					++nRow;
+					continue;
 				}
 				// The row is stored only after every column parsed. A row that fails midway never
 				// appears in the table.

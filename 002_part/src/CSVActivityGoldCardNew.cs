@@ -85,7 +85,7 @@ public class CSVActivityGoldCardNew
     }
 
     /// <summary>
-    /// Keyed by the id column, with at most one item per id because Add rejects duplicates. The
+    /// Keyed by the id column, with at most one item per id because a duplicate id is skipped. The
     /// field is public and mutable, so callers can also change the loaded table directly.
     /// </summary>
     public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
@@ -219,8 +219,8 @@ public class CSVActivityGoldCardNew
 
 
                 // A column count mismatch is only logged. A row with extra fields parses normally
-                // and ignores the extras. A short row fails further on when an index runs past the
-                // end.
+                // and ignores the extras. A short row is logged and skipped at its first missing
+                // column.
                 if (strArray.Length != nColumnNum)
                 {
                     UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityGoldCardNew: {1} != {2}", nCurLine, strArray.Length, nColumnNum));
@@ -228,15 +228,15 @@ public class CSVActivityGoldCardNew
 
                 Item kItem = new Item();
                 // nCurColumn is the 1-based column about to be read. It is set before each read so
-                // that the catch block can report the exact row and column of a failed conversion
-                // or a missing field.
+                // that the catch block can report the exact row and column of a failed conversion.
                 nCurColumn = 1;
-                // Each bounds check logs but does not skip the read. A missing column still raises
-                // IndexOutOfRangeException on the next line, which the catch turns into a row and
-                // column report.
+                // A missing column is logged and the row is skipped.
                 if(0 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 // Convert.ToInt32 throws FormatException on non-numeric text and OverflowException
                 // beyond the int range. Either one aborts the load with the current row and
@@ -246,36 +246,54 @@ public class CSVActivityGoldCardNew
                 if(1 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.groupType = Convert.ToInt32(strArray[1]);
                 nCurColumn = 3;
                 if(2 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardID1 = Convert.ToInt32(strArray[2]);
                 nCurColumn = 4;
                 if(3 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardID2 = Convert.ToInt32(strArray[3]);
                 nCurColumn = 5;
                 if(4 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardID3 = Convert.ToInt32(strArray[4]);
                 nCurColumn = 6;
                 if(5 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardID4 = Convert.ToInt32(strArray[5]);
                 nCurColumn = 7;
                 if(6 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 // Rule texts are trimmed of surrounding whitespace and kept as strings, so an
                 // empty cell yields an empty string rather than an error.
@@ -284,288 +302,432 @@ public class CSVActivityGoldCardNew
                 if(7 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardDes2 = strArray[7].Trim();
                 nCurColumn = 9;
                 if(8 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardDes3 = strArray[8].Trim();
                 nCurColumn = 10;
                 if(9 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCardDes4 = strArray[9].Trim();
                 nCurColumn = 11;
                 if(10 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Easy1 = Convert.ToInt32(strArray[10]);
                 nCurColumn = 12;
                 if(11 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Easy2 = Convert.ToInt32(strArray[11]);
                 nCurColumn = 13;
                 if(12 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Easy3 = Convert.ToInt32(strArray[12]);
                 nCurColumn = 14;
                 if(13 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Normal1 = Convert.ToInt32(strArray[13]);
                 nCurColumn = 15;
                 if(14 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Normal2 = Convert.ToInt32(strArray[14]);
                 nCurColumn = 16;
                 if(15 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Normal3 = Convert.ToInt32(strArray[15]);
                 nCurColumn = 17;
                 if(16 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Hard1 = Convert.ToInt32(strArray[16]);
                 nCurColumn = 18;
                 if(17 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Hard2 = Convert.ToInt32(strArray[17]);
                 nCurColumn = 19;
                 if(18 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard1_Hard3 = Convert.ToInt32(strArray[18]);
                 nCurColumn = 20;
                 if(19 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Easy1 = Convert.ToInt32(strArray[19]);
                 nCurColumn = 21;
                 if(20 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Easy2 = Convert.ToInt32(strArray[20]);
                 nCurColumn = 22;
                 if(21 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Easy3 = Convert.ToInt32(strArray[21]);
                 nCurColumn = 23;
                 if(22 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Normal1 = Convert.ToInt32(strArray[22]);
                 nCurColumn = 24;
                 if(23 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Normal2 = Convert.ToInt32(strArray[23]);
                 nCurColumn = 25;
                 if(24 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Normal3 = Convert.ToInt32(strArray[24]);
                 nCurColumn = 26;
                 if(25 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Hard1 = Convert.ToInt32(strArray[25]);
                 nCurColumn = 27;
                 if(26 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Hard2 = Convert.ToInt32(strArray[26]);
                 nCurColumn = 28;
                 if(27 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard2_Hard3 = Convert.ToInt32(strArray[27]);
                 nCurColumn = 29;
                 if(28 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Easy1 = Convert.ToInt32(strArray[28]);
                 nCurColumn = 30;
                 if(29 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Easy2 = Convert.ToInt32(strArray[29]);
                 nCurColumn = 31;
                 if(30 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Easy3 = Convert.ToInt32(strArray[30]);
                 nCurColumn = 32;
                 if(31 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Normal1 = Convert.ToInt32(strArray[31]);
                 nCurColumn = 33;
                 if(32 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Normal2 = Convert.ToInt32(strArray[32]);
                 nCurColumn = 34;
                 if(33 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Normal3 = Convert.ToInt32(strArray[33]);
                 nCurColumn = 35;
                 if(34 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Hard1 = Convert.ToInt32(strArray[34]);
                 nCurColumn = 36;
                 if(35 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Hard2 = Convert.ToInt32(strArray[35]);
                 nCurColumn = 37;
                 if(36 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard3_Hard3 = Convert.ToInt32(strArray[36]);
                 nCurColumn = 38;
                 if(37 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Easy1 = Convert.ToInt32(strArray[37]);
                 nCurColumn = 39;
                 if(38 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Easy2 = Convert.ToInt32(strArray[38]);
                 nCurColumn = 40;
                 if(39 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Easy3 = Convert.ToInt32(strArray[39]);
                 nCurColumn = 41;
                 if(40 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Normal1 = Convert.ToInt32(strArray[40]);
                 nCurColumn = 42;
                 if(41 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Normal2 = Convert.ToInt32(strArray[41]);
                 nCurColumn = 43;
                 if(42 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Normal3 = Convert.ToInt32(strArray[42]);
                 nCurColumn = 44;
                 if(43 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 44 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Hard1 = Convert.ToInt32(strArray[43]);
                 nCurColumn = 45;
                 if(44 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Hard2 = Convert.ToInt32(strArray[44]);
                 nCurColumn = 46;
                 if(45 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 46 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nCard4_Hard3 = Convert.ToInt32(strArray[45]);
                 nCurColumn = 47;
                 if(46 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 47 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection1_EasyPercent = Convert.ToInt32(strArray[46]);
                 nCurColumn = 48;
                 if(47 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 48 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection1_NormalPercent = Convert.ToInt32(strArray[47]);
                 nCurColumn = 49;
                 if(48 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 49 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection1_HardPercent = Convert.ToInt32(strArray[48]);
                 nCurColumn = 50;
                 if(49 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 50 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection2_EasyPercent = Convert.ToInt32(strArray[49]);
                 nCurColumn = 51;
                 if(50 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 51 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection2_NormalPercent = Convert.ToInt32(strArray[50]);
                 nCurColumn = 52;
                 if(51 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 52 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection2_HardPercent = Convert.ToInt32(strArray[51]);
                 nCurColumn = 53;
                 if(52 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 53 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection3_EasyPercent = Convert.ToInt32(strArray[52]);
                 nCurColumn = 54;
                 if(53 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 54 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection3_NormalPercent = Convert.ToInt32(strArray[53]);
                 nCurColumn = 55;
                 if(54 >= strArray.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 55 in Line {0} CSVActivityGoldCardNew", nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
                 kItem.nSection3_HardPercent = Convert.ToInt32(strArray[54]);
 
@@ -575,11 +737,12 @@ public class CSVActivityGoldCardNew
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityGoldCardNew, line {1}", kItem.id, nCurLine));
+                    sLine = sr.ReadLine();
+                    nCurLine++;
+                    continue;
                 }
 
-                // Dictionary.Add throws ArgumentException when the key already exists. A duplicate
-                // id is therefore logged above and then ends the whole load through the catch
-                // block. Rows read before it remain in m_kItems, and later rows are never read.
+                // A duplicate id is logged and skipped above; the first one is kept.
                 m_kItems.Add(kItem.id, kItem);
 
                 sLine = sr.ReadLine();

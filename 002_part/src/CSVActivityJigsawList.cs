@@ -94,21 +94,24 @@ public class CSVActivityJigsawList
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityJigsawList", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityJigsawList", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityJigsawList", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityJigsawList", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nCellId = Convert.ToInt32(rows[1]);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityJigsawList", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityJigsawList", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strCost1 = rows[2].Trim();
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityJigsawList", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityJigsawList", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strCost2 = rows[3].Trim();
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityJigsawList, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

@@ -94,21 +94,24 @@ public class CSVActivityLotStoneConsume
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityLotStoneConsume", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityLotStoneConsume", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityLotStoneConsume", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityLotStoneConsume", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nNum = Convert.ToInt32(rows[1]);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityLotStoneConsume", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityLotStoneConsume", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nParam1 = Convert.ToInt32(rows[2]);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityLotStoneConsume", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityLotStoneConsume", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nParam3 = Convert.ToInt32(rows[3]);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityLotStoneConsume, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

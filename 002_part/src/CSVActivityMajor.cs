@@ -143,8 +143,8 @@ public class CSVActivityMajor
 			{
 				// 检查一下行数对不对，必须和定义的属性数相等
 				kLineWords = CSVReader.SplitCsvLine(sLine);
-				// A mismatch is only logged. Parsing continues, and a short row then throws when a
-				// missing column is indexed.
+				// A mismatch is only logged. Parsing continues, and a short row is skipped at its
+				// first missing column.
 				if (kLineWords.Length != numleft)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityMajor: {1} != {2}",
@@ -155,11 +155,13 @@ public class CSVActivityMajor
 				// nColumn is 1-based and updated before each field, so the catch block reports the
 				// column that failed.
 				nColumn = 1;
-				// Each too-few-columns check only logs. The indexing that follows still throws
-				// IndexOutOfRangeException, which ends the whole load.
+				// A missing column is logged and the row is skipped.
 				if (0 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				// Convert.ToInt32 throws on an empty or non-numeric cell, so every int column must
 				// be filled.
@@ -168,86 +170,127 @@ public class CSVActivityMajor
 				if (1 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nType = Convert.ToInt32(kLineWords[1]);   //活动类型
 				nColumn = 3;
 				if (2 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nParam = Convert.ToInt32(kLineWords[2]);   //优先级(值越低优先级越高，活动类型个数大于1是改字段生效)
 				nColumn = 4;
 				if (3 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.sname = kLineWords[3].Trim();   //活动名称
 				nColumn = 5;
 				if (4 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nSysLimit = Convert.ToInt32(kLineWords[4]);   //系统最低开启等级
 				nColumn = 6;
 				if (5 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.njumpId = Convert.ToInt32(kLineWords[5]);   //跳转ID
 				nColumn = 7;
 				if (6 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.sactTexure = kLineWords[6].Trim();   //切页活动大图
 				nColumn = 8;
 				if (7 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.snametexure = kLineWords[7].Trim();   //切页活动名称图(标题)
 				nColumn = 9;
 				if (8 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.sbgSprite = kLineWords[8].Trim();   //污渍图
 				nColumn = 10;
 				if (9 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.sactDesc = kLineWords[9].Trim();   //活动描述
 				nColumn = 11;
 				if (10 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strRewardType1 = kLineWords[10].Trim();   //奖励1(类型)
 				nColumn = 12;
 				if (11 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strRewardType2 = kLineWords[11].Trim();   //奖励2(类型)
 				nColumn = 13;
 				if (12 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strRewardType3 = kLineWords[12].Trim();   //奖励3(类型)
 				nColumn = 14;
 				if (13 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVActivityMajor", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.sactRule = kLineWords[13].Trim();   //活动规则
-				// A duplicate id is logged here, then Add throws ArgumentException. The catch
-				// stops loading at that row, so later rows are dropped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityMajor, line {1}",
 						                                              kItem.id, nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				// 读取下一行

@@ -114,8 +114,8 @@ public class CSVActivityPrompt
 			{
 				// 检查一下行数对不对，必须和定义的属性数相等
 				kLineWords = CSVReader.SplitCsvLine(sLine);
-				// A column-count mismatch is only logged. Short rows then throw on the missing
-				// index and stop the load.
+				// A column-count mismatch is only logged. A short row is skipped at its first
+				// missing column.
 				if (kLineWords.Length != numleft)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityPrompt: {1} != {2}",
@@ -127,6 +127,9 @@ public class CSVActivityPrompt
 				if (0 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityPrompt", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				// Convert.ToInt32 throws on an empty or non-numeric id cell, which aborts all
 				// remaining rows.
@@ -135,19 +138,28 @@ public class CSVActivityPrompt
 				if (1 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityPrompt", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strMsgTitle = kLineWords[1].Trim();   //引导页标题
 				nColumn = 3;
 				if (2 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityPrompt", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strMsgText = kLineWords[2].Trim();   //引导页文本
-				// A duplicate id is logged, then Add throws, so rows after it are not loaded.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityPrompt, line {1}",
 						                                              kItem.id, nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				// 读取下一行

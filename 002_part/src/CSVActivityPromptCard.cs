@@ -116,8 +116,8 @@ public class CSVActivityPromptCard
 			{
 				// 检查一下行数对不对，必须和定义的属性数相等
 				kLineWords = CSVReader.SplitCsvLine(sLine);
-				// A mismatch against the type row is only logged. A short row still throws when
-				// its missing columns are indexed.
+				// A mismatch against the type row is only logged. A missing column is logged and
+				// the row is skipped.
 				if (kLineWords.Length != numleft)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityPromptCard: {1} != {2}",
@@ -129,6 +129,9 @@ public class CSVActivityPromptCard
 				if (0 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityPromptCard", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				// Both int columns go through Convert.ToInt32, which throws on empty or
 				// non-numeric text and ends the load.
@@ -137,32 +140,46 @@ public class CSVActivityPromptCard
 				if (1 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityPromptCard", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nActivityType = Convert.ToInt32(kLineWords[1]);   //活动类型
 				nColumn = 3;
 				if (2 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityPromptCard", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strTitle = kLineWords[2].Trim();   //引导页标题
 				nColumn = 4;
 				if (3 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityPromptCard", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strText = kLineWords[3].Trim();   //引导页文本
 				nColumn = 5;
 				if (4 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVActivityPromptCard", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strTexture = kLineWords[4].Trim();   //引导页图片（固定）
-				// A duplicate id is logged, then Add throws ArgumentException. Every row after it
-				// is skipped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityPromptCard, line {1}",
 						                                              kItem.id, nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				// 读取下一行

@@ -118,8 +118,7 @@ public class CSVActivityPromptRich
 			{
 				// 检查一下行数对不对，必须和定义的属性数相等
 				kLineWords = CSVReader.SplitCsvLine(sLine);
-				// Only logged. Parsing goes on, and a short row throws once a missing column is
-				// indexed.
+				// Only logged. Parsing goes on, and a short row is skipped.
 				if (kLineWords.Length != numleft)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVActivityPromptRich: {1} != {2}",
@@ -132,12 +131,18 @@ public class CSVActivityPromptRich
 				if (0 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVActivityPromptRich", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(kLineWords[0]);   //编号
 				nColumn = 2;
 				if (1 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVActivityPromptRich", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				// Convert.ToInt32 throws on an empty or non-numeric cell, stopping the whole
 				// table.
@@ -146,32 +151,46 @@ public class CSVActivityPromptRich
 				if (2 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVActivityPromptRich", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strText = kLineWords[2].Trim();   //引导页文本
 				nColumn = 4;
 				if (3 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVActivityPromptRich", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strTexture = kLineWords[3].Trim();   //引导页图片（固定）
 				nColumn = 5;
 				if (4 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVActivityPromptRich", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strName = kLineWords[4].Trim();   //引导页名字
 				nColumn = 6;
 				if (5 >= kLineWords.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVActivityPromptRich", nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strHead = kLineWords[5].Trim();   //引导页头像
-				// A duplicate id is logged, then Add throws. The catch ends the load, so later
-				// rows are lost.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityPromptRich, line {1}",
 						                                              kItem.id, nLine));
+					sLine = reader.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				// 读取下一行

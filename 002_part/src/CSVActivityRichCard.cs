@@ -131,11 +131,13 @@ public class CSVActivityRichCard
 				
 				
 				nColNum = 1;
-				// A short row only logs a message. The array access after it throws
-				// IndexOutOfRange, which the catch reports with the current nColNum.
+				// A missing column is logged and the row is skipped.
 				if(0 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCard",1,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.id       = Convert.ToInt32(arrInfo[0]);
 				
@@ -144,6 +146,9 @@ public class CSVActivityRichCard
 				if(1 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCard",2,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nStart       = Convert.ToInt32(arrInfo[1]);
 				
@@ -152,6 +157,9 @@ public class CSVActivityRichCard
 				if(2 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCard",3,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nEnd       = Convert.ToInt32(arrInfo[2]);
 				
@@ -160,6 +168,9 @@ public class CSVActivityRichCard
 				if(3 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCard",4,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				// float.Parse uses the invariant culture, so "1.5" reads the same in every
 				// locale.
@@ -167,11 +178,13 @@ public class CSVActivityRichCard
 				
 				
 				
-				// A duplicate id is logged, and then Add throws ArgumentException. That aborts
-				// loading at this row, and every row after it is lost.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pkItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityRichCard, line {1}",pkItem.id,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				m_kItems.Add(pkItem.id, pkItem);
 				strLineInfo = sr.ReadLine();

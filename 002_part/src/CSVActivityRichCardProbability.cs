@@ -120,11 +120,13 @@ public class CSVActivityRichCardProbability
 				
 				
 				nColNum = 1;
-				// The log message does not stop the row. The index access throws, and the catch
-				// reports the row and column.
+				// A missing column is logged and the row is skipped.
 				if(0 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCardProbability",1,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.id       = Convert.ToInt32(arrInfo[0]);
 				
@@ -133,6 +135,9 @@ public class CSVActivityRichCardProbability
 				if(1 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCardProbability",2,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nMultiplier       = Convert.ToInt32(arrInfo[1]);
 				
@@ -141,6 +146,9 @@ public class CSVActivityRichCardProbability
 				if(2 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVActivityRichCardProbability",3,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				// The percent is parsed with the invariant culture. No check is made that the values
 				// sum to any total.
@@ -148,10 +156,13 @@ public class CSVActivityRichCardProbability
 				
 				
 				
-				// After a duplicate id is logged, Add throws, so the rest of the file is skipped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pkItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVActivityRichCardProbability, line {1}",pkItem.id,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				m_kItems.Add(pkItem.id, pkItem);
 				strLineInfo = sr.ReadLine();

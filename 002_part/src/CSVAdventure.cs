@@ -108,8 +108,8 @@ public class CSVAdventure
 			sr = new System.IO.StreamReader(sm, System.Text.Encoding.UTF8);
 			string strLineInfo = sr.ReadLine();	// 第一行注释列
 			strLineInfo = sr.ReadLine();			// 第二行列英文描述
-			// Line 3 gives the expected column count, 7 for this layout. Mismatching rows are
-			// logged, not skipped.
+			// Line 3 gives the expected column count, 7 for this layout. Mismatching rows are only
+			// logged here; a short one is skipped below.
 			strLineInfo = sr.ReadLine();			// 第三行数量
 			string[] arrInfo = CSVReader.SplitCsvLine(strLineInfo);		// 分析第三行
 			int nColumnNum = arrInfo.Length;												// 总列数
@@ -125,11 +125,14 @@ public class CSVAdventure
 				
 				
 				nColNum = 1;
-				// This logs before an index access that then throws. The catch reports nColNum as
+				// A missing column is logged and the row is skipped. The catch reports nColNum as
 				// the failing column.
 				if(0 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",1,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.id       = Convert.ToInt32(arrInfo[0]);
 				
@@ -138,6 +141,9 @@ public class CSVAdventure
 				if(1 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",2,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nTriggerType       = Convert.ToInt32(arrInfo[1]);
 				
@@ -146,6 +152,9 @@ public class CSVAdventure
 				if(2 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",3,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nTriggerValue       = Convert.ToInt32(arrInfo[2]);
 				
@@ -154,6 +163,9 @@ public class CSVAdventure
 				if(3 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",4,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nSize       = Convert.ToInt32(arrInfo[3]);
 				
@@ -162,6 +174,9 @@ public class CSVAdventure
 				if(4 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",5,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.nSizeID       = Convert.ToInt32(arrInfo[4]);
 				
@@ -170,6 +185,9 @@ public class CSVAdventure
 				if(5 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",6,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				// Title and text are trimmed. Whether an empty cell becomes an empty string
 				// depends on CSVReader.SplitCsvLine.
@@ -180,16 +198,21 @@ public class CSVAdventure
 				if(6 >= arrInfo.Length)
 				{
 					Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVAdventure",7,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				pkItem.strText = arrInfo[6].Trim();
 				
 				
 				
-				// A duplicate id is logged, and then Add throws. Loading stops at this row and the
-				// later rows are missing.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pkItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventure, line {1}",pkItem.id,nRowNum));
+					strLineInfo = sr.ReadLine();
+					++nRowNum;
+					continue;
 				}
 				m_kItems.Add(pkItem.id, pkItem);
 				strLineInfo = sr.ReadLine();

@@ -21,8 +21,8 @@ public class CSVAdventureMedium
     /// </summary>
     private static CSVAdventureMedium ms_kInstance = null;
     /// <summary>
-    /// Keyed by the first column. Each id maps to exactly one row, because the load stops at the
-    /// first repeated id.
+    /// Keyed by the first column. Each id maps to exactly one row, because a repeated id is skipped
+    /// and the first row kept.
     /// </summary>
     public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
 
@@ -128,8 +128,8 @@ public class CSVAdventureMedium
             while (szLine != null)
             {
                 dataList = CSVReader.SplitCsvLine(szLine);
-                // A width mismatch is only logged. A short row then fails on the index access
-                // below and ends the whole load.
+                // A width mismatch is only logged. A short row is then skipped at its first missing
+                // column.
                 if (dataList.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAdventureMedium: {1} != {2}", nRow, dataList.Length, nColumnNum));
@@ -141,6 +141,9 @@ public class CSVAdventureMedium
                 if (0 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventureMedium", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // An empty or non-numeric id throws FormatException, which stops the load at this
                 // row.
@@ -152,6 +155,9 @@ public class CSVAdventureMedium
                 if (1 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventureMedium", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.strMsgText = dataList[1].Trim();
 
@@ -161,6 +167,9 @@ public class CSVAdventureMedium
                 if (2 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureMedium", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.strSprite = dataList[2].Trim();
 
@@ -170,6 +179,9 @@ public class CSVAdventureMedium
                 if (3 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureMedium", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.nRewardType = Convert.ToInt32(dataList[3]);
 
@@ -179,16 +191,21 @@ public class CSVAdventureMedium
                 if (4 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventureMedium", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.nRewardValue = Convert.ToInt32(dataList[4]);
 
 
 
-                // After the log, Add throws on the duplicate key. The catch block reports it, and
-                // no later rows are loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventureMedium, line {1}", item.id, nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 szLine = reader.ReadLine();

@@ -21,8 +21,7 @@ public class CSVAdventureSmall
     /// </summary>
     private static CSVAdventureSmall ms_kInstance = null;
     /// <summary>
-    /// Keyed by the first column. The load stops at the first repeated id, so each key holds one
-    /// row.
+    /// Keyed by the first column. A repeated id is skipped, so each key holds its first row.
     /// </summary>
     public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
 
@@ -128,8 +127,7 @@ public class CSVAdventureSmall
             while (szLine != null)
             {
                 dataList = CSVReader.SplitCsvLine(szLine);
-                // A width mismatch is only logged. A missing column then throws on indexing and
-                // aborts the rest of the load.
+                // A width mismatch is only logged. A row missing a column is skipped.
                 if (dataList.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAdventureSmall: {1} != {2}", nRow, dataList.Length, nColumnNum));
@@ -141,6 +139,9 @@ public class CSVAdventureSmall
                 if (0 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventureSmall", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // A non-numeric or empty id throws FormatException and stops loading at this row.
                 item.id = Convert.ToInt32(dataList[0]);
@@ -151,6 +152,9 @@ public class CSVAdventureSmall
                 if (1 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventureSmall", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.strMsgText = dataList[1].Trim();
 
@@ -160,6 +164,9 @@ public class CSVAdventureSmall
                 if (2 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureSmall", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.strSprite = dataList[2].Trim();
 
@@ -169,6 +176,9 @@ public class CSVAdventureSmall
                 if (3 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureSmall", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // Sender name is the fourth column, so the reward columns sit one place later than
                 // in CSVAdventureMedium.
@@ -180,6 +190,9 @@ public class CSVAdventureSmall
                 if (4 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventureSmall", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.nRewardType = Convert.ToInt32(dataList[4]);
 
@@ -189,16 +202,21 @@ public class CSVAdventureSmall
                 if (5 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAdventureSmall", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.nRewardValue = Convert.ToInt32(dataList[5]);
 
 
 
-                // Add throws right after this log, so a duplicate id ends the load and later rows
-                // are missing.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventureSmall, line {1}", item.id, nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 szLine = reader.ReadLine();

@@ -20,7 +20,7 @@ public class CSVAreaPath
     /// </summary>
     private static CSVAreaPath ms_kInstance = null;
     /// <summary>
-    /// Keyed by the first column. The load stops at the first repeated id.
+    /// Keyed by the first column. A repeated id is skipped; the first one is kept.
     /// </summary>
     public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
 
@@ -126,8 +126,8 @@ public class CSVAreaPath
             while (szLine != null)
             {
                 dataList = CSVReader.SplitCsvLine(szLine);
-                // A width mismatch is only logged. A short row throws on indexing and aborts the
-                // load.
+                // A width mismatch is only logged. A missing column is logged and the row is
+                // skipped.
                 if (dataList.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVAreaPath: {1} != {2}", nRow, dataList.Length, nColumnNum));
@@ -139,6 +139,9 @@ public class CSVAreaPath
                 if (0 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // A non-numeric or empty id throws FormatException and stops the load here.
                 item.id = Convert.ToInt32(dataList[0]);
@@ -149,6 +152,9 @@ public class CSVAreaPath
                 if (1 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.strName = dataList[1].Trim();
 
@@ -158,6 +164,9 @@ public class CSVAreaPath
                 if (2 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.nCurMapID = Convert.ToInt32(dataList[2]);
 
@@ -167,6 +176,9 @@ public class CSVAreaPath
                 if (3 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // Invariant culture means the decimal separator is always a dot, e.g. "1.5" parses
                 // to 1.5 on any device locale. A comma-formatted value throws instead.
@@ -178,6 +190,9 @@ public class CSVAreaPath
                 if (4 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.fY = float.Parse(dataList[4], System.Globalization.CultureInfo.InvariantCulture);
 
@@ -187,6 +202,9 @@ public class CSVAreaPath
                 if (5 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.fZ = float.Parse(dataList[5], System.Globalization.CultureInfo.InvariantCulture);
 
@@ -196,16 +214,21 @@ public class CSVAreaPath
                 if (6 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAreaPath", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 item.nTargetMapID = Convert.ToInt32(dataList[6]);
 
 
 
-                // Add throws after this log, so a duplicate id ends the load and drops all later
-                // rows.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVAreaPath, line {1}", item.id, nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 szLine = reader.ReadLine();

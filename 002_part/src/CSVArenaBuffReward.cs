@@ -110,8 +110,7 @@ public class CSVArenaBuffReward
             while (szLine != null)
             {
                 dataList = CSVReader.SplitCsvLine(szLine);
-                // A width mismatch is only logged. A row without a second column throws and aborts
-                // the load.
+                // A width mismatch is only logged. A row without a second column is skipped.
                 if (dataList.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVArenaBuffReward: {1} != {2}", nRow, dataList.Length, nColumnNum));
@@ -123,6 +122,9 @@ public class CSVArenaBuffReward
                 if (0 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVArenaBuffReward", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // A non-numeric or empty id throws FormatException and stops the load here.
                 item.id = Convert.ToInt32(dataList[0]);
@@ -133,17 +135,22 @@ public class CSVArenaBuffReward
                 if (1 >= dataList.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArenaBuffReward", nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // The reward is kept as raw trimmed text and is not parsed here.
                 item.strReward = dataList[1].Trim();
 
 
                 
-                // Add throws after this log, so a duplicate id ends the load and later rows are
-                // lost.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVArenaBuffReward, line {1}", item.id, nRow));
+                    szLine = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 szLine = reader.ReadLine();

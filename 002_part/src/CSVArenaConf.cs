@@ -71,8 +71,8 @@ public class CSVArenaConf
 		// Read the file and parse every item
 		int r = 3 + 1;
 		int c = 0;
-		// All rows are parsed inside one try block, so a single bad row leaves the table partly
-		// filled with the rows that came before it.
+		// All rows are parsed inside one try block, so a single row that throws leaves the table
+		// partly filled with the rows that came before it.
 		try
 		{
 			streamReader = new System.IO.StreamReader(memoryStream, System.Text.Encoding.UTF8);
@@ -87,9 +87,8 @@ public class CSVArenaConf
 			while (strLine != null)
 			{
 				strArray = CSVReader.SplitCsvLine(strLine);
-				// A width mismatch is only logged, and the row is still parsed. A shorter row then
-				// fails at its first missing index and ends the whole load through the catch
-				// block.
+				// A width mismatch is only logged, and the row is still parsed. A shorter row is
+				// then skipped at its first missing index.
 				if (strArray.Length != nColumnNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVArenaConf: {1} != {2}", 
@@ -100,163 +99,240 @@ public class CSVArenaConf
 				// c holds the 1-based column being parsed, so the catch block can report row and
 				// column. For example, a bad number in the fifth field logs "row:r col:5".
 				c = 1;
-				// Each of these checks only logs; the index on the next line still runs, and if it
-				// is out of range it throws into the catch block. Numeric fields use
+				// A missing column is logged and the row is skipped. Numeric fields use
 				// Convert.ToInt32, which throws on text that is not a number or does not fit in an
 				// int.
 				if (0 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.id = System.Convert.ToInt32(strArray[0]);
 				c = 2;
 				if (1 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.strStartTime = strArray[1].Trim();
 				c = 3;
 				if (2 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nRefreshRecover = System.Convert.ToInt32(strArray[2]);
 				c = 4;
 				if (3 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nRefreshCost = System.Convert.ToInt32(strArray[3]);
 				c = 5;
 				if (4 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nMatchZhanli = System.Convert.ToInt32(strArray[4]);
 				c = 6;
 				if (5 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nMaxTargetZhanli = System.Convert.ToInt32(strArray[5]);
 				c = 7;
 				if (6 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nStrongBuffProb = System.Convert.ToInt32(strArray[6]);
 				c = 8;
 				if (7 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nStrongBuff = System.Convert.ToInt32(strArray[7]);
 				c = 9;
 				if (8 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nRevengeBuff = System.Convert.ToInt32(strArray[8]);
 				c = 10;
 				if (9 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.strRewardBuffProb = strArray[9].Trim();
 				c = 11;
 				if (10 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.strRewardPointProb = strArray[10].Trim();
 				c = 12;
 				if (11 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.strDailyRewardPoint = strArray[11].Trim();
 				c = 13;
 				if (12 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nBuyChanceCount = System.Convert.ToInt32(strArray[12]);
 				c = 14;
 				if (13 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nMaxAutoRefreshCount = System.Convert.ToInt32(strArray[13]);
 				c = 15;
 				if (14 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nNormalLowScorePercent = System.Convert.ToInt32(strArray[14]);
 				c = 16;
 				if (15 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nNormalHighScorePercent = System.Convert.ToInt32(strArray[15]);
 				c = 17;
 				if (16 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nNormalLowScoreFix = System.Convert.ToInt32(strArray[16]);
 				c = 18;
 				if (17 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nNormalHighScoreFix = System.Convert.ToInt32(strArray[17]);
 				c = 19;
 				if (18 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nPowerLowScorePercent = System.Convert.ToInt32(strArray[18]);
 				c = 20;
 				if (19 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nPowerHighScorePercent = System.Convert.ToInt32(strArray[19]);
 				c = 21;
 				if (20 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nPowerLowScoreFix = System.Convert.ToInt32(strArray[20]);
 				c = 22;
 				if (21 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nPowerHighScoreFix = System.Convert.ToInt32(strArray[21]);
 				c = 23;
 				if (22 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nNormalLowSafe = System.Convert.ToInt32(strArray[22]);
 				c = 24;
 				if (23 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nNormalHighSafe = System.Convert.ToInt32(strArray[23]);
 				c = 25;
 				if (24 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nPowerLowSafe = System.Convert.ToInt32(strArray[24]);
 				c = 26;
 				if (25 >= strArray.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVArenaConf", r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				kEntry.nPowerHighSafe = System.Convert.ToInt32(strArray[25]);
 
@@ -265,6 +341,9 @@ public class CSVArenaConf
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVArenaConf, line {1}", 
 					               kEntry.id, r));
+					strLine = streamReader.ReadLine();
+					r++;
+					continue;
 				}
 				m_kItems.Add(kEntry.id, kEntry);
 

@@ -178,12 +178,15 @@ public class CSVArenaLevel
 
 				Item kItem = new Item();
                 
-				// Each step sets curCol before reading that column, so a parse or index failure is
-				// reported at the right column.
+				// Each step sets curCol before reading that column, so a parse failure is reported
+				// at the right column.
 				curCol = 1;
 				if (0 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				// Convert.ToInt32 throws on non-numeric text; an empty string also throws. Either
 				// one ends the whole load through the catch below.
@@ -192,18 +195,27 @@ public class CSVArenaLevel
 				if (1 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nType = Convert.ToInt32(content_split[1]);
 				curCol = 3;
 				if (2 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nSubType = Convert.ToInt32(content_split[2]);
 				curCol = 4;
 				if (3 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				// String columns are trimmed; integer columns are passed to Convert as they are.
 				kItem.strName = content_split[3].Trim();
@@ -211,164 +223,244 @@ public class CSVArenaLevel
 				if (4 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strIcon = content_split[4].Trim();
 				curCol = 6;
 				if (5 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nTotalBattleCount = Convert.ToInt32(content_split[5]);
 				curCol = 7;
 				if (6 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nAdvNeedWinCount = Convert.ToInt32(content_split[6]);
 				curCol = 8;
 				if (7 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nAdvNeedPoint = Convert.ToInt32(content_split[7]);
 				curCol = 9;
 				if (8 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nAddWinPoint = Convert.ToInt32(content_split[8]);
 				curCol = 10;
 				if (9 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nAddLosePoint = Convert.ToInt32(content_split[9]);
 				curCol = 11;
 				if (10 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nReduceLosePoint = Convert.ToInt32(content_split[10]);
 				curCol = 12;
 				if (11 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nAdvLoseReducePoint = Convert.ToInt32(content_split[11]);
 				curCol = 13;
 				if (12 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strAdvlevel = content_split[12].Trim();
 				curCol = 14;
 				if (13 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strLoserReward = content_split[13].Trim();
 				curCol = 15;
 				if (14 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strNormalWinnerReward = content_split[14].Trim();
 				curCol = 16;
 				if (15 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strEarlyWinnerReward = content_split[15].Trim();
 				curCol = 17;
 				if (16 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strDailyReward = content_split[16].Trim();
 				curCol = 18;
 				if (17 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strDailyStoneReward = content_split[17].Trim();
 				curCol = 19;
 				if (18 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strLevelUpReward = content_split[18].Trim();
 				curCol = 20;
 				if (19 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strLevelUpStoneReward = content_split[19].Trim();
 				curCol = 21;
 				if (20 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strAdvLoserReward = content_split[20].Trim();
 				curCol = 22;
 				if (21 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strAdvWinnerReward = content_split[21].Trim();
 				curCol = 23;
 				if (22 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strLoserDetails = content_split[22].Trim();
 				curCol = 24;
 				if (23 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.strWinnerDetails = content_split[23].Trim();
 				curCol = 25;
 				if (24 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nWeakAddWinPoint = Convert.ToInt32(content_split[24]);
 				curCol = 26;
 				if (25 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nWeakAddLosePoint = Convert.ToInt32(content_split[25]);
 				curCol = 27;
 				if (26 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nNormalAddWinPoint = Convert.ToInt32(content_split[26]);
 				curCol = 28;
 				if (27 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nNormalAddLosePoint = Convert.ToInt32(content_split[27]);
 				curCol = 29;
 				if (28 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nStrongAddWinPoint = Convert.ToInt32(content_split[28]);
 				curCol = 30;
 				if (29 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVArenaLevel", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nStrongAddLosePoint = Convert.ToInt32(content_split[29]);
 
-				// Dictionary.Add throws on a duplicate key, so after this log the load ends in the
-				// catch with the earlier row kept.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVArenaLevel, line {1}", kItem.id, nLine));
+                    line = sr.ReadLine();
+                    nLine += 1;
+                    continue;
                 }
 				m_kItems.Add(kItem.id, kItem);
 

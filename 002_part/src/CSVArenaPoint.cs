@@ -138,6 +138,9 @@ public class CSVArenaPoint
 				if (0 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				// A non-numeric or empty cell makes Convert.ToInt32 throw and stops the whole
 				// load.
@@ -146,50 +149,73 @@ public class CSVArenaPoint
 				if (1 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nWinGain = Convert.ToInt32(content_split[1]);
 				curCol = 3;
 				if (2 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nFailGain = Convert.ToInt32(content_split[2]);
 				curCol = 4;
 				if (3 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nRefreshGain = Convert.ToInt32(content_split[3]);
 				curCol = 5;
 				if (4 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nBuyChanceGain = Convert.ToInt32(content_split[4]);
 				curCol = 6;
 				if (5 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nStrongGain = Convert.ToInt32(content_split[5]);
 				curCol = 7;
 				if (6 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nRevengeGain = Convert.ToInt32(content_split[6]);
 				curCol = 8;
 				if (7 >= content_split.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVArenaPoint", nLine));
+					line = sr.ReadLine();
+					nLine += 1;
+					continue;
 				}
 				kItem.nSpecialGain = Convert.ToInt32(content_split[7]);
 
-				// A duplicate id is logged, then Add throws, ending the load with the earlier row
-				// kept.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVArenaPoint, line {1}", kItem.id, nLine));
+                    line = sr.ReadLine();
+                    nLine += 1;
+                    continue;
                 }
 				m_kItems.Add(kItem.id, kItem);
 

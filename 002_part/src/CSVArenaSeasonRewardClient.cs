@@ -94,33 +94,36 @@ public class CSVArenaSeasonRewardClient
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nType = Convert.ToInt32(rows[1]);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strReward1 = rows[2].Trim();
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strReward2 = rows[3].Trim();
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strReward3 = rows[4].Trim();
 				iColumn = 6;
-				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (5 >= rows.Length) { Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strReward4 = rows[5].Trim();
 				iColumn = 7;
-				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (6 >= rows.Length) { Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strReward5 = rows[6].Trim();
 				iColumn = 8;
-				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVArenaSeasonRewardClient", iRowNumber));
+				if (7 >= rows.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVArenaSeasonRewardClient", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strTitleName = rows[7].Trim();
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVArenaSeasonRewardClient, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

@@ -94,51 +94,54 @@ public class CSVBanquet
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBanquet", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBanquet", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nActivityTime = rows[1].Trim();
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBanquet", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nBanquetValue1 = Convert.ToInt32(rows[2]);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBanquet", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nBanquetValue2 = Convert.ToInt32(rows[3]);
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBanquet", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nBanquetValue3 = Convert.ToInt32(rows[4]);
 				iColumn = 6;
-				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVBanquet", iRowNumber));
+				if (5 >= rows.Length) { Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nCost1 = rows[5].Trim();
 				iColumn = 7;
-				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVBanquet", iRowNumber));
+				if (6 >= rows.Length) { Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nCost2 = rows[6].Trim();
 				iColumn = 8;
-				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVBanquet", iRowNumber));
+				if (7 >= rows.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nCost3 = rows[7].Trim();
 				iColumn = 9;
-				if (8 >= rows.Length) Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVBanquet", iRowNumber));
+				if (8 >= rows.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nCount = Convert.ToInt32(rows[8]);
 				iColumn = 10;
-				if (9 >= rows.Length) Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVBanquet", iRowNumber));
+				if (9 >= rows.Length) { Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nDuration = Convert.ToInt32(rows[9]);
 				iColumn = 11;
-				if (10 >= rows.Length) Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVBanquet", iRowNumber));
+				if (10 >= rows.Length) { Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nRedPacketNums = Convert.ToInt32(rows[10]);
 				iColumn = 12;
-				if (11 >= rows.Length) Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVBanquet", iRowNumber));
+				if (11 >= rows.Length) { Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nReward1 = Convert.ToInt32(rows[11]);
 				iColumn = 13;
-				if (12 >= rows.Length) Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVBanquet", iRowNumber));
+				if (12 >= rows.Length) { Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nReward2 = Convert.ToInt32(rows[12]);
 				iColumn = 14;
-				if (13 >= rows.Length) Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVBanquet", iRowNumber));
+				if (13 >= rows.Length) { Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVBanquet", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nReward3 = Convert.ToInt32(rows[13]);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVBanquet, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

@@ -129,11 +129,13 @@ public class CSVBattleArrayTopList
                 Item item = new Item();
                 // nColumn is 1-based and is reported by the catch block to locate a failed cell.
                 nColumn = 1;			// 列
-                // These checks only log; the index that follows still throws on a short row and
-                // ends the whole load.
+                // A missing column is logged and the row is skipped.
                 if (0 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBattleArrayTopList", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     // Convert.ToInt32 throws on a non-numeric cell, which aborts the remaining
                     // rows while keeping the ones already added.
@@ -143,6 +145,9 @@ public class CSVBattleArrayTopList
                 if (1 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattleArrayTopList", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.nAttr = Convert.ToInt32(temp[1]);
 
@@ -150,6 +155,9 @@ public class CSVBattleArrayTopList
                 if (2 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattleArrayTopList", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.nBingli = Convert.ToInt32(temp[2]);
 
@@ -157,6 +165,9 @@ public class CSVBattleArrayTopList
                 if (3 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattleArrayTopList", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.nPrestige = Convert.ToInt32(temp[3]);
 
@@ -164,14 +175,19 @@ public class CSVBattleArrayTopList
                 if (4 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattleArrayTopList", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.sTitle = temp[4].Trim();
 
-                // Dictionary.Add throws on a duplicate id after this log, so rows after a
-                // duplicate are never loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVBattleArrayTopList, line {1}", item.id, nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 line = sr.ReadLine();

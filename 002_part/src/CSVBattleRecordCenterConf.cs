@@ -124,11 +124,13 @@ public class CSVBattleRecordCenterConf
 
                 Item item = new Item();
                 nColumn = 1;			// 列
-                // The guard only logs, so a row shorter than six cells still throws on the index
-                // and stops the load.
+                // A row shorter than six cells is logged and skipped.
                 if (0 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBattleRecordCenterConf", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.id = Convert.ToInt32(temp[0]);
 
@@ -136,6 +138,9 @@ public class CSVBattleRecordCenterConf
                 if (1 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattleRecordCenterConf", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     // A non-integer cell throws here and aborts all remaining rows; rows already
                     // added are kept.
@@ -145,6 +150,9 @@ public class CSVBattleRecordCenterConf
                 if (2 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattleRecordCenterConf", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.strTipReward1 = temp[2].Trim();
 
@@ -152,6 +160,9 @@ public class CSVBattleRecordCenterConf
                 if (3 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattleRecordCenterConf", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.strTipReward2 = temp[3].Trim();
 
@@ -159,6 +170,9 @@ public class CSVBattleRecordCenterConf
                 if (4 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattleRecordCenterConf", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.strTipReward3 = temp[4].Trim();
 
@@ -166,14 +180,20 @@ public class CSVBattleRecordCenterConf
                 if (5 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVBattleRecordCenterConf", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     // Parsed as an int, so an empty or text cell fails the load the same way.
                     item.iIsTest = Convert.ToInt32(temp[5]);
 
-                // After this log, Add throws on the repeated key, ending the load at this row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVBattleRecordCenterConf, line {1}", item.id, nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 line = sr.ReadLine();

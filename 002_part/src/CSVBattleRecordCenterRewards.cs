@@ -122,15 +122,21 @@ public class CSVBattleRecordCenterRewards
                 if (0 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBattleRecordCenterRewards", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
-                    // A short row or a non-numeric id or tip count throws and stops the load at
-                    // this row; earlier rows stay.
+                    // A non-numeric id or tip count throws and stops the load at this row; earlier
+                    // rows stay.
                     item.id = Convert.ToInt32(temp[0]);
 
                 nColumn = 2;			// 列
                 if (1 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattleRecordCenterRewards", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     // nRequiredTips must parse as an int; no ordering or range across rows is
                     // checked.
@@ -140,6 +146,9 @@ public class CSVBattleRecordCenterRewards
                 if (2 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattleRecordCenterRewards", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.strReward1 = temp[2].Trim();
 
@@ -147,6 +156,9 @@ public class CSVBattleRecordCenterRewards
                 if (3 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattleRecordCenterRewards", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.strReward2 = temp[3].Trim();
 
@@ -154,13 +166,19 @@ public class CSVBattleRecordCenterRewards
                 if (4 >= temp.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattleRecordCenterRewards", nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                     item.strReward3 = temp[4].Trim();
 
-                // A duplicate id is logged, then Add throws, so no later rows are read.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVBattleRecordCenterRewards, line {1}", item.id, nIndex));
+                    line = sr.ReadLine();
+                    nIndex++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 line = sr.ReadLine();

@@ -94,24 +94,27 @@ public class CSVBattlefield
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBattlefield", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVBattlefield", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattlefield", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVBattlefield", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.fBuzhenLeftTopX = float.Parse(rows[1], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattlefield", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVBattlefield", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.fBuzhenLeftTopY = float.Parse(rows[2], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattlefield", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVBattlefield", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.fHeight = float.Parse(rows[3], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattlefield", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVBattlefield", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.fWidth = float.Parse(rows[4], System.Globalization.CultureInfo.InvariantCulture);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVBattlefield, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

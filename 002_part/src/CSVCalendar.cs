@@ -111,31 +111,38 @@ public class CSVCalendar
 			while (line != null)
 			{
                 strlist = CSVReader.SplitCsvLine(line);
-                // A mismatch is only logged and parsing goes on; a short row then throws when a
-                // missing index is read, and the catch block reports it.
+                // A mismatch is only logged and parsing goes on; a short row is skipped below.
                 if (strlist.Length != nColumn)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCalendar: {1} != {2}", nLine, strlist.Length, nColumn));
                 }
                 Item LoadItem = new Item();
                 nCol = 1;
-                // These checks only log. The array access right after them is what actually stops
-                // parsing, by throwing IndexOutOfRangeException into the catch.
+                // A missing column is logged and the row is skipped.
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 LoadItem.id = Convert.ToInt32(strlist[0]);
                 nCol++;
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 LoadItem.sname = strlist[1].Trim();
                 nCol++;
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 LoadItem.bisMajorAct = Convert.ToInt32(strlist[2]);
                 nCol++;
@@ -143,6 +150,9 @@ public class CSVCalendar
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // float.Parse uses the invariant culture, so the file's decimal separator is a point on
                 // every device.
@@ -152,6 +162,9 @@ public class CSVCalendar
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 LoadItem.sshowday = strlist[4].Trim();
                 nCol++;
@@ -159,6 +172,9 @@ public class CSVCalendar
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 LoadItem.sloopStart = strlist[5].Trim();
                 nCol++;
@@ -166,13 +182,18 @@ public class CSVCalendar
                 if (nCol > strlist.Length)
                 {
                     Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVCalendar", nCol, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 LoadItem.nloopNum = Convert.ToInt32(strlist[6]);
-                // A duplicate id is logged, and then Add throws ArgumentException, so loading
-                // stops at the first duplicate. Rows read before it stay in m_kItems.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(LoadItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVCalendar, line {1}", LoadItem.id, nLine));
+                    line = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 m_kItems.Add(LoadItem.id, LoadItem);
                 line = reader.ReadLine();

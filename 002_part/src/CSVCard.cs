@@ -196,22 +196,26 @@ private void InitCSV()
 	while ( line != null)
 	{
 		fields = CSVReader.SplitCsvLine( line );
-		// A row with a different column count is only logged and still parsed. A shorter row then
-		// fails at its first missing column, and the catch stops the whole load.
+		// A row with a different column count is only logged and still parsed. A shorter row is
+		// then skipped at its first missing column.
 		if( fields.Length != nColumNum)
 		{
 			Debug.LogError(string.Format( "ColumnNum is not equal in line {0} of CSVCard: {1} != {2}", nRow, fields.Length, nColumNum));
 		}
 		// nCol is set before each field is read, so the catch can report which 1-based column was
-		// being parsed when a conversion or index failed.
+		// being parsed when a conversion failed.
 		Item kItem = new Item();
 								//id
 
 		nCol = 1;
-		// Each length check only logs. The indexing on the next line still runs and throws when
-		// the column is absent, and that exception ends the load in the catch.
+		// A missing column is logged and the row is skipped.
 		if( 0 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 1 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		// Convert.ToInt32 throws on an empty or non-numeric cell, so every integer column needs a
 		// value, even if it is 0.
 		kItem.id = Convert.ToInt32( fields[ 0]);
@@ -220,91 +224,156 @@ private void InitCSV()
 
 		nCol = 2;
 		if( 1 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 2 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strName = fields[ 1].Trim();
 
 								//index
 
 		nCol = 3;
 		if( 2 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 3 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nIndex = Convert.ToInt32( fields[ 2]);
 
 								//OnlyAvatar
 
 		nCol = 4;
 		if( 3 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 4 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nOnlyAvatar = Convert.ToInt32( fields[ 3]);
 
 								//Uncommon
 
 		nCol = 5;
 		if( 4 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 5 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nUncommon = Convert.ToInt32( fields[ 4]);
 
 								//Rare
 
 		nCol = 6;
 		if( 5 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 6 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nRare = Convert.ToInt32( fields[ 5]);
 
 								//Country
 
 		nCol = 7;
 		if( 6 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 7 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCountry = Convert.ToInt32( fields[ 6]);
 
 								//Quality
 
 		nCol = 8;
 		if( 7 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 8 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nQuality = Convert.ToInt32( fields[ 7]);
 
 								//SubQuality
 
 		nCol = 9;
 		if( 8 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 9 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nSubQuality = Convert.ToInt32( fields[ 8]);
 
 								//DecIndex
 
 		nCol = 10;
 		if( 9 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 10 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nDecIndex = Convert.ToInt32( fields[ 9]);
 
 								//MiliType
 
 		nCol = 11;
 		if( 10 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 11 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nMiliType = Convert.ToInt32( fields[ 10]);
 
 								//Style
 
 		nCol = 12;
 		if( 11 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 12 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nStyle = Convert.ToInt32( fields[ 11]);
 
 								//IsNormalSkillAttackCard
 
 		nCol = 13;
 		if( 12 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 13 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nType = Convert.ToInt32( fields[ 12]);
 
 								//WeaponType
 
 		nCol = 14;
 		if( 13 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 14 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		{
 			// The weapon types share one cell, separated by '|'. At most six entries are kept, at
 			// indices 0 to Max_arrWeaponTypeIndex. Extra entries are ignored, and missing ones
@@ -318,140 +387,240 @@ private void InitCSV()
 
 		nCol = 15;
 		if( 14 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 15 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nGender = Convert.ToInt32( fields[ 14]);
 
 								//NormalAttack
 
 		nCol = 16;
 		if( 15 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 16 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nSkill = Convert.ToInt32( fields[ 15]);
 
 								//NormalSkill
 
 		nCol = 17;
 		if( 16 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 17 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nNormalSkill = Convert.ToInt32( fields[ 16]);
 
 								//NormalSkill1
 
 		nCol = 18;
 		if( 17 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 18 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nRealSkill = Convert.ToInt32( fields[ 17]);
 
 								//NormalSkill2
 
 		nCol = 19;
 		if( 18 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 19 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nGhostSkill = Convert.ToInt32( fields[ 18]);
 
 								//NormalSkill3
 
 		nCol = 20;
 		if( 19 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 20 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nGodSkill = Convert.ToInt32( fields[ 19]);
 
 								//PassiveSkill1
 
 		nCol = 21;
 		if( 20 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 21 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nPassiveSkill1 = Convert.ToInt32( fields[ 20]);
 
 								//PassiveSkill2
 
 		nCol = 22;
 		if( 21 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 22 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nPassiveSkill2 = Convert.ToInt32( fields[ 21]);
 
 								//PassiveSkill3
 
 		nCol = 23;
 		if( 22 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 23 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nPassiveSkill3 = Convert.ToInt32( fields[ 22]);
 
 								//FriendNormalSkill
 
 		nCol = 24;
 		if( 23 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 24 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nFriendNormalSkill = Convert.ToInt32( fields[ 23]);
 
 								//FriendNormalSkill1
 
 		nCol = 25;
 		if( 24 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 25 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nFriendRealSkill = Convert.ToInt32( fields[ 24]);
 
 								//FriendNormalSkill2
 
 		nCol = 26;
 		if( 25 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 26 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nFriendGhostSkill = Convert.ToInt32( fields[ 25]);
 
 								//FriendNormalSkill3
 
 		nCol = 27;
 		if( 26 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 27 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nFriendGodSkill = Convert.ToInt32( fields[ 26]);
 
 								//Force
 
 		nCol = 28;
 		if( 27 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 28 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fForce = Convert.ToInt32( fields[ 27]);
 
 								//Intelligence
 
 		nCol = 29;
 		if( 28 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 29 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fIntelligence = Convert.ToInt32( fields[ 28]);
 
 								//Number
 
 		nCol = 30;
 		if( 29 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 30 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fTroops = Convert.ToInt32( fields[ 29]);
 
 								//TroopID
 
 		nCol = 31;
 		if( 30 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 31 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nTroopID = Convert.ToInt32( fields[ 30]);
 
 								//SpecID1
 
 		nCol = 32;
 		if( 31 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 32 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCoopName1 = fields[ 31].Trim();
 
 								//SpecLink1
 
 		nCol = 33;
 		if( 32 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 33 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCoopID1 = Convert.ToInt32( fields[ 32]);
 
 								//SpecRate1
 
 		nCol = 34;
 		if( 33 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 34 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		// double.Parse uses the invariant culture, so the table's decimal separator is a point on
 		// every device.
 		kItem.fCoopBonus1 = double.Parse( fields[ 33], CultureInfo.InvariantCulture);
@@ -460,201 +629,338 @@ private void InitCSV()
 
 		nCol = 35;
 		if( 34 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 35 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCoopName2 = fields[ 34].Trim();
 
 								//SpecLink2
 
 		nCol = 36;
 		if( 35 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 36 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCoopID2 = Convert.ToInt32( fields[ 35]);
 
 								//SpecRate2
 
 		nCol = 37;
 		if( 36 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 37 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fCoopBonus2 = double.Parse( fields[ 36], CultureInfo.InvariantCulture);
 
 								//SpecID3
 
 		nCol = 38;
 		if( 37 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 38 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCoopName3 = fields[ 37].Trim();
 
 								//SpecLink3
 
 		nCol = 39;
 		if( 38 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 39 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCoopID3 = Convert.ToInt32( fields[ 38]);
 
 								//SpecRate3
 
 		nCol = 40;
 		if( 39 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 40 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fCoopBonus3 = double.Parse( fields[ 39], CultureInfo.InvariantCulture);
 
 								//SpecID4
 
 		nCol = 41;
 		if( 40 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 41 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCoopName4 = fields[ 40].Trim();
 
 								//SpecLink4
 
 		nCol = 42;
 		if( 41 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 42 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCoopID4 = Convert.ToInt32( fields[ 41]);
 
 								//SpecRate4
 
 		nCol = 43;
 		if( 42 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 43 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fCoopBonus4 = double.Parse( fields[ 42], CultureInfo.InvariantCulture);
 
 								//SpecID5
 
 		nCol = 44;
 		if( 43 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 44 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCoopName5 = fields[ 43].Trim();
 
 								//SpecLink5
 
 		nCol = 45;
 		if( 44 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 45 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCoopID5 = Convert.ToInt32( fields[ 44]);
 
 								//SpecRate5
 
 		nCol = 46;
 		if( 45 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 46 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fCoopBonus5 = double.Parse( fields[ 45], CultureInfo.InvariantCulture);
 
 								//SpecID6
 
 		nCol = 47;
 		if( 46 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 47 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCoopName6 = fields[ 46].Trim();
 
 								//SpecLink6
 
 		nCol = 48;
 		if( 47 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 48 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nCoopID6 = Convert.ToInt32( fields[ 47]);
 
 								//SpecRate6
 
 		nCol = 49;
 		if( 48 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 49 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.fCoopBonus6 = double.Parse( fields[ 48], CultureInfo.InvariantCulture);
 
 								//Model
 
 		nCol = 50;
 		if( 49 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 50 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nParentID = Convert.ToInt32( fields[ 49]);
 
 								//Project
 
 		nCol = 51;
 		if( 50 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 51 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nMaterialID = Convert.ToInt32( fields[ 50]);
 
 								//VideoWeb
 
 		nCol = 52;
 		if( 51 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 52 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nAdvResAmt = Convert.ToInt32( fields[ 51]);
 
 								//Parent_LimitStage
 
 		nCol = 53;
 		if( 52 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 53 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nParentLimStage = Convert.ToInt32( fields[ 52]);
 
 								//Parent_LimitLevel
 
 		nCol = 54;
 		if( 53 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 54 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nParentLimLevel = Convert.ToInt32( fields[ 53]);
 
 								//Atlas
 
 		nCol = 55;
 		if( 54 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 55 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strAtlas = fields[ 54].Trim();
 
 								//Sprite
 
 		nCol = 56;
 		if( 55 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 56 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strSprite = fields[ 55].Trim();
 
 								//Card
 
 		nCol = 57;
 		if( 56 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 57 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strCard = fields[ 56].Trim();
 
 								//EffectAA.Static
 
 		nCol = 58;
 		if( 57 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 58 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.nEffect = Convert.ToInt32( fields[ 57]);
 
 								//SkillVoice
 
 		nCol = 59;
 		if( 58 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 59 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strSkillVoice = fields[ 58].Trim();
 
 								//DeathVoice
 
 		nCol = 60;
 		if( 59 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 60 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strDeathVoice = fields[ 59].Trim();
 
 								//DescriptionAA
 
 		nCol = 61;
 		if( 60 >= fields.Length)
+		{
 			Debug.LogError( string.Format( "Column is less than 61 in Line {0} CSVCard", nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
+		}
 		kItem.strDesc = fields[ 60].Trim();
  
-		// A duplicate id is logged, and then Dictionary.Add throws. Rows read before it stay in
-		// m_kItems, but nothing after it is loaded.
+		// A duplicate id is logged and that row is skipped; the first one is kept.
 		if( m_kItems.ContainsKey( kItem.id))
 		{
 			Debug.LogError( string.Format( "The id {0} is duplicated in CSVCard, line {1}", kItem.id, nRow));
+			line = reader.ReadLine();
+			nRow++;
+			continue;
 		}
 		m_kItems.Add( kItem.id, kItem);
 		line = reader.ReadLine();
-		// nRow grows only after a row is stored, so when an error occurs it names the row that
-		// failed.
+		// nRow grows only after a row is stored or skipped, so when an error occurs it names the
+		// row that failed.
 		nRow++;
 	}
 	

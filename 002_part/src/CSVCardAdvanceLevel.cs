@@ -114,7 +114,7 @@ public class CSVCardAdvanceLevel
 			while(textLine != null)
 			{
 				lines = CSVReader.SplitCsvLine(textLine);
-				// A mismatch is only logged; parsing goes on and can then fail on a missing index.
+				// A mismatch is only logged; a short row is skipped at its first missing column.
 				if(lines.Length != nColNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardAdvanceLevel: {1} != {2}",nLine,lines.Length,nColNum));
@@ -122,51 +122,92 @@ public class CSVCardAdvanceLevel
 				Item item = new Item();
                 //id
                 nColumn = 1;
-                // This check only logs; the index below still throws when the column is missing,
-                // and the catch then reports nColumn.
+                // A missing column is logged and the row is skipped.
                 if(0 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.id = Convert.ToInt32(lines[0]);
 				//m_nQuality
                 nColumn = 2;
                 if(1 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nQuality = Convert.ToInt32(lines[1]);
 				//m_nCardLevel
                 nColumn = 3;
                 if(2 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nCardLevel = Convert.ToInt32(lines[2]);
 				//m_nStage
                 nColumn = 4;
                 if(3 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nStage = Convert.ToInt32(lines[3]);
 				//m_nFinalLevel
                 nColumn = 5;
                 if(4 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nFinalLevel = Convert.ToInt32(lines[4]);
 				//m_nFinalAdvLevel
                 nColumn = 6;
                 if(5 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nFinalAdvLevel = Convert.ToInt32(lines[5]);
 				//m_nJade
                 nColumn = 7;
                 if(6 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nJade = Convert.ToInt32(lines[6]);
 				//m_nCardSoul
                 nColumn = 8;
                 if(7 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanceLevel",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nCardSoul = Convert.ToInt32(lines[7]);
-				// A duplicate id is logged here, and Add then throws, so loading stops at this row
-				// and rows already added are kept.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 				   	Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAdvanceLevel, line {1}",item.id,nLine));
+				   	textLine = reader.ReadLine();
+				   	nLine++;
+				   	continue;
 				}
 				
 				m_kItems.Add(item.id, item);

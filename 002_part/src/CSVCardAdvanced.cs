@@ -111,7 +111,7 @@ public class CSVCardAdvanced
 			while(textLine != null)
 			{
 				lines = CSVReader.SplitCsvLine(textLine);
-				// Only logged; a short row still throws at the first index that is missing.
+				// Only logged; a short row is skipped at the first index that is missing.
 				if(lines.Length != nColNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCardAdvanced: {1} != {2}",nLine,lines.Length,nColNum));
@@ -120,66 +120,126 @@ public class CSVCardAdvanced
                 //id
                 nColumn = 1;
                 if(0 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.id = Convert.ToInt32(lines[0]);
 				//m_fDAbility
                 nColumn = 2;
                 if(1 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 // Despite the f prefix, this column is parsed and stored as an int, so a decimal
                 // value such as "1.5" makes Convert.ToInt32 throw.
                 item.fDAbility = Convert.ToInt32(lines[1]);
 				//m_nOCardUpgSoul
                 nColumn = 3;
                 if(2 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nOCardUpgSoul = Convert.ToInt32(lines[2]);
 				//m_nCardDecBlood
                 nColumn = 4;
                 if(3 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nCardDecBlood = Convert.ToInt32(lines[3]);
 				//m_fOAbility
                 nColumn = 5;
                 if(4 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 // Double.Parse uses the invariant culture, so the data's decimal separator is a point
                 // whatever the device locale.
                 item.fOAbility = Double.Parse(lines[4], System.Globalization.CultureInfo.InvariantCulture);
 				//m_nVCardUpgSoul
                 nColumn = 6;
                 if(5 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nVCardUpgSoul = Convert.ToInt32(lines[5]);
 				//m_fVAbility
                 nColumn = 7;
                 if(6 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.fVAbility = Double.Parse(lines[6], System.Globalization.CultureInfo.InvariantCulture);
 				//m_nBCardUpgSoul
                 nColumn = 8;
                 if(7 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nBCardUpgSoul = Convert.ToInt32(lines[7]);
 				//m_fBAbility
                 nColumn = 9;
                 if(8 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.fBAbility = Double.Parse(lines[8], System.Globalization.CultureInfo.InvariantCulture);
 				//m_nGCardUpgSoul
                 nColumn = 10;
                 if(9 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.nGCardUpgSoul = Convert.ToInt32(lines[9]);
 				//m_fGAbility
                 nColumn = 11;
                 if(10 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.fGAbility = Double.Parse(lines[10], System.Globalization.CultureInfo.InvariantCulture);
 				//m_strPrefix
                 nColumn = 12;
                 if(11 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCardAdvanced",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
 
                 // Trim strips surrounding whitespace; an empty cell gives an empty string, not
                 // null.
@@ -187,10 +247,12 @@ public class CSVCardAdvanced
 				if(m_kItems.ContainsKey(item.id))
 				{
 				   	Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAdvanced, line {1}",item.id,nLine));
+				   	textLine = reader.ReadLine();
+				   	nLine++;
+				   	continue;
 				}
 				
-				// Add throws on a duplicate id, so the row after the logged duplicate is never
-				// read.
+				// A duplicate id was logged and skipped above; the first one is kept.
 				m_kItems.Add(item.id, item);
 				textLine = reader.ReadLine();
 				nLine++;

@@ -108,34 +108,55 @@ public class CSVCardAvatar
                 //id
                 nColumn = 1;
                 if(0 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardAvatar",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.id = Convert.ToInt32(lines[0]);
 				//m_strAvatarID
                 nColumn = 2;
                 if(1 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardAvatar",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
 
                 // String columns are trimmed, so padded cells compare equal to their bare values.
                 item.avatarId = lines[1].Trim();
 				//m_strBgID
                 nColumn = 3;
                 if(2 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardAvatar",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
 
                 item.bgId = lines[2].Trim();
 				//m_strName
                 nColumn = 4;
                 if(3 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardAvatar",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
 
                 item.strName = lines[3].Trim();
 				if(m_kItems.ContainsKey(item.id))
 				{
 				   	Debug.LogError(string.Format("The id {0} is duplicated in CSVCardAvatar, line {1}",item.id,nLine));
+				   	textLine = reader.ReadLine();
+				   	nLine++;
+				   	continue;
 				}
 				
-				// A duplicate id throws here after being logged, which ends loading for the
-				// remaining rows.
 				m_kItems.Add(item.id, item);
 				textLine = reader.ReadLine();
 				nLine++;

@@ -112,17 +112,32 @@ public class CSVCardJuexingConf
                 //id
                 nColumn = 1;
                 if(0 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardJuexingConf",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.id = Convert.ToInt32(lines[0]);
 				//m_needStoneLight
                 nColumn = 2;
                 if(1 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardJuexingConf",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
                 item.needStoneLight = Convert.ToInt32(lines[1]);
 				//m_costOthers
                 nColumn = 3;
                 if(2 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardJuexingConf",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
 				// The cell is split on '|'; for example "10|20|30" fills costOthers as
 				// [10,20,30,0,0,0]. Values after the sixth are ignored.
 				var tempm_costOthers = lines[2].Trim().Length == 0 ? new string[0] : lines[2].Trim().Split('|');
@@ -135,16 +150,23 @@ public class CSVCardJuexingConf
 				//m_strBaseSkillID
                 nColumn = 4;
                 if(3 >= lines.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardJuexingConf",nLine));
+                    textLine = reader.ReadLine();
+                    nLine++;
+                    continue;
+                }
 
                 item.strBaseSkillID = lines[3].Trim();
 				if(m_kItems.ContainsKey(item.id))
 				{
 				   	Debug.LogError(string.Format("The id {0} is duplicated in CSVCardJuexingConf, line {1}",item.id,nLine));
+				   	textLine = reader.ReadLine();
+				   	nLine++;
+				   	continue;
 				}
 				
-				// A duplicate id is logged and then throws here, so the remaining rows are not
-				// loaded.
+				// A duplicate id was logged and skipped above; the first row is kept.
 				m_kItems.Add(item.id, item);
 				textLine = reader.ReadLine();
 				nLine++;

@@ -94,48 +94,51 @@ public class CSVCardJuexingTalent
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nStyle = Convert.ToInt32(rows[1]);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nJuexingLevel = Convert.ToInt32(rows[2]);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nQiangSkillID = rows[3].Trim();
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nGongSkillID = rows[4].Trim();
 				iColumn = 6;
-				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (5 >= rows.Length) { Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nQiSkillID = rows[5].Trim();
 				iColumn = 7;
-				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (6 >= rows.Length) { Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nSkillIcon = rows[6].Trim();
 				iColumn = 8;
-				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (7 >= rows.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.addWu = Convert.ToInt32(rows[7]);
 				iColumn = 9;
-				if (8 >= rows.Length) Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (8 >= rows.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.addZhi = Convert.ToInt32(rows[8]);
 				iColumn = 10;
-				if (9 >= rows.Length) Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (9 >= rows.Length) { Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.addBing = Convert.ToInt32(rows[9]);
 				iColumn = 11;
-				if (10 >= rows.Length) Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (10 >= rows.Length) { Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.addRetinue = Convert.ToInt32(rows[10]);
 				iColumn = 12;
-				if (11 >= rows.Length) Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (11 >= rows.Length) { Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nTalentChoice1 = rows[11].Trim();
 				iColumn = 13;
-				if (12 >= rows.Length) Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCardJuexingTalent", iRowNumber));
+				if (12 >= rows.Length) { Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCardJuexingTalent", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nTalentChoice2 = rows[12].Trim();
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCardJuexingTalent, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

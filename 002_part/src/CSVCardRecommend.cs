@@ -117,56 +117,75 @@ public class CSVCardRecommend
 			{
 				arrWords = CSVReader.SplitCsvLine(line);
 
-				// A mismatch is only logged. The row is still parsed, and a short row fails at the
-				// first missing index.
+				// A mismatch is only logged. The row is still parsed, and a short row is skipped at
+				// the first missing index.
 				if (arrWords.Length != nColumn)
 				{
 					Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVCardRecommend: {1} != {2}", nLine, arrWords.Length, nColumn));
 				}
 				Item kItem = new Item();
 				col = 1;
-				// These checks only log. The index on the next line then throws
-				// IndexOutOfRangeException, which the catch reports with the row and col values.
+				// These checks log and skip a short row.
 				if (0 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVCardRecommend", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(arrWords[0]);
 				col = 2;
 				if (1 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVCardRecommend", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nCardId = Convert.ToInt32(arrWords[1]);
 				col = 3;
 				if (2 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVCardRecommend", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nRecommendId1 = Convert.ToInt32(arrWords[2]);
 				col = 4;
 				if (3 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVCardRecommend", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nRecommendId2 = Convert.ToInt32(arrWords[3]);
 				col = 5;
 				if (4 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVCardRecommend", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nRecommendId3 = Convert.ToInt32(arrWords[4]);
 				col = 6;
 				if (5 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVCardRecommend", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nRecommendId4 = Convert.ToInt32(arrWords[5]);
-				// Add throws on a repeated id after this log. That ends the load, and rows already
-				// added are kept.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(String.Format("The id {0} is duplicated in CSVCardRecommend, line {1}", kItem.id, nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				line = sr.ReadLine();

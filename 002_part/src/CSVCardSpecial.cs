@@ -117,27 +117,38 @@ public class CSVCardSpecial
 				if (0 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVCardSpecial", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(arrWords[0]);
 				col = 2;
 				if (1 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVCardSpecial", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nSrcCardID = Convert.ToInt32(arrWords[1]);
 				col = 3;
 				if (2 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVCardSpecial", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				// The FX string is trimmed, so stray spaces around the cell are not kept. An empty
 				// cell gives an empty string, not null.
 				kItem.strFX = arrWords[2].Trim();
-				// A repeated id makes Add throw after this log. Parsing then stops, and the
-				// earlier rows stay in the table.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(String.Format("The id {0} is duplicated in CSVCardSpecial, line {1}", kItem.id, nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				line = sr.ReadLine();

@@ -118,18 +118,27 @@ public class CSVCardStyleBonus
 				if (0 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVCardStyleBonus", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(arrWords[0]);
 				col = 2;
 				if (1 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVCardStyleBonus", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strStyleName = arrWords[1].Trim();
 				col = 3;
 				if (2 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVCardStyleBonus", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				// Convert.ToInt32 throws on a non-numeric or empty cell. The catch then logs the
 				// row with col 3.
@@ -138,18 +147,27 @@ public class CSVCardStyleBonus
 				if (3 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVCardStyleBonus", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nZhiliBonus = Convert.ToInt32(arrWords[3]);
 				col = 5;
 				if (4 >= arrWords.Length)
 				{
 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVCardStyleBonus", nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nBingliBonus = Convert.ToInt32(arrWords[4]);
-				// A repeated id is logged, then Add throws, so the rest of the file is not loaded.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(String.Format("The id {0} is duplicated in CSVCardStyleBonus, line {1}", kItem.id, nLine));
+					line = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				line = sr.ReadLine();

@@ -94,54 +94,57 @@ public class CSVCashGiftBag
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.fOriginalPrice = float.Parse(rows[1], System.Globalization.CultureInfo.InvariantCulture);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nDisplaySwitch = Convert.ToInt32(rows[2]);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nGiftType = Convert.ToInt32(rows[3]);
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLight = Convert.ToInt32(rows[4]);
 				iColumn = 6;
-				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (5 >= rows.Length) { Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLimitedGiftBuyCount = Convert.ToInt32(rows[5]);
 				iColumn = 7;
-				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (6 >= rows.Length) { Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nRefreshType = Convert.ToInt32(rows[6]);
 				iColumn = 8;
-				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (7 >= rows.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nSortID = Convert.ToInt32(rows[7]);
 				iColumn = 9;
-				if (8 >= rows.Length) Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (8 >= rows.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sGiftName = rows[8].Trim();
 				iColumn = 10;
-				if (9 >= rows.Length) Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (9 >= rows.Length) { Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sReminderInfo = rows[9].Trim();
 				iColumn = 11;
-				if (10 >= rows.Length) Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (10 >= rows.Length) { Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sReminderName = rows[10].Trim();
 				iColumn = 12;
-				if (11 >= rows.Length) Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (11 >= rows.Length) { Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sReminderPic = rows[11].Trim();
 				iColumn = 13;
-				if (12 >= rows.Length) Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (12 >= rows.Length) { Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sTexGiftBackground = rows[12].Trim();
 				iColumn = 14;
-				if (13 >= rows.Length) Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (13 >= rows.Length) { Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sTexGiftPicture = rows[13].Trim();
 				iColumn = 15;
-				if (14 >= rows.Length) Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVCashGiftBag", iRowNumber));
+				if (14 >= rows.Length) { Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVCashGiftBag", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.sUIGiftName = rows[14].Trim();
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCashGiftBag, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

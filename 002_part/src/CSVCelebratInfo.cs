@@ -94,39 +94,42 @@ public class CSVCelebratInfo
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nActivityId = Convert.ToInt32(rows[1]);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nMaxAutoRefreshCount = Convert.ToInt32(rows[2]);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nTopLimit1 = Convert.ToInt32(rows[3]);
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nTopLimit2 = Convert.ToInt32(rows[4]);
 				iColumn = 6;
-				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (5 >= rows.Length) { Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strActivityTime = rows[5].Trim();
 				iColumn = 7;
-				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (6 >= rows.Length) { Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strFollowEventStr = rows[6].Trim();
 				iColumn = 8;
-				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (7 >= rows.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strName = rows[7].Trim();
 				iColumn = 9;
-				if (8 >= rows.Length) Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (8 >= rows.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strRefreshCost = rows[8].Trim();
 				iColumn = 10;
-				if (9 >= rows.Length) Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCelebratInfo", iRowNumber));
+				if (9 >= rows.Length) { Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCelebratInfo", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.strSubEventId = rows[9].Trim();
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCelebratInfo, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

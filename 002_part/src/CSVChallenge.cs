@@ -94,57 +94,60 @@ public class CSVChallenge
 
 				Item kItem = new Item();
 				iColumn = 1;
-				if (0 >= rows.Length) Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVChallenge", iRowNumber));
+				if (0 >= rows.Length) { Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.id = Convert.ToInt32(rows[0]);
 				iColumn = 2;
-				if (1 >= rows.Length) Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVChallenge", iRowNumber));
+				if (1 >= rows.Length) { Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex1 = Convert.ToInt32(rows[1]);
 				iColumn = 3;
-				if (2 >= rows.Length) Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVChallenge", iRowNumber));
+				if (2 >= rows.Length) { Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex10 = Convert.ToInt32(rows[2]);
 				iColumn = 4;
-				if (3 >= rows.Length) Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVChallenge", iRowNumber));
+				if (3 >= rows.Length) { Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex11 = Convert.ToInt32(rows[3]);
 				iColumn = 5;
-				if (4 >= rows.Length) Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVChallenge", iRowNumber));
+				if (4 >= rows.Length) { Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex12 = Convert.ToInt32(rows[4]);
 				iColumn = 6;
-				if (5 >= rows.Length) Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVChallenge", iRowNumber));
+				if (5 >= rows.Length) { Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex13 = Convert.ToInt32(rows[5]);
 				iColumn = 7;
-				if (6 >= rows.Length) Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVChallenge", iRowNumber));
+				if (6 >= rows.Length) { Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex14 = Convert.ToInt32(rows[6]);
 				iColumn = 8;
-				if (7 >= rows.Length) Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVChallenge", iRowNumber));
+				if (7 >= rows.Length) { Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex15 = Convert.ToInt32(rows[7]);
 				iColumn = 9;
-				if (8 >= rows.Length) Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVChallenge", iRowNumber));
+				if (8 >= rows.Length) { Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex2 = Convert.ToInt32(rows[8]);
 				iColumn = 10;
-				if (9 >= rows.Length) Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVChallenge", iRowNumber));
+				if (9 >= rows.Length) { Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex3 = Convert.ToInt32(rows[9]);
 				iColumn = 11;
-				if (10 >= rows.Length) Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVChallenge", iRowNumber));
+				if (10 >= rows.Length) { Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex4 = Convert.ToInt32(rows[10]);
 				iColumn = 12;
-				if (11 >= rows.Length) Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVChallenge", iRowNumber));
+				if (11 >= rows.Length) { Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex5 = Convert.ToInt32(rows[11]);
 				iColumn = 13;
-				if (12 >= rows.Length) Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVChallenge", iRowNumber));
+				if (12 >= rows.Length) { Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex6 = Convert.ToInt32(rows[12]);
 				iColumn = 14;
-				if (13 >= rows.Length) Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVChallenge", iRowNumber));
+				if (13 >= rows.Length) { Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex7 = Convert.ToInt32(rows[13]);
 				iColumn = 15;
-				if (14 >= rows.Length) Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVChallenge", iRowNumber));
+				if (14 >= rows.Length) { Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex8 = Convert.ToInt32(rows[14]);
 				iColumn = 16;
-				if (15 >= rows.Length) Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVChallenge", iRowNumber));
+				if (15 >= rows.Length) { Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVChallenge", iRowNumber)); szLineString = streamReader.ReadLine(); iRowNumber++; continue; }
 				kItem.nLevelIndex9 = Convert.ToInt32(rows[15]);
 
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVChallenge, line {1}", kItem.id, iRowNumber));
+					szLineString = streamReader.ReadLine();
+					iRowNumber++;
+					continue;
 				}
 
 				m_kItems.Add(kItem.id, kItem);

@@ -138,7 +138,7 @@ public class CSVChangeObject
 			int expectedColNumber = words.Length;
 			kLine = kStreamReader.ReadLine();
 			// A column-count mismatch is only logged. Parsing goes on, and a row that is too short
-			// then fails on its first missing index and ends the load through the catch block.
+			// is skipped at its first missing index.
 			while(kLine != null)
 			{
 				words = CSVReader.SplitCsvLine(kLine);
@@ -155,121 +155,180 @@ public class CSVChangeObject
 				if(0 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(words[0]);
 				numCol = 2;
 				if(1 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.sceneID = Convert.ToInt32(words[1]);
 				numCol = 3;
 				if(2 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.loadType = Convert.ToInt32(words[2]);
 				numCol = 4;
 				if(3 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.gameObjectName = words[3].Trim();
 				numCol = 5;
 				if(4 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.prefabName = words[4].Trim();
 				numCol = 6;
 				if(5 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.transformType = Convert.ToInt32(words[5]);
 				numCol = 7;
 				if(6 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.transform = words[6].Trim();
 				numCol = 8;
 				if(7 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.beginYear = Convert.ToInt32(words[7]);
 				numCol = 9;
 				if(8 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.beginMonth = Convert.ToInt32(words[8]);
 				numCol = 10;
 				if(9 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.beginDay = Convert.ToInt32(words[9]);
 				numCol = 11;
 				if(10 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.beginHour = Convert.ToInt32(words[10]);
 				numCol = 12;
 				if(11 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.beginMinute = Convert.ToInt32(words[11]);
 				numCol = 13;
 				if(12 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.beginSecond = Convert.ToInt32(words[12]);
 				numCol = 14;
 				if(13 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.endYear = Convert.ToInt32(words[13]);
 				numCol = 15;
 				if(14 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.endMonth = Convert.ToInt32(words[14]);
 				numCol = 16;
 				if(15 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.endDay = Convert.ToInt32(words[15]);
 				numCol = 17;
 				if(16 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.endHour = Convert.ToInt32(words[16]);
 				numCol = 18;
 				if(17 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.endMinute = Convert.ToInt32(words[17]);
 				numCol = 19;
 				if(18 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVChangeObject", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.endSecond = Convert.ToInt32(words[18]);
-				// The duplicate is logged first. Dictionary.Add then throws, which stops parsing,
-				// so the rows loaded before it are kept and the later ones are dropped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
         		{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVChangeObject, line {1}", kItem.id, numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 

@@ -122,19 +122,27 @@ public class CSVChannelName
 				if(0 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVChannelName", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(words[0]);
 				numCol = 2;
 				if(1 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVChannelName", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.sName = words[1].Trim();
-				// A repeated id is logged, and then Add throws. That ends the load, keeping only
-				// the earlier rows.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
         		{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVChannelName, line {1}", kItem.id, numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 

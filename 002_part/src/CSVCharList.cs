@@ -114,8 +114,8 @@ public class CSVCharList
 			while(kLine != null)
 			{
 				words = CSVReader.SplitCsvLine(kLine);
-				// A wrong column count is only logged. A row that is too short then throws on the
-				// first missing index, and the catch block ends the load.
+				// A wrong column count is only logged. A missing column is logged and the row is
+				// skipped.
 				if(words.Length != expectedColNumber)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCharList: {1} != {2}", numLine, words.Length, expectedColNumber));
@@ -128,31 +128,45 @@ public class CSVCharList
 				if(0 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCharList", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(words[0]);
 				numCol = 2;
 				if(1 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCharList", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.strAvatarPrefab = words[1].Trim();
 				numCol = 3;
 				if(2 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCharList", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.strIconCharCreate = words[2].Trim();
 				numCol = 4;
 				if(3 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCharList", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.strIconDialog = words[3].Trim();
-				// The duplicate is logged before Add throws. The load then stops, keeping only the
-				// rows parsed before this one.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
         		{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCharList, line {1}", kItem.id, numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 

@@ -126,31 +126,45 @@ public class CSVChatFace
 				if(0 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVChatFace", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(words[0]);
 				numCol = 2;
 				if(1 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVChatFace", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.StrIndex = words[1].Trim();
 				numCol = 3;
 				if(2 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVChatFace", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.strPath = words[2].Trim();
 				numCol = 4;
 				if(3 >= words.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVChatFace", numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				kItem.iOffset = Convert.ToInt32(words[3]);
-				// A repeated id is logged, and then Add throws and parsing stops. Rows read before
-				// it are kept.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
         		{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVChatFace, line {1}", kItem.id, numLine));
+					kLine = kStreamReader.ReadLine();
+					++numLine;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 

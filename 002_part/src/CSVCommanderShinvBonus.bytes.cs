@@ -118,6 +118,9 @@ public class CSVCommanderShinvBonus
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommanderShinvBonus", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -126,14 +129,19 @@ public class CSVCommanderShinvBonus
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommanderShinvBonus", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.nMoraleBonus = Convert.ToInt32(datas[nColumnIndex - 1]);
 
-                // A duplicate id is logged here and then Add throws, so loading stops at that row
-                // and later rows are not read.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVCommanderShinvBonus, line {1}", kItem.id, nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 
                 m_kItems.Add(kItem.id, kItem);

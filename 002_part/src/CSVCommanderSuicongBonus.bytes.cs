@@ -116,6 +116,9 @@ public class CSVCommanderSuicongBonus
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommanderSuicongBonus", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -124,15 +127,21 @@ public class CSVCommanderSuicongBonus
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommanderSuicongBonus", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 // float.Parse uses the invariant culture, so the data's decimal separator is a point on
                 // every device.
                 kItem.fBonus = float.Parse(datas[nColumnIndex - 1], System.Globalization.CultureInfo.InvariantCulture);
 
-                // Logged, then Add throws on the same key and the rest of the table is not loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVCommanderSuicongBonus, line {1}", kItem.id, nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 
                 m_kItems.Add(kItem.id, kItem);

@@ -124,6 +124,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -132,6 +135,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.nResType = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -140,6 +146,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 // Text columns are trimmed; only the numeric columns can throw on bad content.
                 kItem.strResDesc = datas[nColumnIndex - 1].Trim();
@@ -149,6 +158,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.nGainSys = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -157,6 +169,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 // Example: "3|7" fills nGainUI as {3, 7, 0}; extra entries past the third are
                 // ignored and unfilled slots stay 0. An empty cell gives no entries.
@@ -171,6 +186,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strGainUITitle = datas[nColumnIndex - 1].Trim();
 
@@ -179,6 +197,9 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strGainUIDesc = datas[nColumnIndex - 1].Trim();
 
@@ -187,13 +208,19 @@ public class CSVCommonResSource
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCommonResSource", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strGainUIIcon = datas[nColumnIndex - 1].Trim();
 
-                // Logged, then Add throws on the same key and the rest of the table is not loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVCommonResSource, line {1}", kItem.id, nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
 
                 m_kItems.Add(kItem.id, kItem);

@@ -119,6 +119,9 @@ public class CSVCompetitorInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCompetitorInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 // The id is the only column here that can fail to parse; the time columns accept
                 // any text.
@@ -129,6 +132,9 @@ public class CSVCompetitorInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCompetitorInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strPrimaryTime = datas[nColumnIndex - 1].Trim();
 
@@ -137,6 +143,9 @@ public class CSVCompetitorInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCompetitorInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strAdvancedTime = datas[nColumnIndex - 1].Trim();
 
@@ -145,6 +154,9 @@ public class CSVCompetitorInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCompetitorInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strStartTime = datas[nColumnIndex - 1].Trim();
 
@@ -153,13 +165,19 @@ public class CSVCompetitorInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCompetitorInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.strEndTime = datas[nColumnIndex - 1].Trim();
 
-                // Logged, then Add throws on the same key and the rest of the table is not loaded.
+                // Logged, then the row is skipped; the first row with this id is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVCompetitorInfo, line {1}", kItem.id, nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 
                 m_kItems.Add(kItem.id, kItem);

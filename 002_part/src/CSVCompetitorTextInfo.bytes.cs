@@ -117,6 +117,9 @@ public class CSVCompetitorTextInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCompetitorTextInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -125,6 +128,9 @@ public class CSVCompetitorTextInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCompetitorTextInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.nType = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -133,6 +139,9 @@ public class CSVCompetitorTextInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " + nColumnIndex + " in Line {0} " + "CSVCompetitorTextInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 kItem.nParam = Convert.ToInt32(datas[nColumnIndex - 1]);
 
@@ -141,14 +150,20 @@ public class CSVCompetitorTextInfo
                 if (nColumnIndex - 1 >= datas.Length)
                 {
                     Debug.LogError(string.Format("Column is less than " +  nColumnIndex +  " in Line {0} CSVCompetitorTextInfo", nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 // Trimmed, so leading or trailing spaces in the cell are not kept.
                 kItem.strText = datas[nColumnIndex - 1].Trim();
 
-                // Logged, then Add throws on the same key and the rest of the table is not loaded.
+                // Logged, then the duplicated row is skipped and the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVCompetitorTextInfo, line {1}", kItem.id, nRowIndex));
+                    line = file.ReadLine();
+                    ++nRowIndex;
+                    continue;
                 }
                 
                 m_kItems.Add(kItem.id, kItem);

@@ -291,8 +291,8 @@ public class CSVCupCountryConf
 			{
 				string [] fields = CSVReader.SplitCsvLine(line);
 				// A width mismatch only logs an error. A row with extra fields still loads,
-				// because every field after the 77th is ignored. A short row fails at the first
-				// missing index instead.
+				// because every field after the 77th is ignored. A short row is logged and skipped
+				// at the first missing index instead.
 				if( fields.Length != columnNum )
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCupCountryConf: {1} != {2}", row, fields.Length, columnNum));
@@ -301,12 +301,13 @@ public class CSVCupCountryConf
 				CSVCupCountryConf.Item kItem = new CSVCupCountryConf.Item();
 
 				col = 1;
-				// Each "less than N" check logs before the index is used. It does not skip the
-				// field, so indexing past the end then throws IndexOutOfRangeException, and the
-				// catch block ends the whole load at this row and column.
+				// Each "less than N" check logs before the index is used and skips the row.
 				if(0 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// The id becomes the dictionary key and is what every getter looks up.
 				// Convert.ToInt32 on a non-numeric or empty field throws FormatException, which
@@ -316,18 +317,27 @@ public class CSVCupCountryConf
 				if(1 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nMasterServerID = System.Convert.ToInt32(fields[1]);
 				col = 3;
 				if(2 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nMasterServerTestID = System.Convert.ToInt32(fields[2]);
 				col = 4;
 				if(3 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// Text fields are trimmed, so padding in the sheet never reaches lookups. An empty
 				// cell stays as an empty string rather than failing.
@@ -336,42 +346,63 @@ public class CSVCupCountryConf
 				if(4 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.strOpenTime = fields[4].Trim();
 				col = 6;
 				if(5 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nPeriodDuration = System.Convert.ToInt32(fields[5]);
 				col = 7;
 				if(6 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nPreDuration = System.Convert.ToInt32(fields[6]);
 				col = 8;
 				if(7 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nVoteDuration = System.Convert.ToInt32(fields[7]);
 				col = 9;
 				if(8 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nBattleDuration = System.Convert.ToInt32(fields[8]);
 				col = 10;
 				if(9 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nRaoxiCostBingli = System.Convert.ToInt32(fields[9]);
 				col = 11;
 				if(10 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// Array cells hold values joined by '|'. Example: "10|20|30|40|50" fills
 				// arrWallInfo[0..4]. Values past the array's last index are dropped. Missing
@@ -388,6 +419,9 @@ public class CSVCupCountryConf
 				if(11 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrBoundArray = fields[11].Trim().Length == 0 ? new string[0] : fields[11].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBoundIndex && i < arrBoundArray.Length; i++)
@@ -398,6 +432,9 @@ public class CSVCupCountryConf
 				if(12 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrEngCostArray = fields[12].Trim().Length == 0 ? new string[0] : fields[12].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrEngCostIndex && i < arrEngCostArray.Length; i++)
@@ -408,6 +445,9 @@ public class CSVCupCountryConf
 				if(13 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrDmgRateArray = fields[13].Trim().Length == 0 ? new string[0] : fields[13].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrDmgRateIndex && i < arrDmgRateArray.Length; i++)
@@ -418,6 +458,9 @@ public class CSVCupCountryConf
 				if(14 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrQixieDmgArray = fields[14].Trim().Length == 0 ? new string[0] : fields[14].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrQixieDmgIndex && i < arrQixieDmgArray.Length; i++)
@@ -428,30 +471,45 @@ public class CSVCupCountryConf
 				if(15 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nMoveShanzeiCost = System.Convert.ToInt32(fields[15]);
 				col = 17;
 				if(16 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nDmg2Zg = System.Convert.ToInt32(fields[16]);
 				col = 18;
 				if(17 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nCf2Zg = System.Convert.ToInt32(fields[17]);
 				col = 19;
 				if(18 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nBuyBlCostLc = System.Convert.ToInt32(fields[18]);
 				col = 20;
 				if(19 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrResMaxArray = fields[19].Trim().Length == 0 ? new string[0] : fields[19].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrResMaxIndex && i < arrResMaxArray.Length; i++)
@@ -462,6 +520,9 @@ public class CSVCupCountryConf
 				if(20 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrBuyResCostArray = fields[20].Trim().Length == 0 ? new string[0] : fields[20].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBuyResCostIndex && i < arrBuyResCostArray.Length; i++)
@@ -472,6 +533,9 @@ public class CSVCupCountryConf
 				if(21 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrBuyResAddArray = fields[21].Trim().Length == 0 ? new string[0] : fields[21].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBuyResAddIndex && i < arrBuyResAddArray.Length; i++)
@@ -482,6 +546,9 @@ public class CSVCupCountryConf
 				if(22 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrQixieRateArray = fields[22].Trim().Length == 0 ? new string[0] : fields[22].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrQixieRateIndex && i < arrQixieRateArray.Length; i++)
@@ -492,6 +559,9 @@ public class CSVCupCountryConf
 				if(23 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrQixieFinalRateArray = fields[23].Trim().Length == 0 ? new string[0] : fields[23].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrQixieFinalRateIndex && i < arrQixieFinalRateArray.Length; i++)
@@ -502,60 +572,90 @@ public class CSVCupCountryConf
 				if(24 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nTeamCap = System.Convert.ToInt32(fields[24]);
 				col = 26;
 				if(25 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nTeamWaitTime = System.Convert.ToInt32(fields[25]);
 				col = 27;
 				if(26 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nTeamCloseTime = System.Convert.ToInt32(fields[26]);
 				col = 28;
 				if(27 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nZhujunInitCityCnt = System.Convert.ToInt32(fields[27]);
 				col = 29;
 				if(28 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nZhjunCloseCityCnt = System.Convert.ToInt32(fields[28]);
 				col = 30;
 				if(29 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nZhujunOneBl = System.Convert.ToInt32(fields[29]);
 				col = 31;
 				if(30 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nShanzeiOneBl = System.Convert.ToInt32(fields[30]);
 				col = 32;
 				if(31 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nTuzhuOneBl = System.Convert.ToInt32(fields[31]);
 				col = 33;
 				if(32 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nResourcePeriod = System.Convert.ToInt32(fields[32]);
 				col = 34;
 				if(33 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] nShanzeiPeriodArray = fields[33].Trim().Length == 0 ? new string[0] : fields[33].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_nShanzeiPeriodIndex && i < nShanzeiPeriodArray.Length; i++)
@@ -566,6 +666,9 @@ public class CSVCupCountryConf
 				if(34 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] nInitResArray = fields[34].Trim().Length == 0 ? new string[0] : fields[34].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_nInitResIndex && i < nInitResArray.Length; i++)
@@ -576,6 +679,9 @@ public class CSVCupCountryConf
 				if(35 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// double.Parse and float.Parse use the invariant culture, so a cell like "1.5" reads
 				// the same under a culture whose decimal separator is a comma.
@@ -584,150 +690,225 @@ public class CSVCupCountryConf
 				if(36 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.dRaoxiTimeRate = double.Parse(fields[36], System.Globalization.CultureInfo.InvariantCulture);
 				col = 38;
 				if(37 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.dZGRewardRetio = double.Parse(fields[37], System.Globalization.CultureInfo.InvariantCulture);
 				col = 39;
 				if(38 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nDefenceRandMinBingli = System.Convert.ToInt32(fields[38]);
 				col = 40;
 				if(39 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.strBuff1Description = fields[39].Trim();
 				col = 41;
 				if(40 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.strBuff2Description = fields[40].Trim();
 				col = 42;
 				if(41 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.strBuff3Description = fields[41].Trim();
 				col = 43;
 				if(42 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.strBuff4Description = fields[42].Trim();
 				col = 44;
 				if(43 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 44 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nDmgThreshold = System.Convert.ToInt32(fields[43]);
 				col = 45;
 				if(44 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.fDmgReduceRate = double.Parse(fields[44], System.Globalization.CultureInfo.InvariantCulture);
 				col = 46;
 				if(45 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 46 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nChengfangPeriod = System.Convert.ToInt32(fields[45]);
 				col = 47;
 				if(46 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 47 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nElectZhanliMin = System.Convert.ToInt32(fields[46]);
 				col = 48;
 				if(47 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 48 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nElectMoneyMin = System.Convert.ToInt32(fields[47]);
 				col = 49;
 				if(48 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 49 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nElectMoneyMax = System.Convert.ToInt32(fields[48]);
 				col = 50;
 				if(49 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 50 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nZhanli2Prestige = System.Convert.ToInt32(fields[49]);
 				col = 51;
 				if(50 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 51 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nElectMoney2Prestige = System.Convert.ToInt32(fields[50]);
 				col = 52;
 				if(51 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 52 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nImpeachCD = System.Convert.ToInt32(fields[51]);
 				col = 53;
 				if(52 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 53 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nCityConstructCountMax = System.Convert.ToInt32(fields[52]);
 				col = 54;
 				if(53 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 54 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nShanzeiGatheredTime = System.Convert.ToInt32(fields[53]);
 				col = 55;
 				if(54 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 55 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nOpenConstructCost = System.Convert.ToInt32(fields[54]);
 				col = 56;
 				if(55 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 56 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nConstructCostMoney = System.Convert.ToInt32(fields[55]);
 				col = 57;
 				if(56 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 57 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nConstructAddExp = System.Convert.ToInt32(fields[56]);
 				col = 58;
 				if(57 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 58 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nConstructZhangong = System.Convert.ToInt32(fields[57]);
 				col = 59;
 				if(58 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 59 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nShanzeiMoveDuration = System.Convert.ToInt32(fields[58]);
 				col = 60;
 				if(59 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 60 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nShanzeiAttackPeriod = System.Convert.ToInt32(fields[59]);
 				col = 61;
 				if(60 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 61 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// This value is parsed as float, and it is the only float in the row. All other
 				// fractional columns are parsed as double.
@@ -736,18 +917,27 @@ public class CSVCupCountryConf
 				if(61 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 62 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nAllyShanzeiCost = System.Convert.ToInt32(fields[61]);
 				col = 63;
 				if(62 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 63 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nAllyShanzeiReward = System.Convert.ToInt32(fields[62]);
 				col = 64;
 				if(63 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 64 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrJoinShanzeiInitResArray = fields[63].Trim().Length == 0 ? new string[0] : fields[63].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrJoinShanzeiInitResIndex && i < arrJoinShanzeiInitResArray.Length; i++)
@@ -758,24 +948,36 @@ public class CSVCupCountryConf
 				if(64 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 65 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nJoinShanzeiRewardReduceRate = double.Parse(fields[64], System.Globalization.CultureInfo.InvariantCulture);
 				col = 66;
 				if(65 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 66 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nJoinShanzeiCost = System.Convert.ToInt32(fields[65]);
 				col = 67;
 				if(66 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 67 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nShanzeiAssistant2Zg = System.Convert.ToInt32(fields[66]);
 				col = 68;
 				if(67 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 68 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrShanzeiMoveCostResArray = fields[67].Trim().Length == 0 ? new string[0] : fields[67].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrShanzeiMoveCostResIndex && i < arrShanzeiMoveCostResArray.Length; i++)
@@ -786,42 +988,63 @@ public class CSVCupCountryConf
 				if(68 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 69 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nOfficerTagCountMax = System.Convert.ToInt32(fields[68]);
 				col = 70;
 				if(69 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 70 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nReturnElectMoneyMail = System.Convert.ToInt32(fields[69]);
 				col = 71;
 				if(70 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 71 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nMinImpeachJunjie = System.Convert.ToInt32(fields[70]);
 				col = 72;
 				if(71 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 72 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nImpeachRate = double.Parse(fields[71], System.Globalization.CultureInfo.InvariantCulture);
 				col = 73;
 				if(72 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 73 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nMinZhanliRate = System.Convert.ToInt32(fields[72]);
 				col = 74;
 				if(73 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 74 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nImpeachTime = System.Convert.ToInt32(fields[73]);
 				col = 75;
 				if(74 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 75 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				string [] arrBookJoinShanzeiRewardArray = fields[74].Trim().Length == 0 ? new string[0] : fields[74].Trim().Split(new Char [] {'|'});
 				for(int i = 0; i <= Max_arrBookJoinShanzeiRewardIndex && i < arrBookJoinShanzeiRewardArray.Length; i++)
@@ -832,24 +1055,31 @@ public class CSVCupCountryConf
 				if(75 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 76 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				kItem.nSZGatherTime = System.Convert.ToInt32(fields[75]);
 				col = 77;
 				if(76 >= fields.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 77 in Line {0} CSVCupCountryConf", row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// This is column 77, the last one read. Any further columns allowed by the header
 				// are never parsed.
 				kItem.nSZBuyResCostRatdouble = double.Parse(fields[76], System.Globalization.CultureInfo.InvariantCulture);
 
 				
-				// A repeated id is logged here, and then Dictionary.Add throws ArgumentException
-				// on the same key. The load therefore ends at the duplicate, and the first row
-				// with that id is the one kept.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCupCountryConf, line {1}" ,kItem.id, row));
+					line = sr.ReadLine();
+					++row;
+					continue;
 				}
 				// Rows are added one at a time. When a later row throws, every row added before it
 				// stays in m_kItems, so a failed load leaves a partial table rather than an empty
@@ -858,8 +1088,8 @@ public class CSVCupCountryConf
 				
 				
 				line = sr.ReadLine();
-				// The row count advances only after the row has been stored, so an exception
-				// always reports the line that was being parsed.
+				// The row count advances only after the row has been stored or skipped, so an
+				// exception always reports the line that was being parsed.
 				++row;
 			}
 			// This is the normal-path cleanup. The catch block repeats it for the failure path,

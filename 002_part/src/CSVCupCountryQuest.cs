@@ -156,8 +156,8 @@ public class CSVCupCountryQuest
             while (line != null)
             {
                 array2 = CSVReader.SplitCsvLine(line);
-                // A width mismatch is only logged. The row is still parsed, and a short row then
-                // fails on its first missing column.
+                // A width mismatch is only logged. The row is still parsed, and a short row is
+                // then skipped at its first missing column.
                 if (array2.Length != num3)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCupCountryQuest: {1} != {2}", num, array2.Length, num3));
@@ -165,12 +165,13 @@ public class CSVCupCountryQuest
 
                 Item item = new Item();
                 num2 = 1;
-                // These column checks only log. Indexing past the end then throws
-                // IndexOutOfRangeException, which ends the whole load in the catch below. Rows
-                // already added are kept; later rows are lost.
+                // A missing column is logged and the row is skipped.
                 if (0 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 // Convert.ToInt32 throws on an empty or non-numeric cell, so every int column must
@@ -181,6 +182,9 @@ public class CSVCupCountryQuest
                 if (1 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strTitle = array2[1].Trim();
@@ -189,6 +193,9 @@ public class CSVCupCountryQuest
                 if (2 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.bStart = Convert.ToInt32(array2[2]);
@@ -197,6 +204,9 @@ public class CSVCupCountryQuest
                 if (3 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nType = Convert.ToInt32(array2[3]);
@@ -205,6 +215,9 @@ public class CSVCupCountryQuest
                 if (4 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strIcon = array2[4].Trim();
@@ -213,6 +226,9 @@ public class CSVCupCountryQuest
                 if (5 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 // float.Parse uses the invariant culture. Under a culture that uses a comma as
@@ -223,6 +239,9 @@ public class CSVCupCountryQuest
                 if (6 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nPvpZhanliMax = float.Parse(array2[6], System.Globalization.CultureInfo.InvariantCulture);
@@ -231,6 +250,9 @@ public class CSVCupCountryQuest
                 if (7 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 // The count is stored as given. Nothing here limits it to the six choice columns,
@@ -241,6 +263,9 @@ public class CSVCupCountryQuest
                 if (8 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 // Text cells are trimmed, so a stored string is never null and may be empty.
@@ -250,6 +275,9 @@ public class CSVCupCountryQuest
                 if (9 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strChoice2 = array2[9].Trim();
@@ -258,6 +286,9 @@ public class CSVCupCountryQuest
                 if (10 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strChoice3 = array2[10].Trim();
@@ -266,6 +297,9 @@ public class CSVCupCountryQuest
                 if (11 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strChoice4 = array2[11].Trim();
@@ -274,6 +308,9 @@ public class CSVCupCountryQuest
                 if (12 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strChoice5 = array2[12].Trim();
@@ -282,6 +319,9 @@ public class CSVCupCountryQuest
                 if (13 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strChoice6 = array2[13].Trim();
@@ -290,6 +330,9 @@ public class CSVCupCountryQuest
                 if (14 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strNextQuest1 = array2[14].Trim();
@@ -298,6 +341,9 @@ public class CSVCupCountryQuest
                 if (15 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strNextQuest2 = array2[15].Trim();
@@ -306,6 +352,9 @@ public class CSVCupCountryQuest
                 if (16 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strNextQuest3 = array2[16].Trim();
@@ -314,6 +363,9 @@ public class CSVCupCountryQuest
                 if (17 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strNextQuest4 = array2[17].Trim();
@@ -322,6 +374,9 @@ public class CSVCupCountryQuest
                 if (18 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strNextQuest5 = array2[18].Trim();
@@ -330,6 +385,9 @@ public class CSVCupCountryQuest
                 if (19 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strNextQuest6 = array2[19].Trim();
@@ -338,6 +396,9 @@ public class CSVCupCountryQuest
                 if (20 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strCost1 = array2[20].Trim();
@@ -346,6 +407,9 @@ public class CSVCupCountryQuest
                 if (21 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strCost2 = array2[21].Trim();
@@ -354,6 +418,9 @@ public class CSVCupCountryQuest
                 if (22 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strCost3 = array2[22].Trim();
@@ -362,6 +429,9 @@ public class CSVCupCountryQuest
                 if (23 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strCost4 = array2[23].Trim();
@@ -370,6 +440,9 @@ public class CSVCupCountryQuest
                 if (24 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strCost5 = array2[24].Trim();
@@ -378,6 +451,9 @@ public class CSVCupCountryQuest
                 if (25 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.strCost6 = array2[25].Trim();
@@ -386,6 +462,9 @@ public class CSVCupCountryQuest
                 if (26 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nReward1 = array2[26].Trim();
@@ -394,6 +473,9 @@ public class CSVCupCountryQuest
                 if (27 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nReward2 = array2[27].Trim();
@@ -402,6 +484,9 @@ public class CSVCupCountryQuest
                 if (28 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nReward3 = array2[28].Trim();
@@ -410,15 +495,20 @@ public class CSVCupCountryQuest
                 if (29 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVCupCountryQuest", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nReward4 = array2[29].Trim();
 
-                // A duplicate id is logged, and then Add throws ArgumentException. This stops
-                // loading at that row and keeps the first occurrence.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVCupCountryQuest, line {1}", item.id, num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 m_kItems.Add(item.id, item);

@@ -112,8 +112,7 @@ public class CSVCupCountryServers
             while (line != null)
             {
                 array2 = CSVReader.SplitCsvLine(line);
-                // A mismatch is only logged. A short row still throws on its first missing column,
-                // and that aborts all remaining rows.
+                // A mismatch is only logged. A short row is skipped at its first missing column.
                 if (array2.Length != num3)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVCupCountryServers: {1} != {2}", num, array2.Length, num3));
@@ -121,11 +120,13 @@ public class CSVCupCountryServers
 
                 Item item = new Item();
                 num2 = 1;
-                // This check only logs. The indexing that follows it raises the exception that the
-                // catch block reports.
+                // A missing column is logged and the row is skipped.
                 if (0 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupCountryServers", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 // Rows are keyed by this id, not by nServerID. A lookup by server id needs a scan
@@ -136,6 +137,9 @@ public class CSVCupCountryServers
                 if (1 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryServers", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nSeasonID = Convert.ToInt32(array2[1]);
@@ -144,6 +148,9 @@ public class CSVCupCountryServers
                 if (2 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryServers", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nServerID = Convert.ToInt32(array2[2]);
@@ -152,6 +159,9 @@ public class CSVCupCountryServers
                 if (3 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryServers", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 // Despite its prefix, this field holds trimmed text, never a number.
@@ -161,6 +171,9 @@ public class CSVCupCountryServers
                 if (4 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupCountryServers", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nCupCountryGroupID = Convert.ToInt32(array2[4]);
@@ -169,15 +182,20 @@ public class CSVCupCountryServers
                 if (5 >= array2.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupCountryServers", num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 item.nFaction = Convert.ToInt32(array2[5]);
 
-                // The duplicate is logged, and then Add throws. Loading stops here and the earlier
-                // row is kept.
+                // The duplicate is logged and that row is skipped; the earlier row is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVCupCountryServers, line {1}", item.id, num));
+                    line = streamReader.ReadLine();
+                    num++;
+                    continue;
                 }
 
                 m_kItems.Add(item.id, item);

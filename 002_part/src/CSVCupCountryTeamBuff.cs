@@ -136,42 +136,63 @@ public class CSVCupCountryTeamBuff
 				if (0 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.id = System.Convert.ToInt32(column[0]);				
 				nCol = 2; 
 				if (1 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.strName = column[1].Trim();				
 				nCol = 3; 
 				if (2 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nCost = System.Convert.ToInt32(column[2]);				
 				nCol = 4; 
 				if (3 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nBuffParam1 = System.Convert.ToInt32(column[3]);				
 				nCol = 5; 
 				if (4 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.strDesc = column[4].Trim();				
 				nCol = 6; 
 				if (5 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.strTex = column[5].Trim();				
 				nCol = 7; 
 				if (6 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// float.Parse uses the invariant culture's decimal separator, a point.
 				item.fColorR = float.Parse(column[6], System.Globalization.CultureInfo.InvariantCulture);				
@@ -179,19 +200,27 @@ public class CSVCupCountryTeamBuff
 				if (7 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.fColorG = float.Parse(column[7], System.Globalization.CultureInfo.InvariantCulture);				
 				nCol = 9; 
 				if (8 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCupCountryTeamBuff", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.fColorB = float.Parse(column[8], System.Globalization.CultureInfo.InvariantCulture);
-				// Add throws on a duplicate id. The catch block then ends loading, so later rows
-				// are lost.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCupCountryTeamBuff, line {1}",item.id,nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = sr.ReadLine();

@@ -116,6 +116,9 @@ public class CSVCupCountryTop
 				if (0 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupCountryTop", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// Convert.ToInt32 throws on non-numeric text. The catch block reports the row and
 				// the column from nCol.
@@ -124,30 +127,45 @@ public class CSVCupCountryTop
 				if (1 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryTop", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nAddReward = System.Convert.ToInt32(column[1]);				
 				nCol = 3; 
 				if (2 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryTop", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nGcRewardMail = System.Convert.ToInt32(column[2]);				
 				nCol = 4; 
 				if (3 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryTop", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nScRewardMail = System.Convert.ToInt32(column[3]);				
 				nCol = 5; 
 				if (4 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupCountryTop", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nZyRewardMail = System.Convert.ToInt32(column[4]);
-				// A duplicate id is logged, and then Add throws. Loading stops at that row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCupCountryTop, line {1}",item.id,nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = sr.ReadLine();

@@ -123,43 +123,64 @@ public class CSVCupCountryZengyi
 				if (0 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupCountryZengyi", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.id = System.Convert.ToInt32(column[0]);				
 				nCol = 2; 
 				if (1 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupCountryZengyi", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.bSpecial = System.Convert.ToInt32(column[1]);				
 				nCol = 3; 
 				if (2 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupCountryZengyi", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.costTie = System.Convert.ToInt32(column[2]);				
 				nCol = 4; 
 				if (3 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupCountryZengyi", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.costMu = System.Convert.ToInt32(column[3]);				
 				nCol = 5; 
 				if (4 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupCountryZengyi", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				item.nAddRate = System.Convert.ToInt32(column[4]);				
 				nCol = 6; 
 				if (5 >= column.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupCountryZengyi", nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// Trim removes surrounding whitespace from the text column.
 				item.strDesc = column[5].Trim();
-				// Add throws on a repeated id. The catch block ends loading at that row.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCupCountryZengyi, line {1}",item.id,nRow));
+					line = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = sr.ReadLine();

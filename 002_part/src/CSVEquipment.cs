@@ -164,20 +164,24 @@ private void InitCSV()
 			}
 			CSVEquipment.Item kItem = new CSVEquipment.Item();
 			nError = 1;
-				// Each per-column check only logs. The index on the next line then throws, the
-				// catch block takes over, and no further rows are read. Rows added before that
-				// point stay in m_kItems.
+				// A missing column is logged and the row is skipped.
 				if (0 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
-				// System.Convert.ToInt32 throws FormatException on non-numeric or empty text. Like
-				// a short row, this stops the load at this row.
+				// System.Convert.ToInt32 throws FormatException on non-numeric or empty text, which
+				// stops the load at this row.
 				kItem.id = System.Convert.ToInt32(parms[0]);
 			nError = 2;
 				if (1 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				// String fields are trimmed; integer fields are passed to Convert as they stand.
 				kItem.strName = parms[1].Trim();
@@ -185,222 +189,333 @@ private void InitCSV()
 				if (2 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nStar = System.Convert.ToInt32(parms[2]);
 			nError = 4;
 				if (3 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nMaxStar = System.Convert.ToInt32(parms[3]);
 			nError = 5;
 				if (4 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nBaseTypeID = System.Convert.ToInt32(parms[4]);
 			nError = 6;
 				if (5 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nEffectID = System.Convert.ToInt32(parms[5]);
 			nError = 7;
 				if (6 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nLimitCount = System.Convert.ToInt32(parms[6]);
 			nError = 8;
 				if (7 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nNextId = System.Convert.ToInt32(parms[7]);
 			nError = 9;
 				if (8 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strIcon = parms[8].Trim();
 			nError = 10;
 				if (9 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strScale = parms[9].Trim();
 			nError = 11;
 				if (10 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strTotalDes = parms[10].Trim();
 			nError = 12;
 				if (11 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strOpenCondition = parms[11].Trim();
 			nError = 13;
 				if (12 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nAttrType1 = System.Convert.ToInt32(parms[12]);
 			nError = 14;
 				if (13 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrParam1 = parms[13].Trim();
 			nError = 15;
 				if (14 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nAttrType2 = System.Convert.ToInt32(parms[14]);
 			nError = 16;
 				if (15 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrParam2 = parms[15].Trim();
 			nError = 17;
 				if (16 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nAttrType3 = System.Convert.ToInt32(parms[16]);
 			nError = 18;
 				if (17 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrParam3 = parms[17].Trim();
 			nError = 19;
 				if (18 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam1_0 = parms[18].Trim();
 			nError = 20;
 				if (19 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam1_1 = parms[19].Trim();
 			nError = 21;
 				if (20 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam1_2 = parms[20].Trim();
 			nError = 22;
 				if (21 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam2_0 = parms[21].Trim();
 			nError = 23;
 				if (22 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam2_1 = parms[22].Trim();
 			nError = 24;
 				if (23 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam2_2 = parms[23].Trim();
 			nError = 25;
 				if (24 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam3_0 = parms[24].Trim();
 			nError = 26;
 				if (25 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam3_1 = parms[25].Trim();
 			nError = 27;
 				if (26 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strLevelUPParam3_2 = parms[26].Trim();
 			nError = 28;
 				if (27 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam1_0 = parms[27].Trim();
 			nError = 29;
 				if (28 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam1_1 = parms[28].Trim();
 			nError = 30;
 				if (29 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam1_2 = parms[29].Trim();
 			nError = 31;
 				if (30 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam2_0 = parms[30].Trim();
 			nError = 32;
 				if (31 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam2_1 = parms[31].Trim();
 			nError = 33;
 				if (32 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam2_2 = parms[32].Trim();
 			nError = 34;
 				if (33 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam3_0 = parms[33].Trim();
 			nError = 35;
 				if (34 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam3_1 = parms[34].Trim();
 			nError = 36;
 				if (35 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAttrDesParam3_2 = parms[35].Trim();
 			nError = 37;
 				if (36 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.strAdvStarDesc = parms[36].Trim();
 			nError = 38;
 				if (37 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				kItem.nAttrZhanli = System.Convert.ToInt32(parms[37]);
 			nError = 39;
 				if (38 >= parms.Length)
 				{
 				Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVEquipment",nLine));
+				strLine = m_oFileObject.ReadLine();
+				nLine++;
+				continue;
 				}
 				// Column 39 is the last one read. Extra columns in a longer row are ignored, apart
 				// from the column-count log above.
@@ -409,12 +524,15 @@ private void InitCSV()
 			if (m_kItems.ContainsKey(kItem.id))
 			{
 			Debug.LogError(string.Format("The id {0} is duplicated in CSVEquipment, line {1}",kItem.id,nLine));
+			strLine = m_oFileObject.ReadLine();
+			nLine++;
+			continue;
 			}
 			m_kItems.Add(kItem.id, kItem);
 			strLine = m_oFileObject.ReadLine();
 			nLine++;
 		}
-		// Only reached when every row parsed. The MemoryStream is closed along with the reader.
+		// Only reached when no row threw. The MemoryStream is closed along with the reader.
 		m_oFileObject.Close();
 		m_oFileObject.Dispose();
 	}

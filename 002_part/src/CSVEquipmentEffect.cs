@@ -177,8 +177,8 @@ public class CSVEquipmentEffect
 			while (line != null) 
 			{ 
 				fields = CSVReader.SplitCsvLine (line);
-				// A mismatch is only logged and parsing goes on. A short row still fails later
-				// with an index exception, while extra trailing columns are ignored.
+				// A mismatch is only logged and parsing goes on. A short row is skipped at its
+				// first missing column, while extra trailing columns are ignored.
 				if(fields.Length!=columnNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVEquipmentEffect: {1} != {2}",lineNo,fields.Length,columnNum));
@@ -187,157 +187,158 @@ public class CSVEquipmentEffect
 				// nCol tracks the one-based column being parsed, so the catch block can report row
 				// and column. Keep it set before each field.
 				nCol = 1;
-				// Each of these checks only logs. It does not stop the fields[i] access that
-				// follows, so a missing column ends the whole load in the catch block.
-				if( (0 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 0 + 1, lineNo));}
+				// Each of these checks logs a missing column and skips the row.
+				if( (0 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 0 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				// System.Convert.ToInt32 returns 0 for null but throws on empty or non-numeric
 				// text. A blank numeric cell therefore aborts the load.
 				item.id = System.Convert.ToInt32(fields[0]);
 				nCol = 2;
-				if( (1 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 1 + 1, lineNo));}
+				if( (1 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 1 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strName = fields[1].Trim();
 				nCol = 3;
-				if( (2 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 2 + 1, lineNo));}
+				if( (2 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 2 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strIcon = fields[2].Trim();
 				nCol = 4;
-				if( (3 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 3 + 1, lineNo));}
+				if( (3 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 3 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strDesc = fields[3].Trim();
 				nCol = 5;
-				if( (4 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 4 + 1, lineNo));}
+				if( (4 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 4 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strModel = fields[4].Trim();
 				nCol = 6;
-				if( (5 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 5 + 1, lineNo));}
+				if( (5 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 5 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strTriggerFx = fields[5].Trim();
 				nCol = 7;
-				if( (6 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 6 + 1, lineNo));}
+				if( (6 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 6 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strLasted = fields[6].Trim();
 				nCol = 8;
-				if( (7 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 7 + 1, lineNo));}
+				if( (7 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 7 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strTroopTriggerFx = fields[7].Trim();
 				nCol = 9;
-				if( (8 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 8 + 1, lineNo));}
+				if( (8 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 8 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.strTroopLasted = fields[8].Trim();
 				nCol = 10;
-				if( (9 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 9 + 1, lineNo));}
+				if( (9 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 9 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nShowFlag = System.Convert.ToInt32(fields[9]);
 				nCol = 11;
-				if( (10 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 10 + 1, lineNo));}
+				if( (10 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 10 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nBattleShowFlag = System.Convert.ToInt32(fields[10]);
 				nCol = 12;
-				if( (11 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 11 + 1, lineNo));}
+				if( (11 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 11 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nVisible = System.Convert.ToInt32(fields[11]);
 				nCol = 13;
-				if( (12 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 12 + 1, lineNo));}
+				if( (12 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 12 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nShowTrap = System.Convert.ToInt32(fields[12]);
 				nCol = 14;
-				if( (13 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 13 + 1, lineNo));}
+				if( (13 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 13 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nShowTriggerInfo = System.Convert.ToInt32(fields[13]);
 				nCol = 15;
-				if( (14 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 14 + 1, lineNo));}
+				if( (14 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 14 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nLifeRound = System.Convert.ToInt32(fields[14]);
 				nCol = 16;
-				if( (15 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 15 + 1, lineNo));}
+				if( (15 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 15 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nTrigType = System.Convert.ToInt32(fields[15]);
 				nCol = 17;
-				if( (16 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 16 + 1, lineNo));}
+				if( (16 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 16 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nTrigFindType = System.Convert.ToInt32(fields[16]);
 				nCol = 18;
-				if( (17 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 17 + 1, lineNo));}
+				if( (17 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 17 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nTrigFindSide = System.Convert.ToInt32(fields[17]);
 				nCol = 19;
-				if( (18 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 18 + 1, lineNo));}
+				if( (18 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 18 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				// float.Parse uses the invariant culture. On a device whose culture uses a comma as
 				// the decimal separator, "1.5" still reads as 1.5.
 				item.fTrigRange = float.Parse(fields[18], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 20;
-				if( (19 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 19 + 1, lineNo));}
+				if( (19 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 19 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nTrigMiliFiter = System.Convert.ToInt32(fields[19]);
 				nCol = 21;
-				if( (20 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 20 + 1, lineNo));}
+				if( (20 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 20 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fTrigParam1 = float.Parse(fields[20], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 22;
-				if( (21 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 21 + 1, lineNo));}
+				if( (21 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 21 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fTrigParam2 = float.Parse(fields[21], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 23;
-				if( (22 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 22 + 1, lineNo));}
+				if( (22 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 22 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectFindType = System.Convert.ToInt32(fields[22]);
 				nCol = 24;
-				if( (23 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 23 + 1, lineNo));}
+				if( (23 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 23 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectFindSide = System.Convert.ToInt32(fields[23]);
 				nCol = 25;
-				if( (24 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 24 + 1, lineNo));}
+				if( (24 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 24 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nMaxTarget = System.Convert.ToInt32(fields[24]);
 				nCol = 26;
-				if( (25 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 25 + 1, lineNo));}
+				if( (25 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 25 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fEffectRange = float.Parse(fields[25], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 27;
-				if( (26 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 26 + 1, lineNo));}
+				if( (26 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 26 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectMiliFiter = System.Convert.ToInt32(fields[26]);
 				nCol = 28;
-				if( (27 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 27 + 1, lineNo));}
+				if( (27 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 27 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectType1 = System.Convert.ToInt32(fields[27]);
 				nCol = 29;
-				if( (28 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 28 + 1, lineNo));}
+				if( (28 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 28 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectRound1 = System.Convert.ToInt32(fields[28]);
 				nCol = 30;
-				if( (29 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 29 + 1, lineNo));}
+				if( (29 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 29 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttrType1 = System.Convert.ToInt32(fields[29]);
 				nCol = 31;
-				if( (30 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 30 + 1, lineNo));}
+				if( (30 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 30 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fEffect1 = float.Parse(fields[30], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 32;
-				if( (31 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 31 + 1, lineNo));}
+				if( (31 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 31 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttachToCreature1 = System.Convert.ToInt32(fields[31]);
 				nCol = 33;
-				if( (32 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 32 + 1, lineNo));}
+				if( (32 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 32 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectType2 = System.Convert.ToInt32(fields[32]);
 				nCol = 34;
-				if( (33 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 33 + 1, lineNo));}
+				if( (33 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 33 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectRound2 = System.Convert.ToInt32(fields[33]);
 				nCol = 35;
-				if( (34 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 34 + 1, lineNo));}
+				if( (34 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 34 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttrType2 = System.Convert.ToInt32(fields[34]);
 				nCol = 36;
-				if( (35 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 35 + 1, lineNo));}
+				if( (35 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 35 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fEffect2 = float.Parse(fields[35], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 37;
-				if( (36 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 36 + 1, lineNo));}
+				if( (36 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 36 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttachToCreature2 = System.Convert.ToInt32(fields[36]);
 				nCol = 38;
-				if( (37 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 37 + 1, lineNo));}
+				if( (37 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 37 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectType3 = System.Convert.ToInt32(fields[37]);
 				nCol = 39;
-				if( (38 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 38 + 1, lineNo));}
+				if( (38 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 38 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectRound3 = System.Convert.ToInt32(fields[38]);
 				nCol = 40;
-				if( (39 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 39 + 1, lineNo));}
+				if( (39 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 39 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttrType3 = System.Convert.ToInt32(fields[39]);
 				nCol = 41;
-				if( (40 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 40 + 1, lineNo));}
+				if( (40 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 40 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fEffect3 = float.Parse(fields[40], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 42;
-				if( (41 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 41 + 1, lineNo));}
+				if( (41 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 41 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttachToCreature3 = System.Convert.ToInt32(fields[41]);
 				nCol = 43;
-				if( (42 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 42 + 1, lineNo));}
+				if( (42 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 42 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectType4 = System.Convert.ToInt32(fields[42]);
 				nCol = 44;
-				if( (43 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 43 + 1, lineNo));}
+				if( (43 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 43 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nEffectRound4 = System.Convert.ToInt32(fields[43]);
 				nCol = 45;
-				if( (44 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 44 + 1, lineNo));}
+				if( (44 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 44 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttrType4 = System.Convert.ToInt32(fields[44]);
 				nCol = 46;
-				if( (45 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 45 + 1, lineNo));}
+				if( (45 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 45 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.fEffect4 = float.Parse(fields[45], System.Globalization.CultureInfo.InvariantCulture);
 				nCol = 47;
-				if( (46 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 46 + 1, lineNo));}
+				if( (46 + 1) > fields.Length){ Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVEquipmentEffect", 46 + 1, lineNo)); line = reader.ReadLine(); lineNo ++; continue;}
 				item.nAttachToCreature4 = System.Convert.ToInt32(fields[46]);
-				// A duplicate id is logged here, but the Add below then throws. That ends the
-				// load, and the rows after it are never added.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVEquipmentEffect, line {1}", item.id,lineNo));
+					line = reader.ReadLine();
+					lineNo ++;
+					continue;
 				}
 				// Rows added before any exception stay in the table. A failed load can therefore
 				// leave a partial table rather than an empty one.

@@ -129,8 +129,8 @@ public class CSVEquipmentGolem
 			while (line != null)
 			{
 				currLine = CSVReader.SplitCsvLine(line);
-				// A mismatched width is only logged; parsing goes on, and a short row then throws
-				// IndexOutOfRange on the first missing column.
+				// A mismatched width is only logged; parsing goes on, and a short row is logged
+				// and skipped at the first missing column.
 				if(currLine.Length!=nCountPerLine)
 				{
 					Debug.LogError( string.Format("ColumnNum is not equal in line {0} of CSVEquipmentGolem: {1} != {2}", nOutterIterIndex, currLine.Length, nCountPerLine));
@@ -142,84 +142,126 @@ public class CSVEquipmentGolem
 				if(0 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 1 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.id = Convert.ToInt32(currLine[0]);
 				nInnerIterIndex = 2;
 				if(1 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 2 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strDesc = currLine[1].Trim();
 				nInnerIterIndex = 3;
 				if(2 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 3 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nSide = Convert.ToInt32(currLine[2]);
 				nInnerIterIndex = 4;
 				if(3 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 4 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nMilitype = Convert.ToInt32(currLine[3]);
 				nInnerIterIndex = 5;
 				if(4 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 5 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nAbility = Convert.ToInt32(currLine[4]);
 				nInnerIterIndex = 6;
 				if(5 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 6 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nWu = Convert.ToInt32(currLine[5]);
 				nInnerIterIndex = 7;
 				if(6 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 7 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nZhi = Convert.ToInt32(currLine[6]);
 				nInnerIterIndex = 8;
 				if(7 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 8 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nBing = Convert.ToInt32(currLine[7]);
 				nInnerIterIndex = 9;
 				if(8 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 9 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nSpeed = Convert.ToInt32(currLine[8]);
 				nInnerIterIndex = 10;
 				if(9 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 10 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nAttackRange = Convert.ToInt32(currLine[9]);
 				nInnerIterIndex = 11;
 				if(10 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 11 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nSkill = Convert.ToInt32(currLine[10]);
 				nInnerIterIndex = 12;
 				if(11 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 12 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strModel = currLine[11].Trim();
 				nInnerIterIndex = 13;
 				if(12 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 13 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strIcon = currLine[12].Trim();
 				nInnerIterIndex = 14;
 				if(13 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 14 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				// float.Parse uses the invariant culture, so a decimal point reads the same on
 				// devices using a comma separator.
@@ -228,12 +270,18 @@ public class CSVEquipmentGolem
 				if(14 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 15 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nLifeRound = Convert.ToInt32(currLine[14]);
 				nInnerIterIndex = 16;
 				if(15 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 16 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				// The cell is a '|'-separated list, e.g. "101|102" fills indices 0 and 1 and
 				// leaves index 2 at 0; extra values beyond index 2 are dropped.
@@ -246,12 +294,18 @@ public class CSVEquipmentGolem
 				if(16 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 17 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nInheritBuff = Convert.ToInt32(currLine[16]);
 				nInnerIterIndex = 18;
 				if(17 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 18 in Line {0} CSVEquipmentGolem", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				string[] strArrInheritPercent = currLine[17].Trim().Length == 0 ? new string[0] : currLine[17].Trim().Split('|');
 				for(int __count = 0; __count<=Max_nArrInheritPercentIndex && __count < strArrInheritPercent.Length; ++__count)
@@ -259,11 +313,13 @@ public class CSVEquipmentGolem
 					item.nArrInheritPercent[__count] = Convert.ToInt32(strArrInheritPercent[__count]);
 				}
 
-				// A duplicate id is logged here, then Add throws, which ends the whole load in the
-				// catch block with later rows unread.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVEquipmentGolem, line {1}", item.id, nOutterIterIndex));
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = reader.ReadLine();

@@ -108,7 +108,7 @@ public class CSVEquipmentLevelInfo
 			while (line != null)
 			{
 				currLine = CSVReader.SplitCsvLine(line);
-				// Only logged; a short row later fails with IndexOutOfRange and ends the load.
+				// Only logged; a short row is skipped at its first missing column.
 				if(currLine.Length!=nCountPerLine)
 				{
 					Debug.LogError( string.Format("ColumnNum is not equal in line {0} of CSVEquipmentLevelInfo: {1} != {2}", nOutterIterIndex, currLine.Length, nCountPerLine));
@@ -118,60 +118,90 @@ public class CSVEquipmentLevelInfo
 				if(0 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 1 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.id = Convert.ToInt32(currLine[0]);
 				nInnerIterIndex = 2;
 				if(1 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 2 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strName = currLine[1].Trim();
 				nInnerIterIndex = 3;
 				if(2 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 3 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nType = Convert.ToInt32(currLine[2]);
 				nInnerIterIndex = 4;
 				if(3 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 4 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strTypeName = currLine[3].Trim();
 				nInnerIterIndex = 5;
 				if(4 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 5 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nSubType = Convert.ToInt32(currLine[4]);
 				nInnerIterIndex = 6;
 				if(5 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 6 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strSubTypeName = currLine[5].Trim();
 				nInnerIterIndex = 7;
 				if(6 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 7 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strIcon = currLine[6].Trim();
 				nInnerIterIndex = 8;
 				if(7 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 8 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strBroder = currLine[7].Trim();
 				nInnerIterIndex = 9;
 				if(8 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 9 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nAreaIndex = Convert.ToInt32(currLine[8]);
 				nInnerIterIndex = 10;
 				if(9 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 10 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				// Kept as a trimmed string rather than parsed as a number, despite the n prefix.
 				item.nLimitID = currLine[9].Trim();
@@ -179,31 +209,46 @@ public class CSVEquipmentLevelInfo
 				if(10 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 11 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nLimitZhanli = Convert.ToInt32(currLine[10]);
 				nInnerIterIndex = 12;
 				if(11 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 12 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nPosType = Convert.ToInt32(currLine[11]);
 				nInnerIterIndex = 13;
 				if(12 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 13 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nPosIndex = Convert.ToInt32(currLine[12]);
 				nInnerIterIndex = 14;
 				if(13 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 14 in Line {0} CSVEquipmentLevelInfo", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.nPreId = Convert.ToInt32(currLine[13]);
 
-				// Logged, then Add throws on the duplicate, so rows after it are not loaded.
+				// Logged, then the duplicate row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVEquipmentLevelInfo, line {1}", item.id, nOutterIterIndex));
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = reader.ReadLine();

@@ -101,8 +101,7 @@ public class CSVEvaluateConfig
 			while (line != null)
 			{
 				currLine = CSVReader.SplitCsvLine(line);
-				// Width mismatch is only logged; a row with fewer than 3 columns then throws and
-				// ends the load.
+				// Width mismatch is only logged; a row with fewer than 3 columns is skipped.
 				if(currLine.Length!=nCountPerLine)
 				{
 					Debug.LogError( string.Format("ColumnNum is not equal in line {0} of CSVEvaluateConfig: {1} != {2}", nOutterIterIndex, currLine.Length, nCountPerLine));
@@ -112,25 +111,37 @@ public class CSVEvaluateConfig
 				if(0 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 1 in Line {0} CSVEvaluateConfig", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.id = Convert.ToInt32(currLine[0]);
 				nInnerIterIndex = 2;
 				if(1 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 2 in Line {0} CSVEvaluateConfig", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strZhanliLimit = currLine[1].Trim();
 				nInnerIterIndex = 3;
 				if(2 >= currLine.Length)
 				{
 					Debug.LogError( string.Format("Column is less than 3 in Line {0} CSVEvaluateConfig", nOutterIterIndex) );
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				item.strReward = currLine[2].Trim();
 
-				// Logged, then Add throws, so the first duplicate stops loading of all later rows.
+				// Logged and skipped; the first row with that id is kept.
 				if(m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVEvaluateConfig, line {1}", item.id, nOutterIterIndex));
+					line = reader.ReadLine();
+					nOutterIterIndex ++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				line = reader.ReadLine();

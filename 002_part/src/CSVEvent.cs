@@ -349,13 +349,15 @@ public class CSVEvent
                 Item _item = new Item();
 				
                 // Holds the 1-based column being parsed, so the catch block can report where a
-                // conversion or index error happened.
+                // conversion error happened.
                 iColumnNum = 1;
-				// These checks only log the problem. Indexing past the end then throws
-				// IndexOutOfRangeException, which the catch block reports.
+				// A missing column is logged and the row is skipped.
 				if(0 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 1 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 // Convert.ToInt32 throws on an empty or non-numeric cell, which ends the whole
                 // load at this row.
@@ -364,97 +366,144 @@ public class CSVEvent
 				if(1 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 2 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.name = vec[1].Trim();
                 iColumnNum = 3;
 				if(2 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 3 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strStartTime = vec[2].Trim();
                 iColumnNum = 4;
 				if(3 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 4 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strEndTime = vec[3].Trim();
                 iColumnNum = 5;
 				if(4 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 5 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nChapterID = System.Convert.ToInt32(vec[4]);
                 iColumnNum = 6;
 				if(5 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 6 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nPreEvent = System.Convert.ToInt32(vec[5]);
                 iColumnNum = 7;
 				if(6 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 7 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nPostEvent = System.Convert.ToInt32(vec[6]);
                 iColumnNum = 8;
 				if(7 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 8 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strPostEvents = vec[7].Trim();
                 iColumnNum = 9;
 				if(8 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 9 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nProbability = System.Convert.ToInt32(vec[8]);
                 iColumnNum = 10;
 				if(9 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 10 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nSuccessShowID = System.Convert.ToInt32(vec[9]);
                 iColumnNum = 11;
 				if(10 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 11 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nFailShowID = System.Convert.ToInt32(vec[10]);
                 iColumnNum = 12;
 				if(11 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 12 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nRewardID = System.Convert.ToInt32(vec[11]);
                 iColumnNum = 13;
 				if(12 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 13 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strResourceReward = vec[12].Trim();
                 iColumnNum = 14;
 				if(13 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 14 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.desc = vec[13].Trim();
                 iColumnNum = 15;
 				if(14 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 15 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strSimpleDesc = vec[14].Trim();
                 iColumnNum = 16;
 				if(15 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 16 in Line {0} CSVEvent",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nQuickFlag = System.Convert.ToInt32(vec[15]);
-				// After logging a duplicate, Add throws ArgumentException, so later rows are not
-				// loaded and the first row with this id stays.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(_item.id))
 				{
 					Debug.LogError(string.Format( "The id {0} is duplicated in CSVEvent, line {1}",_item.id,iRowNum));
+					line = f.ReadLine();
+					++iRowNum;
+					continue;
 				}
 				m_kItems.Add(_item.id,_item);
 

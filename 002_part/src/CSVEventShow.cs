@@ -299,52 +299,76 @@ public class CSVEventShow
                 Item _item = new Item();
 				
                 iColumnNum = 1;
-				// A short row logs here and then throws on the index, which ends the load.
+				// A short row is logged here and skipped.
 				if(0 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 1 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.id = System.Convert.ToInt32(vec[0]);
                 iColumnNum = 2;
 				if(1 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 2 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nType = System.Convert.ToInt32(vec[1]);
                 iColumnNum = 3;
 				if(2 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 3 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strNpcName = vec[2].Trim();
                 iColumnNum = 4;
 				if(3 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 4 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strPicName = vec[3].Trim();
                 iColumnNum = 5;
 				if(4 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 5 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nEffectType = System.Convert.ToInt32(vec[4]);
                 iColumnNum = 6;
 				if(5 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 6 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strEventIcon = vec[5].Trim();
                 iColumnNum = 7;
 				if(6 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 7 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strSoundPath = vec[6].Trim();
                 iColumnNum = 8;
 				if(7 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 8 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 // float.Parse uses the invariant culture, so the decimal separator in the cell must
                 // be a point or the load stops here.
@@ -353,36 +377,54 @@ public class CSVEventShow
 				if(8 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 9 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strDesc = vec[8].Trim();
                 iColumnNum = 10;
 				if(9 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 10 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nShowIDs = System.Convert.ToInt32(vec[9]);
                 iColumnNum = 11;
 				if(10 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 11 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strOption1 = vec[10].Trim();
                 iColumnNum = 12;
 				if(11 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 12 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strOption2 = vec[11].Trim();
                 iColumnNum = 13;
 				if(12 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 13 in Line {0} CSVEventShow",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.strOption3 = vec[12].Trim();
-				// A duplicate id is logged, and then Add throws and stops the load.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(_item.id))
 				{
 					Debug.LogError(string.Format( "The id {0} is duplicated in CSVEventShow, line {1}",_item.id,iRowNum));
+					line = f.ReadLine();
+					++iRowNum;
+					continue;
 				}
 				m_kItems.Add(_item.id,_item);
 

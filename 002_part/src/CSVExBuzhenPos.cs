@@ -188,41 +188,58 @@ public class CSVExBuzhenPos
                 Item _item = new Item();
 				
                 iColumnNum = 1;
-				// Logging alone does not stop the parse; the following index access throws and is
-				// reported with iColumnNum.
+				// A missing column is logged and the row is skipped.
 				if(0 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 1 in Line {0} CSVExBuzhenPos",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.id = System.Convert.ToInt32(vec[0]);
                 iColumnNum = 2;
 				if(1 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 2 in Line {0} CSVExBuzhenPos",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nGridLeft = System.Convert.ToInt32(vec[1]);
                 iColumnNum = 3;
 				if(2 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 3 in Line {0} CSVExBuzhenPos",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nGridRight = System.Convert.ToInt32(vec[2]);
                 iColumnNum = 4;
 				if(3 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 4 in Line {0} CSVExBuzhenPos",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nGridForward = System.Convert.ToInt32(vec[3]);
                 iColumnNum = 5;
 				if(4 >= vec.Length)
 				{
 				Debug.LogError(string.Format( "Column is less than 5 in Line {0} CSVExBuzhenPos",iRowNum));
+				line = f.ReadLine();
+				++iRowNum;
+				continue;
 				}
                 _item.nGridBack = System.Convert.ToInt32(vec[4]);
-				// After this log, Add throws on the duplicate id, so loading stops there.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(_item.id))
 				{
 					Debug.LogError(string.Format( "The id {0} is duplicated in CSVExBuzhenPos, line {1}",_item.id,iRowNum));
+					line = f.ReadLine();
+					++iRowNum;
+					continue;
 				}
 				m_kItems.Add(_item.id,_item);
 

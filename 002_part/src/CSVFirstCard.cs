@@ -119,11 +119,13 @@ public class CSVFirstCard
 				}
 				Item item = new Item();
 				iCol = 1;
-				// These checks only log. A missing column still throws on the index that follows,
-				// and the catch then reports it using iLine and iCol.
+				// These checks log a missing column and skip the row.
 				if (0 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} " + "CSVFirstCard", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// Convert.ToInt32 throws on an empty or non-numeric cell, which ends the load at
 				// this row.
@@ -132,26 +134,37 @@ public class CSVFirstCard
 				if (1 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} " + "CSVFirstCard", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nCardID = Convert.ToInt32(acolumns[1]);
 				iCol = 3;
 				if (2 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} " + "CSVFirstCard", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strCardName = acolumns[2].Trim();
 				iCol = 4;
 				if (3 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} " + "CSVFirstCard", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strCardDesc = acolumns[3].Trim();
 
-				// A duplicate id is logged, and then Add throws. Rows read before it stay in
-				// m_kItems, and no later rows are loaded.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVFirstCard" + ", line {1}", item.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				strLine = streamReader.ReadLine();

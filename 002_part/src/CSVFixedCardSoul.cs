@@ -108,11 +108,13 @@ public class CSVFixedCardSoul
 				}
 				Item item = new Item();
 				iCol = 1;
-				// The length checks only log. A short row still throws when indexed, and the catch
-				// reports it with iLine and iCol.
+				// A missing column is logged and the row is skipped.
 				if (0 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} " + "CSVFixedCardSoul", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// All three columns are integers. An empty or non-numeric cell throws here and
 				// aborts the remaining rows.
@@ -121,20 +123,28 @@ public class CSVFixedCardSoul
 				if (1 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} " + "CSVFixedCardSoul", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.fixedCardSoul = Convert.ToInt32(acolumns[1]);
 				iCol = 3;
 				if (2 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} " + "CSVFixedCardSoul", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nfixedBlood = Convert.ToInt32(acolumns[2]);
 
-				// A duplicate id is logged, and then Add throws. Earlier rows are kept, and later
-				// ones are never read.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVFixedCardSoul" + ", line {1}", item.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				strLine = streamReader.ReadLine();

@@ -112,11 +112,13 @@ public class CSVFormation
 				}
 				Item item = new Item();
 				iCol = 1;
-				// The guard only logs. Indexing a missing column still throws, and the catch
-				// reports the row and the 1-based column.
+				// A missing column is logged and the row is skipped.
 				if (0 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} " + "CSVFormation", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// Columns 1 and 2 are integers. An empty cell throws and ends the load.
 				item.id = Convert.ToInt32(acolumns[0]);
@@ -124,12 +126,18 @@ public class CSVFormation
 				if (1 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} " + "CSVFormation", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nMiliType = Convert.ToInt32(acolumns[1]);
 				iCol = 3;
 				if (2 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} " + "CSVFormation", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// float.Parse uses the invariant culture's number format, so the decimal
 				// separator of the cell text is a point. An empty cell throws.
@@ -138,26 +146,37 @@ public class CSVFormation
 				if (3 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} " + "CSVFormation", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.fZ = float.Parse(acolumns[3], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 5;
 				if (4 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} " + "CSVFormation", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.fExX = float.Parse(acolumns[4], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 6;
 				if (5 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} " + "CSVFormation", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.fExZ = float.Parse(acolumns[5], System.Globalization.CultureInfo.InvariantCulture);
 
-				// A duplicate id is logged, and then Add throws. Rows loaded so far remain, and
-				// loading stops.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVFormation" + ", line {1}", item.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				strLine = streamReader.ReadLine();

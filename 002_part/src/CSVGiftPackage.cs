@@ -127,12 +127,14 @@ public class CSVGiftPackage
 				}
 				Item item = new Item();
 				iCol = 1;
-				// Each of these checks only logs. A missing column still throws on the following
-				// index, and the catch reports iLine and iCol. iCol is 1-based, so col:7 means the
-				// title column.
+				// A missing column is logged and the row is skipped. The catch reports iLine and
+				// iCol. iCol is 1-based, so col:7 means the title column.
 				if (0 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// Every integer column must hold a number. An empty cell throws here and stops the
 				// load, including the price and buy-count columns.
@@ -141,36 +143,54 @@ public class CSVGiftPackage
 				if (1 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nUIType = Convert.ToInt32(acolumns[1]);
 				iCol = 3;
 				if (2 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nItemType = Convert.ToInt32(acolumns[2]);
 				iCol = 4;
 				if (3 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.bHide = Convert.ToInt32(acolumns[3]);
 				iCol = 5;
 				if (4 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nConditionID1 = Convert.ToInt32(acolumns[4]);
 				iCol = 6;
 				if (5 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nConditionID2 = Convert.ToInt32(acolumns[5]);
 				iCol = 7;
 				if (6 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				// The text columns are trimmed, so a blank cell becomes an empty string rather
 				// than null.
@@ -179,62 +199,91 @@ public class CSVGiftPackage
 				if (7 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nPrice = Convert.ToInt32(acolumns[7]);
 				iCol = 9;
 				if (8 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nDisplayBuyCount = Convert.ToInt32(acolumns[8]);
 				iCol = 10;
 				if (9 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.nBuyCountLimit = Convert.ToInt32(acolumns[9]);
 				iCol = 11;
 				if (10 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strRewardType1 = acolumns[10].Trim();
 				iCol = 12;
 				if (11 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strRewardType2 = acolumns[11].Trim();
 				iCol = 13;
 				if (12 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strRewardType3 = acolumns[12].Trim();
 				iCol = 14;
 				if (13 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strRewardType4 = acolumns[13].Trim();
 				iCol = 15;
 				if (14 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strRewardType5 = acolumns[14].Trim();
 				iCol = 16;
 				if (15 >= acolumns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} " + "CSVGiftPackage", iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				item.strRewardType6 = acolumns[15].Trim();
 
-				// A duplicate id is logged, and then Add throws. Packages read before it stay
-				// available, and later rows are never loaded.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in " + "CSVGiftPackage" + ", line {1}", item.id, iLine));
+					strLine = streamReader.ReadLine();
+					iLine++;
+					continue;
 				}
 				m_kItems.Add(item.id, item);
 				strLine = streamReader.ReadLine();

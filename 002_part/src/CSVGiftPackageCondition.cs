@@ -136,8 +136,8 @@ public class CSVGiftPackageCondition
 			while(strLine != null)
             {
 				fields = CSVReader.SplitCsvLine( strLine );
-				// A column count mismatch is only logged. The row is still parsed, and any field
-				// past the end throws on indexing.
+				// A column count mismatch is only logged. The row is still parsed, and a short row
+				// is skipped at its first missing field.
 				if(fields.Length != nColumnCount)
                 {
 					Debug.LogError(string.Format( "ColumnNum is not equal in line {0} of CSVGiftPackageCondition: {1} != {2}", nLine, fields.Length, nColumnCount ));
@@ -145,12 +145,13 @@ public class CSVGiftPackageCondition
 
                 Item kItem = new Item();
                 nColumn = 1;
-                // Each "less than" check below only logs. The indexing on the following line then
-                // throws IndexOutOfRangeException, which aborts the whole load through the catch
-                // block.
+                // Each "less than" check below logs a missing column and skips the row.
                 if (0 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 // Convert.ToInt32 throws on an empty or non-numeric field. For example, a blank
                 // parameter cell ends the load and leaves the rows read so far in m_kItems.
@@ -159,86 +160,127 @@ public class CSVGiftPackageCondition
                 if (1 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nType = Convert.ToInt32(fields[1]);
                 nColumn = 3;
                 if (2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam1 = Convert.ToInt32(fields[2]);
                 nColumn = 4;
                 if (3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam2 = Convert.ToInt32(fields[3]);
                 nColumn = 5;
                 if (4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam3 = Convert.ToInt32(fields[4]);
                 nColumn = 6;
                 if (5 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam4 = Convert.ToInt32(fields[5]);
                 nColumn = 7;
                 if (6 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam5 = Convert.ToInt32(fields[6]);
                 nColumn = 8;
                 if (7 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam6 = Convert.ToInt32(fields[7]);
                 nColumn = 9;
                 if (8 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam7 = Convert.ToInt32(fields[8]);
                 nColumn = 10;
                 if (9 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam8 = Convert.ToInt32(fields[9]);
                 nColumn = 11;
                 if (10 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam9 = Convert.ToInt32(fields[10]);
                 nColumn = 12;
                 if (11 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam10 = Convert.ToInt32(fields[11]);
                 nColumn = 13;
                 if (12 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam11 = Convert.ToInt32(fields[12]);
                 nColumn = 14;
                 if (13 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVGiftPackageCondition", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nParam12 = Convert.ToInt32(fields[13]);
 				
-				// Dictionary.Add throws on a duplicate key, so after this log the load stops at
-				// the duplicate and keeps only the earlier rows.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(kItem.id))
                 {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVGiftPackageCondition, line {1}", kItem.id, nLine));
+					strLine = kST.ReadLine();
+					nLine ++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				strLine = kST.ReadLine();

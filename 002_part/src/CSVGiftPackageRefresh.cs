@@ -124,8 +124,8 @@ public class CSVGiftPackageRefresh
 			while(strLine != null)
             {
 				fields = CSVReader.SplitCsvLine( strLine );
-				// Logged only. The row is still parsed, so a short row throws when a missing field
-				// is indexed.
+				// Logged only. The row is still parsed, so a short row is skipped at its first
+				// missing field.
 				if(fields.Length != nColumnCount)
                 {
 					Debug.LogError(string.Format( "ColumnNum is not equal in line {0} of CSVGiftPackageRefresh: {1} != {2}", nLine, fields.Length, nColumnCount ));
@@ -133,17 +133,23 @@ public class CSVGiftPackageRefresh
 
                 Item kItem = new Item();
                 nColumn = 1;
-                // These checks log and then let the indexing throw. The catch block reports nLine
-                // and the 1-based nColumn.
+                // These checks log and skip a short row. The catch block reports nLine and the
+                // 1-based nColumn.
                 if (0 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(fields[0]);
                 nColumn = 2;
                 if (1 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 // Date and time parts are stored as raw integers. No range check is made here, so
                 // month 13 or hour 25 load without error.
@@ -152,49 +158,73 @@ public class CSVGiftPackageRefresh
                 if (2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nMonth = Convert.ToInt32(fields[2]);
                 nColumn = 4;
                 if (3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nDay = Convert.ToInt32(fields[3]);
                 nColumn = 5;
                 if (4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nHour = Convert.ToInt32(fields[4]);
                 nColumn = 6;
                 if (5 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nMinute = Convert.ToInt32(fields[5]);
                 nColumn = 7;
                 if (6 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nSecond = Convert.ToInt32(fields[6]);
                 nColumn = 8;
                 if (7 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nCycleSecond = Convert.ToInt32(fields[7]);
                 nColumn = 9;
                 if(8 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVGiftPackageRefresh", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nActiveSecond = Convert.ToInt32(fields[8]);				
 				if(m_kItems.ContainsKey(kItem.id))
                 {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVGiftPackageRefresh, line {1}", kItem.id, nLine));
+					strLine = kST.ReadLine();
+					nLine ++;
+					continue;
 				}
-				// A duplicate id throws here after the log above, which ends the load at that row.
+				// A duplicate id was logged and skipped above; the first one is kept.
 				m_kItems.Add(kItem.id, kItem);
 				strLine = kST.ReadLine();
 				nLine ++;

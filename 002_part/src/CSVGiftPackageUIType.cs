@@ -125,7 +125,7 @@ public class CSVGiftPackageUIType
 			while(strLine != null)
             {
 				fields = CSVReader.SplitCsvLine( strLine );
-				// Logged only. Missing trailing fields still throw when they are indexed below.
+				// Logged only. A row missing trailing fields is skipped below.
 				if(fields.Length != nColumnCount)
                 {
 					Debug.LogError(string.Format( "ColumnNum is not equal in line {0} of CSVGiftPackageUIType: {1} != {2}", nLine, fields.Length, nColumnCount ));
@@ -133,17 +133,22 @@ public class CSVGiftPackageUIType
 
                 Item kItem = new Item();
                 nColumn = 1;
-                // Each check only logs. The indexing after it throws, and the catch block reports
-                // nLine and nColumn.
+                // A missing column is logged and the row is skipped.
                 if (0 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(fields[0]);
                 nColumn = 2;
                 if (1 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 // String fields are trimmed but not parsed, so an empty cell loads as an empty
                 // string instead of aborting the load.
@@ -152,42 +157,63 @@ public class CSVGiftPackageUIType
                 if (2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nItemType = Convert.ToInt32(fields[2]);
                 nColumn = 4;
                 if (3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nRefreshID = Convert.ToInt32(fields[3]);
                 nColumn = 5;
                 if (4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.CountdownParam = Convert.ToInt32(fields[4]);
                 nColumn = 6;
                 if (5 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.strCountdownDesc = fields[5].Trim();
                 nColumn = 7;
                 if (6 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.smallImg = fields[6].Trim();
                 nColumn = 8;
                 if (7 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.bigImg = fields[7].Trim();
                 nColumn = 9;
                 if (8 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 // Must be an integer. A blank or text value such as "yes" throws and ends the
                 // load.
@@ -196,13 +222,18 @@ public class CSVGiftPackageUIType
                 if(9 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVGiftPackageUIType", nLine));
+                    strLine = kST.ReadLine();
+                    nLine ++;
+                    continue;
                 }
                 kItem.nQuailty = Convert.ToInt32(fields[9]);				
-				// Add throws on a repeated id, so the load stops at the duplicate row after
-				// logging it.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(kItem.id))
                 {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVGiftPackageUIType, line {1}", kItem.id, nLine));
+					strLine = kST.ReadLine();
+					nLine ++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				strLine = kST.ReadLine();

@@ -107,37 +107,36 @@ public class Item {
 			{
 				chars = CSVReader.SplitCsvLine(line);
 				// A row with the wrong column count is only logged. Parsing continues, and a short
-				// row then fails when a missing column is indexed.
+				// row is skipped at its first missing column.
 				if (chars.Length != nColumnNum)
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVGlobalBuff: {1} != {2}", nLine,chars.Length,nColumnNum));
 				Item kItem = new Item();
                                     
 				iCol = 1;
-				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.id = System.Convert.ToInt32(chars[0]);
 				iCol = 2;
-				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nType = System.Convert.ToInt32(chars[1]);
 				iCol = 3;
-				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				// float.Parse uses the invariant culture, so a decimal point reads the same
 				// under every locale.
 				kItem.fFactor = float.Parse(chars[2], System.Globalization.CultureInfo.InvariantCulture);
 				iCol = 4;
-				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.strDesc = chars[3].Trim();
 				iCol = 5;
-				if (4 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (4 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.strEffect = chars[4].Trim();
 				iCol = 6;
-				if (5 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (5 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.strPerfix = chars[5].Trim();
 				iCol = 7;
-				if (6 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine));}
+				if (6 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuff", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.fModelFactor = float.Parse(chars[6], System.Globalization.CultureInfo.InvariantCulture);
-				// A duplicate id is logged first. Add then throws, and the catch block ends the
-				// load, keeping the rows read before it.
-				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalBuff, line {1}", kItem.id, nLine));}
+				// A duplicate id is logged and that row is skipped; the first one is kept.
+				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalBuff, line {1}", kItem.id, nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				m_kItems.Add(kItem.id, kItem);
 				line = reader.ReadLine();
 				++nLine;

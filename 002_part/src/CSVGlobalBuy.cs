@@ -98,16 +98,15 @@ public class Item {
 				Item kItem = new Item();
                                     
 				iCol = 1;
-				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuy", iCol,nLine));}
+				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuy", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.id = System.Convert.ToInt32(chars[0]);
 				iCol = 2;
-				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuy", iCol,nLine));}
+				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalBuy", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				// An empty or non-numeric cost makes Convert.ToInt32 throw, which ends the whole
 				// load.
 				kItem.nCost = System.Convert.ToInt32(chars[1]);
-				// A duplicate id is logged, and then Add throws. Only the rows read before it are
-				// kept.
-				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalBuy, line {1}", kItem.id, nLine));}
+				// A duplicate id is logged and that row is skipped; the first one is kept.
+				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalBuy, line {1}", kItem.id, nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				m_kItems.Add(kItem.id, kItem);
 				line = reader.ReadLine();
 				++nLine;

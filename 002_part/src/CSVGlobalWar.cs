@@ -115,64 +115,62 @@ public class Item {
 			while (line != null)
 			{
 				chars = CSVReader.SplitCsvLine(line);
-				// A mismatch is only logged. A row with fewer than 15 columns then throws when the
-				// first missing index is read.
+				// A mismatch is only logged. A row with fewer than 15 columns is skipped.
 				if (chars.Length != nColumnNum)
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVGlobalWar: {1} != {2}", nLine,chars.Length,nColumnNum));
 				Item kItem = new Item();
                                     
 				iCol = 1;
-				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.id = System.Convert.ToInt32(chars[0]);
 				iCol = 2;
-				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nDeployTime = System.Convert.ToInt32(chars[1]);
 				iCol = 3;
-				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nBattleTime = System.Convert.ToInt32(chars[2]);
 				iCol = 4;
-				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nMasterServerID = System.Convert.ToInt32(chars[3]);
 				iCol = 5;
-				if (4 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (4 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nMasterServerTestID = System.Convert.ToInt32(chars[4]);
 				iCol = 6;
-				if (5 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (5 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nPlayerCountPerRoom = System.Convert.ToInt32(chars[5]);
 				iCol = 7;
-				if (6 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (6 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				// strName is the only text column here and is trimmed. All other columns must
 				// parse as integers.
 				kItem.strName = chars[6].Trim();
 				iCol = 8;
-				if (7 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (7 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				// Every integer column goes through Convert.ToInt32, so an empty cell throws and
 				// aborts the remaining rows.
 				kItem.nMinFinghting = System.Convert.ToInt32(chars[7]);
 				iCol = 9;
-				if (8 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (8 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nMaxMatchTime = System.Convert.ToInt32(chars[8]);
 				iCol = 10;
-				if (9 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (9 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nMaxMakePairTime = System.Convert.ToInt32(chars[9]);
 				iCol = 11;
-				if (10 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (10 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nMaxZhanliLevelDiff = System.Convert.ToInt32(chars[10]);
 				iCol = 12;
-				if (11 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (11 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nEnterAutoTime = System.Convert.ToInt32(chars[11]);
 				iCol = 13;
-				if (12 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (12 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nBattleCount = System.Convert.ToInt32(chars[12]);
 				iCol = 14;
-				if (13 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (13 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nKickOffTime = System.Convert.ToInt32(chars[13]);
 				iCol = 15;
-				if (14 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine));}
+				if (14 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWar", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nPunishTime = System.Convert.ToInt32(chars[14]);
-				// A duplicate id is logged, and then Add throws. The catch block stops loading,
-				// and earlier rows remain.
-				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalWar, line {1}", kItem.id, nLine));}
+				// A duplicate id is logged and that row is skipped; the first one is kept.
+				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalWar, line {1}", kItem.id, nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				m_kItems.Add(kItem.id, kItem);
 				line = reader.ReadLine();
 				++nLine;

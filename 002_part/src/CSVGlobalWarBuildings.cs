@@ -97,31 +97,30 @@ public class Item {
 			while (line != null)
 			{
 				chars = CSVReader.SplitCsvLine(line);
-				// Only a warning is logged here. A short row still throws on the first missing
+				// Only a warning is logged here. A short row is skipped at the first missing
 				// column.
 				if (chars.Length != nColumnNum)
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVGlobalWarBuildings: {1} != {2}", nLine,chars.Length,nColumnNum));
 				Item kItem = new Item();
                                     
 				iCol = 1;
-				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine));}
+				if (0 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.id = System.Convert.ToInt32(chars[0]);
 				iCol = 2;
-				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine));}
+				if (1 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				// The name column is trimmed. The integer columns are parsed without trimming.
 				kItem.strName = chars[1].Trim();
 				iCol = 3;
-				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine));}
+				if (2 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nScore = System.Convert.ToInt32(chars[2]);
 				iCol = 4;
-				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine));}
+				if (3 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nMemCount = System.Convert.ToInt32(chars[3]);
 				iCol = 5;
-				if (4 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine));}
+				if (4 >= chars.Length) {Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVGlobalWarBuildings", iCol,nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				kItem.nConquereTime = System.Convert.ToInt32(chars[4]);
-				// A duplicate id is logged, and then Add throws. Loading stops, and the earlier
-				// rows are kept.
-				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalWarBuildings, line {1}", kItem.id, nLine));}
+				// A duplicate id is logged and that row is skipped; the first one is kept.
+				if (m_kItems.ContainsKey(kItem.id)) {Debug.LogError(string.Format("The id {0} is duplicated in CSVGlobalWarBuildings, line {1}", kItem.id, nLine)); line = reader.ReadLine(); ++nLine; continue;}
 				m_kItems.Add(kItem.id, kItem);
 				line = reader.ReadLine();
 				++nLine;

@@ -14,8 +14,7 @@
   public const string UAB_NAME = "CSV";
   public const string ASSET_NAME = "CSVGlobalWarReward";
   	/// <summary>
-  	/// Holds one Item per data row, keyed by Item.id. Ids must be unique, because Add throws on a
-  	/// repeated key.
+  	/// Holds one Item per data row, keyed by Item.id. Later rows repeating an id are skipped.
   	/// </summary>
   	public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
   	public class Item
@@ -131,8 +130,7 @@
   			while (strLine != null)
   			{
   				sth = CSVReader.SplitCsvLine(strLine);
-  				// A width mismatch is only logged. A short row still fails further on, at the
-  				// first index past its end.
+  				// A width mismatch is only logged. A short row is skipped at a missing column.
   				if (sth.Length != columnNum)
   				{
   					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of {1}: {2} != {3}", nLine, ASSET_NAME, sth.Length, columnNum)); 
@@ -140,12 +138,15 @@
   				
   				Item kItem = new Item();
   				
-  				// nCol records the 1-based column being parsed, so the catch block can report
-  				// where a bad number or a missing field stopped the load.
+  				// nCol records the 1-based column being parsed, so the catch block can report where
+  				// a bad number stopped the load.
   				nCol = 1;
   				if (0 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 1 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				// Convert.ToInt32 throws on text that is not an integer and on values outside the
   				// int range, which ends the whole load. A null field becomes 0.
@@ -154,26 +155,37 @@
   				if (1 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 2 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nLevelType = Convert.ToInt32(sth[1]);
   				nCol = 3;
   				if (2 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 3 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nRanking = Convert.ToInt32(sth[2]);
   				nCol = 4;
   				if (3 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 4 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nStoneReward = Convert.ToInt32(sth[3]);
   				
-  				// A duplicate id is logged first, so the line number reaches the log. The Add that
-  				// follows then throws, and the load stops at that row.
+  				// A duplicate id is logged and that row is skipped; the first one is kept.
   				if (m_kItems.ContainsKey(kItem.id))
   				{
   					Debug.LogError(string.Format("The id {0} is duplicated in {1}, line {2}", kItem.id, ASSET_NAME, nLine));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				
   				m_kItems.Add(kItem.id, kItem);

@@ -15,8 +15,8 @@
   public const string UAB_NAME = "CSV";
   public const string ASSET_NAME = "CSVGuildBattlePath";
   	/// <summary>
-  	/// Holds one Item per data row, keyed by Item.id. A repeated id makes Add throw and ends the
-  	/// load.
+  	/// Holds one Item per data row, keyed by Item.id. A repeated id is logged and skipped; the
+  	/// first is kept.
   	/// </summary>
   	public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
   	public class Item
@@ -231,7 +231,7 @@
   			{
   				sth = CSVReader.SplitCsvLine(strLine);
   				// Rows of a different width are logged but still parsed. Extra columns are
-  				// ignored, and a missing column throws at its index.
+  				// ignored, and a row missing a column is skipped.
   				if (sth.Length != columnNum)
   				{
   					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of {1}: {2} != {3}", nLine, ASSET_NAME, sth.Length, columnNum)); 
@@ -245,6 +245,9 @@
   				if (0 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 1 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				// The three integer columns use Convert.ToInt32, which throws on non-numeric text
   				// or on values beyond the int range. That ends the load at this row.
@@ -253,18 +256,27 @@
   				if (1 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 2 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSrcID = Convert.ToInt32(sth[1]);
   				nCol = 3;
   				if (2 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 3 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nDstID = Convert.ToInt32(sth[2]);
   				nCol = 4;
   				if (3 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 4 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				// Trim removes surrounding whitespace, so " 1,2,3 " is stored as "1,2,3". An empty
   				// cell is stored as an empty string, not null.
@@ -273,78 +285,117 @@
   				if (4 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 5 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint1 = sth[4].Trim();
   				nCol = 6;
   				if (5 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 6 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint2 = sth[5].Trim();
   				nCol = 7;
   				if (6 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 7 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint3 = sth[6].Trim();
   				nCol = 8;
   				if (7 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 8 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint4 = sth[7].Trim();
   				nCol = 9;
   				if (8 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 9 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint5 = sth[8].Trim();
   				nCol = 10;
   				if (9 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 10 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint6 = sth[9].Trim();
   				nCol = 11;
   				if (10 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 11 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint7 = sth[10].Trim();
   				nCol = 12;
   				if (11 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 12 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint8 = sth[11].Trim();
   				nCol = 13;
   				if (12 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 13 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint9 = sth[12].Trim();
   				nCol = 14;
   				if (13 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 14 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint10 = sth[13].Trim();
   				nCol = 15;
   				if (14 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 15 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint11 = sth[14].Trim();
   				nCol = 16;
   				if (15 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 16 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nSubPoint12 = sth[15].Trim();
   				nCol = 17;
   				if (16 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 17 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				// The column order is fixed: index 3 is the centre small point, indexes 4 to 15
   				// are SubPoint1 to 12, and indexes 16 to 35 are BattlePoint1 to 20. Reordering the
@@ -354,122 +405,181 @@
   				if (17 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 18 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint2 = sth[17].Trim();
   				nCol = 19;
   				if (18 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 19 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint3 = sth[18].Trim();
   				nCol = 20;
   				if (19 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 20 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint4 = sth[19].Trim();
   				nCol = 21;
   				if (20 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 21 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint5 = sth[20].Trim();
   				nCol = 22;
   				if (21 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 22 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint6 = sth[21].Trim();
   				nCol = 23;
   				if (22 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 23 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint7 = sth[22].Trim();
   				nCol = 24;
   				if (23 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 24 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint8 = sth[23].Trim();
   				nCol = 25;
   				if (24 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 25 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint9 = sth[24].Trim();
   				nCol = 26;
   				if (25 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 26 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint10 = sth[25].Trim();
   				nCol = 27;
   				if (26 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 27 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint11 = sth[26].Trim();
   				nCol = 28;
   				if (27 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 28 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint12 = sth[27].Trim();
   				nCol = 29;
   				if (28 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 29 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint13 = sth[28].Trim();
   				nCol = 30;
   				if (29 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 30 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint14 = sth[29].Trim();
   				nCol = 31;
   				if (30 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 31 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint15 = sth[30].Trim();
   				nCol = 32;
   				if (31 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 32 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint16 = sth[31].Trim();
   				nCol = 33;
   				if (32 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 33 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint17 = sth[32].Trim();
   				nCol = 34;
   				if (33 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 34 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint18 = sth[33].Trim();
   				nCol = 35;
   				if (34 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 35 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint19 = sth[34].Trim();
   				nCol = 36;
   				if (35 >= sth.Length)
   				{
   					Debug.LogError(string.Format("Column is less than 36 in Line {0} {1}", nLine, ASSET_NAME));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				kItem.nBattlePoint20 = sth[35].Trim();
   				
-  				// A duplicate is logged with its line first. The Add that follows throws, and the
-  				// remaining rows are not loaded.
+  				// A duplicate is logged with its line and skipped; the first one is kept.
   				if (m_kItems.ContainsKey(kItem.id))
   				{
   					Debug.LogError(string.Format("The id {0} is duplicated in {1}, line {2}", kItem.id, ASSET_NAME, nLine));
+  					strLine = kReader.ReadLine();
+  					nLine++;
+  					continue;
   				}
   				
   				m_kItems.Add(kItem.id, kItem);

@@ -130,6 +130,9 @@ public class CSVGuildBuy
 				if (0 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildBuy", 1, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 // Convert.ToInt32 throws on empty or non-numeric text. The catch block then stops
                 // the load, and rows added so far stay in the table.
@@ -139,12 +142,19 @@ public class CSVGuildBuy
 				if (1 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildBuy", 2, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nCost = System.Convert.ToInt32(strs[1]);
-				// After this log, Add throws on a duplicate id, so the rest of the file is not
-				// loaded.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
+				{
 					UnityEngine.Debug.LogError(String.Format("The id {0} is duplicated in CSVGuildBuy, line {1}", item.id, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
+				}
 				m_kItems.Add(item.id, item);
 
 				strLine = reader.ReadLine();

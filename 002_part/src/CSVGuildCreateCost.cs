@@ -126,6 +126,9 @@ public class CSVGuildCreateCost
 				if (0 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildCreateCost", 1, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 // A non-numeric or empty cell throws here. The catch block reports the line and
                 // the 1-based col, and rows already read are kept.
@@ -135,6 +138,9 @@ public class CSVGuildCreateCost
 				if (1 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildCreateCost", 2, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nCostType = System.Convert.ToInt32(strs[1]);
 
@@ -142,11 +148,19 @@ public class CSVGuildCreateCost
 				if (2 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildCreateCost", 3, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nCostCount = System.Convert.ToInt32(strs[2]);
-				// On a duplicate id, the Add below throws after this log and ends the load.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
+				{
 					UnityEngine.Debug.LogError(String.Format("The id {0} is duplicated in CSVGuildCreateCost, line {1}", item.id, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
+				}
 				m_kItems.Add(item.id, item);
 
 				strLine = reader.ReadLine();

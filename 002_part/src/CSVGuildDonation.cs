@@ -118,8 +118,8 @@ public class CSVGuildDonation
 			while (strLine != null)
 			{
 				strs = CSVReader.SplitCsvLine(strLine);
-				// A width mismatch is only logged, and parsing still goes on. A short row then
-				// throws when a missing column is indexed.
+				// A width mismatch is only logged, and parsing still goes on. A missing column
+				// is logged and the row is skipped.
 				if (strs.Length != columnLength)
 				{
 					UnityEngine.Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVGuildDonation: {1} != {2}", line, strs.Length, columnLength));
@@ -130,6 +130,9 @@ public class CSVGuildDonation
 				if (0 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildDonation", 1, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 // Convert.ToInt32 throws on empty or non-numeric text. The load stops there, and
                 // earlier rows stay in the table.
@@ -139,6 +142,9 @@ public class CSVGuildDonation
 				if (1 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildDonation", 2, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nDonationType = System.Convert.ToInt32(strs[1]);
 
@@ -146,6 +152,9 @@ public class CSVGuildDonation
 				if (2 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildDonation", 3, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nDonationCount = System.Convert.ToInt32(strs[2]);
 
@@ -153,6 +162,9 @@ public class CSVGuildDonation
 				if (3 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildDonation", 4, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nDonationValue = System.Convert.ToInt32(strs[3]);
 
@@ -160,11 +172,19 @@ public class CSVGuildDonation
 				if (4 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildDonation", 5, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nDonationExp = System.Convert.ToInt32(strs[4]);
-				// On a duplicate id, Add then throws and the remaining rows are not read.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
+				{
 					UnityEngine.Debug.LogError(String.Format("The id {0} is duplicated in CSVGuildDonation, line {1}", item.id, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
+				}
 				m_kItems.Add(item.id, item);
 
 				strLine = reader.ReadLine();

@@ -123,6 +123,9 @@ public class CSVGuildJubaopenExtraReward
 				if (0 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildJubaopenExtraReward", 1, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 // Convert.ToInt32 throws on blank or non-numeric cells. The catch block logs the
                 // line and col, and stops the load with earlier rows kept.
@@ -132,6 +135,9 @@ public class CSVGuildJubaopenExtraReward
 				if (1 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildJubaopenExtraReward", 2, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nMemCount = System.Convert.ToInt32(strs[1]);
 
@@ -139,11 +145,19 @@ public class CSVGuildJubaopenExtraReward
 				if (2 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildJubaopenExtraReward", 3, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nJunling = System.Convert.ToInt32(strs[2]);
-				// After this log, Add throws on the duplicate id, so loading ends at this row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
+				{
 					UnityEngine.Debug.LogError(String.Format("The id {0} is duplicated in CSVGuildJubaopenExtraReward, line {1}", item.id, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
+				}
 				m_kItems.Add(item.id, item);
 
 				strLine = reader.ReadLine();

@@ -116,8 +116,7 @@ public class CSVGuildLevel
 			while (strLine != null)
 			{
 				strs = CSVReader.SplitCsvLine(strLine);
-				// A mismatch is only logged. A short row still throws once a missing index is
-				// read.
+				// A mismatch is only logged. A short row is skipped at its first missing column.
 				if (strs.Length != columnLength)
 				{
 					UnityEngine.Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVGuildLevel: {1} != {2}", line, strs.Length, columnLength));
@@ -128,6 +127,9 @@ public class CSVGuildLevel
 				if (0 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildLevel", 1, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 // A non-numeric or empty cell throws and ends the load, and rows already added
                 // remain.
@@ -137,6 +139,9 @@ public class CSVGuildLevel
 				if (1 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildLevel", 2, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nLevel = System.Convert.ToInt32(strs[1]);
 
@@ -144,6 +149,9 @@ public class CSVGuildLevel
 				if (2 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildLevel", 3, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nMemCount = System.Convert.ToInt32(strs[2]);
 
@@ -151,6 +159,9 @@ public class CSVGuildLevel
 				if (3 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildLevel", 4, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nExp = System.Convert.ToInt32(strs[3]);
 
@@ -158,11 +169,19 @@ public class CSVGuildLevel
 				if (4 >= strs.Length) 
 				{
 					UnityEngine.Debug.LogError(String.Format("Column is less than {0} in Line {1} CSVGuildLevel", 5, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
 				}
                 item.nTechLevel = System.Convert.ToInt32(strs[4]);
-				// On a duplicate id, Add then throws and the remaining rows are skipped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
+				{
 					UnityEngine.Debug.LogError(String.Format("The id {0} is duplicated in CSVGuildLevel, line {1}", item.id, line));
+					strLine = reader.ReadLine();
+					line++;
+					continue;
+				}
 				m_kItems.Add(item.id, item);
 
 				strLine = reader.ReadLine();

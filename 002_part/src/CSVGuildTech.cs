@@ -119,7 +119,7 @@ public class CSVGuildTech
 			string header2 = sr.ReadLine();
 			string header3 = sr.ReadLine();
 			// The third header line sets the expected column count. Rows that differ are only
-			// logged, not skipped.
+			// logged; a short row is skipped below.
 			string[] fields = CSVReader.SplitCsvLine(header3);
 			int columnNum = fields.Length;
 			
@@ -137,11 +137,13 @@ public class CSVGuildTech
 	// lastCol records the 1-based column being parsed, so the catch block can report where a
 	// failure happened.
 	lastCol = 1;
-    // This check only logs. The indexing below still throws IndexOutOfRangeException, which ends
-    // the whole load.
+    // A missing column is logged and the row is skipped.
     if (0>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     // Convert.ToInt32 throws FormatException on an empty or non-numeric cell, which stops loading
     // at this row.
@@ -150,61 +152,90 @@ public class CSVGuildTech
     if (1>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nLevel = Convert.ToInt32( fields[1]); 
 	lastCol = 3;
     if (2>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nResourcePercentCount = Convert.ToInt32( fields[2]); 
 	lastCol = 4;
     if (3>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nResourceValue = Convert.ToInt32( fields[3]); 
 	lastCol = 5;
     if (4>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nPlunderPercentCount = Convert.ToInt32( fields[4]); 
 	lastCol = 6;
     if (5>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nPlunderValue = Convert.ToInt32( fields[5]); 
 	lastCol = 7;
     if (6>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nCardDecPercentCount = Convert.ToInt32( fields[6]); 
 	lastCol = 8;
     if (7>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nCardDecValue = Convert.ToInt32( fields[7]); 
 	lastCol = 9;
     if (8>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nJunlingcPercentCount = Convert.ToInt32( fields[8]); 
 	lastCol = 10;
     if (9>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVGuildTech", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nJunlingValue = Convert.ToInt32( fields[9]); 
-                // A duplicate is logged first because Add below then throws, which aborts the
-                // remaining rows.
+                // A duplicate is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVGuildTech, line {1}",item.id, curLineNo));
+                    line = sr.ReadLine();
+                    curLineNo++;
+                    continue;
                 }
                 
                 m_kItems.Add(item.id, item);

@@ -128,7 +128,7 @@ public class CSVGuildWar
 			string header2 = sr.ReadLine();
 			string header3 = sr.ReadLine();
 			// The third header line sets the expected column count. Rows that differ are only
-			// logged, not skipped.
+			// logged here; short ones are skipped below.
 			string[] fields = CSVReader.SplitCsvLine(header3);
 			int columnNum = fields.Length;
 			
@@ -146,17 +146,22 @@ public class CSVGuildWar
 	// lastCol records the 1-based column being parsed, so the catch block can report where a
 	// failure happened.
 	lastCol = 1;
-    // This check only logs. The indexing below still throws IndexOutOfRangeException, which ends
-    // the whole load.
+    // A missing column is logged and the row is skipped.
     if (0>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.id = Convert.ToInt32( fields[0]); 
 	lastCol = 2;
     if (1>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     // Text columns are trimmed but kept as raw strings. No time parsing is done here.
     item.strOpenTime = fields[1].Trim();
@@ -164,6 +169,9 @@ public class CSVGuildWar
     if (2>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     // Convert.ToInt32 throws FormatException on an empty or non-numeric cell, which stops loading
     // at this row.
@@ -172,6 +180,9 @@ public class CSVGuildWar
     if (3>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     // Despite its n prefix, this field holds trimmed text, not a number.
     item.nDeployTime = fields[3].Trim();
@@ -179,97 +190,144 @@ public class CSVGuildWar
     if (4>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nMasterServerID = Convert.ToInt32( fields[4]); 
 	lastCol = 6;
     if (5>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nMasterServerTestID = Convert.ToInt32( fields[5]); 
 	lastCol = 7;
     if (6>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nPeriod = Convert.ToInt32( fields[6]); 
 	lastCol = 8;
     if (7>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nGuildCountPerServer = Convert.ToInt32( fields[7]); 
 	lastCol = 9;
     if (8>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nRoundCount = Convert.ToInt32( fields[8]); 
 	lastCol = 10;
     if (9>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.strName = fields[9].Trim();
 	lastCol = 11;
     if (10>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nMinlevel = Convert.ToInt32( fields[10]); 
 	lastCol = 12;
     if (11>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nMincount = Convert.ToInt32( fields[11]); 
 	lastCol = 13;
     if (12>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nGuildCountPerRound = Convert.ToInt32( fields[12]); 
 	lastCol = 14;
     if (13>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nBaseGroupScore = Convert.ToInt32( fields[13]); 
 	lastCol = 15;
     if (14>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nFightingRate = Convert.ToInt32( fields[14]); 
 	lastCol = 16;
     if (15>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nWinGroupScore = Convert.ToInt32( fields[15]); 
 	lastCol = 17;
     if (16>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nFailGroupScore = Convert.ToInt32( fields[16]); 
 	lastCol = 18;
     if (17>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.strNewServerTime = fields[17].Trim();
 	lastCol = 19;
     if (18>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVGuildWar", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nMinGroupScore = Convert.ToInt32( fields[18]); 
-                // A duplicate is logged first because Add below then throws, which aborts the
-                // remaining rows.
+                // A duplicate is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVGuildWar, line {1}",item.id, curLineNo));
+                    line = sr.ReadLine();
+                    curLineNo++;
+                    continue;
                 }
                 
                 m_kItems.Add(item.id, item);

@@ -126,42 +126,58 @@ public class CSVGuildWarBuildings
 				Item item = new Item();
 				
 	lastCol = 1;
-    // This check only logs. The indexing below still throws, which ends the load with lastCol
-    // pointing at this column.
+    // A missing column is logged and the row is skipped.
     if (0>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVGuildWarBuildings", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.id = Convert.ToInt32( fields[0]); 
 	lastCol = 2;
     if (1>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVGuildWarBuildings", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.strName = fields[1].Trim();
 	lastCol = 3;
     if (2>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVGuildWarBuildings", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nScore = Convert.ToInt32( fields[2]); 
 	lastCol = 4;
     if (3>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVGuildWarBuildings", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nMemCount = Convert.ToInt32( fields[3]); 
 	lastCol = 5;
     if (4>=fields.Length)
     {
         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVGuildWarBuildings", curLineNo));
+        line = sr.ReadLine();
+        curLineNo++;
+        continue;
     } 
     item.nConquereTime = Convert.ToInt32( fields[4]); 
-                // A duplicate is logged first because Add below then throws, which aborts the
-                // remaining rows.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVGuildWarBuildings, line {1}",item.id, curLineNo));
+                    line = sr.ReadLine();
+                    curLineNo++;
+                    continue;
                 }
                 
                 m_kItems.Add(item.id, item);

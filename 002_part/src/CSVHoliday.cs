@@ -126,8 +126,8 @@ public class Item
 		while(strLine != null)
 		{
 			sArray = CSVReader.SplitCsvLine(strLine);
-			// A column-count mismatch is only logged; the row is still parsed, and a short row
-			// then throws IndexOutOfRange at the first missing column.
+			// A column-count mismatch is only logged; the row is still parsed, and a short row is
+			// then skipped at the first missing column.
 			if (sArray.Length != columnNum)
 			{
 				Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVHoliday: {1} != {2}",
@@ -139,9 +139,12 @@ public class Item
 {
 	// col is 1-based and is reported by the catch block to locate a failing cell.
 	col = 1;
-	// This check only logs; the indexing below still throws when the column is missing.
+	// A missing column is logged and the row is skipped.
 	if (0 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	// Convert.ToInt32 throws on empty or non-numeric text or values outside Int32, and ends the
 	// whole load in the catch block.
@@ -151,6 +154,9 @@ public class Item
 	col = 2;
 	if (1 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nMarketId1 = Convert.ToInt32(sArray[1]);
 }
@@ -158,6 +164,9 @@ public class Item
 	col = 3;
 	if (2 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nMarketId2 = Convert.ToInt32(sArray[2]);
 }
@@ -165,6 +174,9 @@ public class Item
 	col = 4;
 	if (3 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nMinServerValue = Convert.ToInt32(sArray[3]);
 }
@@ -172,6 +184,9 @@ public class Item
 	col = 5;
 	if (4 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	// String columns are trimmed, integer columns are not; Convert.ToInt32 still accepts
 	// surrounding whitespace.
@@ -181,6 +196,9 @@ public class Item
 	col = 6;
 	if (5 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nMinValueGetGuildReward = Convert.ToInt32(sArray[5]);
 }
@@ -188,6 +206,9 @@ public class Item
 	col = 7;
 	if (6 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strGuildRewardBg = sArray[6].Trim();
 }
@@ -195,6 +216,9 @@ public class Item
 	col = 8;
 	if (7 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nMinValueGetServerReward = Convert.ToInt32(sArray[7]);
 }
@@ -202,6 +226,9 @@ public class Item
 	col = 9;
 	if (8 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strServerRewardBg = sArray[8].Trim();
 }
@@ -209,6 +236,9 @@ public class Item
 	col = 10;
 	if (9 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nRefresh = Convert.ToInt32(sArray[9]);
 }
@@ -216,6 +246,9 @@ public class Item
 	col = 11;
 	if (10 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nUnlockInterval = Convert.ToInt32(sArray[10]);
 }
@@ -223,6 +256,9 @@ public class Item
 	col = 12;
 	if (11 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nChallengeCount = Convert.ToInt32(sArray[11]);
 }
@@ -230,6 +266,9 @@ public class Item
 	col = 13;
 	if (12 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nOpenDifficultyFactor = Convert.ToInt32(sArray[12]);
 }
@@ -237,6 +276,9 @@ public class Item
 	col = 14;
 	if (13 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nChallengeBuyCount = Convert.ToInt32(sArray[13]);
 }
@@ -244,6 +286,9 @@ public class Item
 	col = 15;
 	if (14 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nGetCount = Convert.ToInt32(sArray[14]);
 }
@@ -251,6 +296,9 @@ public class Item
 	col = 16;
 	if (15 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nPrice = Convert.ToInt32(sArray[15]);
 }
@@ -258,6 +306,9 @@ public class Item
 	col = 17;
 	if (16 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strChallengeBg = sArray[16].Trim();
 }
@@ -265,6 +316,9 @@ public class Item
 	col = 18;
 	if (17 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nBuffId = Convert.ToInt32(sArray[17]);
 }
@@ -272,6 +326,9 @@ public class Item
 	col = 19;
 	if (18 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strEgg = sArray[18].Trim();
 }
@@ -279,6 +336,9 @@ public class Item
 	col = 20;
 	if (19 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strEggActivityBg = sArray[19].Trim();
 }
@@ -286,6 +346,9 @@ public class Item
 	col = 21;
 	if (20 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strGiftRefreshPeriod = sArray[20].Trim();
 }
@@ -293,6 +356,9 @@ public class Item
 	col = 22;
 	if (21 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.strGiftPosition = sArray[21].Trim();
 }
@@ -300,6 +366,9 @@ public class Item
 	col = 23;
 	if (22 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nGiftMaxCount = Convert.ToInt32(sArray[22]);
 }
@@ -307,6 +376,9 @@ public class Item
 	col = 24;
 	if (23 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nDropBagID = Convert.ToInt32(sArray[23]);
 }
@@ -314,6 +386,9 @@ public class Item
 	col = 25;
 	if (24 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nDropMaxCount = Convert.ToInt32(sArray[24]);
 }
@@ -321,6 +396,9 @@ public class Item
 	col = 26;
 	if (25 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nKMScenceID = sArray[25].Trim();
 }
@@ -328,6 +406,9 @@ public class Item
 	col = 27;
 	if (26 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nKMnum = sArray[26].Trim();
 }
@@ -335,6 +416,9 @@ public class Item
 	col = 28;
 	if (27 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nKMHight = sArray[27].Trim();
 }
@@ -342,6 +426,9 @@ public class Item
 	col = 29;
 	if (28 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nKMSpeed = sArray[28].Trim();
 }
@@ -349,16 +436,21 @@ public class Item
 	col = 30;
 	if (29 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVHoliday", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nGiftDayRewardCount = Convert.ToInt32(sArray[29]);
 }
 
 			
-			// Only logs; the Add below then throws ArgumentException, so a duplicate id stops
-			// loading and rows after it are lost.
+			// A duplicate id is logged and that row is skipped; the first one is kept.
 			if (m_kItems.ContainsKey(kItem.id))
 			{
 				Debug.LogError(string.Format("The id {0} is duplicated in CSVHoliday, line {1}", kItem.id, line));
+				strLine = reader.ReadLine();
+				++line;
+				continue;
 			}
 			m_kItems.Add(kItem.id, kItem);
 			strLine = reader.ReadLine();

@@ -91,8 +91,8 @@ public class Item
 		while(strLine != null)
 		{
 			sArray = CSVReader.SplitCsvLine(strLine);
-			// A mismatch only logs; a row with fewer than 7 fields throws at the first missing
-			// index and stops the load.
+			// A mismatch only logs; a row with fewer than 7 fields is skipped at the first missing
+			// index.
 			if (sArray.Length != columnNum)
 			{
 				Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVInviteConfig: {1} != {2}",
@@ -105,6 +105,9 @@ public class Item
 	col = 1;
 	if (0 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	// A non-integer id throws, so the load stops and the rows parsed so far are kept.
 	kItem.id = Convert.ToInt32(sArray[0]);
@@ -113,6 +116,9 @@ public class Item
 	col = 2;
 	if (1 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nZhanliLevel = Convert.ToInt32(sArray[1]);
 }
@@ -120,6 +126,9 @@ public class Item
 	col = 3;
 	if (2 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nNeedCount = Convert.ToInt32(sArray[2]);
 }
@@ -127,6 +136,9 @@ public class Item
 	col = 4;
 	if (3 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nRewardType = Convert.ToInt32(sArray[3]);
 }
@@ -134,6 +146,9 @@ public class Item
 	col = 5;
 	if (4 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	// This string column is trimmed; the integer columns go straight to Convert.ToInt32.
 	kItem.nRewardParam = sArray[4].Trim();
@@ -142,6 +157,9 @@ public class Item
 	col = 6;
 	if (5 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nRewardCount = Convert.ToInt32(sArray[5]);
 }
@@ -149,15 +167,21 @@ public class Item
 	col = 7;
 	if (6 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVInviteConfig", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nRewardParam3 = Convert.ToInt32(sArray[6]);
 }
 
 			
-			// The duplicate is logged, then Add throws, so every later row is dropped.
+			// The duplicate is logged and that row is skipped; the first one is kept.
 			if (m_kItems.ContainsKey(kItem.id))
 			{
 				Debug.LogError(string.Format("The id {0} is duplicated in CSVInviteConfig, line {1}", kItem.id, line));
+				strLine = reader.ReadLine();
+				++line;
+				continue;
 			}
 			m_kItems.Add(kItem.id, kItem);
 			strLine = reader.ReadLine();

@@ -88,7 +88,7 @@ public class Item
 		while(strLine != null)
 		{
 			sArray = CSVReader.SplitCsvLine(strLine);
-			// Only logs; a row shorter than 4 fields throws on indexing and the load stops.
+			// Only logs; a row shorter than 4 fields is skipped.
 			if (sArray.Length != columnNum)
 			{
 				Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVJianghunAccumulate: {1} != {2}",
@@ -101,6 +101,9 @@ public class Item
 	col = 1;
 	if (0 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVJianghunAccumulate", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.id = Convert.ToInt32(sArray[0]);
 }
@@ -108,6 +111,9 @@ public class Item
 	col = 2;
 	if (1 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVJianghunAccumulate", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nType = Convert.ToInt32(sArray[1]);
 }
@@ -115,6 +121,9 @@ public class Item
 	col = 3;
 	if (2 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVJianghunAccumulate", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nNormalize = Convert.ToInt32(sArray[2]);
 }
@@ -122,15 +131,21 @@ public class Item
 	col = 4;
 	if (3 >= sArray.Length) {
 		Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVJianghunAccumulate", col, line));
+		strLine = reader.ReadLine();
+		++line;
+		continue;
 	}
 	kItem.nValue = Convert.ToInt32(sArray[3]);
 }
 
 			
-			// Add throws on a repeated id after this log, and later rows are not loaded.
+			// A repeated id is logged and that row is skipped; the first one is kept.
 			if (m_kItems.ContainsKey(kItem.id))
 			{
 				Debug.LogError(string.Format("The id {0} is duplicated in CSVJianghunAccumulate, line {1}", kItem.id, line));
+				strLine = reader.ReadLine();
+				++line;
+				continue;
 			}
 			m_kItems.Add(kItem.id, kItem);
 			strLine = reader.ReadLine();

@@ -132,11 +132,13 @@ public class CSVKungfuChest
                 Item newItem = new Item();
                 
                 nCol = 1;
-                // The short-row checks only log. The index that follows still throws on a short
-                // row, and the catch reports the row and column.
+                // The short-row checks log a missing column and skip the row.
                 if ( 0 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 1 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // Convert.ToInt32 throws on text that is not an integer, which ends the whole
                 // load. An empty cell is not read as 0.
@@ -146,6 +148,9 @@ public class CSVKungfuChest
                 if ( 1 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 2 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iTitle = System.Convert.ToInt32( temp[1] );
 				
@@ -153,6 +158,9 @@ public class CSVKungfuChest
                 if ( 2 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 3 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.strTitle = temp[2].Trim();
 				
@@ -160,6 +168,9 @@ public class CSVKungfuChest
                 if ( 3 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 4 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRewardMail = System.Convert.ToInt32( temp[3] );
 				
@@ -167,6 +178,9 @@ public class CSVKungfuChest
                 if ( 4 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 5 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.strBoxIcon = temp[4].Trim();
 				
@@ -174,6 +188,9 @@ public class CSVKungfuChest
                 if ( 5 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 6 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.strBoxIconTop = temp[5].Trim();
 				
@@ -181,13 +198,19 @@ public class CSVKungfuChest
                 if ( 6 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 7 in Line {0} CSVKungfuChest", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.strBoxIconBottom = temp[6].Trim();
 
-                // After this log, Add throws on the duplicate key, so no later rows are loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(newItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuChest, line {1}", newItem.id, nRow));
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(newItem.id, newItem);
 

@@ -142,11 +142,13 @@ public class CSVKungfuConf
                 Item newItem = new Item();
                 
                 nCol = 1;
-                // These checks log, but the index that follows still throws on a short row. The
-                // load then stops, and the row and column are reported.
+                // A missing column is logged and the row is skipped.
                 if ( 0 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 1 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // Any non-integer cell, including an empty one, makes Convert.ToInt32 throw and
                 // ends the load.
@@ -156,6 +158,9 @@ public class CSVKungfuConf
                 if ( 1 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 2 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iWarriorNum = System.Convert.ToInt32( temp[1] );
 				
@@ -163,6 +168,9 @@ public class CSVKungfuConf
                 if ( 2 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 3 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iWeaponNum = System.Convert.ToInt32( temp[2] );
 				
@@ -170,6 +178,9 @@ public class CSVKungfuConf
                 if ( 3 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 4 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iLookCardTime = System.Convert.ToInt32( temp[3] );
 				
@@ -177,6 +188,9 @@ public class CSVKungfuConf
                 if ( 4 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 5 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iSetTroopTime = System.Convert.ToInt32( temp[4] );
 				
@@ -184,6 +198,9 @@ public class CSVKungfuConf
                 if ( 5 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 6 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iMaxWin = System.Convert.ToInt32( temp[5] );
 				
@@ -191,6 +208,9 @@ public class CSVKungfuConf
                 if ( 6 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 7 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iMaxFail = System.Convert.ToInt32( temp[6] );
 				
@@ -198,6 +218,9 @@ public class CSVKungfuConf
                 if ( 7 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 8 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iNormalChoose = System.Convert.ToInt32( temp[7] );
 				
@@ -205,6 +228,9 @@ public class CSVKungfuConf
                 if ( 8 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 9 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iVipChoose = System.Convert.ToInt32( temp[8] );
 				
@@ -212,6 +238,9 @@ public class CSVKungfuConf
                 if ( 9 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 10 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iNormalLook = System.Convert.ToInt32( temp[9] );
 				
@@ -219,6 +248,9 @@ public class CSVKungfuConf
                 if ( 10 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 11 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iVipLook = System.Convert.ToInt32( temp[10] );
 				
@@ -226,6 +258,9 @@ public class CSVKungfuConf
                 if ( 11 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 12 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // The time strings are kept trimmed but not parsed, so their format is not checked
                 // here.
@@ -235,6 +270,9 @@ public class CSVKungfuConf
                 if ( 12 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 13 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iWinRange = System.Convert.ToInt32( temp[12] );
 				
@@ -242,6 +280,9 @@ public class CSVKungfuConf
                 if ( 13 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 14 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iSearchTime = System.Convert.ToInt32( temp[13] );
 				
@@ -249,6 +290,9 @@ public class CSVKungfuConf
                 if ( 14 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 15 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.strStartTime = temp[14].Trim();
 				
@@ -256,6 +300,9 @@ public class CSVKungfuConf
                 if ( 15 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 16 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.strEndTime = temp[15].Trim();
 				
@@ -263,6 +310,9 @@ public class CSVKungfuConf
                 if ( 16 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 17 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.intBroadcastTime = System.Convert.ToInt32( temp[16] );
 				
@@ -270,14 +320,19 @@ public class CSVKungfuConf
                 if ( 17 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 18 in Line {0} CSVKungfuConf", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRewardMail = System.Convert.ToInt32( temp[17] );
 
-                // Add throws right after this log, so a duplicate id stops loading of every later
-                // row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(newItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuConf, line {1}", newItem.id, nRow));
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(newItem.id, newItem);
 

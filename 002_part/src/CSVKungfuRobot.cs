@@ -132,11 +132,13 @@ public class CSVKungfuRobot
                 Item newItem = new Item();
                 
                 nCol = 1;
-                // These checks log, then the index that follows throws on a short row, and the
-                // catch reports the row and column.
+                // A missing column is logged and the row is skipped.
                 if ( 0 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 1 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 // Every column is an integer. A blank or non-numeric cell throws and stops the
                 // load.
@@ -146,6 +148,9 @@ public class CSVKungfuRobot
                 if ( 1 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 2 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iWinCount = System.Convert.ToInt32( temp[1] );
 				
@@ -153,6 +158,9 @@ public class CSVKungfuRobot
                 if ( 2 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 3 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRobot1 = System.Convert.ToInt32( temp[2] );
 				
@@ -160,6 +168,9 @@ public class CSVKungfuRobot
                 if ( 3 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 4 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRobot2 = System.Convert.ToInt32( temp[3] );
 				
@@ -167,6 +178,9 @@ public class CSVKungfuRobot
                 if ( 4 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 5 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRobot3 = System.Convert.ToInt32( temp[4] );
 				
@@ -174,6 +188,9 @@ public class CSVKungfuRobot
                 if ( 5 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 6 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRobot4 = System.Convert.ToInt32( temp[5] );
 				
@@ -181,6 +198,9 @@ public class CSVKungfuRobot
                 if ( 6 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 7 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iRobot5 = System.Convert.ToInt32( temp[6] );
 				
@@ -188,6 +208,9 @@ public class CSVKungfuRobot
                 if ( 7 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 8 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iStrength = System.Convert.ToInt32( temp[7] );
 				
@@ -195,13 +218,19 @@ public class CSVKungfuRobot
                 if ( 8 == temp.Length )
                 {
                     Debug.LogError( string.Format( "Column is less than 9 in Line {0} CSVKungfuRobot", nRow ) );
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 newItem.iTheme = System.Convert.ToInt32( temp[8] );
 
-                // Add throws after this log, so rows after a duplicate id are never loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(newItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuRobot, line {1}", newItem.id, nRow));
+                    line = sr.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(newItem.id, newItem);
 

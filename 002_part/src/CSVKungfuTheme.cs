@@ -128,48 +128,67 @@ public class CSVKungfuTheme
 					// We don't plan to support this case.
 					// please DO NOT change the CSV file MANUALLY(ADD/REMOVE COLUMN), even if the CSV file is not ready yet in the current version.
 				i_name = 1;
-				// These bound checks only log. Indexing past the end still throws
-				// IndexOutOfRangeException, which aborts the whole load.
+				// A missing column is logged and the row is skipped.
 				if(0 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVKungfuTheme", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.id = System.Convert.ToInt32(str1[0]);
 				 i_name = 2;
 				if(1 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVKungfuTheme", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iPool = System.Convert.ToInt32(str1[1]);
 				 i_name = 3;
 				if(2 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVKungfuTheme", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.strIcon = str1[2].Trim();
 				 i_name = 4;
 				if(3 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVKungfuTheme", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.strTitle = str1[3].Trim();
 				 i_name = 5;
 				if(4 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVKungfuTheme", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.strContent = str1[4].Trim();
 				 i_name = 6;
 				if(5 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVKungfuTheme", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iBonusType = System.Convert.ToInt32(str1[5]);
-				// A duplicate id is logged, and then Add throws ArgumentException. That ends the
-				// load and keeps only the rows read before it.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(info.id)) 
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuTheme, line {1}", info.id, i_rowIndex)); 
+					str = sr.ReadLine();
+					i_rowIndex++;
+					continue;
 				}
 			
         	    m_kItems.Add(info.id, info);

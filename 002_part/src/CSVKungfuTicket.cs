@@ -105,8 +105,8 @@ public class CSVKungfuTicket
 			{
 
                 str1 = CSVReader.SplitCsvLine(str);
-				// A wrong column count is only logged. Missing trailing columns then throw
-				// IndexOutOfRangeException below.
+				// A wrong column count is only logged. A row missing trailing columns is then
+				// skipped below.
 				if(str1.Length != iColumn)
 				{
 					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVKungfuTicket: {1} != {2}"
@@ -122,6 +122,9 @@ public class CSVKungfuTicket
 				if(0 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVKungfuTicket", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				// System.Convert.ToInt32 throws FormatException on a blank or non-numeric cell,
 				// and OverflowException outside the int range. Either one aborts the load.
@@ -130,18 +133,27 @@ public class CSVKungfuTicket
 				if(1 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVKungfuTicket", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iNormalEntrance = System.Convert.ToInt32(str1[1]);
 				 i_name = 3;
 				if(2 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVKungfuTicket", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iVipEntrance = System.Convert.ToInt32(str1[2]);
-				// Add throws on a duplicate id after this log, which stops parsing at this row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(info.id)) 
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuTicket, line {1}", info.id, i_rowIndex)); 
+					str = sr.ReadLine();
+					i_rowIndex++;
+					continue;
 				}
 			
         	    m_kItems.Add(info.id, info);

@@ -119,23 +119,32 @@ public class CSVKungfuWarriorCard
 					// We don't plan to support this case.
 					// please DO NOT change the CSV file MANUALLY(ADD/REMOVE COLUMN), even if the CSV file is not ready yet in the current version.
 				i_name = 1;
-				// These checks only log. Reading past the last column still throws, and the catch
-				// block reports i_name as the column.
+				// These checks log and skip a short row. The catch block reports i_name as the
+				// column.
 				if(0 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVKungfuWarriorCard", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.id = System.Convert.ToInt32(str1[0]);
 				 i_name = 2;
 				if(1 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVKungfuWarriorCard", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iProb = System.Convert.ToInt32(str1[1]);
 				 i_name = 3;
 				if(2 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVKungfuWarriorCard", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				// strCards is kept as trimmed raw text and is not split here.
 				info.strCards = str1[2].Trim();
@@ -143,13 +152,18 @@ public class CSVKungfuWarriorCard
 				if(3 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVKungfuWarriorCard", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iPool = System.Convert.ToInt32(str1[3]);
-				// A repeated pack id is logged, and then Add throws. Parsing ends and the rows
-				// before it are kept.
+				// A repeated pack id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(info.id)) 
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuWarriorCard, line {1}", info.id, i_rowIndex)); 
+					str = sr.ReadLine();
+					i_rowIndex++;
+					continue;
 				}
 			
         	    m_kItems.Add(info.id, info);

@@ -110,8 +110,8 @@ public class CSVKungfuWarriorStrength
 			{
 
                 str1 = CSVReader.SplitCsvLine(str);
-				// A mismatched column count is only logged here. A row with fewer than six cells
-				// then throws when a missing column is indexed.
+				// A mismatched column count is only logged here. A row with fewer than six cells is
+				// then skipped at its first missing column.
 				if(str1.Length != iColumn)
 				{
 					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVKungfuWarriorStrength: {1} != {2}"
@@ -127,6 +127,9 @@ public class CSVKungfuWarriorStrength
 				if(0 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVKungfuWarriorStrength", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				// Every column goes through System.Convert.ToInt32. An empty cell or a decimal
 				// value such as 1.5 throws FormatException and stops the load.
@@ -135,37 +138,54 @@ public class CSVKungfuWarriorStrength
 				if(1 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVKungfuWarriorStrength", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iQuality = System.Convert.ToInt32(str1[1]);
 				 i_name = 3;
 				if(2 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVKungfuWarriorStrength", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iLevel = System.Convert.ToInt32(str1[2]);
 				 i_name = 4;
 				if(3 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVKungfuWarriorStrength", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iAdvance = System.Convert.ToInt32(str1[3]);
 				 i_name = 5;
 				if(4 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVKungfuWarriorStrength", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iTech = System.Convert.ToInt32(str1[4]);
 				 i_name = 6;
 				if(5 >= str1.Length)
 				{
 					 UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVKungfuWarriorStrength", i_rowIndex));
+					 str = sr.ReadLine();
+					 i_rowIndex++;
+					 continue;
 				}
 				info.iStone = System.Convert.ToInt32(str1[5]);
-				// A duplicate id is logged, and then Add throws. The load stops, and rows after
-				// this one are never read.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(info.id)) 
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVKungfuWarriorStrength, line {1}", info.id, i_rowIndex)); 
+					str = sr.ReadLine();
+					i_rowIndex++;
+					continue;
 				}
 			
         	    m_kItems.Add(info.id, info);

@@ -132,8 +132,8 @@ public class CSVKungfuWeaponCard
             while (line != null)
             {
                 sdata = CSVReader.SplitCsvLine(line);
-                // A width mismatch is only logged. Parsing continues, and any missing cell then
-                // throws when indexed.
+                // A width mismatch is only logged. Parsing continues, and a short row is skipped
+                // at its first missing cell.
                 if (sdata.Length != colCount)
                 {
                     Debug.LogError($"ColumnNum is not equal in line {row} of CSVKungfuWeaponCard: {sdata.Length} != {colCount}");
@@ -145,6 +145,9 @@ public class CSVKungfuWeaponCard
                 if (0 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 1 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 // An empty or non-numeric cell makes Convert.ToInt32 throw. The catch then stops
                 // the load, and the rows already added stay in the table.
@@ -154,6 +157,9 @@ public class CSVKungfuWeaponCard
                 if (1 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 2 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.iWu = Convert.ToInt32(sdata[1]);
 
@@ -161,6 +167,9 @@ public class CSVKungfuWeaponCard
                 if (2 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 3 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.iZhi = Convert.ToInt32(sdata[2]);
 
@@ -168,6 +177,9 @@ public class CSVKungfuWeaponCard
                 if (3 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 4 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.iBing = Convert.ToInt32(sdata[3]);
 
@@ -175,6 +187,9 @@ public class CSVKungfuWeaponCard
                 if (4 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 5 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.iPassive = Convert.ToInt32(sdata[4]);
 
@@ -182,6 +197,9 @@ public class CSVKungfuWeaponCard
                 if (5 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 6 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.iType = Convert.ToInt32(sdata[5]);
 
@@ -189,6 +207,9 @@ public class CSVKungfuWeaponCard
                 if (6 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 7 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.strName = sdata[6].Trim();
 
@@ -196,14 +217,20 @@ public class CSVKungfuWeaponCard
                 if (7 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 8 in Line {row} CSVKungfuWeaponCard");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.strSprite = sdata[7].Trim();
 
 
-                // After logging, Add throws on the duplicate id. That stops the load at this row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError($"The id {item.id} is duplicated in CSVKungfuWeaponCard, line {row}");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 line = reader.ReadLine();

@@ -121,8 +121,7 @@ public class CSVLKMPath
             while (line != null)
             {
                 sdata = CSVReader.SplitCsvLine(line);
-                // A mismatch is only logged. A short row then throws when a missing cell is
-                // indexed, which ends the load.
+                // A mismatch is only logged. A missing column is logged and the row is skipped.
                 if (sdata.Length != colCount)
                 {
                     Debug.LogError($"ColumnNum is not equal in line {row} of CSVLKMPath: {sdata.Length} != {colCount}");
@@ -132,6 +131,9 @@ public class CSVLKMPath
                 if (0 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 1 in Line {row} CSVLKMPath");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.id = Convert.ToInt32(sdata[0]);
 
@@ -139,6 +141,9 @@ public class CSVLKMPath
                 if (1 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 2 in Line {row} CSVLKMPath");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.nScence = Convert.ToInt32(sdata[1]);
 
@@ -146,6 +151,9 @@ public class CSVLKMPath
                 if (2 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 3 in Line {row} CSVLKMPath");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 // Kept as trimmed raw text. Any further parsing of the position happens elsewhere.
                 item.strPosition = sdata[2].Trim();
@@ -154,6 +162,9 @@ public class CSVLKMPath
                 if (3 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 4 in Line {row} CSVLKMPath");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 // float.Parse uses the invariant culture's number format and throws on an empty
                 // cell, which aborts the rest of the load.
@@ -163,14 +174,20 @@ public class CSVLKMPath
                 if (4 >= sdata.Length)
                 {
                     Debug.LogError($"Column is less than 5 in Line {row} CSVLKMPath");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 item.nSize = float.Parse(sdata[4], System.Globalization.CultureInfo.InvariantCulture);
 
 
-                // The duplicate is logged, and then Add throws. Later rows are not loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError($"The id {item.id} is duplicated in CSVLKMPath, line {row}");
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
                 line = reader.ReadLine();

@@ -173,9 +173,7 @@ public class CSVLevel
             while (line != null)
             {
                 string[] buffer = CSVReader.SplitCsvLine (line);
-                // A mismatch is only reported. A short row then fails at the first missing index
-                // with IndexOutOfRangeException, and the catch reports the row and col of that
-                // field.
+                // A mismatch is only reported; a short row is skipped at its first missing column.
                 if(buffer.Length != headerNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVLevel: {1} != {2}", row, buffer.Length, headerNum));
@@ -185,11 +183,13 @@ public class CSVLevel
                 // col is set one-based before each field so the catch can name the column that
                 // failed. Keep it in step if fields are added or moved.
                 col = 1;
-                // These length checks only log; they do not skip the read, so the access below
-                // still throws when the column is missing.
+                // A missing column is logged and the row is skipped.
                 if(0 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 // Convert.ToInt32 throws FormatException on an empty or non-numeric cell and
                 // OverflowException beyond the int range; either stops the whole load, and rows
@@ -199,12 +199,18 @@ public class CSVLevel
                 if(1 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nType = Convert.ToInt32(buffer[1]);
                 col = 3;
                 if(2 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 // String fields are trimmed, while numeric fields are passed as they are to
                 // Convert.ToInt32, which accepts leading and trailing white space.
@@ -213,228 +219,342 @@ public class CSVLevel
                 if(3 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.strChaperName = buffer[3].Trim();
                 col = 5;
                 if(4 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.strSectionName = buffer[4].Trim();
                 col = 6;
                 if(5 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nSectionID = Convert.ToInt32(buffer[5]);
                 col = 7;
                 if(6 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nTaskGroupID = Convert.ToInt32(buffer[6]);
                 col = 8;
                 if(7 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.isCity = Convert.ToInt32(buffer[7]);
                 col = 9;
                 if(8 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nVictoryCondition = Convert.ToInt32(buffer[8]);
                 col = 10;
                 if(9 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nMap = Convert.ToInt32(buffer[9]);
                 col = 11;
                 if(10 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nDropBagID = Convert.ToInt32(buffer[10]);
                 col = 12;
                 if(11 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nDropMaxCount = Convert.ToInt32(buffer[11]);
                 col = 13;
                 if(12 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nDropWeapon1 = Convert.ToInt32(buffer[12]);
                 col = 14;
                 if(13 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nDropWeapon2 = Convert.ToInt32(buffer[13]);
                 col = 15;
                 if(14 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nDropWeapon3 = Convert.ToInt32(buffer[14]);
                 col = 16;
                 if(15 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nDropWeapon4 = Convert.ToInt32(buffer[15]);
                 col = 17;
                 if(16 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nStrategy = Convert.ToInt32(buffer[16]);
                 col = 18;
                 if(17 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nWarrior0 = Convert.ToInt32(buffer[17]);
                 col = 19;
                 if(18 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nWarrior1 = Convert.ToInt32(buffer[18]);
                 col = 20;
                 if(19 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nWarrior2 = Convert.ToInt32(buffer[19]);
                 col = 21;
                 if(20 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nWarrior3 = Convert.ToInt32(buffer[20]);
                 col = 22;
                 if(21 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nWarrior4 = Convert.ToInt32(buffer[21]);
                 col = 23;
                 if(22 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nJiangHunId = Convert.ToInt32(buffer[22]);
                 col = 24;
                 if(23 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nJiangHunWarrior = Convert.ToInt32(buffer[23]);
                 col = 25;
                 if(24 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nTroopRuneSkill = Convert.ToInt32(buffer[24]);
                 col = 26;
                 if(25 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nSkillPriority1 = Convert.ToInt32(buffer[25]);
                 col = 27;
                 if(26 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nSkillPriority2 = Convert.ToInt32(buffer[26]);
                 col = 28;
                 if(27 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nSkillPriority3 = Convert.ToInt32(buffer[27]);
                 col = 29;
                 if(28 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nSkillPriority4 = Convert.ToInt32(buffer[28]);
                 col = 30;
                 if(29 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nSkillPriority5 = Convert.ToInt32(buffer[29]);
                 col = 31;
                 if(30 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nIconDummyIndex = Convert.ToInt32(buffer[30]);
                 col = 32;
                 if(31 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nLinkType = Convert.ToInt32(buffer[31]);
                 col = 33;
                 if(32 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.strDesc = buffer[32].Trim();
                 col = 34;
                 if(33 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nNeedMilitaryOrder = Convert.ToInt32(buffer[33]);
                 col = 35;
                 if(34 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nNeedZhanli = Convert.ToInt32(buffer[34]);
                 col = 36;
                 if(35 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nNeedLevel = Convert.ToInt32(buffer[35]);
                 col = 37;
                 if(36 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nStandardZhanli = Convert.ToInt32(buffer[36]);
                 col = 38;
                 if(37 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nCardLotteryType = Convert.ToInt32(buffer[37]);
                 col = 39;
                 if(38 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nExtraType = Convert.ToInt32(buffer[38]);
                 col = 40;
                 if(39 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nExtraNum = Convert.ToInt32(buffer[39]);
                 col = 41;
                 if(40 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 // float.Parse uses the invariant culture, so on a device whose decimal mark is a
                 // comma, a value like "0.5" still reads as 0.5.
@@ -443,32 +563,46 @@ public class CSVLevel
                 if(41 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nItemNum = Convert.ToInt32(buffer[41]);
                 col = 43;
                 if(42 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nBrother1 = Convert.ToInt32(buffer[42]);
                 col = 44;
                 if(43 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 44 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nBrother2 = Convert.ToInt32(buffer[43]);
                 col = 45;
                 if(44 >= buffer.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVLevel", row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 item.nJoinRound = Convert.ToInt32(buffer[44]);
 
-                // A duplicate id is logged, but Dictionary.Add still throws ArgumentException, so
-                // the load stops at the first repeated id.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if(m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVLevel, line {1}", item.id, row));
+                    line = sr.ReadLine();
+                    row += 1;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -149,8 +149,8 @@ public class CSVLevelBossBattle
             while (strLineInfo != null)
             {
                 columns = CSVReader.SplitCsvLine(strLineInfo);
-                // A row with the wrong count is only logged. Parsing goes on, and a short row then
-                // fails on an index.
+                // A row with the wrong count is only logged. Parsing goes on, and a short row is
+                // then skipped at its first missing column.
                 if (columns.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVLevelBossBattle: {1} != {2}", nLine, columns.Length, nColumnNum));
@@ -159,12 +159,14 @@ public class CSVLevelBossBattle
                 Item item = new Item();
 
                 nColumn = 1;
-                // Each check below only logs. The next index still throws, and the catch handles
-                // it. nColumn is set first so the error message names the column that failed,
-                // counted from 1.
+                // A missing column is logged and the row is skipped. nColumn is set first so the
+                // error message names the column that failed, counted from 1.
                 if (0 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // Convert.ToInt32 throws on empty or non-numeric cells. Any such throw stops the
                 // whole load, and only the rows before it are kept.
@@ -173,106 +175,156 @@ public class CSVLevelBossBattle
                 if (1 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubLevel1 = Convert.ToInt32(columns[1]);
                 nColumn = 3;
                 if (2 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubLevel2 = Convert.ToInt32(columns[2]);
                 nColumn = 4;
                 if (3 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubLevel3 = Convert.ToInt32(columns[3]);
                 nColumn = 5;
                 if (4 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubLevel4 = Convert.ToInt32(columns[4]);
                 nColumn = 6;
                 if (5 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubLevel5 = Convert.ToInt32(columns[5]);
                 nColumn = 7;
                 if (6 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubCard1 = Convert.ToInt32(columns[6]);
                 nColumn = 8;
                 if (7 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubCard2 = Convert.ToInt32(columns[7]);
                 nColumn = 9;
                 if (8 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubCard3 = Convert.ToInt32(columns[8]);
                 nColumn = 10;
                 if (9 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubCard4 = Convert.ToInt32(columns[9]);
                 nColumn = 11;
                 if (10 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nSubCard5 = Convert.ToInt32(columns[10]);
                 nColumn = 12;
                 if (11 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nGetCardID1 = Convert.ToInt32(columns[11]);
                 nColumn = 13;
                 if (12 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nGetCardID2 = Convert.ToInt32(columns[12]);
                 nColumn = 14;
                 if (13 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nGetCardID3 = Convert.ToInt32(columns[13]);
                 nColumn = 15;
                 if (14 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nGetCardID4 = Convert.ToInt32(columns[14]);
                 nColumn = 16;
                 if (15 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nGetCardID5 = Convert.ToInt32(columns[15]);
                 nColumn = 17;
                 if (16 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVLevelBossBattle", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // The icon is the only text column, and it is trimmed of surrounding whitespace.
                 // For example, " boss01 " is stored as "boss01".
                 item.nBossIcon = columns[16].Trim();
 
-                // A duplicate id is logged, and then Add throws, so loading stops at the first
-                // duplicate.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError( string.Format("The id {0} is duplicated in CSVLevelBossBattle, line {1}", item.id, nLine));
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

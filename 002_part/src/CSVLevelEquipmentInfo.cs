@@ -127,29 +127,40 @@ public class CSVLevelEquipmentInfo
                 Item item = new Item();
 
                 nColumn = 1;
-                // These checks only log. A short row throws on the index that follows, and the
-                // catch ends the load.
+                // A missing column is logged and the row is skipped.
                 if (0 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVLevelEquipmentInfo", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.id = Convert.ToInt32(columns[0]);
                 nColumn = 2;
                 if (1 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVLevelEquipmentInfo", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nLevelID = Convert.ToInt32(columns[1]);
                 nColumn = 3;
                 if (2 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVLevelEquipmentInfo", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.nEquipmentEffectID = Convert.ToInt32(columns[2]);
                 nColumn = 4;
                 if (3 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVLevelEquipmentInfo", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // float.Parse uses the invariant culture, so on a system where the comma is the
                 // decimal separator, "1.5" still parses as 1.5.
@@ -158,20 +169,29 @@ public class CSVLevelEquipmentInfo
                 if (4 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVLevelEquipmentInfo", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 item.fPosY = float.Parse(columns[4], System.Globalization.CultureInfo.InvariantCulture);
                 nColumn = 6;
                 if (5 >= columns.Count())
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVLevelEquipmentInfo", nLine) );
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // The description is trimmed of surrounding whitespace.
                 item.strDes = columns[5].Trim();
 
-                // A duplicate id is logged, and then Add throws, which stops the load at that row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError( string.Format("The id {0} is duplicated in CSVLevelEquipmentInfo, line {1}", item.id, nLine));
+                    strLineInfo = reader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -73,7 +73,7 @@ public class CSVLevelWarriors
     }
 
     /// <summary>
-    /// Maps row id to row. A row whose id was already present makes loading stop at that row.
+    /// Maps row id to row. A row whose id was already present is logged and skipped.
     /// </summary>
     public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
 
@@ -178,8 +178,8 @@ public class CSVLevelWarriors
             {
                 strColName = CSVReader.SplitCsvLine( line );
 
-                // A mismatch is only logged. A short row fails later when a missing index is read,
-                // while a long row parses, with its extra cells ignored.
+                // A mismatch is only logged. A short row is skipped later at its first missing
+                // index, while a long row parses, with its extra cells ignored.
                 if (strColName.Length != num)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVLevelWarriors: {1} != {2}", nLine, strColName.Length, num));
@@ -188,11 +188,13 @@ public class CSVLevelWarriors
                 Item kItem = new Item();
 
                 nCol = 1;
-                // Each of these checks only logs. The following index still throws when the row is
-                // too short, and the catch block then stops the whole load.
+                // Each of these checks logs and skips a row that is too short.
                 if( 0 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 1 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // The Convert.ToInt32 and float.Parse calls throw on empty or non-numeric cells.
                 // The float.Parse calls use the invariant culture's decimal separator, a point.
@@ -202,6 +204,9 @@ public class CSVLevelWarriors
                 if( 1 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 2 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nType = Convert.ToInt32( strColName[1] );
                 
@@ -209,6 +214,9 @@ public class CSVLevelWarriors
                 if( 2 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 3 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nStyle = Convert.ToInt32( strColName[2] );
                 
@@ -216,6 +224,9 @@ public class CSVLevelWarriors
                 if( 3 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 4 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // Text cells are trimmed; numeric cells are passed to the converters as they are.
                 kItem.strTypeName = strColName[3].Trim();
@@ -224,6 +235,9 @@ public class CSVLevelWarriors
                 if( 4 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 5 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strName = strColName[4].Trim();
                 
@@ -231,6 +245,9 @@ public class CSVLevelWarriors
                 if( 5 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 6 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nCountry = Convert.ToInt32( strColName[5] );
                 
@@ -238,6 +255,9 @@ public class CSVLevelWarriors
                 if( 6 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 7 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nQuality = Convert.ToInt32( strColName[6] );
                 
@@ -245,6 +265,9 @@ public class CSVLevelWarriors
                 if( 7 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 8 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nCardLevel = Convert.ToInt32( strColName[7] );
                 
@@ -252,6 +275,9 @@ public class CSVLevelWarriors
                 if( 8 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 9 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nLevel = Convert.ToInt32( strColName[8] );
                 
@@ -259,6 +285,9 @@ public class CSVLevelWarriors
                 if( 9 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 10 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.fForce = float.Parse( strColName[9], System.Globalization.CultureInfo.InvariantCulture );
                 
@@ -266,6 +295,9 @@ public class CSVLevelWarriors
                 if( 10 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 11 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.fIntelligence = float.Parse( strColName[10], System.Globalization.CultureInfo.InvariantCulture );
                 
@@ -273,6 +305,9 @@ public class CSVLevelWarriors
                 if( 11 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 12 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.fTroops = float.Parse( strColName[11], System.Globalization.CultureInfo.InvariantCulture );
                 
@@ -280,6 +315,9 @@ public class CSVLevelWarriors
                 if( 12 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 13 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.fMoral = float.Parse( strColName[12], System.Globalization.CultureInfo.InvariantCulture );
                 
@@ -287,6 +325,9 @@ public class CSVLevelWarriors
                 if( 13 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 14 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nSkill = Convert.ToInt32( strColName[13] );
                 
@@ -294,6 +335,9 @@ public class CSVLevelWarriors
                 if( 14 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 15 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nPassiveSkill1 = Convert.ToInt32( strColName[14] );
                 
@@ -301,6 +345,9 @@ public class CSVLevelWarriors
                 if( 15 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 16 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nPassiveSkill2 = Convert.ToInt32( strColName[15] );
                 
@@ -308,6 +355,9 @@ public class CSVLevelWarriors
                 if( 16 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 17 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nPassiveSkill3 = Convert.ToInt32( strColName[16] );
                 
@@ -315,6 +365,9 @@ public class CSVLevelWarriors
                 if( 17 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 18 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPassiveSkills = strColName[17].Trim();
                 
@@ -322,6 +375,9 @@ public class CSVLevelWarriors
                 if( 18 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 19 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nSoldireTechLevel = Convert.ToInt32( strColName[18] );
                 
@@ -329,6 +385,9 @@ public class CSVLevelWarriors
                 if( 19 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 20 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strSmeltAttr = strColName[19].Trim();
                 
@@ -336,6 +395,9 @@ public class CSVLevelWarriors
                 if( 20 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 21 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nGender = Convert.ToInt32( strColName[20] );
                 
@@ -343,6 +405,9 @@ public class CSVLevelWarriors
                 if( 21 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 22 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nLifeRound = Convert.ToInt32( strColName[21] );
                 
@@ -350,6 +415,9 @@ public class CSVLevelWarriors
                 if( 22 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 23 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nBoss = Convert.ToInt32( strColName[22] );
                 
@@ -357,6 +425,9 @@ public class CSVLevelWarriors
                 if( 23 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 24 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nTroopId = Convert.ToInt32( strColName[23] );
                 
@@ -364,6 +435,9 @@ public class CSVLevelWarriors
                 if( 24 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 25 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.fPosX = float.Parse( strColName[24], System.Globalization.CultureInfo.InvariantCulture );
                 
@@ -371,6 +445,9 @@ public class CSVLevelWarriors
                 if( 25 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 26 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.fPosY = float.Parse( strColName[25], System.Globalization.CultureInfo.InvariantCulture );
                 
@@ -378,6 +455,9 @@ public class CSVLevelWarriors
                 if( 26 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 27 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nZhanfa = Convert.ToInt32( strColName[26] );
                 
@@ -385,6 +465,9 @@ public class CSVLevelWarriors
                 if( 27 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 28 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strAtlas = strColName[27].Trim();
                 
@@ -392,6 +475,9 @@ public class CSVLevelWarriors
                 if( 28 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 29 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strSprite = strColName[28].Trim();
                 
@@ -399,6 +485,9 @@ public class CSVLevelWarriors
                 if( 29 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 30 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strCard = strColName[29].Trim();
                 
@@ -406,6 +495,9 @@ public class CSVLevelWarriors
                 if( 30 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 31 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strSkillVoice = strColName[30].Trim();
                 
@@ -413,14 +505,19 @@ public class CSVLevelWarriors
                 if( 31 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 32 in Line {0} CSVLevelWarriors", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strDeathVoice = strColName[31].Trim();
 
-                // This only logs. Dictionary.Add then throws on the duplicate, so the load stops
-                // here and later rows are never added.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVLevelWarriors, line {1}", kItem.id, nLine));
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
 
                 m_kItems.Add( kItem.id, kItem );

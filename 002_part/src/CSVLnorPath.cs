@@ -139,8 +139,8 @@ public class CSVLnorPath
             {
                 strColName = CSVReader.SplitCsvLine( line );
 
-                // A width mismatch is only logged. A short row then throws when a missing cell is
-                // read.
+                // A width mismatch is only logged. A short row is then skipped at its first missing
+                // cell.
                 if (strColName.Length != num)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVLnorPath: {1} != {2}", nLine, strColName.Length, num));
@@ -149,11 +149,13 @@ public class CSVLnorPath
                 Item kItem = new Item();
 
                 nCol = 1;
-                // These checks only log. The read that follows throws on a short row, and the
-                // catch block reports that row and column.
+                // A missing column is logged and the row is skipped.
                 if( 0 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 1 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32( strColName[0] );
                 
@@ -161,6 +163,9 @@ public class CSVLnorPath
                 if( 1 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 2 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nScence = Convert.ToInt32( strColName[1] );
                 
@@ -168,6 +173,9 @@ public class CSVLnorPath
                 if( 2 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 3 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.nCount = Convert.ToInt32( strColName[2] );
                 
@@ -175,6 +183,9 @@ public class CSVLnorPath
                 if( 3 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 4 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // Uses the invariant culture's number format. An empty or non-numeric cell throws
                 // and ends the load.
@@ -184,6 +195,9 @@ public class CSVLnorPath
                 if( 4 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 5 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 // Position cells are kept as trimmed text; nothing here parses them.
                 kItem.strPos1 = strColName[4].Trim();
@@ -192,6 +206,9 @@ public class CSVLnorPath
                 if( 5 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 6 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos2 = strColName[5].Trim();
                 
@@ -199,6 +216,9 @@ public class CSVLnorPath
                 if( 6 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 7 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos3 = strColName[6].Trim();
                 
@@ -206,6 +226,9 @@ public class CSVLnorPath
                 if( 7 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 8 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos4 = strColName[7].Trim();
                 
@@ -213,6 +236,9 @@ public class CSVLnorPath
                 if( 8 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 9 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos5 = strColName[8].Trim();
                 
@@ -220,6 +246,9 @@ public class CSVLnorPath
                 if( 9 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 10 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos6 = strColName[9].Trim();
                 
@@ -227,6 +256,9 @@ public class CSVLnorPath
                 if( 10 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 11 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos7 = strColName[10].Trim();
                 
@@ -234,14 +266,19 @@ public class CSVLnorPath
                 if( 11 >= strColName.Length )
                 {
                     Debug.LogError( String.Format( "Column is less than 12 in Line {0} CSVLnorPath", nLine ) );
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 kItem.strPos8 = strColName[11].Trim();
 
-                // This only logs. Add then throws on the repeated id, which stops the load at this
-                // row.
+                // A repeated id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVLnorPath, line {1}", kItem.id, nLine));
+                    line = kStreamReader.ReadLine();
+                    nLine++;
+                    continue;
                 }
 
                 m_kItems.Add( kItem.id, kItem );

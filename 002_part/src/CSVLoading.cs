@@ -108,17 +108,19 @@ public class CSVLoading {
 
                 Item item = new Item();
                 // nCol is set before each field so the catch block can report which column failed.
-                // An index past cols.Length is logged and then still thrown by the array access.
-                nCol = 1;if(0 >= cols.Length) Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVLoading", nRow)); item.id	 	= Convert.ToInt32(cols[0 ]);
-                nCol = 2;if(1 >= cols.Length) Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVLoading", nRow)); item.strDesc = cols[1 ].Trim();
+                // A missing column is logged and the row is skipped.
+                nCol = 1;if(0 >= cols.Length) { Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVLoading", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.id	 	= Convert.ToInt32(cols[0 ]);
+                nCol = 2;if(1 >= cols.Length) { Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVLoading", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.strDesc = cols[1 ].Trim();
 
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVLoading, line {1}", item.id, nRow));
+                    strLine = datastream.ReadLine();
+                    nRow = nRow +1;
+                    continue;
                 }
 
-                // Add throws on a duplicate id after the log above. The catch then ends the load
-                // and leaves only the rows read before it.
+                // A duplicate id was logged and skipped above; the first row is kept.
                 m_kItems.Add(item.id, item);
                 strLine = datastream.ReadLine();
                 nRow = nRow +1;

@@ -95,8 +95,7 @@ public class CSVLotteryGroupNew {
             string strLine2 = datastream.ReadLine();
             string strLine3 = datastream.ReadLine();
             // The header row count sets the expected width of every data row. Six fields are read
-            // per row, so a header with fewer columns still lets short rows be logged before they
-            // throw.
+            // per row, so a header with fewer columns still lets short rows be logged and skipped.
             string[] cols3 = CSVReader.SplitCsvLine(strLine3);
             int colNum = cols3.Length;
 
@@ -116,22 +115,24 @@ public class CSVLotteryGroupNew {
                 Item item = new Item();
                 // Convert.ToInt32 throws on empty or non-numeric text and on values outside the
                 // int range. nCol records the failing column for the catch log.
-                nCol = 1;if(0 >= cols.Length) Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVLotteryGroupNew", nRow)); item.id	 	= Convert.ToInt32(cols[0 ]);
-                nCol = 2;if(1 >= cols.Length) Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVLotteryGroupNew", nRow)); item.nGroupType	 	= Convert.ToInt32(cols[1 ]);
-                nCol = 3;if(2 >= cols.Length) Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVLotteryGroupNew", nRow)); item.nCardID	 	= Convert.ToInt32(cols[2 ]);
-                nCol = 4;if(3 >= cols.Length) Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVLotteryGroupNew", nRow)); item.nLevel	 	= Convert.ToInt32(cols[3 ]);
-                nCol = 5;if(4 >= cols.Length) Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVLotteryGroupNew", nRow)); item.nAdvLevel	 	= Convert.ToInt32(cols[4 ]);
+                nCol = 1;if(0 >= cols.Length) { Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVLotteryGroupNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.id	 	= Convert.ToInt32(cols[0 ]);
+                nCol = 2;if(1 >= cols.Length) { Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVLotteryGroupNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupType	 	= Convert.ToInt32(cols[1 ]);
+                nCol = 3;if(2 >= cols.Length) { Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVLotteryGroupNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nCardID	 	= Convert.ToInt32(cols[2 ]);
+                nCol = 4;if(3 >= cols.Length) { Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVLotteryGroupNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nLevel	 	= Convert.ToInt32(cols[3 ]);
+                nCol = 5;if(4 >= cols.Length) { Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVLotteryGroupNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nAdvLevel	 	= Convert.ToInt32(cols[4 ]);
                 // The notes text is trimmed, but integer fields are passed to Convert.ToInt32 as
                 // read.
-                nCol = 6;if(5 >= cols.Length) Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVLotteryGroupNew", nRow)); item.strNotes = cols[5 ].Trim();
+                nCol = 6;if(5 >= cols.Length) { Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVLotteryGroupNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.strNotes = cols[5 ].Trim();
 
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVLotteryGroupNew, line {1}", item.id, nRow));
+                    strLine = datastream.ReadLine();
+                    nRow = nRow +1;
+                    continue;
                 }
 
-                // A duplicate id is logged first, then Add throws. The catch stops the load, so
-                // every later row is lost as well.
+                // A duplicate id is logged and skipped above; the first one is kept.
                 m_kItems.Add(item.id, item);
                 strLine = datastream.ReadLine();
                 nRow = nRow +1;

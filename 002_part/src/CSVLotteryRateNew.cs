@@ -128,8 +128,8 @@ public class CSVLotteryRateNew {
             {
                 string[] cols = CSVReader.SplitCsvLine(strLine);
 
-                // A width mismatch is logged but does not stop parsing. Only a missing column,
-                // through the array index, or a bad number, through Convert, throws.
+                // A width mismatch is logged but does not stop parsing. A short row is skipped, and
+                // a bad number, through Convert, throws.
                 if (cols.Length != colNum)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVLotteryRateNew: {1} != {2}", nRow, cols.Length, colNum));
@@ -138,38 +138,40 @@ public class CSVLotteryRateNew {
                 Item item = new Item();
                 // Each line sets nCol to index plus one before reading, so "col:5" in the catch
                 // log refers to cols[4], the second group id.
-                nCol = 1;if(0 >= cols.Length) Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVLotteryRateNew", nRow)); item.id	 	= Convert.ToInt32(cols[0 ]);
-                nCol = 2;if(1 >= cols.Length) Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVLotteryRateNew", nRow)); item.strNote = cols[1 ].Trim();
+                nCol = 1;if(0 >= cols.Length) { Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.id	 	= Convert.ToInt32(cols[0 ]);
+                nCol = 2;if(1 >= cols.Length) { Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.strNote = cols[1 ].Trim();
                 // Group ids and weights are parsed as integers. Empty cells throw instead of
                 // becoming 0, so unused pairs need an explicit 0 in the file.
-                nCol = 3;if(2 >= cols.Length) Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_1	 	= Convert.ToInt32(cols[2 ]);
+                nCol = 3;if(2 >= cols.Length) { Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_1	 	= Convert.ToInt32(cols[2 ]);
                 // Weights are stored as read. No sum, range or sign check is made here, so a total
                 // such as 60+30+10=100 is not enforced.
-                nCol = 4;if(3 >= cols.Length) Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_1	 	= Convert.ToInt32(cols[3 ]);
-                nCol = 5;if(4 >= cols.Length) Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_2	 	= Convert.ToInt32(cols[4 ]);
-                nCol = 6;if(5 >= cols.Length) Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_2	 	= Convert.ToInt32(cols[5 ]);
-                nCol = 7;if(6 >= cols.Length) Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_3	 	= Convert.ToInt32(cols[6 ]);
-                nCol = 8;if(7 >= cols.Length) Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_3	 	= Convert.ToInt32(cols[7 ]);
-                nCol = 9;if(8 >= cols.Length) Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_4	 	= Convert.ToInt32(cols[8 ]);
-                nCol = 10;if(9 >= cols.Length) Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_4	 	= Convert.ToInt32(cols[9 ]);
-                nCol = 11;if(10 >= cols.Length) Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_5	 	= Convert.ToInt32(cols[10 ]);
-                nCol = 12;if(11 >= cols.Length) Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_5	 	= Convert.ToInt32(cols[11 ]);
-                nCol = 13;if(12 >= cols.Length) Debug.LogError(String.Format("Column is less than 13 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_6	 	= Convert.ToInt32(cols[12 ]);
-                nCol = 14;if(13 >= cols.Length) Debug.LogError(String.Format("Column is less than 14 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_6	 	= Convert.ToInt32(cols[13 ]);
-                nCol = 15;if(14 >= cols.Length) Debug.LogError(String.Format("Column is less than 15 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_7	 	= Convert.ToInt32(cols[14 ]);
-                nCol = 16;if(15 >= cols.Length) Debug.LogError(String.Format("Column is less than 16 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_7	 	= Convert.ToInt32(cols[15 ]);
-                nCol = 17;if(16 >= cols.Length) Debug.LogError(String.Format("Column is less than 17 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_8	 	= Convert.ToInt32(cols[16 ]);
-                nCol = 18;if(17 >= cols.Length) Debug.LogError(String.Format("Column is less than 18 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_8	 	= Convert.ToInt32(cols[17 ]);
-                nCol = 19;if(18 >= cols.Length) Debug.LogError(String.Format("Column is less than 19 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_9	 	= Convert.ToInt32(cols[18 ]);
-                nCol = 20;if(19 >= cols.Length) Debug.LogError(String.Format("Column is less than 20 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_9	 	= Convert.ToInt32(cols[19 ]);
-                nCol = 21;if(20 >= cols.Length) Debug.LogError(String.Format("Column is less than 21 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupID_10	 	= Convert.ToInt32(cols[20 ]);
-                nCol = 22;if(21 >= cols.Length) Debug.LogError(String.Format("Column is less than 22 in Line {0} CSVLotteryRateNew", nRow)); item.nGroupRate_10	 	= Convert.ToInt32(cols[21 ]);
+                nCol = 4;if(3 >= cols.Length) { Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_1	 	= Convert.ToInt32(cols[3 ]);
+                nCol = 5;if(4 >= cols.Length) { Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_2	 	= Convert.ToInt32(cols[4 ]);
+                nCol = 6;if(5 >= cols.Length) { Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_2	 	= Convert.ToInt32(cols[5 ]);
+                nCol = 7;if(6 >= cols.Length) { Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_3	 	= Convert.ToInt32(cols[6 ]);
+                nCol = 8;if(7 >= cols.Length) { Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_3	 	= Convert.ToInt32(cols[7 ]);
+                nCol = 9;if(8 >= cols.Length) { Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_4	 	= Convert.ToInt32(cols[8 ]);
+                nCol = 10;if(9 >= cols.Length) { Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_4	 	= Convert.ToInt32(cols[9 ]);
+                nCol = 11;if(10 >= cols.Length) { Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_5	 	= Convert.ToInt32(cols[10 ]);
+                nCol = 12;if(11 >= cols.Length) { Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_5	 	= Convert.ToInt32(cols[11 ]);
+                nCol = 13;if(12 >= cols.Length) { Debug.LogError(String.Format("Column is less than 13 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_6	 	= Convert.ToInt32(cols[12 ]);
+                nCol = 14;if(13 >= cols.Length) { Debug.LogError(String.Format("Column is less than 14 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_6	 	= Convert.ToInt32(cols[13 ]);
+                nCol = 15;if(14 >= cols.Length) { Debug.LogError(String.Format("Column is less than 15 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_7	 	= Convert.ToInt32(cols[14 ]);
+                nCol = 16;if(15 >= cols.Length) { Debug.LogError(String.Format("Column is less than 16 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_7	 	= Convert.ToInt32(cols[15 ]);
+                nCol = 17;if(16 >= cols.Length) { Debug.LogError(String.Format("Column is less than 17 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_8	 	= Convert.ToInt32(cols[16 ]);
+                nCol = 18;if(17 >= cols.Length) { Debug.LogError(String.Format("Column is less than 18 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_8	 	= Convert.ToInt32(cols[17 ]);
+                nCol = 19;if(18 >= cols.Length) { Debug.LogError(String.Format("Column is less than 19 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_9	 	= Convert.ToInt32(cols[18 ]);
+                nCol = 20;if(19 >= cols.Length) { Debug.LogError(String.Format("Column is less than 20 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_9	 	= Convert.ToInt32(cols[19 ]);
+                nCol = 21;if(20 >= cols.Length) { Debug.LogError(String.Format("Column is less than 21 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupID_10	 	= Convert.ToInt32(cols[20 ]);
+                nCol = 22;if(21 >= cols.Length) { Debug.LogError(String.Format("Column is less than 22 in Line {0} CSVLotteryRateNew", nRow)); strLine = datastream.ReadLine(); nRow = nRow +1; continue; } item.nGroupRate_10	 	= Convert.ToInt32(cols[21 ]);
 
-                // The duplicate id is logged, then Add throws. The load aborts in the catch, and
-                // only earlier rows are kept.
+                // The duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVLotteryRateNew, line {1}", item.id, nRow));
+                    strLine = datastream.ReadLine();
+                    nRow = nRow +1;
+                    continue;
                 }
 
                 m_kItems.Add(item.id, item);

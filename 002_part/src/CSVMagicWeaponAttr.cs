@@ -131,8 +131,8 @@ public class CSVMagicWeaponAttr
             {
                 csvRelate = CSVReader.SplitCsvLine(szLine);
 
-				// A mismatched row is only logged; parsing continues, and a short row then throws
-				// when a missing column is indexed.
+				// A mismatched row is only logged; parsing continues, and a short row is then
+				// skipped at its first missing column.
 				if (csvRelate.Length != nColTotal)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVMagicWeaponAttr: {1} != {2}",nRowNow, csvRelate.Length, nColTotal));
@@ -145,44 +145,63 @@ public class CSVMagicWeaponAttr
 				if (0 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponAttr", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(csvRelate[0]);
 				nColNow = 2;
 				if (1 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponAttr", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.strBaseAttr = csvRelate[1].Trim();
 				nColNow = 3;
 				if (2 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponAttr", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nUltraAttrBag = Convert.ToInt32(csvRelate[2]);
 				nColNow = 4;
 				if (3 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponAttr", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nUltraCount = Convert.ToInt32(csvRelate[3]);
 				nColNow = 5;
 				if (4 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMagicWeaponAttr", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nInitAttrExp = Convert.ToInt32(csvRelate[4]);
 				nColNow = 6;
 				if (5 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMagicWeaponAttr", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nInitSkillExp = Convert.ToInt32(csvRelate[5]);
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponAttr, line {1}",kItem.id, nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
-				// Dictionary.Add throws on a repeated id, so the warning above is followed by the
-				// catch block, and all rows after it are lost.
 				m_kItems.Add(kItem.id, kItem);
 
 				szLine = reader.ReadLine();

@@ -125,24 +125,36 @@ public class CSVMagicWeaponBag
 				if (0 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponBag", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(csvRelate[0]);
 				nColNow = 2;
 				if (1 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponBag", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nEntry = Convert.ToInt32(csvRelate[1]);
 				nColNow = 3;
 				if (2 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponBag", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nItemID = Convert.ToInt32(csvRelate[2]);
 				nColNow = 4;
 				if (3 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponBag", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				// float.Parse uses the invariant culture, so the decimal separator of the device
 				// locale does not change how this column reads.
@@ -150,8 +162,11 @@ public class CSVMagicWeaponBag
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponBag, line {1}",kItem.id, nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
-				// A duplicate id throws here and stops parsing of the rest of the file.
+				// A duplicate id was logged and skipped above; the first row is kept.
 				m_kItems.Add(kItem.id, kItem);
 
 				szLine = reader.ReadLine();

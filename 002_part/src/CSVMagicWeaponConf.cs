@@ -134,8 +134,7 @@ public class CSVMagicWeaponConf
             {
                 csvRelate = CSVReader.SplitCsvLine(szLine);
 
-				// A mismatch is only logged; a short row later throws when a missing column is
-				// indexed.
+				// A mismatch is only logged; a missing column is logged and the row is skipped.
 				if (csvRelate.Length != nColTotal)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVMagicWeaponConf: {1} != {2}",nRowNow, csvRelate.Length, nColTotal));
@@ -146,12 +145,18 @@ public class CSVMagicWeaponConf
 				if (0 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(csvRelate[0]);
 				nColNow = 2;
 				if (1 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				// For example "10|20|30" fills nQualityExp[0..2] with 10, 20 and 30 and leaves
 				// [3..5] at 0; values past the sixth are ignored. An empty cell gives no entries.
@@ -166,6 +171,9 @@ public class CSVMagicWeaponConf
 				if (2 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				string[] array2 = csvRelate[2].Trim().Length == 0 ? new string[0] : csvRelate[2].Trim().Split(new char[] { '|' });
                 for (int j = 0; j <= Max_nQualityCostSoulIndex && j < array2.Length; ++j)
@@ -176,6 +184,9 @@ public class CSVMagicWeaponConf
 				if (3 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				// double.Parse and float.Parse use the invariant culture for the decimal
 				// separator.
@@ -184,61 +195,91 @@ public class CSVMagicWeaponConf
 				if (4 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.fDecomposeMaterialRate = double.Parse(csvRelate[4], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 6;
 				if (5 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.fUpgradeCardsoulExpRate = double.Parse(csvRelate[5], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 7;
 				if (6 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nEnhancemaxLev = Convert.ToInt32(csvRelate[6]);
 				nColNow = 8;
 				if (7 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.fQdtgRate = float.Parse(csvRelate[7], System.Globalization.CultureInfo.InvariantCulture);
 				nColNow = 9;
 				if (8 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nQdtgBaodiCount = Convert.ToInt32(csvRelate[8]);
 				nColNow = 10;
 				if (9 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nSmeltResetCost = Convert.ToInt32(csvRelate[9]);
 				nColNow = 11;
 				if (10 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nSmeltUnlockCost = Convert.ToInt32(csvRelate[10]);
 				nColNow = 12;
 				if (11 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.nSmeltRefreshCost = Convert.ToInt32(csvRelate[11]);
 				nColNow = 13;
 				if (12 >= csvRelate.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVMagicWeaponConf", nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
 				kItem.arrSmeltRate = csvRelate[12].Trim();
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponConf, line {1}",kItem.id, nRowNow));
+					szLine = reader.ReadLine();
+					nRowNow++;
+					continue;
 				}
-				// A duplicate id throws here, and parsing stops for all the rows that follow.
+				// A duplicate id is logged and skipped above; the first one is kept.
 				m_kItems.Add(kItem.id, kItem);
 
 				szLine = reader.ReadLine();

@@ -128,8 +128,7 @@ public class CSVMagicWeaponEnhance
             while (line != null)
             {
                 arrSplitedLine = CSVReader.SplitCsvLine(line);
-				// A width mismatch is only logged. Short rows then fail on a missing column, and
-				// the catch block reports that row and column.
+				// A width mismatch is only logged. A short row is skipped.
 				if(arrSplitedLine.Length != columnNum)
 				{
 					Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVMagicWeaponEnhance: {1} != {2}",
@@ -141,12 +140,11 @@ public class CSVMagicWeaponEnhance
 				// nCol is 1-based and is set before each field, so the catch block names the
 				// column that failed.
 				nCol = 1;
-                // This check only logs. The indexing on the next line still throws when the column
-                // is missing.
-                if (0 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                // A missing column is logged and the row is skipped.
+                if (0 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.id = System.Convert.ToInt32(arrSplitedLine[0]);
                 nCol = 2;
-                if (1 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (1 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				// A multi-value cell is split on '|'. For example, "5|10" gives arrKnife = {5, 10,
 				// 0}. Each part must be an integer, or the whole load stops.
@@ -156,7 +154,7 @@ public class CSVMagicWeaponEnhance
                     kItem.arrKnife[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_0[arr_index]);
                 }				
                 nCol = 3;
-                if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_1 = arrSplitedLine[2].Trim().Length == 0 ? new string[0] : arrSplitedLine[2].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrSwordIndex && arr_index < arrarrSplitedLine_1.Length; ++arr_index)
@@ -164,7 +162,7 @@ public class CSVMagicWeaponEnhance
                     kItem.arrSword[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_1[arr_index]);
                 }				
                 nCol = 4;
-                if (3 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (3 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_2 = arrSplitedLine[3].Trim().Length == 0 ? new string[0] : arrSplitedLine[3].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrSpearIndex && arr_index < arrarrSplitedLine_2.Length; ++arr_index)
@@ -172,7 +170,7 @@ public class CSVMagicWeaponEnhance
                     kItem.arrSpear[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_2[arr_index]);
                 }				
                 nCol = 5;
-                if (4 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (4 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_3 = arrSplitedLine[4].Trim().Length == 0 ? new string[0] : arrSplitedLine[4].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrBowIndex && arr_index < arrarrSplitedLine_3.Length; ++arr_index)
@@ -180,7 +178,7 @@ public class CSVMagicWeaponEnhance
                     kItem.arrBow[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_3[arr_index]);
                 }				
                 nCol = 6;
-                if (5 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (5 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_4 = arrSplitedLine[5].Trim().Length == 0 ? new string[0] : arrSplitedLine[5].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrFdFanIndex && arr_index < arrarrSplitedLine_4.Length; ++arr_index)
@@ -188,7 +186,7 @@ public class CSVMagicWeaponEnhance
                     kItem.arrFdFan[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_4[arr_index]);
                 }				
                 nCol = 7;
-                if (6 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (6 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_5 = arrSplitedLine[6].Trim().Length == 0 ? new string[0] : arrSplitedLine[6].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrCommonIndex && arr_index < arrarrSplitedLine_5.Length; ++arr_index)
@@ -196,27 +194,29 @@ public class CSVMagicWeaponEnhance
                     kItem.arrCommon[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_5[arr_index]);
                 }				
                 nCol = 8;
-                if (7 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (7 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nCostCardSoul = System.Convert.ToInt32(arrSplitedLine[7]);
                 nCol = 9;
-                if (8 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (8 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nCostBlood = System.Convert.ToInt32(arrSplitedLine[8]);
                 nCol = 10;
-                if (9 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (9 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				// Parsed with the invariant culture's decimal separator.
 				kItem.fRate = float.Parse(arrSplitedLine[9], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 11;
-                if (10 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (10 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nLevDown = System.Convert.ToInt32(arrSplitedLine[10]);
                 nCol = 12;
-                if (11 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVMagicWeaponEnhance", nRow)); 				} 
+                if (11 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVMagicWeaponEnhance", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nBaodiquan = System.Convert.ToInt32(arrSplitedLine[11]);
 				if(m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(String.Format("The id {0} is duplicated in CSVMagicWeaponEnhance, line {1}", kItem.id,nRow));
+					line = reader.ReadLine();
+					nRow++;
+					continue;
 				}
-				// Dictionary.Add throws on a duplicate id after it is logged. The catch block then
-				// ends the load, and earlier rows stay in the table.
+				// A duplicate id is logged and skipped above, so the first one is kept.
 				m_kItems.Add(kItem.id, kItem);
                 line = reader.ReadLine();
 				nRow++;

@@ -126,36 +126,36 @@ public class CSVMagicWeaponFormula
 
 				Item kItem = new Item();
 				nCol = 1;
-                // The column checks only log. Reading a missing column throws, and the catch block
-                // reports nRow and nCol.
-                if (0 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                // A missing column is logged and the row is skipped. The catch block reports nRow
+                // and nCol.
+                if (0 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.id = System.Convert.ToInt32(arrSplitedLine[0]);
                 nCol = 2;
-                if (1 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (1 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nType = System.Convert.ToInt32(arrSplitedLine[1]);
                 nCol = 3;
-                if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nQuality = System.Convert.ToInt32(arrSplitedLine[2]);
                 nCol = 4;
-                if (3 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (3 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nSubType = System.Convert.ToInt32(arrSplitedLine[3]);
                 nCol = 5;
-                if (4 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (4 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nLevel = System.Convert.ToInt32(arrSplitedLine[4]);
                 nCol = 6;
-                if (5 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (5 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nCostSoul = System.Convert.ToInt32(arrSplitedLine[5]);
                 nCol = 7;
-                if (6 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (6 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nMaterialType = System.Convert.ToInt32(arrSplitedLine[6]);
                 nCol = 8;
-                if (7 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (7 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nMaterialValue = System.Convert.ToInt32(arrSplitedLine[7]);
                 nCol = 9;
-                if (8 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (8 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nTarCsvID = System.Convert.ToInt32(arrSplitedLine[8]);
                 nCol = 10;
-                if (9 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (9 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				// Ten '|'-separated integers at most. For example, "3|7" gives arrTargets = {3, 7,
 				// 0, ...}. An empty cell gives no entries. An empty part within a cell, as in
@@ -166,7 +166,7 @@ public class CSVMagicWeaponFormula
                     kItem.arrTargets[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_9[arr_index]);
                 }				
                 nCol = 11;
-                if (10 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (10 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_10 = arrSplitedLine[10].Trim().Length == 0 ? new string[0] : arrSplitedLine[10].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrBaseEnhanceIndex && arr_index < arrarrSplitedLine_10.Length; ++arr_index)
@@ -175,7 +175,7 @@ public class CSVMagicWeaponFormula
                     kItem.arrBaseEnhance[arr_index] = float.Parse(arrarrSplitedLine_10[arr_index], System.Globalization.CultureInfo.InvariantCulture);
                 }				
                 nCol = 12;
-                if (11 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (11 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_11 = arrSplitedLine[11].Trim().Length == 0 ? new string[0] : arrSplitedLine[11].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrPassiveIDsIndex && arr_index < arrarrSplitedLine_11.Length; ++arr_index)
@@ -183,7 +183,7 @@ public class CSVMagicWeaponFormula
                     kItem.arrPassiveIDs[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_11[arr_index]);
                 }				
                 nCol = 13;
-                if (12 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 13 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (12 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 13 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				
 				string[] arrarrSplitedLine_12 = arrSplitedLine[12].Trim().Length == 0 ? new string[0] : arrSplitedLine[12].Trim().Split('|');
                 for (int arr_index = 0; arr_index <= Max_arrPassiveLevsIndex && arr_index < arrarrSplitedLine_12.Length; ++arr_index)
@@ -191,25 +191,27 @@ public class CSVMagicWeaponFormula
                     kItem.arrPassiveLevs[arr_index] = System.Convert.ToInt32(arrarrSplitedLine_12[arr_index]);
                 }				
                 nCol = 14;
-                if (13 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 14 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (13 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 14 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				// String fields are trimmed and not otherwise checked. An empty cell gives an
 				// empty string.
 				kItem.strName = arrSplitedLine[13].Trim();
 
                 nCol = 15;
-                if (14 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 15 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (14 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 15 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.strSprite = arrSplitedLine[14].Trim();
 
                 nCol = 16;
-                if (15 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 16 in Line {0} CSVMagicWeaponFormula", nRow)); 				} 
+                if (15 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 16 in Line {0} CSVMagicWeaponFormula", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.strDesc11 = arrSplitedLine[15].Trim();
 
 				if(m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(String.Format("The id {0} is duplicated in CSVMagicWeaponFormula, line {1}", kItem.id,nRow));
+					line = reader.ReadLine();
+					nRow++;
+					continue;
 				}
-				// Add throws on a duplicate id, so the first duplicate ends the load after it is
-				// logged.
+				// A duplicate id is skipped above, so the first row with that id is kept.
 				m_kItems.Add(kItem.id, kItem);
                 line = reader.ReadLine();
 				nRow++;

@@ -106,8 +106,7 @@ public class CSVMagicWeaponLevel
             while (line != null)
             {
                 arrSplitedLine = CSVReader.SplitCsvLine(line);
-				// A width mismatch is only logged. A row with fewer than three fields throws on
-				// indexing.
+				// A width mismatch is only logged. A row with fewer than three fields is skipped.
 				if(arrSplitedLine.Length != columnNum)
 				{
 					Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVMagicWeaponLevel: {1} != {2}",
@@ -117,19 +116,22 @@ public class CSVMagicWeaponLevel
 
 				Item kItem = new Item();
 				nCol = 1;
-                if (0 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVMagicWeaponLevel", nRow)); 				} 
+                if (0 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVMagicWeaponLevel", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.id = System.Convert.ToInt32(arrSplitedLine[0]);
                 nCol = 2;
-                if (1 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVMagicWeaponLevel", nRow)); 				} 
+                if (1 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVMagicWeaponLevel", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nAttrExp = System.Convert.ToInt32(arrSplitedLine[1]);
                 nCol = 3;
-                if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponLevel", nRow)); 				} 
+                if (2 >= arrSplitedLine.Length) 				{ 					Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVMagicWeaponLevel", nRow)); line = reader.ReadLine(); nRow++; continue; 				} 
 				kItem.nPassiveSkillExp = System.Convert.ToInt32(arrSplitedLine[2]);
 				if(m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(String.Format("The id {0} is duplicated in CSVMagicWeaponLevel, line {1}", kItem.id,nRow));
+					line = reader.ReadLine();
+					nRow++;
+					continue;
 				}
-				// Add throws on a repeated id, so rows after the first duplicate are not loaded.
+				// A repeated id is logged and skipped above; the first row with it is kept.
 				m_kItems.Add(kItem.id, kItem);
                 line = reader.ReadLine();
 				nRow++;

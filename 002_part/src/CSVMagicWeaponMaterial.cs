@@ -121,8 +121,8 @@ public class CSVMagicWeaponMaterial
 				string strLine = sr.ReadLine();
 				string [] chars = CSVReader.SplitCsvLine(strLine);
 				
-				// Rows with a different count are only logged; a row shorter than a needed field
-				// throws on indexing and ends the load in the catch.
+				// Rows with a different count are only logged; a row shorter than a needed field is
+				// skipped.
 				int ColumnNum = chars.Length;
 				strLine = sr.ReadLine();
 				
@@ -135,19 +135,21 @@ public class CSVMagicWeaponMaterial
 					}
 					Item item = new Item();
 					nCol = 1;
-					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponMaterial", nRow)); } 
+					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponMaterial", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.id = System.Convert.ToInt32(chars[0]);
 					nCol = 2;
-					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponMaterial", nRow)); } 
+					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponMaterial", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strName = chars[1].Trim();
 					nCol = 3;
-					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponMaterial", nRow)); } 
+					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponMaterial", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strIcon = chars[2].Trim();
-					// A duplicate is logged, then Add throws, so the rows that follow are not
-					// loaded.
+					// A duplicate is logged and that row is skipped; the first one is kept.
 					if(m_kItems.ContainsKey(item.id))
 					{
 						Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponMaterial, line {1}", item.id, nRow));
+						strLine = sr.ReadLine();
+						nRow++;
+						continue;
 					}
 					m_kItems.Add(item.id, item);
 					

@@ -124,31 +124,34 @@ public class CSVMagicWeaponPassiveSkillClient
 				while (strLine != null) 
 				{
 					chars = CSVReader.SplitCsvLine(strLine);
-					// A width mismatch is logged but parsing continues; a missing column throws at
-					// its index, and nCol then names that column.
+					// A width mismatch is logged but parsing continues; a row with a missing column
+					// is skipped.
 					if (chars.Length != ColumnNum)
 					{
 						Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVMagicWeaponPassiveSkillClient: {1} != {2}", nRow, chars.Length, ColumnNum));
 					}
 					Item item = new Item();
 					nCol = 1;
-					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); } 
+					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.id = System.Convert.ToInt32(chars[0]);
 					nCol = 2;
-					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); } 
+					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						// Convert.ToInt32 throws on non-numeric text and returns 0 for null, so a
 						// bad skill id ends the load.
 						item.nPSkillID = System.Convert.ToInt32(chars[1]);
 					nCol = 3;
-					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); } 
+					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strName = chars[2].Trim();
 					nCol = 4;
-					if(3 >= chars.Length){ Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); } 
+					if(3 >= chars.Length){ Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponPassiveSkillClient", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strDesc = chars[3].Trim();
-					// A repeated id is logged and then Add throws, ending the load at that row.
+					// A repeated id is logged and that row is skipped; the first one is kept.
 					if(m_kItems.ContainsKey(item.id))
 					{
 						Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponPassiveSkillClient, line {1}", item.id, nRow));
+						strLine = sr.ReadLine();
+						nRow++;
+						continue;
 					}
 					m_kItems.Add(item.id, item);
 					

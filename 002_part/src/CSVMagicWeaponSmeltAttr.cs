@@ -130,49 +130,51 @@ public class CSVMagicWeaponSmeltAttr
 				while (strLine != null) 
 				{
 					chars = CSVReader.SplitCsvLine(strLine);
-					// Only logged; fewer than nine fields makes a later index throw, and the catch
-					// reports that row and nCol.
+					// Only logged; a row with fewer than nine fields is skipped at its first
+					// missing column.
 					if (chars.Length != ColumnNum)
 					{
 						Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVMagicWeaponSmeltAttr: {1} != {2}", nRow, chars.Length, ColumnNum));
 					}
 					Item item = new Item();
 					nCol = 1;
-					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.id = System.Convert.ToInt32(chars[0]);
 					nCol = 2;
-					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nType = System.Convert.ToInt32(chars[1]);
 					nCol = 3;
-					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						// Min and max are read as given; nothing checks that the min is not above
 						// the max.
 						item.nQcblMin = System.Convert.ToInt32(chars[2]);
 					nCol = 4;
-					if(3 >= chars.Length){ Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(3 >= chars.Length){ Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nQcblMax = System.Convert.ToInt32(chars[3]);
 					nCol = 5;
-					if(4 >= chars.Length){ Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(4 >= chars.Length){ Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nQdtgMin = System.Convert.ToInt32(chars[4]);
 					nCol = 6;
-					if(5 >= chars.Length){ Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(5 >= chars.Length){ Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nQdtgMax = System.Convert.ToInt32(chars[5]);
 					nCol = 7;
-					if(6 >= chars.Length){ Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(6 >= chars.Length){ Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						// float.Parse uses the invariant culture, so a decimal point in the file is
 						// read the same whatever the device locale.
 						item.fZhanliFactor = float.Parse(chars[6], System.Globalization.CultureInfo.InvariantCulture);
 					nCol = 8;
-					if(7 >= chars.Length){ Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(7 >= chars.Length){ Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nPassiveSkill = System.Convert.ToInt32(chars[7]);
 					nCol = 9;
-					if(8 >= chars.Length){ Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); } 
+					if(8 >= chars.Length){ Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVMagicWeaponSmeltAttr", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strDesc = chars[8].Trim();
-					// Logged, then Add throws on the duplicate key and the rest of the file is
-					// dropped.
+					// A duplicate id is logged and that row is skipped; the first one is kept.
 					if(m_kItems.ContainsKey(item.id))
 					{
 						Debug.LogError(string.Format("The id {0} is duplicated in CSVMagicWeaponSmeltAttr, line {1}", item.id, nRow));
+						strLine = sr.ReadLine();
+						nRow++;
+						continue;
 					}
 					m_kItems.Add(item.id, item);
 					

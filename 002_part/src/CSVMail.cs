@@ -141,43 +141,45 @@ public class CSVMail
 				while (strLine != null) 
 				{
 					chars = CSVReader.SplitCsvLine(strLine);
-					// Logged only; a row with fewer than eight fields throws when a missing index
-					// is read.
+					// Logged only; a row with fewer than eight fields is logged and skipped at its
+					// first missing index.
 					if (chars.Length != ColumnNum)
 					{
 						Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVMail: {1} != {2}", nRow, chars.Length, ColumnNum));
 					}
 					Item item = new Item();
 					nCol = 1;
-					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMail", nRow)); } 
+					if(0 >= chars.Length){ Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.id = System.Convert.ToInt32(chars[0]);
 					nCol = 2;
-					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMail", nRow)); } 
+					if(1 >= chars.Length){ Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nType = System.Convert.ToInt32(chars[1]);
 					nCol = 3;
-					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMail", nRow)); } 
+					if(2 >= chars.Length){ Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nTextID = System.Convert.ToInt32(chars[2]);
 					nCol = 4;
-					if(3 >= chars.Length){ Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMail", nRow)); } 
+					if(3 >= chars.Length){ Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strTitle = chars[3].Trim();
 					nCol = 5;
-					if(4 >= chars.Length){ Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMail", nRow)); } 
+					if(4 >= chars.Length){ Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						// Trim strips spaces at both ends of the body text as well.
 						item.strText = chars[4].Trim();
 					nCol = 6;
-					if(5 >= chars.Length){ Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMail", nRow)); } 
+					if(5 >= chars.Length){ Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.strSendName = chars[5].Trim();
 					nCol = 7;
-					if(6 >= chars.Length){ Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVMail", nRow)); } 
+					if(6 >= chars.Length){ Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nAttachmentType = System.Convert.ToInt32(chars[6]);
 					nCol = 8;
-					if(7 >= chars.Length){ Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMail", nRow)); } 
+					if(7 >= chars.Length){ Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
 						item.nAttachmentCount = System.Convert.ToInt32(chars[7]);
-					// A duplicate id is logged and then Add throws, so the mails after it are not
-					// loaded.
+					// A duplicate id is logged and that row is skipped; the first one is kept.
 					if(m_kItems.ContainsKey(item.id))
 					{
 						Debug.LogError(string.Format("The id {0} is duplicated in CSVMail, line {1}", item.id, nRow));
+						strLine = sr.ReadLine();
+						nRow++;
+						continue;
 					}
 					m_kItems.Add(item.id, item);
 					

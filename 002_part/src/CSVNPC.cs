@@ -144,8 +144,8 @@ public class CSVNPC
         while (line != null)
 		{ 
             strArray = CSVReader.SplitCsvLine(line);
-            // A width mismatch is only logged. Parsing goes on, and a short row then fails on the
-            // index access below.
+            // A width mismatch is only logged. Parsing goes on, and a short row is then skipped at
+            // its first missing column.
             if(strArray.Length != columnNum)
             {
                 Debug.LogError( string.Format("ColumnNum is not equal in line {0} of CSVNPC: {1} != {2}", 
@@ -158,24 +158,36 @@ public class CSVNPC
             if(0 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 1, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.id = Convert.ToInt32(strArray[0]);
             col = 2;
             if(1 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 2, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.iType = Convert.ToInt32(strArray[1]);
             col = 3;
             if(2 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 3, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.iMapID = Convert.ToInt32(strArray[2]);
             col = 4;
             if(3 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 4, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             // Single.Parse uses the invariant culture, so the decimal separator does not depend
             // on the device locale.
@@ -184,18 +196,27 @@ public class CSVNPC
             if(4 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 5, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.fY = Single.Parse(strArray[4], System.Globalization.CultureInfo.InvariantCulture);
             col = 6;
             if(5 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 6, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.fZ = Single.Parse(strArray[5], System.Globalization.CultureInfo.InvariantCulture);
             col = 7;
             if(6 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 7, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             // Text fields are trimmed; numeric fields are converted as they stand.
             item.strName = strArray[6].Trim();
@@ -203,33 +224,47 @@ public class CSVNPC
             if(7 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 8, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strTexture = strArray[7].Trim();
             col = 9;
             if(8 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 9, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.str2dAnimation = strArray[8].Trim();
             col = 10;
             if(9 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 10, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.nFunction = Convert.ToInt32(strArray[9]);
             col = 11;
             if(10 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNPC", 11, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.nActivityID = Convert.ToInt32(strArray[10]);
 
-            // Dictionary.Add throws on an existing key. The error here is logged first, and then
-            // the catch ends the load at this row.
+            // A duplicate id is logged and that row is skipped; the first one is kept.
             if(m_kItems.ContainsKey(item.id))
             {
                 Debug.LogError(string.Format("The id {0} is duplicated in CSVNPC, line {1}", 
                     item.id, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             m_kItems.Add(item.id, item);
             line = sr.ReadLine();

@@ -130,12 +130,18 @@ public class CSVName
             if(0 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVName", 1, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.id = Convert.ToInt32(strArray[0]);
             col = 2;
             if(1 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVName", 2, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             // Names are trimmed, so surrounding spaces in the file do not reach the result.
             item.strSurname = strArray[1].Trim();
@@ -143,20 +149,29 @@ public class CSVName
             if(2 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVName", 3, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strManName = strArray[2].Trim();
             col = 4;
             if(3 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVName", 4, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strFemaleName = strArray[3].Trim();
 
-            // A duplicate id is logged, and then Add throws and the load stops at this row.
+            // A duplicate id is logged and that row is skipped; the first one is kept.
             if(m_kItems.ContainsKey(item.id))
             {
                 Debug.LogError(string.Format("The id {0} is duplicated in CSVName, line {1}", 
                     item.id, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             m_kItems.Add(item.id, item);
             line = sr.ReadLine();

@@ -124,8 +124,8 @@ public class CSVNavNPC
         while (line != null)
 		{ 
             strArray = CSVReader.SplitCsvLine(line);
-            // A column-count mismatch is logged but does not stop the row. Missing trailing
-            // columns then throw below.
+            // A column-count mismatch is logged but does not stop the row. A missing column
+            // is logged below and the row is skipped.
             if(strArray.Length != columnNum)
             {
                 Debug.LogError( string.Format("ColumnNum is not equal in line {0} of CSVNavNPC: {1} != {2}", 
@@ -137,18 +137,27 @@ public class CSVNavNPC
             if(0 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 1, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.id = Convert.ToInt32(strArray[0]);
             col = 2;
             if(1 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 2, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.iMapID = Convert.ToInt32(strArray[1]);
             col = 3;
             if(2 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 3, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             // The NPC id is stored as is. Nothing here checks it against the NPC table.
             item.iNPCID = Convert.ToInt32(strArray[2]);
@@ -156,6 +165,9 @@ public class CSVNavNPC
             if(3 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 4, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             // The four text columns are trimmed; an empty cell gives an empty string.
             item.strFunction1 = strArray[3].Trim();
@@ -163,26 +175,38 @@ public class CSVNavNPC
             if(4 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 5, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strFunction2 = strArray[4].Trim();
             col = 6;
             if(5 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 6, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strNote1 = strArray[5].Trim();
             col = 7;
             if(6 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNavNPC", 7, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strNote2 = strArray[6].Trim();
 
-            // Add throws on a repeated id after this log line, which ends the load at that row.
+            // A duplicate id is logged and that row is skipped; the first one is kept.
             if(m_kItems.ContainsKey(item.id))
             {
                 Debug.LogError(string.Format("The id {0} is duplicated in CSVNavNPC, line {1}", 
                     item.id, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             m_kItems.Add(item.id, item);
             line = sr.ReadLine();

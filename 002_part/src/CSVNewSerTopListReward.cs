@@ -134,18 +134,27 @@ public class CSVNewSerTopListReward
             if(0 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNewSerTopListReward", 1, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.id = Convert.ToInt32(strArray[0]);
             col = 2;
             if(1 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNewSerTopListReward", 2, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.nDay = Convert.ToInt32 (strArray[1]);
             col = 3;
             if(2 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNewSerTopListReward", 3, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
 			{
 				// The third column is a '|'-separated list. For example, "3|5" gives
@@ -158,11 +167,14 @@ public class CSVNewSerTopListReward
 				}
 			}
 
-            // Add throws on a duplicate id after this is logged, and that stops the load.
+            // A duplicate id is logged and that row is skipped; the first one is kept.
             if(m_kItems.ContainsKey(item.id))
             {
                 Debug.LogError(string.Format("The id {0} is duplicated in CSVNewSerTopListReward, line {1}", 
                     item.id, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             m_kItems.Add(item.id, item);
             line = sr.ReadLine();

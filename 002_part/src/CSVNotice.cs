@@ -138,18 +138,27 @@ public class CSVNotice
             if(0 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNotice", 1, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.id = Convert.ToInt32(strArray[0]);
             col = 2;
             if(1 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNotice", 2, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             item.strNotice = strArray[1].Trim();
             col = 3;
             if(2 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNotice", 3, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
 			{
 				// '|'-separated list. For example, "1|2|3|4|5|6" fills nArrCond with 1 to 5 and
@@ -164,6 +173,9 @@ public class CSVNotice
             if(3 >= strArray.Length)
             {
                 Debug.LogError(string.Format("Column is less than {0} in Line {1} CSVNotice", 4, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
 			{
 				// Only the first two values are kept. "7" gives {7, 0}.
@@ -174,11 +186,14 @@ public class CSVNotice
 				}
 			}
 
-            // Logged, and then Add throws on the same key, which ends the load.
+            // Logged, and that row is skipped; the first one is kept.
             if(m_kItems.ContainsKey(item.id))
             {
                 Debug.LogError(string.Format("The id {0} is duplicated in CSVNotice, line {1}", 
                     item.id, row));
+                line = sr.ReadLine();
+                ++row;
+                continue;
             }
             m_kItems.Add(item.id, item);
             line = sr.ReadLine();

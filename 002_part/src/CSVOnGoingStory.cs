@@ -135,8 +135,7 @@ public class CSVOnGoingStory
                 {
 
                     String[] kData = CSVReader.SplitCsvLine(str);
-                    // A mismatch is only logged. Too few columns then throws on indexing below,
-                    // and the exception is reported with col.
+                    // A mismatch is only logged. A row with too few columns is skipped below.
                     if (kData.Length != columns)
                     {
                         Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVOnGoingStory: {1} != {2}", iLine, kData.Length, columns));
@@ -148,6 +147,9 @@ public class CSVOnGoingStory
                     if (0 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVOnGoingStory", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     // A non-numeric id throws FormatException and ends the load at this line.
                     kItem.id = Convert.ToInt32(kData[0]);
@@ -156,6 +158,9 @@ public class CSVOnGoingStory
                     if (1 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVOnGoingStory", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.sTitle = kData[1].Trim();
 
@@ -163,14 +168,19 @@ public class CSVOnGoingStory
                     if (2 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVOnGoingStory", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.sContent = kData[2].Trim();
 
-                    // A duplicate is logged, then Add throws ArgumentException, so loading stops
-                    // at the first repeated id.
+                    // A duplicate is logged and that row is skipped; the first one is kept.
                     if (m_kItems.ContainsKey(kItem.id))
                     {
                         Debug.LogError(String.Format("The id {0} is duplicated in CSVOnGoingStory, line {1}", kItem.id, iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
 
                     m_kItems.Add(kItem.id, kItem);

@@ -134,8 +134,7 @@ public class CSVOperation
                 {
 
                     String[] kData = CSVReader.SplitCsvLine(str);
-                    // A mismatch is only logged. Too few columns throws on indexing below and is
-                    // reported with col.
+                    // A mismatch is only logged. A row with too few columns is skipped below.
                     if (kData.Length != columns)
                     {
                         Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVOperation: {1} != {2}", iLine, kData.Length, columns));
@@ -147,6 +146,9 @@ public class CSVOperation
                     if (0 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVOperation", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     // Every column in this table is an integer. Any non-numeric cell throws
                     // FormatException and ends the load.
@@ -156,6 +158,9 @@ public class CSVOperation
                     if (1 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVOperation", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nPath = Convert.ToInt32(kData[1]);
 
@@ -163,6 +168,9 @@ public class CSVOperation
                     if (2 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVOperation", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nMethod = Convert.ToInt32(kData[2]);
 
@@ -170,14 +178,19 @@ public class CSVOperation
                     if (3 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVOperation", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nFormatioin = Convert.ToInt32(kData[3]);
 
-                    // A duplicate is logged, then Add throws ArgumentException, so loading stops
-                    // at the first repeated id.
+                    // A duplicate is logged and that row is skipped; the first one is kept.
                     if (m_kItems.ContainsKey(kItem.id))
                     {
                         Debug.LogError(String.Format("The id {0} is duplicated in CSVOperation, line {1}", kItem.id, iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
 
                     m_kItems.Add(kItem.id, kItem);

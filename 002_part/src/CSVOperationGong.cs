@@ -73,8 +73,8 @@ public class CSVOperationGong
     }
 
     /// <summary>
-    /// Decodes _asset, skips the three header lines and adds one Item per line. The first exception
-    /// stops the load, leaving the rows already added.
+    /// Decodes _asset, skips the three header lines and adds one Item per line, skipping short rows
+    /// and duplicate ids. The first exception stops the load, leaving the rows already added.
     /// </summary>
     void InitCSV()
     {
@@ -137,8 +137,7 @@ public class CSVOperationGong
                 {
 
                     String[] kData = CSVReader.SplitCsvLine(str);
-                    // A mismatch is only logged. Too few columns throws on indexing below and is
-                    // reported with col.
+                    // A mismatch is only logged. A row with too few columns is skipped below.
                     if (kData.Length != columns)
                     {
                         Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVOperationGong: {1} != {2}", iLine, kData.Length, columns));
@@ -150,6 +149,9 @@ public class CSVOperationGong
                     if (0 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVOperationGong", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.id = Convert.ToInt32(kData[0]);
 
@@ -157,6 +159,9 @@ public class CSVOperationGong
                     if (1 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVOperationGong", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     // The name is trimmed, so surrounding spaces in the cell are dropped.
                     kItem.strOpName = kData[1].Trim();
@@ -165,6 +170,9 @@ public class CSVOperationGong
                     if (2 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVOperationGong", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nPath = Convert.ToInt32(kData[2]);
 
@@ -172,6 +180,9 @@ public class CSVOperationGong
                     if (3 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVOperationGong", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nMethod = Convert.ToInt32(kData[3]);
 
@@ -179,6 +190,9 @@ public class CSVOperationGong
                     if (4 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVOperationGong", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nFormatioin = Convert.ToInt32(kData[4]);
 
@@ -186,16 +200,21 @@ public class CSVOperationGong
                     if (5 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVOperationGong", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     // float.Parse uses the invariant culture, so a decimal point reads the same
                     // where the decimal separator is a comma.
                     kItem.fMoveSpeed = float.Parse(kData[5], System.Globalization.CultureInfo.InvariantCulture);
 
-                    // A duplicate is logged, then Add throws ArgumentException, so loading stops
-                    // at the first repeated id.
+                    // A duplicate id is logged and that row is skipped; the first one is kept.
                     if (m_kItems.ContainsKey(kItem.id))
                     {
                         Debug.LogError(String.Format("The id {0} is duplicated in CSVOperationGong, line {1}", kItem.id, iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
 
                     m_kItems.Add(kItem.id, kItem);

@@ -139,8 +139,8 @@ public class CSVOperationQiang
                 {
 
                     String[] kData = CSVReader.SplitCsvLine(str);
-                    // A mismatch is only logged. Too few columns throws on indexing below and is
-                    // reported with col.
+                    // A mismatch is only logged. A missing column is logged below and the row is
+                    // skipped.
                     if (kData.Length != columns)
                     {
                         Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVOperationQiang: {1} != {2}", iLine, kData.Length, columns));
@@ -152,6 +152,9 @@ public class CSVOperationQiang
                     if (0 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVOperationQiang", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.id = Convert.ToInt32(kData[0]);
 
@@ -159,6 +162,9 @@ public class CSVOperationQiang
                     if (1 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVOperationQiang", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     // The name is trimmed, so surrounding spaces in the cell are dropped.
                     kItem.strOpName = kData[1].Trim();
@@ -167,6 +173,9 @@ public class CSVOperationQiang
                     if (2 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVOperationQiang", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nPath = Convert.ToInt32(kData[2]);
 
@@ -174,6 +183,9 @@ public class CSVOperationQiang
                     if (3 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVOperationQiang", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nMethod = Convert.ToInt32(kData[3]);
 
@@ -181,6 +193,9 @@ public class CSVOperationQiang
                     if (4 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVOperationQiang", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     kItem.nFormatioin = Convert.ToInt32(kData[4]);
 
@@ -188,16 +203,21 @@ public class CSVOperationQiang
                     if (5 >= kData.Length)
                     {
                         Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVOperationQiang", iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
                     // float.Parse uses the invariant culture, so a decimal point reads the same
                     // where the decimal separator is a comma.
                     kItem.fMoveSpeed = float.Parse(kData[5], System.Globalization.CultureInfo.InvariantCulture);
 
-                    // A duplicate is logged, then Add throws ArgumentException, so loading stops
-                    // at the first repeated id.
+                    // A duplicate id is logged and that row is skipped; the first one is kept.
                     if (m_kItems.ContainsKey(kItem.id))
                     {
                         Debug.LogError(String.Format("The id {0} is duplicated in CSVOperationQiang, line {1}", kItem.id, iLine));
+                        str = reader.ReadLine();
+                        ++iLine;
+                        continue;
                     }
 
                     m_kItems.Add(kItem.id, kItem);

@@ -119,11 +119,13 @@ public class CSVOutsideAward
 				Item item = new Item();
 
 				i32Col = 1;
-				// These checks only log; the index that follows still throws on a short row, and
-				// the catch then reports row and column.
+				// A missing column is logged and the row is skipped.
 				if (0 >= text3s.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVOutsideAward", i32Row));
+					text33 = reader.ReadLine();
+					++i32Row;
+					continue;
 				}
 				item.id = Convert.ToInt32(text3s[0]);
 
@@ -131,6 +133,9 @@ public class CSVOutsideAward
 				if (1 >= text3s.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVOutsideAward", i32Row));
+					text33 = reader.ReadLine();
+					++i32Row;
+					continue;
 				}
 				item.nReward = Convert.ToInt32(text3s[1]);
 
@@ -138,6 +143,9 @@ public class CSVOutsideAward
 				if (2 >= text3s.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVOutsideAward", i32Row));
+					text33 = reader.ReadLine();
+					++i32Row;
+					continue;
 				}
 				item.resClass = Convert.ToInt32(text3s[2]);
 
@@ -145,6 +153,9 @@ public class CSVOutsideAward
 				if (3 >= text3s.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVOutsideAward", i32Row));
+					text33 = reader.ReadLine();
+					++i32Row;
+					continue;
 				}
 				item.resCount = Convert.ToInt32(text3s[3]);
 
@@ -152,16 +163,21 @@ public class CSVOutsideAward
 				if (4 >= text3s.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVOutsideAward", i32Row));
+					text33 = reader.ReadLine();
+					++i32Row;
+					continue;
 				}
 				item.strDesc = text3s[4].Trim();
 
 				if (m_kItems.ContainsKey(item.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVOutsideAward, line {1}", item.id, i32Row));
+					text33 = reader.ReadLine();
+					++i32Row;
+					continue;
 				}
 
-				// A duplicate id throws here after being logged, which ends loading; rows read
-				// before it stay in m_kItems.
+				// A duplicate id is logged and skipped above, so the first one is kept.
 				m_kItems.Add(item.id, item);
 				text33 = reader.ReadLine();
 				++i32Row;

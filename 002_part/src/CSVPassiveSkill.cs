@@ -131,9 +131,8 @@ public class CSVPassiveSkill
 			{
 				//read cols
 				cols = CSVReader.SplitCsvLine(str);
-				// A width mismatch is only logged and parsing goes on. A short row then throws
-				// IndexOutOfRange at the first missing column, which ends the whole load in the
-				// catch below. Rows parsed before that point stay in m_kItems.
+				// A width mismatch is only logged and parsing goes on. A short row is then skipped
+				// at the first missing column.
 				if( cols.Length != nColNum )
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVPassiveSkill: {1} != {2}", nLine, cols.Length, nColNum));
@@ -143,12 +142,14 @@ public class CSVPassiveSkill
 				
 				//col 1
 				nCol = 1;
-				// Every per-column check below only logs and does not skip the read. The index
-				// access right after it throws when the column is missing, and nCol then names the
-				// failing column in the catch message.
+				// A missing column is logged and the row is skipped. nCol names the failing column
+				// in the catch message.
 				if( 0 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				// Convert.ToInt32 returns 0 for a null string but throws FormatException on an
 				// empty or non-numeric cell. One bad cell aborts the remaining rows.
@@ -158,6 +159,9 @@ public class CSVPassiveSkill
 				if( 1 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nType = Convert.ToInt32(cols[1]);
 				//col 3
@@ -165,6 +169,9 @@ public class CSVPassiveSkill
 				if( 2 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nLevel = Convert.ToInt32(cols[2]);
 				//col 4
@@ -172,6 +179,9 @@ public class CSVPassiveSkill
 				if( 3 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				// String columns are trimmed, while numeric columns are handed to the converters
 				// as they are.
@@ -181,6 +191,9 @@ public class CSVPassiveSkill
 				if( 4 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nAddZhanli = Convert.ToInt32(cols[4]);
 				//col 6
@@ -188,6 +201,9 @@ public class CSVPassiveSkill
 				if( 5 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nPreCond = Convert.ToInt32(cols[5]);
 				//col 7
@@ -195,6 +211,9 @@ public class CSVPassiveSkill
 				if( 6 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nCanSeal = Convert.ToInt32(cols[6]);
 				//col 8
@@ -202,6 +221,9 @@ public class CSVPassiveSkill
 				if( 7 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nCondition = Convert.ToInt32(cols[7]);
 				//col 9
@@ -209,6 +231,9 @@ public class CSVPassiveSkill
 				if( 8 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nPassive = Convert.ToInt32(cols[8]);
 				//col 10
@@ -216,6 +241,9 @@ public class CSVPassiveSkill
 				if( 9 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nTeam = Convert.ToInt32(cols[9]);
 				//col 11
@@ -223,6 +251,9 @@ public class CSVPassiveSkill
 				if( 10 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nRange = Convert.ToInt32(cols[10]);
 				//col 12
@@ -230,6 +261,9 @@ public class CSVPassiveSkill
 				if( 11 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nCoverType = Convert.ToInt32(cols[11]);
 				//col 13
@@ -237,6 +271,9 @@ public class CSVPassiveSkill
 				if( 12 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nWarriorAttr = Convert.ToInt32(cols[12]);
 				//col 14
@@ -244,6 +281,9 @@ public class CSVPassiveSkill
 				if( 13 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nRenewRound = Convert.ToInt32(cols[13]);
 				//col 15
@@ -251,6 +291,9 @@ public class CSVPassiveSkill
 				if( 14 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nKeepRound = Convert.ToInt32(cols[14]);
 				//col 16
@@ -258,6 +301,9 @@ public class CSVPassiveSkill
 				if( 15 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strFx = cols[15].Trim();
 				//col 17
@@ -265,6 +311,9 @@ public class CSVPassiveSkill
 				if( 16 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nTarget = Convert.ToInt32(cols[16]);
 				//col 18
@@ -272,6 +321,9 @@ public class CSVPassiveSkill
 				if( 17 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nPostion = Convert.ToInt32(cols[17]);
 				//col 19
@@ -279,6 +331,9 @@ public class CSVPassiveSkill
 				if( 18 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nDirection = Convert.ToInt32(cols[18]);
 				//col 20
@@ -286,6 +341,9 @@ public class CSVPassiveSkill
 				if( 19 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strParams = cols[19].Trim();
 				//col 21
@@ -293,6 +351,9 @@ public class CSVPassiveSkill
 				if( 20 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				// float.Parse uses the invariant culture's decimal separator. Under a culture
 				// that uses a comma, a value like "0.5" still reads as 0.5. This applies to
@@ -303,6 +364,9 @@ public class CSVPassiveSkill
 				if( 21 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.nPKKilled = Convert.ToInt32(cols[21]);
 				//col 23
@@ -310,6 +374,9 @@ public class CSVPassiveSkill
 				if( 22 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fResistDebuff = float.Parse(cols[22], System.Globalization.CultureInfo.InvariantCulture);
 				//col 24
@@ -317,6 +384,9 @@ public class CSVPassiveSkill
 				if( 23 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fDamageToSexUp = float.Parse(cols[23], System.Globalization.CultureInfo.InvariantCulture);
 				//col 25
@@ -324,6 +394,9 @@ public class CSVPassiveSkill
 				if( 24 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fMagicDamageUp = float.Parse(cols[24], System.Globalization.CultureInfo.InvariantCulture);
 				//col 26
@@ -331,6 +404,9 @@ public class CSVPassiveSkill
 				if( 25 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fMagicResist = float.Parse(cols[25], System.Globalization.CultureInfo.InvariantCulture);
 				//col 27
@@ -338,6 +414,9 @@ public class CSVPassiveSkill
 				if( 26 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fPhysicalUp = float.Parse(cols[26], System.Globalization.CultureInfo.InvariantCulture);
 				//col 28
@@ -345,6 +424,9 @@ public class CSVPassiveSkill
 				if( 27 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fPhysicalResist = float.Parse(cols[27], System.Globalization.CultureInfo.InvariantCulture);
 				//col 29
@@ -352,6 +434,9 @@ public class CSVPassiveSkill
 				if( 28 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fPhysicalDefence = float.Parse(cols[28], System.Globalization.CultureInfo.InvariantCulture);
 				//col 30
@@ -359,6 +444,9 @@ public class CSVPassiveSkill
 				if( 29 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fQiangResist = float.Parse(cols[29], System.Globalization.CultureInfo.InvariantCulture);
 				//col 31
@@ -366,6 +454,9 @@ public class CSVPassiveSkill
 				if( 30 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fQiResist = float.Parse(cols[30], System.Globalization.CultureInfo.InvariantCulture);
 				//col 32
@@ -373,6 +464,9 @@ public class CSVPassiveSkill
 				if( 31 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fGongResist = float.Parse(cols[31], System.Globalization.CultureInfo.InvariantCulture);
 				//col 33
@@ -380,6 +474,9 @@ public class CSVPassiveSkill
 				if( 32 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fTroopBuffs = float.Parse(cols[32], System.Globalization.CultureInfo.InvariantCulture);
 				//col 34
@@ -387,6 +484,9 @@ public class CSVPassiveSkill
 				if( 33 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fSpeed = float.Parse(cols[33], System.Globalization.CultureInfo.InvariantCulture);
 				//col 35
@@ -394,6 +494,9 @@ public class CSVPassiveSkill
 				if( 34 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fAttackRange = float.Parse(cols[34], System.Globalization.CultureInfo.InvariantCulture);
 				//col 36
@@ -401,6 +504,9 @@ public class CSVPassiveSkill
 				if( 35 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fChance = float.Parse(cols[35], System.Globalization.CultureInfo.InvariantCulture);
 				//col 37
@@ -408,6 +514,9 @@ public class CSVPassiveSkill
 				if( 36 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fHujia = float.Parse(cols[36], System.Globalization.CultureInfo.InvariantCulture);
 				//col 38
@@ -415,6 +524,9 @@ public class CSVPassiveSkill
 				if( 37 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fPojia = float.Parse(cols[37], System.Globalization.CultureInfo.InvariantCulture);
 				//col 39
@@ -422,6 +534,9 @@ public class CSVPassiveSkill
 				if( 38 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fKangxing = float.Parse(cols[38], System.Globalization.CultureInfo.InvariantCulture);
 				//col 40
@@ -429,6 +544,9 @@ public class CSVPassiveSkill
 				if( 39 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fPofa = float.Parse(cols[39], System.Globalization.CultureInfo.InvariantCulture);
 				//col 41
@@ -436,6 +554,9 @@ public class CSVPassiveSkill
 				if( 40 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fTiebi = float.Parse(cols[40], System.Globalization.CultureInfo.InvariantCulture);
 				//col 42
@@ -443,6 +564,9 @@ public class CSVPassiveSkill
 				if( 41 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.fChuantou = float.Parse(cols[41], System.Globalization.CultureInfo.InvariantCulture);
 				//col 43
@@ -450,6 +574,9 @@ public class CSVPassiveSkill
 				if( 42 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strSprite = cols[42].Trim();
 				//col 44
@@ -457,6 +584,9 @@ public class CSVPassiveSkill
 				if( 43 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 44 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strIconName = cols[43].Trim();
 				//col 45
@@ -464,6 +594,9 @@ public class CSVPassiveSkill
 				if( 44 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strName = cols[44].Trim();
 				//col 46
@@ -471,14 +604,18 @@ public class CSVPassiveSkill
 				if( 45 >= cols.Length )
 				{
 					Debug.LogError(string.Format("Column is less than 46 in Line {0} CSVPassiveSkill", nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				kItem.strDesc = cols[45].Trim();
-				// The duplicate is only logged. Dictionary.Add then throws ArgumentException for
-				// the same key, so the load stops at the first repeated id, and the earlier row
-				// with that id is kept.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(kItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVPassiveSkill, line {1}", kItem.id, nLine));
+					str = sr.ReadLine();
+					nLine++;
+					continue;
 				}
 				m_kItems.Add(kItem.id,kItem);
 				// nLine is advanced after the row is stored, so a failure inside a row reports

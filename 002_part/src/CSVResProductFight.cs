@@ -162,6 +162,9 @@ public class CSVResProductFight
                 nCloum = 1;
                 if (0 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVResProductFight", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// Convert.ToInt32 throws on empty or non-numeric text.
 										// That exception jumps to the catch block and ends the
@@ -171,18 +174,22 @@ public class CSVResProductFight
                 nCloum = 2;
                 if (1 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVResProductFight", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// float.Parse uses the invariant culture. The error log
 										// names this row and column 2 if parsing fails.
 										data.fParam = float.Parse(tokens[1], System.Globalization.CultureInfo.InvariantCulture);
 					
 
-                // The duplicate is only logged here. Dictionary.Add on the next line then throws
-                // for the same key, which sends control to the catch block and stops loading the
-                // rest of the file.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(data.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVResProductFight, line {1}", data.id, nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(data.id, data);
 

@@ -162,15 +162,20 @@ public class CSVResProductNpcConfig
                 nCloum = 1;
                 if (0 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVResProductNpcConfig", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
-										// If there are no tokens, the check above only logs. The
-										// index here then throws and the catch block ends the
-										// load.
+										// If there are no tokens, the check above logs and
+										// skips the row.
 										data.id = System.Convert.ToInt32(tokens[0]);
 					
                 nCloum = 2;
                 if (1 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVResProductNpcConfig", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// Text that is not an integer throws here. Rows parsed
 										// before it remain in m_kItems.
@@ -179,17 +184,22 @@ public class CSVResProductNpcConfig
                 nCloum = 3;
                 if (2 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVResProductNpcConfig", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// float.Parse uses the invariant culture's decimal
 										// separator.
 										data.nFactor = float.Parse(tokens[2], System.Globalization.CultureInfo.InvariantCulture);
 					
 
-                // The message is only a log. The Add below throws on the same key, which aborts
-                // the rest of the file through the catch block.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(data.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVResProductNpcConfig, line {1}", data.id, nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(data.id, data);
 

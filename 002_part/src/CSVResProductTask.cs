@@ -173,8 +173,7 @@ public class CSVResProductTask
             while ((line != null))
             {
                 tokens = CSVReader.SplitCsvLine(line);
-                // This only logs. A short row still fails at the first missing index, which throws
-                // and ends the load.
+                // This only logs. A short row is skipped at the first missing index.
                 if (tokens.Length != numOfCol)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVResProductTask: {1} != {2}", nRow, tokens.Length, numOfCol));
@@ -185,6 +184,9 @@ public class CSVResProductTask
                 nCloum = 1;
                 if (0 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 1 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// The id goes first, so it is the first value checked for
 										// a valid integer. An empty id cell throws here.
@@ -193,6 +195,9 @@ public class CSVResProductTask
                 nCloum = 2;
                 if (1 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 2 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// Text columns are trimmed, so surrounding spaces in the
 										// file do not reach the title.
@@ -201,6 +206,9 @@ public class CSVResProductTask
                 nCloum = 3;
                 if (2 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 3 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                // All integer columns from here to column 26 go through
 				                // Convert.ToInt32. Any blank cell throws and stops the load, so
@@ -210,24 +218,36 @@ public class CSVResProductTask
                 nCloum = 4;
                 if (3 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 4 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nLowPower = System.Convert.ToInt32(tokens[3]);
                 					
                 nCloum = 5;
                 if (4 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 5 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nHighPower = System.Convert.ToInt32(tokens[4]);
                 					
                 nCloum = 6;
                 if (5 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 6 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nLastTime = System.Convert.ToInt32(tokens[5]);
                 					
                 nCloum = 7;
                 if (6 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 7 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                // Cond1 to Cond20 are read from columns 7 to 26 in order. tokens[6
 				                // + k - 1] fills nCond k, so, for example, Cond20 is tokens[25].
@@ -236,131 +256,193 @@ public class CSVResProductTask
                 nCloum = 8;
                 if (7 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 8 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond2 = System.Convert.ToInt32(tokens[7]);
                 					
                 nCloum = 9;
                 if (8 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 9 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond3 = System.Convert.ToInt32(tokens[8]);
                 					
                 nCloum = 10;
                 if (9 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 10 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond4 = System.Convert.ToInt32(tokens[9]);
                 					
                 nCloum = 11;
                 if (10 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 11 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond5 = System.Convert.ToInt32(tokens[10]);
                 					
                 nCloum = 12;
                 if (11 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 12 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond6 = System.Convert.ToInt32(tokens[11]);
                 					
                 nCloum = 13;
                 if (12 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 13 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond7 = System.Convert.ToInt32(tokens[12]);
                 					
                 nCloum = 14;
                 if (13 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 14 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond8 = System.Convert.ToInt32(tokens[13]);
                 					
                 nCloum = 15;
                 if (14 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 15 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond9 = System.Convert.ToInt32(tokens[14]);
                 					
                 nCloum = 16;
                 if (15 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 16 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond10 = System.Convert.ToInt32(tokens[15]);
                 					
                 nCloum = 17;
                 if (16 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 17 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond11 = System.Convert.ToInt32(tokens[16]);
                 					
                 nCloum = 18;
                 if (17 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 18 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond12 = System.Convert.ToInt32(tokens[17]);
                 					
                 nCloum = 19;
                 if (18 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 19 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond13 = System.Convert.ToInt32(tokens[18]);
                 					
                 nCloum = 20;
                 if (19 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 20 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond14 = System.Convert.ToInt32(tokens[19]);
                 					
                 nCloum = 21;
                 if (20 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 21 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond15 = System.Convert.ToInt32(tokens[20]);
                 					
                 nCloum = 22;
                 if (21 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 22 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond16 = System.Convert.ToInt32(tokens[21]);
                 					
                 nCloum = 23;
                 if (22 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 23 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond17 = System.Convert.ToInt32(tokens[22]);
                 					
                 nCloum = 24;
                 if (23 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 24 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond18 = System.Convert.ToInt32(tokens[23]);
                 					
                 nCloum = 25;
                 if (24 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 25 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond19 = System.Convert.ToInt32(tokens[24]);
                 					
                 nCloum = 26;
                 if (25 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 26 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 				                data.nCond20 = System.Convert.ToInt32(tokens[25]);
                 					
                 nCloum = 27;
                 if (26 >= tokens.Length){
                     Debug.LogError(String.Format("Column is less than 27 in Line {0} CSVResProductTask", nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
 										// This is the last expected column. A row with 26 tokens
-										// passes every integer read and then throws here.
+										// passes every integer read and is then skipped.
 										data.strDesc = tokens[26].Trim();
 					
 
-                // The duplicate is only logged. Add then throws on the repeated key, and rows
-                // after it are not loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(data.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVResProductTask, line {1}", data.id, nRow));
+                    line = reader.ReadLine();
+                    nRow++;
+                    continue;
                 }
                 m_kItems.Add(data.id, data);
 

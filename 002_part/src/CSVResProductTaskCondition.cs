@@ -117,10 +117,12 @@ public class CSVResProductTaskCondition
 				Item kItem = new Item ();
 				
 				n = 1;
-				// These width checks only log. A missing column still throws on the index that
-				// follows, and that ends the whole load.
+				// A missing column is logged and the row is skipped.
 				if (0 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 1 in Line {0} CSVResProductTaskCondition", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				// Convert.ToInt32 throws on blank or non-numeric text. A row with an empty id cell
 				// therefore stops all later rows from loading.
@@ -128,23 +130,34 @@ public class CSVResProductTaskCondition
 				n = 2;
 				if (1 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 2 in Line {0} CSVResProductTaskCondition", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nType = System.Convert.ToInt32 (arr [1]);
 				n = 3;
 				if (2 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 3 in Line {0} CSVResProductTaskCondition", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.strValue = arr [2].Trim ();
 				n = 4;
 				if (3 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 4 in Line {0} CSVResProductTaskCondition", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.StrDesc = arr [3].Trim ();
 				if (m_kItems.ContainsKey (kItem.id)) {
 					Debug.LogError (string.Format ("The id {0} is duplicated in CSVResProductTaskCondition, line {1}", kItem.id, nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
-				// Dictionary.Add throws on a duplicate id. The row is logged first, then loading
-				// stops there, and only the rows before it are kept.
+				// A duplicate id is logged and skipped above; the first row is kept.
 				m_kItems.Add (kItem.id, kItem);
 				
 				str = streamReader.ReadLine ();

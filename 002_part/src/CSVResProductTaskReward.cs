@@ -126,15 +126,20 @@ public class CSVResProductTaskReward
 				Item kItem = new Item ();
 				
 				n = 1;
-				// These checks only log. Reading a missing column then throws, and the catch block
-				// abandons the remaining rows.
+				// These checks log and skip a short row.
 				if (0 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 1 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.id = System.Convert.ToInt32 (arr [0]);
 				n = 2;
 				if (1 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 2 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				// Every condition cell must hold an integer. Convert.ToInt32 throws on an empty
 				// cell, so an unused pair still needs a number such as 0.
@@ -142,6 +147,9 @@ public class CSVResProductTaskReward
 				n = 3;
 				if (2 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 3 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				// Reward strings are trimmed but not checked further. An empty cell is stored as
 				// an empty string.
@@ -149,48 +157,74 @@ public class CSVResProductTaskReward
 				n = 4;
 				if (3 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 4 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nRewardCond2 = System.Convert.ToInt32 (arr [3]);
 				n = 5;
 				if (4 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 5 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.strReward2 = arr [4].Trim ();
 				n = 6;
 				if (5 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 6 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nRewardCond3 = System.Convert.ToInt32 (arr [5]);
 				n = 7;
 				if (6 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 7 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.strReward3 = arr [6].Trim ();
 				n = 8;
 				if (7 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 8 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nRewardCond4 = System.Convert.ToInt32 (arr [7]);
 				n = 9;
 				if (8 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 9 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.strReward4 = arr [8].Trim ();
 				n = 10;
 				if (9 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 10 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nRewardCond5 = System.Convert.ToInt32 (arr [9]);
 				n = 11;
 				if (10 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 11 in Line {0} CSVResProductTaskReward", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.strReward5 = arr [10].Trim ();
 				if (m_kItems.ContainsKey (kItem.id)) {
 					Debug.LogError (string.Format ("The id {0} is duplicated in CSVResProductTaskReward, line {1}", kItem.id, nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
-				// Dictionary.Add throws on a duplicate id after the row is logged. Loading stops,
-				// and only earlier rows are kept.
+				// A duplicate id was logged and skipped above; the first one is kept.
 				m_kItems.Add (kItem.id, kItem);
 				
 				str = streamReader.ReadLine ();

@@ -109,8 +109,7 @@ public class CSVResProductUnit
 			while (str != null) {
 				
 				arr = CSVReader.SplitCsvLine(str);
-				// A width mismatch is only logged. Reading a missing column then throws and ends
-				// the load.
+				// A width mismatch is only logged. A row missing a column is then skipped.
 				if (arr.Length != nColumnNum) {
 					Debug.LogError (string.Format ("ColumnNum is not equal in line {0} of CSVResProductUnit: {1} != {2}", nLineNum, arr.Length, nColumnNum));
 				}
@@ -119,6 +118,9 @@ public class CSVResProductUnit
 				n = 1;
 				if (0 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 1 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				// Every column except the name is parsed with Convert.ToInt32. Any blank numeric
 				// cell throws and stops the remaining rows.
@@ -126,43 +128,65 @@ public class CSVResProductUnit
 				n = 2;
 				if (1 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 2 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nIndex = System.Convert.ToInt32 (arr [1]);
 				n = 3;
 				if (2 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 3 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nLevel = System.Convert.ToInt32 (arr [2]);
 				n = 4;
 				if (3 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 4 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.strName = arr [3].Trim ();
 				n = 5;
 				if (4 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 5 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nNeedLevel = System.Convert.ToInt32 (arr [4]);
 				n = 6;
 				if (5 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 6 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nCardSoul = System.Convert.ToInt32 (arr [5]);
 				n = 7;
 				if (6 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 7 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nMoney = System.Convert.ToInt32 (arr [6]);
 				n = 8;
 				if (7 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 8 in Line {0} CSVResProductUnit", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				kItem.nRate = System.Convert.ToInt32 (arr [7]);
 				if (m_kItems.ContainsKey (kItem.id)) {
 					Debug.LogError (string.Format ("The id {0} is duplicated in CSVResProductUnit, line {1}", kItem.id, nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
-				// Dictionary.Add throws on a duplicate id after the row is logged. Loading stops,
-				// and only earlier rows are kept.
 				m_kItems.Add (kItem.id, kItem);
 				
 				str = streamReader.ReadLine ();

@@ -106,14 +106,19 @@ public class CSVResServerList
 				n = 1;
 				if (0 >= arr.Length) {
 					Debug.LogError (string.Format ("Column is less than 1 in Line {0} CSVResServerList", nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
 				// Throws on a blank or non-numeric id, which ends the load at this row.
 				kItem.id = System.Convert.ToInt32 (arr [0]);
 				if (m_kItems.ContainsKey (kItem.id)) {
 					Debug.LogError (string.Format ("The id {0} is duplicated in CSVResServerList, line {1}", kItem.id, nLineNum));
+					str = streamReader.ReadLine ();
+					nLineNum++;
+					continue;
 				}
-				// Dictionary.Add throws on a duplicate id after the row is logged. Only rows
-				// before it are kept.
+				// A duplicate id was logged and skipped above; the first row is kept.
 				m_kItems.Add (kItem.id, kItem);
 				
 				str = streamReader.ReadLine ();

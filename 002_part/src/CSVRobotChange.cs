@@ -111,45 +111,57 @@ public Item GetItem(int nIndex)
             while (line != null)
             {
                 columns = CSVReader.SplitCsvLine(line);
-                // A mismatch only logs; the row is still parsed, and a short row throws on the
-                // indexer below.
+                // A mismatch only logs; the row is still parsed, and a short row is skipped below.
                 if (columns.Length != nColumnsNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRobotChange: {1} != {2}", row, columns.Length, nColumnsNum));
                 }
                 Item item = new Item();
 				column = 1;
-				// These checks only log; the following columns[n] access still throws
-				// IndexOutOfRange, caught with column naming the one-based field.
+				// These checks log and skip a short row.
 				if(0 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRobotChange", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.id = System.Convert.ToInt32(columns[0]);
 				column = 2;
 				if(1 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRobotChange", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nCost = System.Convert.ToInt32(columns[1]);
 				column = 3;
 				if(2 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRobotChange", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nSoul = System.Convert.ToInt32(columns[2]);
 				column = 4;
 				if(3 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRobotChange", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nBlood = System.Convert.ToInt32(columns[3]);
                 
-				// Logged first because Dictionary.Add throws on a duplicate key, which ends the
-				// load with every later row lost.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVRobotChange, line {1}", item.id, row));
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -96,8 +96,7 @@ public Item GetItem(int nIndex)
             while (line != null)
             {
                 columns = CSVReader.SplitCsvLine(line);
-                // Only logs; a row shorter than two fields still throws on columns[1] and aborts
-                // the remaining rows.
+                // Only logs; a row shorter than two fields is skipped.
                 if (columns.Length != nColumnsNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRobotInfo: {1} != {2}", row, columns.Length, nColumnsNum));
@@ -107,22 +106,30 @@ public Item GetItem(int nIndex)
 				if(0 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRobotInfo", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.id = System.Convert.ToInt32(columns[0]);
 				column = 2;
 				if(1 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRobotInfo", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				// Names are trimmed, so leading or trailing spaces in the sheet never reach
 				// callers.
 				item.sName = columns[1].Trim();
                 
-				// Add would throw on a repeat id, stopping the load; this logs the offending line
-				// first.
+				// A repeat id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVRobotInfo, line {1}", item.id, row));
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -115,6 +115,9 @@ public Item GetItem(int nIndex)
 				if(0 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				// Convert.ToInt32 throws FormatException on text and OverflowException beyond the
 				// int range; an empty field also fails, so every field must hold a number.
@@ -123,49 +126,73 @@ public Item GetItem(int nIndex)
 				if(1 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nSet = System.Convert.ToInt32(columns[1]);
 				column = 3;
 				if(2 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nQuality = System.Convert.ToInt32(columns[2]);
 				column = 4;
 				if(3 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nPos = System.Convert.ToInt32(columns[3]);
 				column = 5;
 				if(4 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nMainAttrBag = System.Convert.ToInt32(columns[4]);
 				column = 6;
 				if(5 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nSecondAttrBag = System.Convert.ToInt32(columns[5]);
 				column = 7;
 				if(6 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nEnchantBag = System.Convert.ToInt32(columns[6]);
 				column = 8;
 				if(7 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVRune", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nSecondAttrNum = System.Convert.ToInt32(columns[7]);
                 
-				// A repeated id makes Add throw and ends the load; only rows before it are kept.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVRune, line {1}", item.id, row));
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

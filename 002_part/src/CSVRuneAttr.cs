@@ -109,18 +109,27 @@ public Item GetItem(int nIndex)
 				if(0 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRuneAttr", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.id = System.Convert.ToInt32(columns[0]);
 				column = 2;
 				if(1 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRuneAttr", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nType = System.Convert.ToInt32(columns[1]);
 				column = 3;
 				if(2 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRuneAttr", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				// Kept as text, so any value, empty included, loads without error.
 				item.strStart = columns[2].Trim();
@@ -128,27 +137,39 @@ public Item GetItem(int nIndex)
 				if(3 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRuneAttr", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.strMax = columns[3].Trim();
 				column = 5;
 				if(4 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVRuneAttr", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.strAdd = columns[4].Trim();
 				column = 6;
 				if(5 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVRuneAttr", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				// Passive must be an integer; a blank or non-numeric cell throws and stops the
 				// whole load at this row.
 				item.nPassive = System.Convert.ToInt32(columns[5]);
                 
-				// Add throws on a duplicate id, which would abort the rest of the table.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVRuneAttr, line {1}", item.id, row));
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -106,33 +106,48 @@ public Item GetItem(int nIndex)
 				if(0 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRuneAttrBag", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.id = System.Convert.ToInt32(columns[0]);
 				column = 2;
 				if(1 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRuneAttrBag", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nEntry = System.Convert.ToInt32(columns[1]);
 				column = 3;
 				if(2 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRuneAttrBag", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				item.nItemID = System.Convert.ToInt32(columns[2]);
 				column = 4;
 				if(3 >= columns.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRuneAttrBag", row));
+					line = reader.ReadLine();
+					row++;
+					continue;
 				}
 				// float.Parse uses the invariant culture, so on a locale that uses a comma
 				// decimal separator a value like 0.5 still reads as 0.5.
 				item.fChance = float.Parse(columns[3], System.Globalization.CultureInfo.InvariantCulture);
                 
-				// Ids must be unique per row; a repeat makes Add throw and stops loading.
+				// Ids must be unique per row; a repeat is logged and skipped, keeping the first.
 				if (m_kItems.ContainsKey(item.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVRuneAttrBag, line {1}", item.id, row));
+                    line = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -173,60 +173,90 @@ public class CSVRuneConf
                 if (0 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 1 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.id = System.Convert.ToInt32(splitStr[0]);
                 col = 2;
                 if (1 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 2 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.strRefineCost = splitStr[1].Trim();
                 col = 3;
                 if (2 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 3 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nCriticalRate = System.Convert.ToInt32(splitStr[2]);
                 col = 4;
                 if (3 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 4 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nRefineEnsure = System.Convert.ToInt32(splitStr[3]);
                 col = 5;
                 if (4 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 5 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.strEnchantCost = splitStr[4].Trim();
                 col = 6;
                 if (5 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 6 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.strSmritiStoneCost = splitStr[5].Trim();
                 col = 7;
                 if (6 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 7 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.strSmritiQuanCost = splitStr[6].Trim();
                 col = 8;
                 if (7 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 8 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nDiffSuccRate = System.Convert.ToInt32(splitStr[7]);
                 col = 9;
                 if (8 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 9 in " + "Line " + row + " CSVRuneConf");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nDiffSmritiEnsure = System.Convert.ToInt32(splitStr[8]);
 
                 if (m_kItems.ContainsKey(tmp.id))
                 {
                     Debug.LogError("The id " + tmp.id + " is duplicated in CSVRuneConf, line " + row);
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(tmp.id,tmp);
 

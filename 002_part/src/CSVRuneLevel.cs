@@ -170,54 +170,81 @@ public class CSVRuneLevel
                 if (0 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 1 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.id = System.Convert.ToInt32(splitStr[0]);
                 col = 2;
                 if (1 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 2 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nZhanli = System.Convert.ToInt32(splitStr[1]);
                 col = 3;
                 if (2 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 3 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nStandardZhanli = System.Convert.ToInt32(splitStr[2]);
                 col = 4;
                 if (3 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 4 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nCSVLevelId = System.Convert.ToInt32(splitStr[3]);
                 col = 5;
                 if (4 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 5 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nRuneDropId = System.Convert.ToInt32(splitStr[4]);
                 col = 6;
                 if (5 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 6 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nRuneDropCount = System.Convert.ToInt32(splitStr[5]);
                 col = 7;
                 if (6 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 7 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.sReward = splitStr[6].Trim();
                 col = 8;
                 if (7 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 8 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nShowCSVId = System.Convert.ToInt32(splitStr[7]);
                 col = 9;
                 if (8 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 9 in " + "Line " + row + " CSVRuneLevel");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 // float.Parse uses the invariant culture's decimal separator, a point.
                 tmp.fRate = float.Parse(splitStr[8], System.Globalization.CultureInfo.InvariantCulture);
@@ -225,6 +252,9 @@ public class CSVRuneLevel
                 if (m_kItems.ContainsKey(tmp.id))
                 {
                     Debug.LogError("The id " + tmp.id + " is duplicated in CSVRuneLevel, line " + row);
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(tmp.id,tmp);
 

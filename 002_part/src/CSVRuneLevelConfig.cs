@@ -164,7 +164,7 @@ public class CSVRuneLevelConfig
             while (lineStr != null)
             {
                 splitStr = CSVReader.SplitCsvLine(lineStr);
-                // A width mismatch is only logged, not skipped.
+                // A width mismatch is only logged; a short row is skipped below.
                 if (splitStr.Length != numCol)
                 {
                     Debug.LogError ("ColumnNum is not equal in line " + row 
@@ -175,48 +175,72 @@ public class CSVRuneLevelConfig
                 if (0 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 1 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.id = System.Convert.ToInt32(splitStr[0]);
                 col = 2;
                 if (1 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 2 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nMasterId = System.Convert.ToInt32(splitStr[1]);
                 col = 3;
                 if (2 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 3 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nMasterServerTestId = System.Convert.ToInt32(splitStr[2]);
                 col = 4;
                 if (3 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 4 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.sStartTime = splitStr[3].Trim();
                 col = 5;
                 if (4 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 5 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nInterval = System.Convert.ToInt32(splitStr[4]);
                 col = 6;
                 if (5 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 6 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nOffset = System.Convert.ToInt32(splitStr[5]);
                 col = 7;
                 if (6 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 7 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nMaxResetCount = System.Convert.ToInt32(splitStr[6]);
                 col = 8;
                 if (7 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 8 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 // The cell is a '|'-separated list. "10|20|30" fills slots 0 to 2 and leaves slots
                 // 3 to 9 at 0. Entries beyond the tenth are ignored. An empty cell gives no
@@ -230,12 +254,18 @@ public class CSVRuneLevelConfig
                 if (8 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 9 in " + "Line " + row + " CSVRuneLevelConfig");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.nFailCount = System.Convert.ToInt32(splitStr[8]);
 
                 if (m_kItems.ContainsKey(tmp.id))
                 {
                     Debug.LogError("The id " + tmp.id + " is duplicated in CSVRuneLevelConfig, line " + row);
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(tmp.id,tmp);
 

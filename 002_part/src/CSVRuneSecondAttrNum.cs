@@ -139,18 +139,27 @@ public class CSVRuneSecondAttrNum
                 if (0 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 1 in " + "Line " + row + " CSVRuneSecondAttrNum");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.id = System.Convert.ToInt32(splitStr[0]);
                 col = 2;
                 if (1 >= splitStr.Length)
                 {
                     Debug.LogError ("Column is less than 2 in " + "Line " + row + " CSVRuneSecondAttrNum");
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 tmp.strDropRate = splitStr[1].Trim();
 
                 if (m_kItems.ContainsKey(tmp.id))
                 {
                     Debug.LogError("The id " + tmp.id + " is duplicated in CSVRuneSecondAttrNum, line " + row);
+                    lineStr = reader.ReadLine();
+                    row++;
+                    continue;
                 }
                 m_kItems.Add(tmp.id,tmp);
 

@@ -92,9 +92,8 @@ public class CSVRuneSet
 			while (strLine != null)
 			{
 				items = CSVReader.SplitCsvLine(strLine);
-				// A column count mismatch is only logged. A short row then fails later with
-				// IndexOutOfRangeException, which is caught below and reported with the row and
-				// column.
+				// A column count mismatch is only logged. A short row is skipped at its first
+				// missing column.
 				if (items.Length != nItemNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRuneSet: {1} != {2}", nRow, items.Length, nItemNum));
@@ -104,37 +103,54 @@ public class CSVRuneSet
 				if (0 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRuneSet", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.id = Convert.ToInt32(items[0]);
 				nColumn = 2;
 				if (1 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRuneSet", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.name = (items[1]).Trim();
 				nColumn = 3;
 				if (2 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRuneSet", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strIcon = (items[2]).Trim();
 				nColumn = 4;
 				if (3 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRuneSet", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nTwoEffect = Convert.ToInt32(items[3]);
 				nColumn = 5;
 				if (4 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVRuneSet", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nFourEffect = Convert.ToInt32(items[4]);
-				// A duplicate id is logged, and then Add throws, which stops loading every later
-				// row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVRuneSet, line {1}", pItem.id, nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(pItem.id, pItem);
 				strLine = sr.ReadLine();

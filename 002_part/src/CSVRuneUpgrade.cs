@@ -93,9 +93,8 @@ public class CSVRuneUpgrade
 			while (strLine != null)
 			{
 				items = CSVReader.SplitCsvLine(strLine);
-				// A column count mismatch is only logged. A short row then fails later with
-				// IndexOutOfRangeException, which is caught below and reported with the row and
-				// column.
+				// A column count mismatch is only logged. A missing column is logged and the row
+				// is skipped.
 				if (items.Length != nItemNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVRuneUpgrade: {1} != {2}", nRow, items.Length, nItemNum));
@@ -105,18 +104,27 @@ public class CSVRuneUpgrade
 				if (0 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVRuneUpgrade", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.id = Convert.ToInt32(items[0]);
 				nColumn = 2;
 				if (1 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVRuneUpgrade", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nLevel = Convert.ToInt32(items[1]);
 				nColumn = 3;
 				if (2 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVRuneUpgrade", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// The cost columns are kept as raw trimmed strings, and this class does not parse
 				// them further.
@@ -125,19 +133,27 @@ public class CSVRuneUpgrade
 				if (3 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVRuneUpgrade", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strCardSoul = (items[3]).Trim();
 				nColumn = 5;
 				if (4 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVRuneUpgrade", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strDesc = (items[4]).Trim();
-				// A duplicate id is logged, and then Add throws, which stops loading every later
-				// row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVRuneUpgrade, line {1}", pItem.id, nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(pItem.id, pItem);
 				strLine = sr.ReadLine();

@@ -123,9 +123,7 @@ public class CSVSMarket
 			while (strLine != null)
 			{
 				items = CSVReader.SplitCsvLine(strLine);
-				// A column count mismatch is only logged. A short row then fails later with
-				// IndexOutOfRangeException, which is caught below and reported with the row and
-				// column.
+				// A column count mismatch is only logged; a short row is skipped below.
 				if (items.Length != nItemNum)
 				{
 					Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVSMarket: {1} != {2}", nRow, items.Length, nItemNum));
@@ -135,36 +133,54 @@ public class CSVSMarket
 				if (0 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.id = Convert.ToInt32(items[0]);
 				nColumn = 2;
 				if (1 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strRefreshTime = (items[1]).Trim();
 				nColumn = 3;
 				if (2 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strRefreshTimeDesc = (items[2]).Trim();
 				nColumn = 4;
 				if (3 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nSystemLimitId = Convert.ToInt32(items[3]);
 				nColumn = 5;
 				if (4 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.activityIDTime = Convert.ToInt32(items[4]);
 				nColumn = 6;
 				if (5 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// A cell such as "101|102|103" fills slots 0 to 2. Values past index 49 are
 				// silently dropped. An empty cell gives no entries.
@@ -181,6 +197,9 @@ public class CSVSMarket
 				if (6 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// This is parsed the same way as the drop bags. For example, "5|1" sets
 				// nCanBuyCount[0]=5 and nCanBuyCount[1]=1.
@@ -197,24 +216,36 @@ public class CSVSMarket
 				if (7 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strName = (items[7]).Trim();
 				nColumn = 9;
 				if (8 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nShowClass = Convert.ToInt32(items[8]);
 				nColumn = 10;
 				if (9 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nShowType = Convert.ToInt32(items[9]);
 				nColumn = 11;
 				if (10 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// Only the first two values are read. For example, "1|2" gives attRefreshClass
 				// {1,2}, and a third value would be ignored.
@@ -231,6 +262,9 @@ public class CSVSMarket
 				if (11 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// Two values are read, the first-refresh price and the later price. For example,
 				// "0|50" makes the first refresh cost 0 and later ones cost 50.
@@ -247,12 +281,18 @@ public class CSVSMarket
 				if (12 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.activityID = Convert.ToInt32(items[12]);
 				nColumn = 14;
 				if (13 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				// float.Parse uses the invariant culture. The value is stored as written, so 10000
 				// means no discount, as the field comment says.
@@ -261,61 +301,90 @@ public class CSVSMarket
 				if (14 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nShowItemList = Convert.ToInt32(items[14]);
 				nColumn = 16;
 				if (15 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nBuyAllCost = Convert.ToInt32(items[15]);
 				nColumn = 17;
 				if (16 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nFreeRefreshCount = Convert.ToInt32(items[16]);
 				nColumn = 18;
 				if (17 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nLockCost = Convert.ToInt32(items[17]);
 				nColumn = 19;
 				if (18 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strIcon = (items[18]).Trim();
 				nColumn = 20;
 				if (19 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strNPC = (items[19]).Trim();
 				nColumn = 21;
 				if (20 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strNormalContent = (items[20]).Trim();
 				nColumn = 22;
 				if (21 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.strPsContent = (items[21]).Trim();
 				nColumn = 23;
 				if (22 >= items.Length)
 				{
 					Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVSMarket", nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				pItem.nSpecialFlag = Convert.ToInt32(items[22]);
-				// A duplicate id is logged, and then Add throws, which stops loading every later
-				// row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVSMarket, line {1}", pItem.id, nRow));
+					strLine = sr.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(pItem.id, pItem);
 				strLine = sr.ReadLine();

@@ -138,8 +138,8 @@ public class CSVServerPrompt
             {
                 rowString = CSVReader.SplitCsvLine(content);
 
-                // A column-count mismatch is only logged. The row is still parsed, and a missing
-                // column then throws IndexOutOfRange, which the catch block handles.
+                // A column-count mismatch is only logged. The row is still parsed, and a row
+                // missing a column is then skipped.
                 if (rowString.Length != nSumColumn)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVServerPrompt: {1} != {2}",
@@ -152,6 +152,9 @@ public class CSVServerPrompt
                 if (0 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVServerPrompt", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // Convert.ToInt32 throws on an empty or non-numeric id. The catch block then stops
                 // loading every row that follows.
@@ -160,13 +163,19 @@ public class CSVServerPrompt
                 if (1 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVServerPrompt", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.strDesc = rowString[1].Trim();
 
-                // A duplicate id is logged, and then Add throws, which ends the load at this row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kInfo.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVServerPrompt, line {1}", kInfo.id, nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
 
                 m_kItems.Add(kInfo.id, kInfo);

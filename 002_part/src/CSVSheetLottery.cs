@@ -146,8 +146,8 @@ public class CSVSheetLottery
             {
                 rowString = CSVReader.SplitCsvLine(content);
 
-                // A mismatched row is only reported, not skipped. Missing columns then throw when
-                // they are indexed, and loading stops at that row.
+                // A mismatched row is only reported here. A short row is skipped at its first
+                // missing column.
                 if (rowString.Length != nSumColumn)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVSheetLottery: {1} != {2}",
@@ -162,36 +162,54 @@ public class CSVSheetLottery
                 if (0 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.id = Convert.ToInt32(rowString[0]);
                 nColumn = 2;
                 if (1 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nSheetId = Convert.ToInt32(rowString[1]);
                 nColumn = 3;
                 if (2 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nSheetWeight = Convert.ToInt32(rowString[2]);
                 nColumn = 4;
                 if (3 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nRewardType = Convert.ToInt32(rowString[3]);
                 nColumn = 5;
                 if (4 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nCellIdx = Convert.ToInt32(rowString[4]);
                 nColumn = 6;
                 if (5 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // The string columns are trimmed. The numeric columns go to Convert.ToInt32, which
                 // accepts surrounding whitespace but throws on an empty cell.
@@ -200,20 +218,28 @@ public class CSVSheetLottery
                 if (6 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.strReward = rowString[6].Trim();
                 nColumn = 8;
                 if (7 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSheetLottery", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nRewardWeight = Convert.ToInt32(rowString[7]);
 
-                // A duplicate id is reported here, and then Add throws, so the rows after it are
-                // not loaded.
+                // A duplicate id is reported and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kInfo.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVSheetLottery, line {1}", kInfo.id, nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
 
                 m_kItems.Add(kInfo.id, kInfo);

@@ -144,8 +144,8 @@ public class CSVShop
             {
                 rowString = CSVReader.SplitCsvLine(content);
 
-                // A width mismatch is only logged. A short row later throws on the missing index
-                // and aborts the remaining rows.
+                // A width mismatch is only logged. A missing column is logged and the row is
+                // skipped.
                 if (rowString.Length != nSumColumn)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVShop: {1} != {2}",
@@ -160,6 +160,9 @@ public class CSVShop
                 if (0 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // All eight shop fields are integers. An empty or non-numeric cell throws
                 // FormatException and ends the load.
@@ -168,50 +171,73 @@ public class CSVShop
                 if (1 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nIndex = Convert.ToInt32(rowString[1]);
                 nColumn = 3;
                 if (2 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nType = Convert.ToInt32(rowString[2]);
                 nColumn = 4;
                 if (3 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nSubType = Convert.ToInt32(rowString[3]);
                 nColumn = 5;
                 if (4 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nCount = Convert.ToInt32(rowString[4]);
                 nColumn = 6;
                 if (5 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nPrice = Convert.ToInt32(rowString[5]);
                 nColumn = 7;
                 if (6 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nDaily = Convert.ToInt32(rowString[6]);
                 nColumn = 8;
                 if (7 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVShop", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nSortID = Convert.ToInt32(rowString[7]);
 
-                // A repeated id is logged first, and then Dictionary.Add throws, so loading stops
-                // at the duplicate.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kInfo.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVShop, line {1}", kInfo.id, nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
 
                 m_kItems.Add(kInfo.id, kInfo);

@@ -137,8 +137,8 @@ public class CSVShopCard
             {
                 rowString = CSVReader.SplitCsvLine(content);
 
-                // A column mismatch is only logged. A row with fewer than three columns then
-                // throws, and loading stops there.
+                // A column mismatch is only logged. A row with fewer than three columns
+                // is skipped.
                 if (rowString.Length != nSumColumn)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVShopCard: {1} != {2}",
@@ -151,6 +151,9 @@ public class CSVShopCard
                 if (0 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVShopCard", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // The three columns are parsed as int. An empty or non-numeric cell throws and
                 // ends the load at this row.
@@ -159,19 +162,28 @@ public class CSVShopCard
                 if (1 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVShopCard", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nShopID = Convert.ToInt32(rowString[1]);
                 nColumn = 3;
                 if (2 >= rowString.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVShopCard", nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 kInfo.nChargeLimit = Convert.ToInt32(rowString[2]);
 
-                // A duplicate id is logged, and then Add throws, so the rows after it are lost.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kInfo.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVShopCard, line {1}", kInfo.id, nLine));
+                    content = reader.ReadLine();
+                    ++nLine;
+                    continue;
                 }
 
                 m_kItems.Add(kInfo.id, kInfo);

@@ -127,12 +127,13 @@ public class CSVShopFushang
                 
                 Item kItem = new Item();
                 nColNum = 1;
-                // These checks only log. The index access that follows still throws
-                // IndexOutOfRangeException on a short row, and that exception ends the whole load
-                // in the catch below.
+                // A missing column is logged and the row is skipped.
                 if (0 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 // Convert.ToInt32 returns 0 for a null string but throws FormatException on empty
                 // or non-numeric text, which aborts every remaining row.
@@ -142,6 +143,9 @@ public class CSVShopFushang
                 if (1 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nCardID = Convert.ToInt32(aszCol[1]);
                 
@@ -149,6 +153,9 @@ public class CSVShopFushang
                 if (2 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.strPrice = aszCol[2].Trim();
                 
@@ -156,6 +163,9 @@ public class CSVShopFushang
                 if (3 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.strMain = aszCol[3].Trim();
                 
@@ -163,6 +173,9 @@ public class CSVShopFushang
                 if (4 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nCount = Convert.ToInt32(aszCol[4]);
                 
@@ -170,6 +183,9 @@ public class CSVShopFushang
                 if (5 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nType = Convert.ToInt32(aszCol[5]);
                 
@@ -177,6 +193,9 @@ public class CSVShopFushang
                 if (6 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nNum = Convert.ToInt32(aszCol[6]);
                 
@@ -184,6 +203,9 @@ public class CSVShopFushang
                 if (7 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nParam1 = Convert.ToInt32(aszCol[7]);
                 
@@ -191,6 +213,9 @@ public class CSVShopFushang
                 if (8 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nParam2 = Convert.ToInt32(aszCol[8]);
                 
@@ -198,6 +223,9 @@ public class CSVShopFushang
                 if (9 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nParam3 = Convert.ToInt32(aszCol[9]);
                 
@@ -205,13 +233,18 @@ public class CSVShopFushang
                 if (10 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVShopFushang", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nParam4 = Convert.ToInt32(aszCol[10]);
-                // A duplicate id is logged, but Dictionary.Add then throws ArgumentException, so
-                // the first occurrence stays and loading stops at this row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (this.m_kItems.ContainsKey(kItem.id)) 
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVShopFushang, line {1}", kItem.id, nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 this.m_kItems.Add(kItem.id, kItem);
                 

@@ -117,11 +117,13 @@ public class CSVShopMoney
                 
                 Item kItem = new Item();
                 nColNum = 1;
-                // These length checks only log. A row shorter than 14 columns throws on the index
-                // access, and the catch stops the whole table at that row.
+                // A row shorter than 14 columns is logged and skipped.
                 if (0 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.id = Convert.ToInt32(aszCol[0]);
                 
@@ -129,6 +131,9 @@ public class CSVShopMoney
                 if (1 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nMoneyValue = Convert.ToInt32(aszCol[1]);
                 
@@ -136,6 +141,9 @@ public class CSVShopMoney
                 if (2 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nExtraMoney = Convert.ToInt32(aszCol[2]);
                 
@@ -143,6 +151,9 @@ public class CSVShopMoney
                 if (3 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nPlatformType = Convert.ToInt32(aszCol[3]);
                 
@@ -150,6 +161,9 @@ public class CSVShopMoney
                 if (4 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nPlatformMoneyValue = Convert.ToInt32(aszCol[4]);
                 
@@ -157,6 +171,9 @@ public class CSVShopMoney
                 if (5 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nRMBValue = Convert.ToInt32(aszCol[5]);
                 
@@ -164,6 +181,9 @@ public class CSVShopMoney
                 if (6 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.sGoodsName = aszCol[6].Trim();
                 
@@ -171,6 +191,9 @@ public class CSVShopMoney
                 if (7 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.nOperaterID = Convert.ToInt32(aszCol[7]);
                 
@@ -178,6 +201,9 @@ public class CSVShopMoney
                 if (8 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.sCenterIcon = aszCol[8].Trim();
                 
@@ -185,6 +211,9 @@ public class CSVShopMoney
                 if (9 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.sExtraIcon = aszCol[9].Trim();
                 
@@ -192,6 +221,9 @@ public class CSVShopMoney
                 if (10 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 kItem.sPriceIcon = aszCol[10].Trim();
                 
@@ -199,6 +231,9 @@ public class CSVShopMoney
                 if (11 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 // float.Parse uses the invariant culture. Where the decimal separator is a comma, a
                 // value like "6.5" still reads as 6.5.
@@ -208,6 +243,9 @@ public class CSVShopMoney
                 if (12 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 // Parsed as a plain int, with no range check, so any integer is accepted.
                 kItem.iIsLunaCard = Convert.ToInt32(aszCol[12]);
@@ -216,14 +254,19 @@ public class CSVShopMoney
                 if (13 >= aszCol.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVShopMoney", nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 // Read as the raw trimmed text; any inner format is interpreted elsewhere.
                 kItem.strGifts = aszCol[13].Trim();
-                // The duplicate is logged first, then Add throws, so the log shows which id and
-                // row stopped the load.
+                // The duplicate is logged with its id and row and skipped; the first is kept.
                 if (this.m_kItems.ContainsKey(kItem.id)) 
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVShopMoney, line {1}", kItem.id, nLineNum));
+                    strLine = kReader.ReadLine();
+                    nLineNum++;
+                    continue;
                 }
                 this.m_kItems.Add(kItem.id, kItem);
                 

@@ -131,41 +131,41 @@ public class CSVSkill
          while (strLine != null)
          {
             strArray = CSVReader.SplitCsvLine(strLine);
-            // A width mismatch is only logged. The row is still parsed, and a short row then fails
-            // at the first missing column.
+            // A width mismatch is only logged. The row is still parsed, and a short row is then
+            // skipped at the first missing column.
             if (strArray.Length != nColumn) { UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVSkill: {1} != {2}", nRowIndex, strArray.Length, nColumn)); }
             Item kItem = new Item();
             nColIndex = 1;
-            // These per-column checks only log. The field access that follows still runs.
-            if (0 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSkill", nRowIndex));}
+            // These per-column checks log and skip a short row.
+            if (0 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             // Convert.ToInt32 throws on text that is not an integer. The exception ends the whole
             // load, and the catch block reports the row and column.
             kItem.id = Convert.ToInt32(strArray[0]);
             nColIndex = 2;
-            if (1 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSkill", nRowIndex));}
+            if (1 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strName = strArray[1].Trim();
             nColIndex = 3;
-            if (2 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkill", nRowIndex));}
+            if (2 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             // float.Parse uses the invariant culture's number format. The same applies to every
             // float column below.
             kItem.fNeedMoral = float.Parse(strArray[2], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 4;
-            if (3 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkill", nRowIndex));}
+            if (3 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainOverload = Convert.ToInt32(strArray[3]);
             nColIndex = 5;
-            if (4 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSkill", nRowIndex));}
+            if (4 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainPassiveSkill = Convert.ToInt32(strArray[4]);
             nColIndex = 6;
-            if (5 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSkill", nRowIndex));}
+            if (5 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strMainFX = strArray[5].Trim();
             nColIndex = 7;
-            if (6 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSkill", nRowIndex));}
+            if (6 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strCastFx = strArray[6].Trim();
             nColIndex = 8;
-            if (7 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSkill", nRowIndex));}
+            if (7 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nWeatherID = Convert.ToInt32(strArray[7]);
             nColIndex = 9;
-            if (8 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSkill", nRowIndex));}
+            if (8 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             // The cell holds up to three ids separated by '|'. For "5|7", the slots become {5, 7,
             // 0}: missing slots keep their default of 0, and a fourth or later piece is ignored.
             string[] strSplitArray9 = strArray[8].Trim().Length == 0 ? new string[0] : strArray[8].Trim().Split('|');
@@ -174,91 +174,91 @@ public class CSVSkill
                kItem.nArrEquipEffectID[i] = Convert.ToInt32(strSplitArray9[i]);
             }
             nColIndex = 10;
-            if (9 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSkill", nRowIndex));}
+            if (9 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strSummonWarrior = strArray[9].Trim();
             nColIndex = 11;
-            if (10 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSkill", nRowIndex));}
+            if (10 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nExType = Convert.ToInt32(strArray[10]);
             nColIndex = 12;
-            if (11 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSkill", nRowIndex));}
+            if (11 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nExCondition = Convert.ToInt32(strArray[11]);
             nColIndex = 13;
-            if (12 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSkill", nRowIndex));}
+            if (12 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainTarget = Convert.ToInt32(strArray[12]);
             nColIndex = 14;
-            if (13 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSkill", nRowIndex));}
+            if (13 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainDisplayType = Convert.ToInt32(strArray[13]);
             nColIndex = 15;
-            if (14 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSkill", nRowIndex));}
+            if (14 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nDamageType = Convert.ToInt32(strArray[14]);
             nColIndex = 16;
-            if (15 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSkill", nRowIndex));}
+            if (15 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainType = Convert.ToInt32(strArray[15]);
             nColIndex = 17;
-            if (16 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSkill", nRowIndex));}
+            if (16 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainRange = Convert.ToInt32(strArray[16]);
             nColIndex = 18;
-            if (17 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVSkill", nRowIndex));}
+            if (17 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainLifeRound = Convert.ToInt32(strArray[17]);
             nColIndex = 19;
-            if (18 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVSkill", nRowIndex));}
+            if (18 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainSpeed = float.Parse(strArray[18], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 20;
-            if (19 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVSkill", nRowIndex));}
+            if (19 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainBaseCureValue = float.Parse(strArray[19], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 21;
-            if (20 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVSkill", nRowIndex));}
+            if (20 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainBaseDamageValue1 = float.Parse(strArray[20], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 22;
-            if (21 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVSkill", nRowIndex));}
+            if (21 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainBaseDamageValue2 = float.Parse(strArray[21], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 23;
-            if (22 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVSkill", nRowIndex));}
+            if (22 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainForceEffect = float.Parse(strArray[22], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 24;
-            if (23 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVSkill", nRowIndex));}
+            if (23 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainIntelligenceEffect = float.Parse(strArray[23], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 25;
-            if (24 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVSkill", nRowIndex));}
+            if (24 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainContainSpecialSkill = Convert.ToInt32(strArray[24]);
             nColIndex = 26;
-            if (25 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVSkill", nRowIndex));}
+            if (25 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainSpecialSkillType = Convert.ToInt32(strArray[25]);
             nColIndex = 27;
-            if (26 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVSkill", nRowIndex));}
+            if (26 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strMainSpecialSkillParam = strArray[26].Trim();
             nColIndex = 28;
-            if (27 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVSkill", nRowIndex));}
+            if (27 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainCommanderSkillID = Convert.ToInt32(strArray[27]);
             nColIndex = 29;
-            if (28 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVSkill", nRowIndex));}
+            if (28 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainEffectType = Convert.ToInt32(strArray[28]);
             nColIndex = 30;
-            if (29 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVSkill", nRowIndex));}
+            if (29 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainRefTarget = Convert.ToInt32(strArray[29]);
             nColIndex = 31;
-            if (30 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVSkill", nRowIndex));}
+            if (30 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fMainLifeRoundOnIntelligence = float.Parse(strArray[30], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 32;
-            if (31 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVSkill", nRowIndex));}
+            if (31 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainOnRepeat = Convert.ToInt32(strArray[31]);
             nColIndex = 33;
-            if (32 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVSkill", nRowIndex));}
+            if (32 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nMainLifeRoundOnJianghun = Convert.ToInt32(strArray[32]);
             nColIndex = 34;
-            if (33 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVSkill", nRowIndex));}
+            if (33 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 34 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubOverload = Convert.ToInt32(strArray[33]);
             nColIndex = 35;
-            if (34 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVSkill", nRowIndex));}
+            if (34 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 35 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubPassiveSkill = Convert.ToInt32(strArray[34]);
             nColIndex = 36;
-            if (35 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVSkill", nRowIndex));}
+            if (35 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 36 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strSubFX = strArray[35].Trim();
             nColIndex = 37;
-            if (36 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVSkill", nRowIndex));}
+            if (36 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 37 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubWeatherID = Convert.ToInt32(strArray[36]);
             nColIndex = 38;
-            if (37 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVSkill", nRowIndex));}
+            if (37 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 38 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             // Same '|' rule as column 9, applied to the secondary effect ids.
             string[] strSplitArray37 = strArray[37].Trim().Length == 0 ? new string[0] : strArray[37].Trim().Split('|');
             for (int i = 0; i <= Max_nArrSubEquipEffectIDIndex && i < strSplitArray37.Length; i++)
@@ -266,87 +266,86 @@ public class CSVSkill
                kItem.nArrSubEquipEffectID[i] = Convert.ToInt32(strSplitArray37[i]);
             }
             nColIndex = 39;
-            if (38 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVSkill", nRowIndex));}
+            if (38 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 39 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strSubSummonWarrior = strArray[38].Trim();
             nColIndex = 40;
-            if (39 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVSkill", nRowIndex));}
+            if (39 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 40 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubExType = Convert.ToInt32(strArray[39]);
             nColIndex = 41;
-            if (40 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVSkill", nRowIndex));}
+            if (40 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 41 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nExSubCondition = Convert.ToInt32(strArray[40]);
             nColIndex = 42;
-            if (41 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVSkill", nRowIndex));}
+            if (41 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 42 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubTarget = Convert.ToInt32(strArray[41]);
             nColIndex = 43;
-            if (42 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVSkill", nRowIndex));}
+            if (42 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 43 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubDisplayType = Convert.ToInt32(strArray[42]);
             nColIndex = 44;
-            if (43 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 44 in Line {0} CSVSkill", nRowIndex));}
+            if (43 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 44 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubDamageType = Convert.ToInt32(strArray[43]);
             nColIndex = 45;
-            if (44 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVSkill", nRowIndex));}
+            if (44 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 45 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubType = Convert.ToInt32(strArray[44]);
             nColIndex = 46;
-            if (45 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 46 in Line {0} CSVSkill", nRowIndex));}
+            if (45 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 46 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubRange = Convert.ToInt32(strArray[45]);
             nColIndex = 47;
-            if (46 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 47 in Line {0} CSVSkill", nRowIndex));}
+            if (46 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 47 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubLifeRound = Convert.ToInt32(strArray[46]);
             nColIndex = 48;
-            if (47 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 48 in Line {0} CSVSkill", nRowIndex));}
+            if (47 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 48 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubSpeed = float.Parse(strArray[47], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 49;
-            if (48 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 49 in Line {0} CSVSkill", nRowIndex));}
+            if (48 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 49 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubBaseCureValue = float.Parse(strArray[48], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 50;
-            if (49 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 50 in Line {0} CSVSkill", nRowIndex));}
+            if (49 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 50 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubBaseDamageValue1 = float.Parse(strArray[49], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 51;
-            if (50 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 51 in Line {0} CSVSkill", nRowIndex));}
+            if (50 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 51 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubBaseDamageValue2 = float.Parse(strArray[50], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 52;
-            if (51 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 52 in Line {0} CSVSkill", nRowIndex));}
+            if (51 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 52 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubForceEffect = float.Parse(strArray[51], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 53;
-            if (52 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 53 in Line {0} CSVSkill", nRowIndex));}
+            if (52 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 53 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubIntelligenceEffect = float.Parse(strArray[52], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 54;
-            if (53 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 54 in Line {0} CSVSkill", nRowIndex));}
+            if (53 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 54 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubContainSpecialSkill = Convert.ToInt32(strArray[53]);
             nColIndex = 55;
-            if (54 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 55 in Line {0} CSVSkill", nRowIndex));}
+            if (54 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 55 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubSpecialSkillType = Convert.ToInt32(strArray[54]);
             nColIndex = 56;
-            if (55 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 56 in Line {0} CSVSkill", nRowIndex));}
+            if (55 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 56 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strSubSpecialSkillParam = strArray[55].Trim();
             nColIndex = 57;
-            if (56 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 57 in Line {0} CSVSkill", nRowIndex));}
+            if (56 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 57 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubCommanderSkillID = Convert.ToInt32(strArray[56]);
             nColIndex = 58;
-            if (57 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 58 in Line {0} CSVSkill", nRowIndex));}
+            if (57 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 58 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubEffectType = Convert.ToInt32(strArray[57]);
             nColIndex = 59;
-            if (58 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 59 in Line {0} CSVSkill", nRowIndex));}
+            if (58 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 59 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubRefTarget = Convert.ToInt32(strArray[58]);
             nColIndex = 60;
-            if (59 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 60 in Line {0} CSVSkill", nRowIndex));}
+            if (59 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 60 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.fSubLifeRoundOnIntelligence = float.Parse(strArray[59], System.Globalization.CultureInfo.InvariantCulture);
             nColIndex = 61;
-            if (60 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 61 in Line {0} CSVSkill", nRowIndex));}
+            if (60 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 61 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubOnRepeat = Convert.ToInt32(strArray[60]);
             nColIndex = 62;
-            if (61 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 62 in Line {0} CSVSkill", nRowIndex));}
+            if (61 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 62 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.nSubLifeRoundOnJianghun = Convert.ToInt32(strArray[61]);
             nColIndex = 63;
-            if (62 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 63 in Line {0} CSVSkill", nRowIndex));}
+            if (62 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 63 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             // The last two columns are free text. They are only trimmed, never parsed.
             kItem.strBrife = strArray[62].Trim();
             nColIndex = 64;
-            if (63 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 64 in Line {0} CSVSkill", nRowIndex));}
+            if (63 >= strArray.Length) { UnityEngine.Debug.LogError(string.Format("Column is less than 64 in Line {0} CSVSkill", nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue;}
             kItem.strDesc = strArray[63].Trim();
-            // A duplicate id is logged first. Dictionary.Add then throws ArgumentException, which
-            // ends the load, and the earlier rows stay in the table.
-            if (m_kItems.ContainsKey(kItem.id)) { UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVSkill, line {1}", kItem.id, nRowIndex)); }
+            // A duplicate id is logged and that row is skipped; the first one is kept.
+            if (m_kItems.ContainsKey(kItem.id)) { UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVSkill, line {1}", kItem.id, nRowIndex)); strLine = df.ReadLine(); nRowIndex++; continue; }
             m_kItems.Add(kItem.id, kItem);
             strLine = df.ReadLine();
             nRowIndex++;

@@ -136,34 +136,54 @@ public class CSVSkillCastQuietly
                 Item _temp = new Item();
 
                 col = 1;
-                // This only logs. The index on the next line still throws on a short row, which
-                // the catch reports with the current line and col.
+                // A missing column is logged and the row is skipped.
                 if (0 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSkillCastQuietly", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.id = Convert.ToInt32(ctxSplit[0]);
                 col = 2;
                 if (1 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSkillCastQuietly", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nSkillID = Convert.ToInt32(ctxSplit[1]);
                 col = 3;
                 if (2 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkillCastQuietly", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.strTopIcon = ctxSplit[2].Trim();
                 col = 4;
                 if (3 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkillCastQuietly", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.strRightIcon = ctxSplit[3].Trim();
 
                 if (m_kItems.ContainsKey(_temp.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVSkillCastQuietly, line {1}", _temp.id, line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
                 }
-                // After a duplicate id is logged, Dictionary.Add throws, so loading stops at that
-                // row.
                 m_kItems.Add(_temp.id, _temp);
 
                 _ctx = sr.ReadLine();

@@ -160,7 +160,7 @@ public class CSVSkillCondition
             string[] headerSplit = CSVReader.SplitCsvLine(_header);
 
             // The column count is only compared and logged. A row with extra columns still parses,
-            // and a short row throws at its first missing index.
+            // and a short row is skipped at its first missing column.
             int colNum = headerSplit.Length;
             string _ctx = sr.ReadLine();
             while (_ctx != null)
@@ -174,96 +174,186 @@ public class CSVSkillCondition
                 // column failed to convert.
                 col = 1;
                 if (0 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 // Convert.ToInt32 throws FormatException on an empty cell, so integer columns
                 // cannot be left blank. Nothing after that row is loaded.
                 _temp.id = Convert.ToInt32(ctxSplit[0]);
                 col = 2;
                 if (1 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nType = Convert.ToInt32(ctxSplit[1]);
                 col = 3;
                 if (2 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nVanishTime = Convert.ToInt32(ctxSplit[2]);
                 col = 4;
                 if (3 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactWu = Convert.ToInt32(ctxSplit[3]);
                 col = 5;
                 if (4 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactZhi = Convert.ToInt32(ctxSplit[4]);
                 col = 6;
                 if (5 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactBing = Convert.ToInt32(ctxSplit[5]);
                 col = 7;
                 if (6 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactCure = Convert.ToInt32(ctxSplit[6]);
                 col = 8;
                 if (7 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactSpeed = Convert.ToInt32(ctxSplit[7]);
                 col = 9;
                 if (8 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactTime = Convert.ToInt32(ctxSplit[8]);
                 col = 10;
                 if (9 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nImpactDamage = Convert.ToInt32(ctxSplit[9]);
                 col = 11;
                 if (10 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 // float.Parse uses the invariant culture. Under a locale whose decimal separator is
                 // a comma, a value such as "1.5" still reads as 1.5.
                 _temp.fBegin = float.Parse(ctxSplit[10], System.Globalization.CultureInfo.InvariantCulture);
                 col = 12;
                 if (11 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.fEnd = float.Parse(ctxSplit[11], System.Globalization.CultureInfo.InvariantCulture);
                 col = 13;
                 if (12 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.fStepRange = float.Parse(ctxSplit[12], System.Globalization.CultureInfo.InvariantCulture);
                 col = 14;
                 if (13 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.fBaseCeof = float.Parse(ctxSplit[13], System.Globalization.CultureInfo.InvariantCulture);
                 col = 15;
                 if (14 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.fStepCeof = float.Parse(ctxSplit[14], System.Globalization.CultureInfo.InvariantCulture);
                 col = 16;
                 if (15 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nRepeatType = Convert.ToInt32(ctxSplit[15]);
                 col = 17;
                 if (16 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nTriggerRange = Convert.ToInt32(ctxSplit[16]);
                 col = 18;
                 if (17 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVSkillCondition", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 // Only the string column is trimmed. Numeric cells go straight to the converters,
                 // which accept surrounding whitespace.
@@ -272,9 +362,11 @@ public class CSVSkillCondition
                 if (m_kItems.ContainsKey(_temp.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVSkillCondition, line {1}", _temp.id, line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
                 }
-                // A duplicate id is logged, then this Add throws, ending the load with the earlier
-                // rows kept.
+                // A duplicate id was logged and skipped above; the first row is kept.
                 m_kItems.Add(_temp.id, _temp);
 
                 _ctx = sr.ReadLine();

@@ -127,19 +127,34 @@ public class CSVSkillTarget
                 Item _temp = new Item();
 
                 col = 1;
-                // This only logs. The index below still throws on a short row and ends the load.
+                // A missing column is logged and the row is skipped.
                 if (0 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSkillTarget", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.id = Convert.ToInt32(ctxSplit[0]);
                 col = 2;
                 if (1 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSkillTarget", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.strTarget1 = ctxSplit[1].Trim();
                 col = 3;
                 if (2 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSkillTarget", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 // An empty select cell makes Convert.ToInt32 throw FormatException, so a 0 has to
                 // be written out even where the file's own rules say the matching target is
@@ -147,25 +162,43 @@ public class CSVSkillTarget
                 _temp.nSelect1 = Convert.ToInt32(ctxSplit[2]);
                 col = 4;
                 if (3 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSkillTarget", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.strTarget2 = ctxSplit[3].Trim();
                 col = 5;
                 if (4 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSkillTarget", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.nSelect2 = Convert.ToInt32(ctxSplit[4]);
                 col = 6;
                 if (5 >= ctxSplit.Length)
+                {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSkillTarget", line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
+                }
 
                 _temp.strDesc = ctxSplit[5].Trim();
 
                 if (m_kItems.ContainsKey(_temp.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVSkillTarget, line {1}", _temp.id, line));
+                    _ctx = sr.ReadLine();
+                    line++;
+                    continue;
                 }
-                // Add throws on the duplicate just logged, so rows after it are not loaded.
+                // A duplicate id is logged and skipped above; the first one is kept.
                 m_kItems.Add(_temp.id, _temp);
 
                 _ctx = sr.ReadLine();

@@ -153,11 +153,13 @@ public class CSVSmriti
                     Item item = new Item();
                     // i4 is the 1-based column being parsed, reported by the catch.
                     i4 = 1;
-                    // These checks only log. A short row still makes the index below throw, and
-                    // the catch then reports the row and column.
+                    // A missing column is logged and the row is skipped.
                     if (0 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     // Convert.ToInt32 throws on non-numeric text, which ends the load at this row.
                     item.id = Convert.ToInt32(values[0]);
@@ -165,43 +167,63 @@ public class CSVSmriti
                     if (1 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nQuality = Convert.ToInt32(values[1]);
                     i4 = 3;
                     if (2 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nAdvLevel = Convert.ToInt32(values[2]);
                     i4 = 4;
                     if (3 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nNeedDiamond = Convert.ToInt32(values[3]);
                     i4 = 5;
                     if (4 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nSuperNeedDiamond = Convert.ToInt32(values[4]);
                     i4 = 6;
                     if (5 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nWeaponNeedDiamond = Convert.ToInt32(values[5]);
                     i4 = 7;
                     if (6 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSmriti", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nJueXingNeedDiamond = Convert.ToInt32(values[6]);
-                    // A duplicate id is logged, and then Add throws, so the first occurrence wins
-                    // and loading stops here.
+                    // A duplicate id is logged and that row is skipped, so the first one wins.
                     if (m_kItems.ContainsKey(item.id))
                     {
                         Debug.LogError("The id " + item.id + " is duplicated in CSVSmriti, line " + i3);
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     m_kItems.Add(item.id, item);
 

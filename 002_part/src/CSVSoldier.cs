@@ -153,8 +153,8 @@ public class CSVSoldier
                 while (strLine != null)
                 {
                     values = CSVReader.SplitCsvLine(strLine);
-                    // A column-count mismatch is only logged. Parsing goes on and fails at the
-                    // first missing index.
+                    // A column-count mismatch is only logged. Parsing goes on, and a short row is
+                    // skipped at the first missing index.
                     if (values.Length != num)
                     {
                         Debug.LogError("ColumnNum is not equal in line " + i3 + " of CSVSoldier: " + values.Length + " != " + num);
@@ -163,17 +163,22 @@ public class CSVSoldier
                     // i4 tracks the 1-based column being parsed, so that the catch can report
                     // where parsing failed.
                     i4 = 1;
-                    // Each length check logs but does not skip the row. Indexing past the end then
-                    // throws into the catch.
+                    // A missing column is logged and the row is skipped.
                     if (0 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.id = Convert.ToInt32(values[0]);
                     i4 = 2;
                     if (1 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                      // String columns are trimmed. The numeric columns are passed straight to the
                      // parsers.
@@ -182,54 +187,81 @@ public class CSVSoldier
                     if (2 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                      item.strImgName = values[2].Trim();
                     i4 = 4;
                     if (3 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nTech1ID = Convert.ToInt32(values[3]);
                     i4 = 5;
                     if (4 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nTech2ID = Convert.ToInt32(values[4]);
                     i4 = 6;
                     if (5 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nTech3ID = Convert.ToInt32(values[5]);
                     i4 = 7;
                     if (6 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nTech4ID = Convert.ToInt32(values[6]);
                     i4 = 8;
                     if (7 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nNeedStar = Convert.ToInt32(values[7]);
                     i4 = 9;
                     if (8 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                      item.strDesc = values[8].Trim();
                     i4 = 10;
                     if (9 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nSpAtkType = Convert.ToInt32(values[9]);
                     i4 = 11;
                     if (10 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     // float.Parse uses the invariant culture, so a comma-decimal locale reads "1.5"
                     // the same. The table's decimal separator is a point on every device.
@@ -238,43 +270,63 @@ public class CSVSoldier
                     if (11 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nSpAtkRadiusType = Convert.ToInt32(values[11]);
                     i4 = 13;
                     if (12 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.fSpAtkRadiusBonus = float.Parse(values[12], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 14;
                     if (13 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.fWuliBonus = float.Parse(values[13], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 15;
                     if (14 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.fZhiliBonus = float.Parse(values[14], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 16;
                     if (15 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.fBingliBonus = float.Parse(values[15], System.Globalization.CultureInfo.InvariantCulture);
                     i4 = 17;
                     if (16 >= values.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSoldier", i3));
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     item.nUnlockOperation = Convert.ToInt32(values[16]);
-                    // A duplicate id is logged, then Add throws and the rest of the table is not
-                    // loaded. The first row with that id is kept.
+                    // A duplicate id is logged and that row is skipped; the first one is kept.
                     if (m_kItems.ContainsKey(item.id))
                     {
                         Debug.LogError("The id " + item.id + " is duplicated in CSVSoldier, line " + i3);
+                        strLine = sr.ReadLine();
+                        i3++;
+                        continue;
                     }
                     m_kItems.Add(item.id, item);
 

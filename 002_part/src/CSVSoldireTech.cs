@@ -160,7 +160,7 @@ public class CSVSoldireTech
                 string[] values = CSVReader.SplitCsvLine(strLine);
 
                 // A mismatched column count is only logged; the row is still parsed, and a short
-                // row throws at the first missing index.
+                // row is skipped at the first missing column.
                 if (values.Length != iNum)
                 {
                     UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVSoldireTech: {1} != {2}", iRow, values.Length, iNum));
@@ -169,11 +169,13 @@ public class CSVSoldireTech
                 Item kItem = new Item();
 
                 iCol = 1;
-                // Each of these bounds checks only logs; the next indexing still throws
-                // IndexOutOfRangeException, which the catch block reports with iRow and iCol.
+                // A missing column is logged and the row is skipped.
                 if (0 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 // Convert.ToInt32 turns null into 0 and throws FormatException for an empty or
@@ -184,6 +186,9 @@ public class CSVSoldireTech
                 if (1 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nType = System.Convert.ToInt32(values[1]);
@@ -192,6 +197,9 @@ public class CSVSoldireTech
                 if (2 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.bIsAdvType = System.Convert.ToInt32(values[2]);
@@ -200,6 +208,9 @@ public class CSVSoldireTech
                 if (3 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nBaseType = System.Convert.ToInt32(values[3]);
@@ -208,6 +219,9 @@ public class CSVSoldireTech
                 if (4 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 // String cells are trimmed; integer cells are passed to Convert.ToInt32 as they
@@ -218,6 +232,9 @@ public class CSVSoldireTech
                 if (5 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nLevel = System.Convert.ToInt32(values[5]);
@@ -226,6 +243,9 @@ public class CSVSoldireTech
                 if (6 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strLevel = values[6].Trim();
@@ -234,6 +254,9 @@ public class CSVSoldireTech
                 if (7 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strTexName = values[7].Trim();
@@ -242,6 +265,9 @@ public class CSVSoldireTech
                 if (8 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strLimit = values[8].Trim();
@@ -250,6 +276,9 @@ public class CSVSoldireTech
                 if (9 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strLimitDesc = values[9].Trim();
@@ -258,6 +287,9 @@ public class CSVSoldireTech
                 if (10 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strWarriorDesc = values[10].Trim();
@@ -266,6 +298,9 @@ public class CSVSoldireTech
                 if (11 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strWarriroSkillDesc = values[11].Trim();
@@ -274,6 +309,9 @@ public class CSVSoldireTech
                 if (12 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nWuli = System.Convert.ToInt32(values[12]);
@@ -282,6 +320,9 @@ public class CSVSoldireTech
                 if (13 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nBing = System.Convert.ToInt32(values[13]);
@@ -290,6 +331,9 @@ public class CSVSoldireTech
                 if (14 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nZhili = System.Convert.ToInt32(values[14]);
@@ -298,6 +342,9 @@ public class CSVSoldireTech
                 if (15 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nPassivitySkill = System.Convert.ToInt32(values[15]);
@@ -306,6 +353,9 @@ public class CSVSoldireTech
                 if (16 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strZhanFa = values[16].Trim();
@@ -314,15 +364,20 @@ public class CSVSoldireTech
                 if (17 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVSoldireTech", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.nDefaultZhanfa = System.Convert.ToInt32(values[17]);
         
-                // A duplicate id is logged, then Add throws ArgumentException, which ends loading
-                // at this row.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVSoldireTech, line {1}", kItem.id, iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
                 // The first exception stops the whole load: rows already added stay, and every
                 // later row is lost.

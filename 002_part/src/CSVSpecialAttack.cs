@@ -134,6 +134,9 @@ public class CSVSpecialAttack
                 if (0 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSpecialAttack", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.id = System.Convert.ToInt32(values[0]);
@@ -142,6 +145,9 @@ public class CSVSpecialAttack
                 if (1 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSpecialAttack", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.strName = values[1].Trim();
@@ -150,17 +156,22 @@ public class CSVSpecialAttack
                 if (2 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSpecialAttack", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 // Single.Parse uses the invariant culture, so "1.5" reads the same
                 // where the decimal separator is a comma.
                 kItem.fForce = Single.Parse(values[2], System.Globalization.CultureInfo.InvariantCulture);
         
-                // A duplicate id is logged, then Add throws, which ends loading at this row and
-                // drops all later rows.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVSpecialAttack, line {1}", kItem.id, iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
 

@@ -135,16 +135,21 @@ public class CSVSpeed
                 if (0 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSpeed", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.id = System.Convert.ToInt32(values[0]);
         
                 iCol = 2;
-                // A short row only logs here; values[1] then throws, and the catch block reports
-                // row and column 2.
+                // A short row is logged and skipped.
                 if (1 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSpeed", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 // The three speed columns use Single.Parse, which follows the invariant culture's
@@ -155,6 +160,9 @@ public class CSVSpeed
                 if (2 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSpeed", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.fSpeedGong = Single.Parse(values[2], System.Globalization.CultureInfo.InvariantCulture);
@@ -163,15 +171,20 @@ public class CSVSpeed
                 if (3 >= values.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSpeed", iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
 
                 kItem.fSpeedQi = Single.Parse(values[3], System.Globalization.CultureInfo.InvariantCulture);
         
-                // A duplicate id is logged, then Add throws, which ends loading at this row and
-                // drops all later rows.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVSpeed, line {1}", kItem.id, iRow));
+                    strLine = kReader.ReadLine();
+                    iRow++;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
 

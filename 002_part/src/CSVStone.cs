@@ -138,68 +138,131 @@ public class CSVStone
 			while (strLine != null)
 			{
 				lLine = CSVReader.SplitCsvLine(strLine);
-				// A mismatch is only logged. The row is still parsed, and a short row then throws
-				// at the first missing index.
+				// A mismatch is only logged. The row is still parsed, and a short row is skipped
+				// at its first missing column.
 				if(lLine.Length != nColumnNum)
 				Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVStone: {1} != {2}", nLine, lLine.Length, nColumnNum));
 
 				 Item kItem = new Item();
 				 nColumn = 1;
-				 // These bounds checks only log. The index that follows still throws
-				 // IndexOutOfRangeException, which ends the whole load.
+				 // These bounds checks log a missing column and skip the row.
 				 if((0) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 // Convert.ToInt32 throws on empty or non-numeric text, so every integer cell must
 				 // hold a number. An empty cell is not read as zero.
 				 kItem.id = Convert.ToInt32(lLine[0]);
 				 nColumn = 2;
 				 if((1) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.strName = lLine[1].Trim();
 				 nColumn = 3;
 				 if((2) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nType = Convert.ToInt32(lLine[2]);
 				 nColumn = 4;
 				 if((3) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nLevel = Convert.ToInt32(lLine[3]);
 				 nColumn = 5;
 				 if((4) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nUpgradeTimes = Convert.ToInt32(lLine[4]);
 				 nColumn = 6;
 				 if((5) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nUseStone = Convert.ToInt32(lLine[5]);
 				 nColumn = 7;
 				 if((6) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nNeedCardSoul = Convert.ToInt32(lLine[6]);
 				 nColumn = 8;
 				 if((7) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nWuli = Convert.ToInt32(lLine[7]);
 				 nColumn = 9;
 				 if((8) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nZhili = Convert.ToInt32(lLine[8]);
 				 nColumn = 10;
 				 if((9) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nBingli = Convert.ToInt32(lLine[9]);
 				 nColumn = 11;
 				 if((10) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.strUpgrade = lLine[10].Trim();
 				 nColumn = 12;
 				 if((11) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVStone", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.strStone = lLine[11].Trim();
-				// Dictionary.Add throws on a repeated id right after this log, so loading stops at
-				// the first duplicate.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(kItem.id))
+				{
 				   Debug.LogError(string.Format("The id {0} is duplicated in CSVStone, line {1}", kItem.id, nLine));
+				   strLine = sr.ReadLine();
+				   nLine++;
+				   continue;
+				}
 		 		m_kItems.Add(kItem.id, kItem);
 
 	      		strLine = sr.ReadLine();

@@ -48,7 +48,7 @@ public class CSVStoneReset
 	}
 	/// <summary>
 	/// Same decode and parse steps as CSVStone, with three integer columns. A row with fewer than
-	/// three cells throws, and loading stops at that row.
+	/// three cells is logged and skipped.
 	/// </summary>
 	private void InitCSV()
 	{
@@ -112,22 +112,41 @@ public class CSVStoneReset
 				 Item kItem = new Item();
 				 nColumn = 1;
 				 if((0) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVStoneReset", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 // Convert.ToInt32 throws FormatException on empty or non-numeric cells. Every
 				 // column here is an integer, so no cell can be blank.
 				 kItem.id = Convert.ToInt32(lLine[0]);
 				 nColumn = 2;
 				 if((1) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVStoneReset", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nBlaze = Convert.ToInt32(lLine[1]);
 				 nColumn = 3;
 				 if((2) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVStoneReset", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nNeedDiamond = Convert.ToInt32(lLine[2]);
-				// The Add below throws on a repeat, so a duplicate id ends the load after this
-				// message.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(kItem.id))
+				{
 				   Debug.LogError(string.Format("The id {0} is duplicated in CSVStoneReset, line {1}", kItem.id, nLine));
+				   strLine = sr.ReadLine();
+				   nLine++;
+				   continue;
+				}
 		 		m_kItems.Add(kItem.id, kItem);
 
 	      		strLine = sr.ReadLine();

@@ -124,81 +124,160 @@ public class CSVStory
 			while (strLine != null)
 			{
 				lLine = CSVReader.SplitCsvLine(strLine);
-				// Only logged. A row shorter than fifteen cells then throws at the first missing
-				// index.
+				// Only logged. A row shorter than fifteen cells is skipped.
 				if(lLine.Length != nColumnNum)
 				Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVStory: {1} != {2}", nLine, lLine.Length, nColumnNum));
 
 				 Item kItem = new Item();
 				 nColumn = 1;
 				 if((0) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.id = Convert.ToInt32(lLine[0]);
 				 nColumn = 2;
 				 if((1) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nType = Convert.ToInt32(lLine[1]);
 				 nColumn = 3;
 				 if((2) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nSpeaker = Convert.ToInt32(lLine[2]);
 				 nColumn = 4;
 				 if((3) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nLocation = Convert.ToInt32(lLine[3]);
 				 nColumn = 5;
 				 if((4) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 // Condition is kept as trimmed text and is not parsed here. An empty cell gives
 				 // an empty string.
 				 kItem.strCondition = lLine[4].Trim();
 				 nColumn = 6;
 				 if((5) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 // From here on, integer cells throw FormatException when empty, so numeric
 				 // columns need an explicit 0.
 				 kItem.nTrigerType = Convert.ToInt32(lLine[5]);
 				 nColumn = 7;
 				 if((6) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nBattlePercent = Convert.ToInt32(lLine[6]);
 				 nColumn = 8;
 				 if((7) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nNextNPCID = Convert.ToInt32(lLine[7]);
 				 nColumn = 9;
 				 if((8) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nNextValue = Convert.ToInt32(lLine[8]);
 				 nColumn = 10;
 				 if((9) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nRewardType = Convert.ToInt32(lLine[9]);
 				 nColumn = 11;
 				 if((10) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nRewardValue = Convert.ToInt32(lLine[10]);
 				 nColumn = 12;
 				 if((11) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.nSaveAnchor = Convert.ToInt32(lLine[11]);
 				 nColumn = 13;
 				 if((12) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.strNPCTexName = lLine[12].Trim();
 				 nColumn = 14;
 				 if((13) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 kItem.strBG = lLine[13].Trim();
 				 nColumn = 15;
 				 if((14) >= lLine.Length)
+				 {
 				 	Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVStory", nLine ));
+				 	strLine = sr.ReadLine();
+				 	nLine++;
+				 	continue;
+				 }
 				 // The last column. A longer row is accepted after the width log, and its extra
 				 // cells are ignored.
 				 kItem.strConversation = lLine[14].Trim();
-				// Add throws on a repeated id, so loading stops at the first duplicate.
+				// A repeated id is logged and that row is skipped; the first one is kept.
 				if(m_kItems.ContainsKey(kItem.id))
+				{
 				   Debug.LogError(string.Format("The id {0} is duplicated in CSVStory, line {1}", kItem.id, nLine));
+				   strLine = sr.ReadLine();
+				   nLine++;
+				   continue;
+				}
 		 		m_kItems.Add(kItem.id, kItem);
 
 	      		strLine = sr.ReadLine();

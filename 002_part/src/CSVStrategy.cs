@@ -93,7 +93,7 @@ public class CSVStrategy {
 			// skip the header
 			string strLine = oStreamReader.ReadLine();
 			// The header sets the expected column count. A data row with a different count is only
-			// logged. Parsing continues and fails on the first index past the row's end.
+			// logged. Parsing continues, and a short row is skipped at its first missing column.
 			string[] headerArray = CSVReader.SplitCsvLine(strLine);
 			int columnNum = headerArray.Length;
 			// parse the data
@@ -107,15 +107,20 @@ public class CSVStrategy {
 				// col records the 1-based column being parsed, so the catch block can report where
 				// the exception happened.
 				col = 1;
-				// These length checks only log. The index access right after them still throws
-				// IndexOutOfRangeException, which ends the whole load.
+				// A missing column is logged and the row is skipped.
 				if (0 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.id = Convert.ToInt32(valueArray[0]);
 				col = 2;
 				if (1 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				// float.Parse uses the invariant culture. Under a locale with a comma decimal
 				// separator, a value such as "1.5" still parses as 1.5.
@@ -123,78 +128,122 @@ public class CSVStrategy {
 				col = 3;
 				if (2 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fz0 = float.Parse(valueArray[2], System.Globalization.CultureInfo.InvariantCulture);
 				col = 4;
 				if (3 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nOperation0 = Convert.ToInt32(valueArray[3]);
 				col = 5;
 				if (4 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fx1 = float.Parse(valueArray[4], System.Globalization.CultureInfo.InvariantCulture);
 				col = 6;
 				if (5 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fz1 = float.Parse(valueArray[5], System.Globalization.CultureInfo.InvariantCulture);
 				col = 7;
 				if (6 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nOperation1 = Convert.ToInt32(valueArray[6]);
 				col = 8;
 				if (7 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fx2 = float.Parse(valueArray[7], System.Globalization.CultureInfo.InvariantCulture);
 				col = 9;
 				if (8 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fz2 = float.Parse(valueArray[8], System.Globalization.CultureInfo.InvariantCulture);
 				col = 10;
 				if (9 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nOperation2 = Convert.ToInt32(valueArray[9]);
 				col = 11;
 				if (10 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fx3 = float.Parse(valueArray[10], System.Globalization.CultureInfo.InvariantCulture);
 				col = 12;
 				if (11 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fz3 = float.Parse(valueArray[11], System.Globalization.CultureInfo.InvariantCulture);
 				col = 13;
 				if (12 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nOperation3 = Convert.ToInt32(valueArray[12]);
 				col = 14;
 				if (13 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fx4 = float.Parse(valueArray[13], System.Globalization.CultureInfo.InvariantCulture);
 				col = 15;
 				if (14 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.fz4 = float.Parse(valueArray[14], System.Globalization.CultureInfo.InvariantCulture);
 				col = 16;
 				if (15 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVStrategy", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nOperation4 = Convert.ToInt32(valueArray[15]);
 
-				// The duplicate is logged, and then Add throws ArgumentException. Loading stops at
-				// that row, and the rows already read stay in the table.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (this.m_kItems.ContainsKey(itemBase.id)) {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVStrategy, line {1}", itemBase.id, row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				this.m_kItems.Add(itemBase.id, itemBase);
 				strLine = oStreamReader.ReadLine();

@@ -97,26 +97,41 @@ public class CSVSystemLimit {
 				col = 1;
 				if (0 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.id = Convert.ToInt32(valueArray[0]);
 				col = 2;
 				if (1 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.bOpen = Convert.ToInt32(valueArray[1]);
 				col = 3;
 				if (2 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.zhanliLimit = Convert.ToInt32(valueArray[2]);
 				col = 4;
 				if (3 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.taskLimit = Convert.ToInt32(valueArray[3]);
 				col = 5;
 				if (4 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				// The cell is split on '|' and at most the first two parts are stored. "10|20|30"
 				// fills {10, 20}, and "10" fills {10, 0}. An empty cell gives no entries.
@@ -127,23 +142,34 @@ public class CSVSystemLimit {
 				col = 6;
 				if (5 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.sendMessage = Convert.ToInt32(valueArray[5]);
 				col = 7;
 				if (6 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.strDesc = valueArray[6].Trim();
 				col = 8;
 				if (7 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVSystemLimit", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.strOpenDesc = valueArray[7].Trim();
 
-				// Logged first, then Add throws ArgumentException on the duplicate, which ends the
-				// load.
+				// The duplicate is logged and that row is skipped; the first one is kept.
 				if (this.m_kItems.ContainsKey(itemBase.id)) {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVSystemLimit, line {1}", itemBase.id, row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				this.m_kItems.Add(itemBase.id, itemBase);
 				strLine = oStreamReader.ReadLine();

@@ -95,35 +95,52 @@ public class CSVTech {
 				}
 				Item itemBase = new Item();
 				col = 1;
-				// Only logged. The index that follows throws when the row is short, which aborts
-				// the rest of the file.
+				// A missing column is logged and the row is skipped.
 				if (0 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.id = Convert.ToInt32(valueArray[0]);
 				col = 2;
 				if (1 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nLevel1ID = Convert.ToInt32(valueArray[1]);
 				col = 3;
 				if (2 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nLevel2ID = Convert.ToInt32(valueArray[2]);
 				col = 4;
 				if (3 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nLevel3ID = Convert.ToInt32(valueArray[3]);
 				col = 5;
 				if (4 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.nLevel4ID = Convert.ToInt32(valueArray[4]);
 				col = 6;
 				if (5 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				// String columns are trimmed, but numeric columns go straight to Convert.ToInt32,
 				// which accepts surrounding whitespace.
@@ -131,18 +148,26 @@ public class CSVTech {
 				col = 7;
 				if (6 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.strTechImg = valueArray[6].Trim();
 				col = 8;
 				if (7 >= valueArray.Length) {
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVTech", row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				itemBase.strDesc = valueArray[7].Trim();
 
-				// Logged, then Add throws ArgumentException for the repeated id, which stops the
-				// load at that row.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (this.m_kItems.ContainsKey(itemBase.id)) {
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVTech, line {1}", itemBase.id, row));
+					strLine = oStreamReader.ReadLine();
+					row++;
+					continue;
 				}
 				this.m_kItems.Add(itemBase.id, itemBase);
 				strLine = oStreamReader.ReadLine();

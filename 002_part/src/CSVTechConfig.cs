@@ -48,8 +48,8 @@ public class CSVTechConfig
 
     public static bool IsLoaded = false;
     /// <summary>
-    /// Holds one entry per data row; stays empty if loading returned early or threw on the first
-    /// row.
+    /// Holds one entry per data row, except skipped short or duplicate rows; stays empty if loading
+    /// returned early or threw on the first row.
     /// </summary>
     public System.Collections.Generic.Dictionary<int, Item> m_kItems = new System.Collections.Generic.Dictionary<int, Item>();
     /// <summary>
@@ -127,8 +127,8 @@ public class CSVTechConfig
             while (body != null)
             {
                 row = CSVReader.SplitCsvLine(body);
-                // A mismatch is logged but the row is still parsed; a short row then throws
-                // IndexOutOfRange at the first missing column.
+                // A mismatch is logged but the row is still parsed; a short row is then skipped at
+                // the first missing column.
                 if (row.Length != mColumnCount)
                 {
                     UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of {1}: {2} != {3}",
@@ -138,13 +138,14 @@ public class CSVTechConfig
                 Item item = new Item();
 
                 col = 1;
-                // Each of these checks only logs; the index that follows still throws if the
-                // column is missing, and the catch reports the line and the 1-based column held in
-                // col.
+                // A missing column is logged and the row is skipped.
                 if (0 >= row.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 // Convert.ToInt32 throws FormatException on text or an empty cell, which ends
                 // loading for this and all later rows.
@@ -155,6 +156,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.SldLevel1 = System.Convert.ToInt32(row[1]);
 
@@ -163,6 +167,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.SldLevel2 = System.Convert.ToInt32(row[2]);
 
@@ -171,6 +178,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.SldLevel3 = System.Convert.ToInt32(row[3]);
 
@@ -179,6 +189,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.SldLevel4 = System.Convert.ToInt32(row[4]);
 
@@ -187,6 +200,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.SldLevel5 = System.Convert.ToInt32(row[5]);
 
@@ -195,6 +211,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.nNormalOperation = System.Convert.ToInt32(row[6]);
 
@@ -203,6 +222,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.nBroadcastID = System.Convert.ToInt32(row[7]);
 
@@ -211,6 +233,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 // Text columns are trimmed and kept as strings, so empty cells give empty strings
                 // rather than errors.
@@ -221,6 +246,9 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.strSmallImg = row[9].Trim();
 
@@ -229,15 +257,20 @@ public class CSVTechConfig
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechConfig.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.strBigImg = row[10].Trim();
 
-                // After logging, Add throws ArgumentException on the duplicate, so rows after it
-                // are not loaded while earlier rows stay in m_kItems.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in {1}, line {2}",
                         item.id, CSVTechConfig.ASSET_NAME, line));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

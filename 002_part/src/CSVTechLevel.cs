@@ -114,8 +114,7 @@ public class CSVTechLevel
             while (body != null)
             {
                 row = CSVReader.SplitCsvLine(body);
-                // Only logged; a shorter row still fails with IndexOutOfRange once a missing
-                // column is indexed.
+                // Only logged; a shorter row is skipped at its first missing column.
                 if (row.Length != mColumnCount)
                 {
                     UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of {1}: {2} != {3}",
@@ -125,12 +124,14 @@ public class CSVTechLevel
                 Item item = new Item();
 
                 col = 1;
-                // These checks log and fall through; the following index throws and the catch
-                // prints line and 1-based col.
+                // These checks log a missing column and skip the row.
                 if (0 >= row.Length)
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.id = System.Convert.ToInt32(row[0]);
 
@@ -139,6 +140,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.nResMiliType = System.Convert.ToInt32(row[1]);
 
@@ -147,6 +151,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 // double.Parse uses the invariant culture, so a decimal point reads the same
                 // on a device whose locale uses a comma separator.
@@ -157,6 +164,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.nSpAtkType = System.Convert.ToInt32(row[3]);
 
@@ -165,6 +175,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.fSpAtkBonus = double.Parse(row[4], System.Globalization.CultureInfo.InvariantCulture);
 
@@ -173,6 +186,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.nSpAtkRadiusType = System.Convert.ToInt32(row[5]);
 
@@ -181,6 +197,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.fSpAtkRadiusBonus = double.Parse(row[6], System.Globalization.CultureInfo.InvariantCulture);
 
@@ -189,6 +208,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.fWuliBonus = double.Parse(row[7], System.Globalization.CultureInfo.InvariantCulture);
 
@@ -197,6 +219,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.fZhiliBonus = double.Parse(row[8], System.Globalization.CultureInfo.InvariantCulture);
                 
@@ -205,6 +230,9 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.fBingliBonus = double.Parse(row[9], System.Globalization.CultureInfo.InvariantCulture);
 
@@ -213,15 +241,20 @@ public class CSVTechLevel
                 {
                     UnityEngine.Debug.LogError(string.Format("Column is less than {0} in Line {1} {2}",
                         col, line, CSVTechLevel.ASSET_NAME));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 item.nStar = System.Convert.ToInt32(row[10]);
 
-                // Add throws on the duplicate after this log, leaving rows before it loaded and
-                // rows after it skipped.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(item.id))
                 {
                     UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in {1}, line {2}",
                         item.id, CSVTechLevel.ASSET_NAME, line));
+                    body = reader.ReadLine();
+                    ++line;
+                    continue;
                 }
                 m_kItems.Add(item.id, item);
 

@@ -111,8 +111,8 @@ public class CSVTopTeamConf
 			while (strLine != null)
 			{
 				strSplitLine = CSVReader.SplitCsvLine(strLine);
-				// A mismatched column count is only logged; the row is still parsed and may throw
-				// an index error further on.
+				// A mismatched column count is only logged; the row is still parsed, and a short
+				// row is skipped at its first missing column.
 				if(strSplitLine.Length != nLineSplitCount)
 				{
 					UnityEngine.Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVTopTeamConf: {1} != {2}", nRow, strSplitLine.Length, nLineSplitCount));
@@ -121,14 +121,16 @@ public class CSVTopTeamConf
 				// nCol tracks the 1-based column being read so the catch block can report where
 				// parsing stopped.
 				nCol = 1;
-				// The empty branch means a short row is only logged; the index access below then
-				// throws and aborts the whole load.
+				// A short row takes the else branch, which logs it and skips the row.
 				if (0 < strSplitLine.Length)
 				{
 				}
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(strSplitLine[0]);
 				nCol = 2;
@@ -138,6 +140,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.iMasterServerID = Convert.ToInt32(strSplitLine[1]);
 				nCol = 3;
@@ -147,6 +152,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.iMasterServerTestID = Convert.ToInt32(strSplitLine[2]);
 				nCol = 4;
@@ -156,6 +164,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.iIsTest = Convert.ToInt32(strSplitLine[3]);
 				nCol = 5;
@@ -165,6 +176,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nFetchTeamDuration = Convert.ToInt32(strSplitLine[4]);
 				nCol = 6;
@@ -174,6 +188,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nTrialWaitDuration = Convert.ToInt32(strSplitLine[5]);
 				nCol = 7;
@@ -183,6 +200,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nTrialPrepareDuration = Convert.ToInt32(strSplitLine[6]);
 				nCol = 8;
@@ -192,6 +212,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				{ //Array
 					// Cell holds up to four '|'-separated ints, e.g. "10|20|30" fills slots 0 to 2
@@ -210,6 +233,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nFinalPrepareDuration = Convert.ToInt32(strSplitLine[8]);
 				nCol = 10;
@@ -219,6 +245,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nRewardRate = Convert.ToInt32(strSplitLine[9]);
 				nCol = 11;
@@ -228,6 +257,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetRate1 = Convert.ToInt32(strSplitLine[10]);
 				nCol = 12;
@@ -237,6 +269,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetRate2 = Convert.ToInt32(strSplitLine[11]);
 				nCol = 13;
@@ -246,6 +281,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetRate3 = Convert.ToInt32(strSplitLine[12]);
 				nCol = 14;
@@ -255,6 +293,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetRate4 = Convert.ToInt32(strSplitLine[13]);
 				nCol = 15;
@@ -264,6 +305,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nExchangePowerLimit = Convert.ToInt32(strSplitLine[14]);
 				nCol = 16;
@@ -273,6 +317,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nExchangeType = Convert.ToInt32(strSplitLine[15]);
 				nCol = 17;
@@ -282,6 +329,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				{ //Array
 					// Same '|' layout as nFinalWait, capped at three values; missing slots keep 0.
@@ -298,6 +348,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetMailId = Convert.ToInt32(strSplitLine[17]);
 				nCol = 19;
@@ -307,6 +360,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetRewardType = Convert.ToInt32(strSplitLine[18]);
 				nCol = 20;
@@ -316,6 +372,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nBetMaxReward = Convert.ToInt32(strSplitLine[19]);
 				nCol = 21;
@@ -325,6 +384,9 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.strLikeReward = strSplitLine[20].Trim();
 				nCol = 22;
@@ -334,13 +396,18 @@ public class CSVTopTeamConf
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVTopTeamConf", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nUltraTeam = Convert.ToInt32(strSplitLine[21]);
-				// A duplicate id is logged, then Add throws, so loading stops at that row and
-				// later rows are lost.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVTopTeamConf, line {1}", kItem.id, nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				strLine = streamReader.ReadLine();

@@ -104,14 +104,16 @@ public class CSVTopTeamSeasons
                 }
 				Item kItem = new Item();
 				nCol = 1;
-				// A short row is only logged here; the index access that follows throws and ends
-				// the load.
+				// A short row is logged and skipped here.
 				if (0 < strSplitLine.Length)
 				{
 				}
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(strSplitLine[0]);
 				nCol = 2;
@@ -121,6 +123,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				// Time cells are kept as trimmed text; no date parsing happens at load time.
 				kItem.strOpenTime = strSplitLine[1].Trim();
@@ -131,6 +136,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.nDurationTime = Convert.ToInt32(strSplitLine[2]);
 				nCol = 4;
@@ -140,6 +148,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.iTrialTeamReward = Convert.ToInt32(strSplitLine[3]);
 				nCol = 5;
@@ -149,6 +160,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.iTrialWinGradeReward = Convert.ToInt32(strSplitLine[4]);
 				nCol = 6;
@@ -158,6 +172,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.iTrialFailGradeReward = Convert.ToInt32(strSplitLine[5]);
 				nCol = 7;
@@ -167,6 +184,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				{ //Array
 					// Up to four '|'-separated ints; extras are dropped and missing slots stay 0.
@@ -184,6 +204,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				{ //Array
 					// Up to five '|'-separated ints, read the same way as arrFinalTeamReward.
@@ -200,6 +223,9 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.strPrimaryTime = strSplitLine[8].Trim();
 				nCol = 10;
@@ -209,13 +235,18 @@ public class CSVTopTeamSeasons
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVTopTeamSeasons", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.strAdvancedTime = strSplitLine[9].Trim();
-				// Logging does not prevent the failure: Add throws on the duplicate and the rest
-				// of the file is skipped.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVTopTeamSeasons, line {1}", kItem.id, nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				strLine = streamReader.ReadLine();

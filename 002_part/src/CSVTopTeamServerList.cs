@@ -102,6 +102,9 @@ public class CSVTopTeamServerList
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTopTeamServerList", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.id = Convert.ToInt32(strSplitLine[0]);
 				nCol = 2;
@@ -111,13 +114,18 @@ public class CSVTopTeamServerList
 				else
 				{
 					UnityEngine.Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTopTeamServerList", nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				kItem.strName = strSplitLine[1].Trim();
-				// A duplicate id makes the following Add throw, so servers listed after it are
-				// never loaded.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(kItem.id))
 				{
 					UnityEngine.Debug.LogError(string.Format("The id {0} is duplicated in CSVTopTeamServerList, line {1}", kItem.id, nRow));
+					strLine = streamReader.ReadLine();
+					nRow++;
+					continue;
 				}
 				m_kItems.Add(kItem.id, kItem);
 				strLine = streamReader.ReadLine();

@@ -135,8 +135,8 @@ public class CSVTrainingBookGridType
             while (strLine != null)
             {
                 var vals = CSVReader.SplitCsvLine(strLine);
-                // A mismatch is only logged. Parsing goes on, and a short row then fails on the
-                // first missing index.
+                // A mismatch is only logged. Parsing goes on, and a short row is then skipped at
+                // the first missing index.
                 if (vals.Length != nColumnNum)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVTrainingBookGridType: {1} != {2}", nRow, vals.Length, nColumnNum));
@@ -144,11 +144,13 @@ public class CSVTrainingBookGridType
                 Item kItem = new Item();
                 nColumn = 1;
 
-                // This and the checks below only log. The index access that follows still throws
-                // IndexOutOfRange, and the catch reports the row and column.
+                // A missing column is logged and the row is skipped.
                 if (0 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookGridType", nRow, 1));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 // Convert.ToInt32 throws FormatException on empty or non-numeric text, which stops
@@ -159,6 +161,9 @@ public class CSVTrainingBookGridType
                 if (1 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookGridType", nRow, 2));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strTypeName = vals[1].Trim();
@@ -167,6 +172,9 @@ public class CSVTrainingBookGridType
                 if (2 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookGridType", nRow, 3));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strBroderPath = vals[2].Trim();
@@ -175,6 +183,9 @@ public class CSVTrainingBookGridType
                 if (3 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookGridType", nRow, 4));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strLimitType = vals[3].Trim();
@@ -183,21 +194,26 @@ public class CSVTrainingBookGridType
                 if (4 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookGridType", nRow, 5));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strLimitDesc = vals[4].Trim();
-                // Add still throws on a duplicate id after this log. The first row is kept and
-                // loading stops there.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVTrainingBookGridType, line {1}", kItem.id, nRow));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
                 // readline
                 strLine = sr.ReadLine();
                 ++nRow;
             }
-            // Reached only when every row parsed. The catch closes the reader itself.
+            // Reached only when no row threw. The catch closes the reader itself.
             sr.Close();
             sr.Dispose();
         }

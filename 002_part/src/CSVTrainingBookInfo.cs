@@ -120,8 +120,7 @@ public class CSVTrainingBookInfo
             while (strLine != null)
             {
                 var vals = CSVReader.SplitCsvLine(strLine);
-                // Only logged. A short row then throws at the first missing index, and that is
-                // reported with its column.
+                // Only logged. A short row is then skipped at its first missing column.
                 if (vals.Length != nColumnNum)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVTrainingBookInfo: {1} != {2}", nRow, vals.Length, nColumnNum));
@@ -129,11 +128,13 @@ public class CSVTrainingBookInfo
                 Item kItem = new Item();
                 nColumn = 1;
 
-                // This and the later checks only log. Indexing past the end still throws, and the
-                // catch records nColumn.
+                // This and the later checks log a missing column and skip the row.
                 if (0 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 1));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 // Every integer column goes through Convert.ToInt32, so an empty or non-numeric
@@ -144,6 +145,9 @@ public class CSVTrainingBookInfo
                 if (1 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 2));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nType = System.Convert.ToInt32(vals[1]);
@@ -152,6 +156,9 @@ public class CSVTrainingBookInfo
                 if (2 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 3));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nColor = System.Convert.ToInt32(vals[2]);
@@ -160,6 +167,9 @@ public class CSVTrainingBookInfo
                 if (3 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 4));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nLevel = System.Convert.ToInt32(vals[3]);
@@ -168,6 +178,9 @@ public class CSVTrainingBookInfo
                 if (4 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 5));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 // String columns are trimmed of surrounding whitespace. An empty cell stays an
@@ -178,6 +191,9 @@ public class CSVTrainingBookInfo
                 if (5 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 6));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strIcon = vals[5].Trim();
@@ -186,6 +202,9 @@ public class CSVTrainingBookInfo
                 if (6 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 7));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strBroder = vals[6].Trim();
@@ -194,6 +213,9 @@ public class CSVTrainingBookInfo
                 if (7 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 8));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nWuli = System.Convert.ToInt32(vals[7]);
@@ -202,6 +224,9 @@ public class CSVTrainingBookInfo
                 if (8 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 9));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nBing = System.Convert.ToInt32(vals[8]);
@@ -210,6 +235,9 @@ public class CSVTrainingBookInfo
                 if (9 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 10));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nZhili = System.Convert.ToInt32(vals[9]);
@@ -218,6 +246,9 @@ public class CSVTrainingBookInfo
                 if (10 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 11));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nNeedCardSoul = System.Convert.ToInt32(vals[10]);
@@ -226,6 +257,9 @@ public class CSVTrainingBookInfo
                 if (11 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 12));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nNeedCount = System.Convert.ToInt32(vals[11]);
@@ -234,6 +268,9 @@ public class CSVTrainingBookInfo
                 if (12 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 13));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nDestroyCardSoul = System.Convert.ToInt32(vals[12]);
@@ -242,21 +279,26 @@ public class CSVTrainingBookInfo
                 if (13 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookInfo", nRow, 14));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.strDesc = vals[13].Trim();
-                // Add throws after this log, so a duplicate id keeps the first row and stops
-                // loading the rest.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVTrainingBookInfo, line {1}", kItem.id, nRow));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
                 // readline
                 strLine = sr.ReadLine();
                 ++nRow;
             }
-            // Reached only when every row parsed. The catch closes the reader itself.
+            // Reached only when no row threw. The catch closes the reader itself.
             sr.Close();
             sr.Dispose();
         }

@@ -118,11 +118,13 @@ public class CSVTrainingBookRefreshCost
                 Item kItem = new Item();
                 nColumn = 1;
 
-                // This and the later checks only log. A missing index still throws, and the catch
-                // reports row and column.
+                // This and the later checks log and skip a short row.
                 if (0 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookRefreshCost", nRow, 1));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 // An empty or non-numeric cell makes Convert.ToInt32 throw, which ends the load at
@@ -133,6 +135,9 @@ public class CSVTrainingBookRefreshCost
                 if (1 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookRefreshCost", nRow, 2));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nNum = System.Convert.ToInt32(vals[1]);
@@ -141,14 +146,19 @@ public class CSVTrainingBookRefreshCost
                 if (2 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingBookRefreshCost", nRow, 3));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nParam1 = System.Convert.ToInt32(vals[2]);
-                // Add throws after this log, so the first row with the id is kept and later rows
-                // are dropped.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVTrainingBookRefreshCost, line {1}", kItem.id, nRow));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
                 // readline

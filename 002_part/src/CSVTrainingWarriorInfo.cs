@@ -113,7 +113,7 @@ public class CSVTrainingWarriorInfo
             while (strLine != null)
             {
                 var vals = CSVReader.SplitCsvLine(strLine);
-                // Only logged. A row with fewer cells throws at the first missing index.
+                // Only logged. A row with fewer cells is skipped at the first missing index.
                 if (vals.Length != nColumnNum)
                 {
                     Debug.LogError(String.Format("ColumnNum is not equal in line {0} of CSVTrainingWarriorInfo: {1} != {2}", nRow, vals.Length, nColumnNum));
@@ -121,11 +121,13 @@ public class CSVTrainingWarriorInfo
                 Item kItem = new Item();
                 nColumn = 1;
 
-                // This and the later checks only log. Indexing past the end still throws and is
-                // reported with nColumn.
+                // A missing column is logged and the row is skipped.
                 if (0 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 1));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 // Every column is an integer, so any empty or non-numeric cell throws and stops
@@ -136,6 +138,9 @@ public class CSVTrainingWarriorInfo
                 if (1 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 2));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nBookType1 = System.Convert.ToInt32(vals[1]);
@@ -144,6 +149,9 @@ public class CSVTrainingWarriorInfo
                 if (2 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 3));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nBookType2 = System.Convert.ToInt32(vals[2]);
@@ -152,6 +160,9 @@ public class CSVTrainingWarriorInfo
                 if (3 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 4));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nBookType3 = System.Convert.ToInt32(vals[3]);
@@ -160,6 +171,9 @@ public class CSVTrainingWarriorInfo
                 if (4 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 5));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nBookType4 = System.Convert.ToInt32(vals[4]);
@@ -168,6 +182,9 @@ public class CSVTrainingWarriorInfo
                 if (5 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 6));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nBookType5 = System.Convert.ToInt32(vals[5]);
@@ -176,6 +193,9 @@ public class CSVTrainingWarriorInfo
                 if (6 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 7));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nTechType1 = System.Convert.ToInt32(vals[6]);
@@ -184,14 +204,19 @@ public class CSVTrainingWarriorInfo
                 if (7 >= vals.Length)
                 {
                     Debug.LogError(String.Format("Column is less than {1} in Line {0} CSVTrainingWarriorInfo", nRow, 8));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
 
                 kItem.nTechType2 = System.Convert.ToInt32(vals[7]);
-                // Add throws after this log, so a duplicate id keeps the first row and the
-                // remaining rows are not loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(String.Format("The id {0} is duplicated in CSVTrainingWarriorInfo, line {1}", kItem.id, nRow));
+                    strLine = sr.ReadLine();
+                    ++nRow;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
                 // readline

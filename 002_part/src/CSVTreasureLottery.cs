@@ -106,8 +106,8 @@ public class CSVTreasureLottery
             while (strLine != null)
             {
                 splitString = CSVReader.SplitCsvLine(strLine);
-                // A wrong column count is only logged; the row is still parsed, and a missing
-                // field throws on indexing and ends the whole load.
+                // A wrong column count is only logged; the row is still parsed, and a short row is
+                // skipped at its first missing field.
                 if (splitString.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVTreasureLottery: {1} != {2}", nLine, splitString.Length, nColumnNum));
@@ -119,44 +119,64 @@ public class CSVTreasureLottery
                     if (0 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTreasureLottery", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.id = Convert.ToInt32(splitString[0]);
                     nCol = 2;
                     if (1 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTreasureLottery", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nActivityID = Convert.ToInt32(splitString[1]);
                     nCol = 3;
                     if (2 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVTreasureLottery", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nPos = Convert.ToInt32(splitString[2]);
                     nCol = 4;
                     if (3 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVTreasureLottery", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nDropBag = Convert.ToInt32(splitString[3]);
                     nCol = 5;
                     if (4 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVTreasureLottery", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nWeight = Convert.ToInt32(splitString[4]);
                     nCol = 6;
                     if (5 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVTreasureLottery", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nIsRare = Convert.ToInt32(splitString[5]);
 				}
-                // A duplicate id is logged, and then Add throws, so loading stops at that row and
-                // keeps only the earlier rows.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVTreasureLottery, line {1}", kItem.id, nLine));
+                    strLine = sr.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
                 strLine = sr.ReadLine();

@@ -109,8 +109,8 @@ public class CSVTreasureLotteryConf
             while (strLine != null)
             {
                 splitString = CSVReader.SplitCsvLine(strLine);
-                // A mismatch is logged but not skipped; a short row throws on the first missing
-                // index and aborts the rest of the table.
+                // A mismatch is logged but not skipped; a short row is logged and skipped at the
+                // first missing index.
                 if (splitString.Length != nColumnNum)
                 {
                     Debug.LogError(string.Format("ColumnNum is not equal in line {0} of CSVTreasureLotteryConf: {1} != {2}", nLine, splitString.Length, nColumnNum));
@@ -119,67 +119,96 @@ public class CSVTreasureLotteryConf
                 Item kItem = new Item();
 				{
                     // nCol tracks the one-based column being parsed so the catch block can report
-                    // where a bad value or missing field was found.
+                    // where a bad value was found.
                     nCol = 1;
                     if (0 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.id = Convert.ToInt32(splitString[0]);
                     nCol = 2;
                     if (1 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nAddLuck = Convert.ToInt32(splitString[1]);
                     nCol = 3;
                     if (2 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nMaxLuck = Convert.ToInt32(splitString[2]);
                     nCol = 4;
                     if (3 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nLotCostType = Convert.ToInt32(splitString[3]);
                     nCol = 5;
                     if (4 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nLotCostSubType = Convert.ToInt32(splitString[4]);
                     nCol = 6;
                     if (5 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nLotCostCount = Convert.ToInt32(splitString[5]);
                     nCol = 7;
                     if (6 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nRefreshCostType = Convert.ToInt32(splitString[6]);
                     nCol = 8;
                     if (7 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nRefreshCostSubType = Convert.ToInt32(splitString[7]);
                     nCol = 9;
                     if (8 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVTreasureLotteryConf", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nRefreshCostCount = Convert.ToInt32(splitString[8]);
 				}
-                // Dictionary.Add throws on a duplicate id after this log, so a repeated id cuts
-                // the table short at that line.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVTreasureLotteryConf, line {1}", kItem.id, nLine));
+                    strLine = sr.ReadLine();
+                    nLine++;
+                    continue;
                 }
                 m_kItems.Add(kItem.id, kItem);
                 strLine = sr.ReadLine();

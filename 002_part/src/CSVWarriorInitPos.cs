@@ -112,12 +112,18 @@ public class CSVWarriorInitPos
                     if (0 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVWarriorInitPos", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.id = Convert.ToInt32(splitString[0]);
                     nCol = 2;
                     if (1 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVWarriorInitPos", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					// float.Parse uses the invariant culture, so a value such as "1.5" reads the same
 					// where the decimal separator is a comma.
@@ -126,14 +132,20 @@ public class CSVWarriorInitPos
                     if (2 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVWarriorInitPos", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.fY = float.Parse(splitString[2], System.Globalization.CultureInfo.InvariantCulture);
 				}
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVWarriorInitPos, line {1}", kItem.id, nLine));
+                    strLine = sr.ReadLine();
+                    nLine++;
+                    continue;
                 }
-                // A duplicate id makes Add throw after the log, which ends loading at that row.
+                // A duplicate id is logged and skipped above, so the first one is kept.
                 m_kItems.Add(kItem.id, kItem);
                 strLine = sr.ReadLine();
                 nLine++;

@@ -112,24 +112,36 @@ public class CSVWeatherAudio
                     if (0 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVWeatherAudio", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.id = Convert.ToInt32(splitString[0]);
                     nCol = 2;
                     if (1 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVWeatherAudio", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nType = Convert.ToInt32(splitString[1]);
                     nCol = 3;
                     if (2 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVWeatherAudio", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					kItem.nLevel = Convert.ToInt32(splitString[2]);
                     nCol = 4;
                     if (3 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVWeatherAudio", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					// Only the audio name is trimmed; numeric columns go straight to
 					// Convert.ToInt32, which allows leading and trailing spaces.
@@ -138,8 +150,11 @@ public class CSVWeatherAudio
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVWeatherAudio, line {1}", kItem.id, nLine));
+                    strLine = sr.ReadLine();
+                    nLine++;
+                    continue;
                 }
-                // Add throws on a repeated id, so rows after a duplicate are never loaded.
+                // A duplicate id is skipped above, so the first row with that id is kept.
                 m_kItems.Add(kItem.id, kItem);
                 strLine = sr.ReadLine();
                 nLine++;

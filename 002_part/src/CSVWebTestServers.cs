@@ -110,6 +110,9 @@ public class CSVWebTestServers
                     if (0 >= splitString.Length)
                     {
                         Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVWebTestServers", nLine));
+                        strLine = sr.ReadLine();
+                        nLine++;
+                        continue;
                     }
 					// A non-numeric id throws here, and the catch block reports it as column 1 of
 					// the current line.
@@ -118,8 +121,11 @@ public class CSVWebTestServers
                 if (m_kItems.ContainsKey(kItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVWebTestServers, line {1}", kItem.id, nLine));
+                    strLine = sr.ReadLine();
+                    nLine++;
+                    continue;
                 }
-                // A duplicate id throws after the log and stops the load at that line.
+                // A duplicate id is logged and skipped above; the first row is kept.
                 m_kItems.Add(kItem.id, kItem);
                 strLine = sr.ReadLine();
                 nLine++;

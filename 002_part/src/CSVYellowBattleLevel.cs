@@ -128,11 +128,13 @@ public class CSVYellowBattleLevel
                 }
                 Item tItem = new Item();
                 col = 1;
-                // A short row logs here, then cc[col - 1] throws IndexOutOfRange, and the catch
-                // aborts the rest of the table.
+                // A short row is logged here and skipped.
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // Convert.ToInt32 throws on an empty or non-numeric id, which ends loading at this
                 // row.
@@ -141,50 +143,73 @@ public class CSVYellowBattleLevel
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strLevel = cc[col - 1].Trim(); // 关卡
                 col = 3;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.nFatigue = System.Convert.ToInt32(cc[col - 1]); // 疲劳
                 col = 4;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strName = cc[col - 1].Trim(); // 殿堂难度
                 col = 5;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strDesc = cc[col - 1].Trim(); // 关卡描述
                 col = 6;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strHead = cc[col - 1].Trim(); // 头部图片
                 col = 7;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strBody = cc[col - 1].Trim(); // 体部图片
                 col = 8;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleLevel");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strBroder = cc[col - 1].Trim(); // 背景图片
 
-                // A duplicate id is logged and then Add throws, so rows after the first duplicate
-                // are never loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(tItem.id))
                 {
                     Debug.LogError("The id " + tItem.id + " is duplicated in CSVYellowBattleLevel, line " + nLine);
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 m_kItems.Add(tItem.id, tItem);
 

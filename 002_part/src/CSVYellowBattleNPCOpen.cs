@@ -7,7 +7,7 @@ using System;
 
 /// <summary>
 /// This table has the same layout rules as the other loaders: headers in rows 1 to 3, id in column
-/// 1, and any bad row aborts the remaining load.
+/// 1, short rows and duplicate ids skipped, and any other bad row aborts the remaining load.
 /// </summary>
 public class CSVYellowBattleNPCOpen
 {
@@ -110,37 +110,50 @@ public class CSVYellowBattleNPCOpen
                 }
                 Item tItem = new Item();
                 col = 1;
-                // A missing column logs first and then throws at the index below, which stops the
-                // load of all later rows.
+                // A missing column is logged and the row is skipped.
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNPCOpen");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.id = System.Convert.ToInt32(cc[col - 1]); // 主城状态
                 col = 2;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNPCOpen");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strZhanli = cc[col - 1].Trim(); // 战力
                 col = 3;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNPCOpen");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strName = cc[col - 1].Trim(); // 嘉宾名称
                 col = 4;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNPCOpen");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strDesc = cc[col - 1].Trim(); // 描述
 
-                // The duplicate check only logs. Dictionary.Add then throws and loading stops
-                // here.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(tItem.id))
                 {
                     Debug.LogError("The id " + tItem.id + " is duplicated in CSVYellowBattleNPCOpen, line " + nLine);
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 m_kItems.Add(tItem.id, tItem);
 

@@ -98,8 +98,8 @@ public class CSVYellowBattleNotice
             strLine = sr.ReadLine(); // row 4
             while (strLine != null)
             {
-                // A row whose cell count differs from row 3 is only logged. Only a short row fails
-                // later, at the index.
+                // A row whose cell count differs from row 3 is only logged. A short row is skipped
+                // later, at its first missing cell.
                 cc = CSVReader.SplitCsvLine(strLine);
                 if (cc.Length != realColumnNum)
                 {
@@ -112,12 +112,18 @@ public class CSVYellowBattleNotice
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNotice");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.id = System.Convert.ToInt32(cc[col - 1]); // 播报会话ID
                 col = 2;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNotice");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // An empty or non-integer param throws, and every later row is then lost.
                 tItem.nParam = System.Convert.ToInt32(cc[col - 1]); // 播报味道参数
@@ -125,14 +131,20 @@ public class CSVYellowBattleNotice
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVYellowBattleNotice");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strText = cc[col - 1].Trim(); // 播报文本
 
                 if (m_kItems.ContainsKey(tItem.id))
                 {
                     Debug.LogError("The id " + tItem.id + " is duplicated in CSVYellowBattleNotice, line " + nLine);
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
-                // A repeated id is logged, then Add throws and loading stops.
+                // A repeated id was logged and skipped above; the first row is kept.
                 m_kItems.Add(tItem.id, tItem);
 
                 strLine = sr.ReadLine();

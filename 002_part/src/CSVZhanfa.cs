@@ -121,36 +121,54 @@ public class CSVZhanfa
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.id = System.Convert.ToInt32(cc[col - 1]); // 战法ID
                 col = 2;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strOpName = cc[col - 1].Trim(); // 光效资源ID
                 col = 3;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strPoseParam = cc[col - 1].Trim(); // 姿态表现数值
                 col = 4;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strTexName = cc[col - 1].Trim(); // 战法图标
                 col = 5;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strArrowName = cc[col - 1].Trim(); // 战法箭矢图标
                 col = 6;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // Convert.ToInt32 rejects decimals such as "1.5" and empty cells.
                 tItem.nPath = System.Convert.ToInt32(cc[col - 1]); // 行走方式
@@ -158,6 +176,9 @@ public class CSVZhanfa
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // float.Parse uses the invariant culture, so under a comma-decimal culture "1.5"
                 // still reads as 1.5. It throws on an empty cell.
@@ -166,6 +187,9 @@ public class CSVZhanfa
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // The same culture and empty-cell rules apply as for move speed.
                 tItem.fAttackRange = float.Parse(cc[col - 1], System.Globalization.CultureInfo.InvariantCulture); // 攻击范围
@@ -173,6 +197,9 @@ public class CSVZhanfa
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // Passives are kept as one raw string, and any splitting is left to the caller.
                 tItem.strPassives = cc[col - 1].Trim(); // 被动技能组
@@ -180,19 +207,28 @@ public class CSVZhanfa
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strFxNormal = cc[col - 1].Trim(); // 普攻音效
                 col = 11;
                 if (col > cc.Length)
                 {
                     Debug.LogError("Column is less than " + col + " in Line " + nLine + " CSVZhanfa");
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 tItem.strFxSpecial = cc[col - 1].Trim(); // 大招音效
 
-                // A duplicate id is logged, then Add throws, and later tactics are not loaded.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(tItem.id))
                 {
                     Debug.LogError("The id " + tItem.id + " is duplicated in CSVZhanfa, line " + nLine);
+                    strLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 m_kItems.Add(tItem.id, tItem);
 

@@ -150,11 +150,13 @@ public class CSVAdventureBig
                 // nCol is one-based and is set before each field is read. After an exception, the
                 // catch block reports the column that failed.
                 nCol = 1;
-                // These checks only log. The indexing that follows still throws on a short row,
-                // and the exception ends the whole load at that row.
+                // A missing column is logged and the row is skipped.
                 if (0 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // Convert.ToInt32 throws on an empty or non-numeric cell, which stops the load at
                 // this row. Every integer column below behaves the same way.
@@ -163,6 +165,9 @@ public class CSVAdventureBig
                 if (1 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // String cells are trimmed. An empty cell is stored as an empty string rather than
                 // causing an error.
@@ -171,12 +176,18 @@ public class CSVAdventureBig
                 if (2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strEnd = fields[2].Trim();
                 nCol = 4;
                 if (3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // Reward slot 1 takes columns 4 to 9 (indices 3 to 8). Slot n starts at index 3 +
                 // 6·(n−1), so slot 5 starts at index 27.
@@ -185,183 +196,272 @@ public class CSVAdventureBig
                 if (4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strMsgText1 = fields[4].Trim();
                 nCol = 6;
                 if (5 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardDesc1 = fields[5].Trim();
                 nCol = 7;
                 if (6 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardType1 = Convert.ToInt32(fields[6]);
                 nCol = 8;
                 if (7 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardValue1 = Convert.ToInt32(fields[7]);
                 nCol = 9;
                 if (8 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nCalcValue1 = Convert.ToInt32(fields[8]);
                 nCol = 10;
                 if (9 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardName2 = fields[9].Trim();
                 nCol = 11;
                 if (10 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strMsgText2 = fields[10].Trim();
                 nCol = 12;
                 if (11 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardDesc2 = fields[11].Trim();
                 nCol = 13;
                 if (12 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardType2 = Convert.ToInt32(fields[12]);
                 nCol = 14;
                 if (13 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardValue2 = Convert.ToInt32(fields[13]);
                 nCol = 15;
                 if (14 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nCalcValue2 = Convert.ToInt32(fields[14]);
                 nCol = 16;
                 if (15 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardName3 = fields[15].Trim();
                 nCol = 17;
                 if (16 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strMsgText3 = fields[16].Trim();
                 nCol = 18;
                 if (17 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardDesc3 = fields[17].Trim();
                 nCol = 19;
                 if (18 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 19 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardType3 = Convert.ToInt32(fields[18]);
                 nCol = 20;
                 if (19 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 20 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardValue3 = Convert.ToInt32(fields[19]);
                 nCol = 21;
                 if (20 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 21 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nCalcValue3 = Convert.ToInt32(fields[20]);
                 nCol = 22;
                 if (21 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 22 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardName4 = fields[21].Trim();
                 nCol = 23;
                 if (22 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 23 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strMsgText4 = fields[22].Trim();
                 nCol = 24;
                 if (23 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 24 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardDesc4 = fields[23].Trim();
                 nCol = 25;
                 if (24 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 25 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardType4 = Convert.ToInt32(fields[24]);
                 nCol = 26;
                 if (25 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 26 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardValue4 = Convert.ToInt32(fields[25]);
                 nCol = 27;
                 if (26 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 27 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nCalcValue4 = Convert.ToInt32(fields[26]);
                 nCol = 28;
                 if (27 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 28 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardName5 = fields[27].Trim();
                 nCol = 29;
                 if (28 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 29 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strMsgText5 = fields[28].Trim();
                 nCol = 30;
                 if (29 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 30 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.strRewardDesc5 = fields[29].Trim();
                 nCol = 31;
                 if (30 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 31 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardType5 = Convert.ToInt32(fields[30]);
                 nCol = 32;
                 if (31 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 32 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nRewardValue5 = Convert.ToInt32(fields[31]);
                 nCol = 33;
                 if (32 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 33 in Line {0} CSVAdventureBig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nCalcValue5 = Convert.ToInt32(fields[32]);
 
-                // The duplicate is logged, and then Add throws on the same key. The first row with
-                // that id is kept, and every later row is dropped.
+                // A duplicate id is logged and that row is skipped; the first one is kept.
                 if (m_kItems.ContainsKey(aItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventureBig, line {1}",
                                                  aItem.id, nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 m_kItems.Add(aItem.id, aItem);
 

@@ -121,18 +121,23 @@ public class CSVAdventureBigConfig
                 }
 
                 Item aItem = new Item();
-                // The length checks only log. Indexing past the end throws, and that ends the load
-                // at this row.
+                // A missing column is logged and the row is skipped.
                 nCol = 1;
                 if (0 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.id = Convert.ToInt32(fields[0]);
                 nCol = 2;
                 if (1 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // float.Parse throws on an empty or malformed cell, which stops the load at this
                 // row, as Convert.ToInt32 does.
@@ -141,40 +146,57 @@ public class CSVAdventureBigConfig
                 if (2 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.fNomNotReward = float.Parse(fields[2], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 4;
                 if (3 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.fReward = float.Parse(fields[3], System.Globalization.CultureInfo.InvariantCulture);
                 nCol = 5;
                 if (4 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nBeginID = Convert.ToInt32(fields[4]);
                 nCol = 6;
                 if (5 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 aItem.nEndID = Convert.ToInt32(fields[5]);
                 nCol = 7;
                 if (6 >= fields.Length)
                 {
                     Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVAdventureBigConfig", nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 // The text cell is trimmed. An empty cell is stored as an empty string.
                 aItem.strInvalidString = fields[6].Trim();
 
-                // After this log, Add throws on the duplicate key. The earlier row is kept, and
-                // loading stops here.
+                // A duplicate id is logged and that row is skipped; the earlier row is kept.
                 if (m_kItems.ContainsKey(aItem.id))
                 {
                     Debug.LogError(string.Format("The id {0} is duplicated in CSVAdventureBigConfig, line {1}",
                                                  aItem.id, nLine));
+                    curLine = sr.ReadLine();
+                    ++nLine;
+                    continue;
                 }
                 m_kItems.Add(aItem.id, aItem);
 

@@ -153,12 +153,13 @@ public class CSVCupTeam
 				}
 				Item pItem = new Item();
 				col = 1;
-				// Each "less than N" check only logs. The index on the next line still runs, so a
-				// short row throws IndexOutOfRangeException, which ends the whole load in the
-				// catch block with this col value.
+				// Each "less than N" check logs and skips the short row.
 				if (0 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				// Convert.ToInt32 throws on non-numeric text and on values outside int range. An
 				// empty cell also throws unless the splitter returns null for it, in which case it
@@ -168,96 +169,144 @@ public class CSVCupTeam
 				if (1 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nTryoutOpen = cells[1].Trim();
 				col = 3;
 				if (2 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nTryoutDuration = Convert.ToInt32(cells[2]);
 				col = 4;
 				if (3 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nTryoutShowResultTime = Convert.ToInt32(cells[3]);
 				col = 5;
 				if (4 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nMasterServerID = Convert.ToInt32(cells[4]);
 				col = 6;
 				if (5 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nMasterServerTestID = Convert.ToInt32(cells[5]);
 				col = 7;
 				if (6 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strOpenTime = cells[6].Trim();
 				col = 8;
 				if (7 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nProtectTime = Convert.ToInt32(cells[7]);
 				col = 9;
 				if (8 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nTryoutDelayTime = Convert.ToInt32(cells[8]);
 				col = 10;
 				if (9 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 10 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nPeriod = Convert.ToInt32(cells[9]);
 				col = 11;
 				if (10 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 11 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strLoserReward = cells[10].Trim();
 				col = 12;
 				if (11 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 12 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strWinnerReward = cells[11].Trim();
 				col = 13;
 				if (12 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 13 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nTeamSize = Convert.ToInt32(cells[12]);
 				col = 14;
 				if (13 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 14 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nTeamCountMax = Convert.ToInt32(cells[13]);
 				col = 15;
 				if (14 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 15 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nGuessDuration = Convert.ToInt32(cells[14]);
 				col = 16;
 				if (15 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 16 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.nChampionReward = Convert.ToInt32(cells[15]);
 				col = 17;
 				if (16 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 17 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				// The top-rewards cell holds "|"-separated ints, for example "100|50|20|10" gives
 				// arrTopRewards = {100,50,20,10}. Entries past index Max_arrTopRewardsIndex are
@@ -273,14 +322,18 @@ public class CSVCupTeam
 				if (17 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 18 in Line {0} CSVCupTeam", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strName = cells[17].Trim();
-				// A duplicate id is logged first, and then Dictionary.Add throws
-				// ArgumentException. That aborts the load, so rows after the duplicate are never
-				// read, while rows before it stay in m_kItems.
+				// A duplicate id is logged and that row is skipped; the first one is kept.
 				if (m_kItems.ContainsKey(pItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCupTeam, line {1}", pItem.id, line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				m_kItems.Add(pItem.id, pItem);
 				lineBuffer = reader.ReadLine();
@@ -557,8 +610,8 @@ public class CSVCupTeam
 #region CSVCupTeamBet
 /// <summary>
 /// Singleton table of cup betting rewards keyed by id. It loads with the same steps and failure
-/// rules as CSVCupTeam: a decode fallback, three header lines, and an abort on the first bad row or
-/// duplicate id.
+/// rules as CSVCupTeam: a decode fallback, three header lines, short rows and duplicate ids logged
+/// and skipped, and an abort on the first bad cell.
 /// </summary>
 public class CSVCupTeamBet
 {
@@ -659,61 +712,91 @@ public class CSVCupTeamBet
 				if (0 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.id = Convert.ToInt32(cells[0]);
 				col = 2;
 				if (1 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetValue = cells[1].Trim();
 				col = 3;
 				if (2 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward1 = cells[2].Trim();
 				col = 4;
 				if (3 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward2 = cells[3].Trim();
 				col = 5;
 				if (4 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward3 = cells[4].Trim();
 				col = 6;
 				if (5 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward4 = cells[5].Trim();
 				col = 7;
 				if (6 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward5 = cells[6].Trim();
 				col = 8;
 				if (7 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward6 = cells[7].Trim();
 				col = 9;
 				if (8 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 9 in Line {0} CSVCupTeamBet", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strBetReward7 = cells[8].Trim();
 				if (m_kItems.ContainsKey(pItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVCupTeamBet, line {1}", pItem.id, line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
-				// A duplicate id throws here after the log, ending the load, as in CSVCupTeam.
+				// A duplicate id was logged and skipped above, as in CSVCupTeam.
 				m_kItems.Add(pItem.id, pItem);
 				lineBuffer = reader.ReadLine();
 				line++;
@@ -974,50 +1057,73 @@ public class CSVDailySignContent
 				if (0 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 1 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.id = Convert.ToInt32(cells[0]);
 				col = 2;
 				if (1 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 2 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.strRun = cells[1].Trim();
 				col = 3;
 				if (2 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 3 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.cTianGan = cells[2].Trim();
 				col = 4;
 				if (3 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 4 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.cDiZhi = cells[3].Trim();
 				col = 5;
 				if (4 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 5 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.cShuXiang = cells[4].Trim();
 				col = 6;
 				if (5 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 6 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.cDayName = cells[5].Trim();
 				col = 7;
 				if (6 >= cells.Length) 
 				{
 					Debug.LogError(string.Format("Column is less than 7 in Line {0} CSVDailySignContent", line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
 				pItem.cMonName = cells[6].Trim();
 				if (m_kItems.ContainsKey(pItem.id))
 				{
 					Debug.LogError(string.Format("The id {0} is duplicated in CSVDailySignContent, line {1}", pItem.id, line));
+					lineBuffer = reader.ReadLine();
+					line++;
+					continue;
 				}
-				// A duplicate id throws after being logged, ending the load with the earlier rows
-				// kept.
+				// A duplicate id was logged and skipped above; the first one is kept.
 				m_kItems.Add(pItem.id, pItem);
 				lineBuffer = reader.ReadLine();
 				line++;

@@ -161,7 +161,7 @@ public class CSVNewSerTopListReward
 				// arrRewardMails = {3, 5, 0, ..., 0}. Entries past the 20th are ignored, and a
 				// non-numeric entry throws.
 				string[] strArrayArray = strArray[2].Trim().Split(new char[] {'|'});
-				for(int i = 0; i <= Max_arrRewardMailsIndex && i < strArrayArray.Length; ++i)
+				for(int i = 0; strArray[2].Trim().Length > 0 && i <= Max_arrRewardMailsIndex && i < strArrayArray.Length; ++i)
 				{
 					item.arrRewardMails[i] = Convert.ToInt32(strArrayArray[i]);
 				}

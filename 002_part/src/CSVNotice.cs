@@ -166,7 +166,7 @@ public class CSVNotice
 				string[] strArrayArray = strArray[2].Trim().Split(new char[] {'|'});
 				for(int i = 0; i <= Max_nArrCondIndex && i < strArrayArray.Length; ++i)
 				{
-					item.nArrCond[i] = Convert.ToInt32(strArrayArray[i]);
+					item.nArrCond[i] = strArrayArray[i].Length == 0 ? 0 : Convert.ToInt32(strArrayArray[i]);
 				}
 			}
             col = 4;

@@ -53,13 +53,22 @@ public class TableTests
 	}
 
 	[Fact]
-	public void RowWithWrongColumnCountKeepsLongRowsAndStopsAtShortOne()
+	public void RowWithWrongColumnCountKeepsLongRowsAndSkipsShortOne()
 	{
 		CSVCardJuexingLevel kTable = Build<CSVCardJuexingLevel>("h", "h", "id,needLight,NeedExp",
 			"1,10,100", "2,20,200,extra", "3,30", "4,40,400");
 		Assert.Equal(200, kTable.GetItem(2).nNeedExp);
 		Assert.Null(kTable.GetItem(3));
-		Assert.Equal(2, kTable.m_kItems.Count);
+		Assert.Equal(400, kTable.GetItem(4).nNeedExp);
+	}
+
+	[Fact]
+	public void EmptyListCellGivesNoEntriesAndTheLoadGoesOn()
+	{
+		CSVCardJuexingConf kTable = Build<CSVCardJuexingConf>("h", "h", "id,light,costs,skill",
+			"1,5,,s1", "2,6,10|20,s2");
+		Assert.Equal(new int[6], kTable.GetItem(1).costOthers);
+		Assert.Equal(new int[] { 10, 20, 0, 0, 0, 0 }, kTable.GetItem(2).costOthers);
 	}
 
 	[Fact]
@@ -106,11 +115,11 @@ public class TableTests
 	}
 
 	[Fact]
-	public void DuplicateIdKeepsFirstRowAndStopsTheLoad()
+	public void DuplicateIdKeepsFirstRowAndLoadsTheRest()
 	{
 		CSVChannelName kTable = Build<CSVChannelName>("h", "h", "id,name", "1,first", "2,second", "1,again", "3,third");
 		Assert.Equal("first", kTable.GetItem(1).sName);
 		Assert.Equal("second", kTable.GetItem(2).sName);
-		Assert.Null(kTable.GetItem(3));
+		Assert.Equal("third", kTable.GetItem(3).sName);
 	}
 }

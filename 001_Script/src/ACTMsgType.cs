@@ -3,5 +3,5 @@
 /// </summary>
 public enum ACTMsgType
 {
-    ACTMSG_TYPE_EVENT = (int)SSMsgType.SC_MAINCITYGAMEEVENT,
+    ACTMSG_TYPE_EVENT = SSMsgType.SC_MAINCITYGAMEEVENT,
 }

@@ -48,11 +48,11 @@ internal class AssetLoader : Singleton<AssetLoader>
         // With no parent, nothing is instantiated and null is returned.
         if (parent == null)
         {
-            Debug.LogError((object) string.Format("[AssetLoader] Loaded {0} failded, since parent was null", (object) prefabPath));
-            return (GameObject) null;
+            Debug.LogError(string.Format("[AssetLoader] Loaded {0} failded, since parent was null", prefabPath));
+            return null;
         }
         GameObject fromResourceObject = this.LoadAndInstantiateAsset(ref prefabPath);
-        if ((Object) fromResourceObject != (Object) null)
+        if (fromResourceObject != null)
         {
             fromResourceObject.transform.parent = parent.transform;
             if (this.ShouldEnableDebugInfo())
@@ -64,13 +64,13 @@ internal class AssetLoader : Singleton<AssetLoader>
     public GameObject LoadUIPrefab(string uiPrefabPath)
     {
         GameObject fromResourceObject = this.LoadAndInstantiateAsset(ref uiPrefabPath);
-        if ((Object) fromResourceObject != (Object) null)
+        if (fromResourceObject != null)
         {
             UIRoot component1 = fromResourceObject.GetComponent<UIRoot>();
-            if ((Object) component1 != (Object) null)
+            if (component1 != null)
                 component1.maximumHeight = 4000;
             UICamera componentInChildren = fromResourceObject.GetComponentInChildren<UICamera>();
-            if ((Object) componentInChildren != (Object) null)
+            if (componentInChildren != null)
                 componentInChildren.eventReceiverMask = (LayerMask) (1 << LayerMask.NameToLayer("UI"));
             if (this.ShouldEnableDebugInfo())
                 this.LoadedGameObjList.Add(fromResourceObject.name);
@@ -81,7 +81,7 @@ internal class AssetLoader : Singleton<AssetLoader>
     public void UnLoadTexture(ref Texture2D textureObj)
     {
         // Unity's overloaded comparison also treats a destroyed object as null here.
-        if (!((Object)textureObj != (Object)null))
+        if (!(textureObj != null))
             return;
         Resources.UnloadAsset(textureObj);
         textureObj = null;
@@ -89,11 +89,11 @@ internal class AssetLoader : Singleton<AssetLoader>
 
     public void UnloadPrefab(ref GameObject go)
     {
-        if (!((Object) go != (Object) null))
+        if (!(go != null))
             return;
         if (this.ShouldEnableDebugInfo())
             this.LoadedGameObjList.Remove(go.name);
-        Object.Destroy((Object)go);
+        Object.Destroy(go);
         go = null;
         // Destroy is deferred to the end of the frame, so this pass may not yet free the destroyed
         // object's assets.
@@ -102,11 +102,11 @@ internal class AssetLoader : Singleton<AssetLoader>
 
     public void UnloadUIPrefab(ref GameObject uiGameObj)
     {
-        if (!((Object) uiGameObj != (Object) null))
+        if (!(uiGameObj != null))
             return;
         if (this.ShouldEnableDebugInfo())
             this.LoadedGameObjList.Remove(uiGameObj.name);
-        Object.Destroy((Object)uiGameObj);
+        Object.Destroy(uiGameObj);
         uiGameObj = null;
         Resources.UnloadUnusedAssets();
         // A forced collection stalls the frame, which this path accepts on every screen unload.
@@ -115,7 +115,7 @@ internal class AssetLoader : Singleton<AssetLoader>
 
     public bool IsExternalAssetLoadable(string assetPathName)
     {
-        AssetResource assetRes = (AssetResource) null;
+        AssetResource assetRes = null;
         // True for any cached entry, even one whose load failed or is still running.
         return this._assets.TryGetValue(assetPathName, out assetRes);
     }
@@ -123,22 +123,22 @@ internal class AssetLoader : Singleton<AssetLoader>
     public AssetResource TryLoadExternalAsset(string assetPathName)
     {
         if (assetPathName == null || assetPathName == string.Empty)
-            return (AssetResource) null;
-        AssetResource assetRes = (AssetResource) null;
+            return null;
+        AssetResource assetRes = null;
         this._assets.TryGetValue(assetPathName, out assetRes);
         // An entry with no asset and no load running is stale; dropping it lets a new bundle load
         // be tried.
-        if (assetRes != null && (assetRes.Asset == (Object) null && !assetRes.IsLoading))
+        if (assetRes != null && (assetRes.Asset == null && !assetRes.IsLoading))
         {
             this._assets.Remove(assetPathName);
-            assetRes = (AssetResource) null;
+            assetRes = null;
         }
         if (assetRes == null)
         {
             AssetBundleResource bundleRes = Singleton<UabManager>.Instance().TryLoadCachedUab(assetPathName, false);
             if (bundleRes != null)
             {
-                assetRes = new AssetResource(assetPathName, bundleRes, (string) null, true);
+                assetRes = new AssetResource(assetPathName, bundleRes, null, true);
                 this._assets.Add(assetPathName, assetRes);
             }
         }
@@ -148,20 +148,20 @@ internal class AssetLoader : Singleton<AssetLoader>
     public AssetResource TryLoadExternalSubasset(string uabName, string assetName)
     {
         if (uabName == null || assetName == null || (uabName == string.Empty || assetName == string.Empty))
-            return (AssetResource) null;
+            return null;
         // In LocalFile mode a subasset is just the path uabName/assetName, e.g. "ui" and "main"
         // give "ui/main".
         if (UabManager.UabMode == UabModeType.LocalFile)
             return this.TryLoadExternalAsset(uabName + "/" + assetName);
-        AssetResource assetRes = (AssetResource) null;
+        AssetResource assetRes = null;
         // Uses the same key form as TryLoadExternalAsset, so both methods share one cache entry
         // per key.
         string key = uabName + "/" + assetName;
         this._assets.TryGetValue(key, out assetRes);
-        if (assetRes != null && (assetRes.Asset == (Object) null && !assetRes.IsLoading))
+        if (assetRes != null && (assetRes.Asset == null && !assetRes.IsLoading))
         {
             this._assets.Remove(key);
-            assetRes = (AssetResource) null;
+            assetRes = null;
         }
         if (assetRes == null)
         {
@@ -185,7 +185,7 @@ internal class AssetLoader : Singleton<AssetLoader>
         {
             objRes = Singleton<AssetLoader>.Instance().TryLoadExternalAsset(strPath);
             if (objRes == null)
-                Debug.LogError((object)(strPath + " is missing, since it is null when IsAssetPreloaded! "));
+                Debug.LogError(strPath + " is missing, since it is null when IsAssetPreloaded! ");
         }
         if (objRes != null)
             return objRes.IsLoaded;

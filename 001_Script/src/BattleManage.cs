@@ -66,7 +66,7 @@ public class BattleManage : MonoBehaviour
                 Singleton<SYSBuzhen>.Instance().RefreshBuzhenData();
 
                 //内存设计的问题，这里做一个refresh
-                BattleBuzhen battleBuzhen = (BattleBuzhen)Game.Instance().GetBattleBuzhen();
+                BattleBuzhen battleBuzhen = Game.Instance().GetBattleBuzhen();
                 if (battleBuzhen != null)
                 {
                     battleBuzhen.ResetTroopPlan();

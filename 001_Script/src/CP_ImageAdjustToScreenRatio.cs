@@ -12,8 +12,8 @@ public class CP_ImageAdjustToScreenRatio : MonoBehaviour {
 	{
 		Vector3 v = Vector3.one;
 
-		float iScreenRatio = (float)Screen.width / (float)Screen.height;
-		float iImageRatio = (float)imageWidth / (float)imageHeigt;
+		float iScreenRatio = Screen.width / (float)Screen.height;
+		float iImageRatio = imageWidth / (float)imageHeigt;
 
 		float adjustedScaleX = 1.0f;
 		float adjustedScaleY = 1.0f;

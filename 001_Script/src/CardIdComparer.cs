@@ -23,7 +23,7 @@ public class CardIdComparer : ICardComparer
 		{
 			return 0L;
 		}
-		return (long)card.GetCsvId();
+		return card.GetCsvId();
 	}
 
 	public ESortType GetSortType()

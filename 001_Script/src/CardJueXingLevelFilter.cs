@@ -13,7 +13,7 @@ public class CardJueXingLevelFilter : ICardFilter
 
 	public void SetJueXingLevel(int nLevel)
 	{
-		this.m_nJueXingLevel = (float)nLevel;
+		this.m_nJueXingLevel = nLevel;
 	}
 
 	public void RunFilter(ref List<int> kCardList)

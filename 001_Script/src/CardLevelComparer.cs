@@ -23,7 +23,7 @@ public class CardLevelComparer : ICardComparer
 		{
 			return 0L;
 		}
-		return (long)card.GetLevel();
+		return card.GetLevel();
 	}
 
 	public ESortType GetSortType()

@@ -23,7 +23,7 @@ public class CardQualityComparer : ICardComparer
 		{
 			return 0L;
 		}
-		return (long)card.Quality();
+		return card.Quality();
 	}
 
 	public ESortType GetSortType()

@@ -204,7 +204,7 @@ public class City : MonoBehaviour
  
             playerObj.transform.parent = this.playerRoot.transform;
             
-            RemoteCityPlayer player = playerObj.AddComponent<RemoteCityPlayer>() as RemoteCityPlayer;
+            RemoteCityPlayer player = playerObj.AddComponent<RemoteCityPlayer>();
             // Registered only after the prefab loads; if the load fails nothing is stored, so a
             // later dirty pass can try this id again.
             m_kCityPlayers.Add(dwId, player);
@@ -443,7 +443,7 @@ public class City : MonoBehaviour
         string charName = CSVCharList.Instance().GetItem(dwPlayerId).strAvatarPrefab;
 		GameObject playerObj = ResourceMgr.LoadResources(charName);
         playerObj.transform.parent = playerRoot.transform;
-		m_kMyself = playerObj.AddComponent<CityPlayer>() as CityPlayer;
+		m_kMyself = playerObj.AddComponent<CityPlayer>();
 		playerObj.AddComponent<CameraCtrl>();
 
         Singleton<GameGlobalData>.Instance().SetPlayerLocation(ELocationType.LT_CityScene, (int)Game.Instance().GetCurScene());

@@ -3,5 +3,5 @@
 /// </summary>
 public enum EBattleRule
 {
-    EBR_JiangHun = (int)EPassiveSkill.ES_Jianghun,
+    EBR_JiangHun = EPassiveSkill.ES_Jianghun,
 }

@@ -4,5 +4,5 @@
 /// </summary>
 public enum EMiliModelType
 {
-    EMMT_ShortRange = (int)EMiliType.MT_QiBing,
+    EMMT_ShortRange = EMiliType.MT_QiBing,
 }

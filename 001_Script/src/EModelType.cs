@@ -4,5 +4,5 @@
 /// </summary>
 public enum EModelType
 {
-    MODEL_JIANGBING = (int)EMiliType.MT_QiBing,
+    MODEL_JIANGBING = EMiliType.MT_QiBing,
 }

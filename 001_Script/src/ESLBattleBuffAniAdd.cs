@@ -4,11 +4,11 @@
 /// </summary>
 public enum ESLBattleBuffAniAdd
 {
-    BBAA_TargetMaxAttack = (int)EPassiveSkill.ES_NormalAttack,
-    BBAA_TargetMaxMagic = (int)EPassiveSkill.ES_SkillAttack,
-    BBAA_HpDrainRate = (int)EPassiveSkill.ES_BloodSuck,
-    BBAA_WuLiAbility = (int)EPassiveSkill.ES_WuLi,
-    BBAA_ZhiLiAbility = (int)EPassiveSkill.ES_ZhiLi,
-    BBAA_NongLiAbility = (int)EPassiveSkill.ES_BingLi,
-    BBAA_AttackBuffEffect = (int)EPassiveSkill.ES_SpeedChange,
+    BBAA_TargetMaxAttack = EPassiveSkill.ES_NormalAttack,
+    BBAA_TargetMaxMagic = EPassiveSkill.ES_SkillAttack,
+    BBAA_HpDrainRate = EPassiveSkill.ES_BloodSuck,
+    BBAA_WuLiAbility = EPassiveSkill.ES_WuLi,
+    BBAA_ZhiLiAbility = EPassiveSkill.ES_ZhiLi,
+    BBAA_NongLiAbility = EPassiveSkill.ES_BingLi,
+    BBAA_AttackBuffEffect = EPassiveSkill.ES_SpeedChange,
 }

@@ -4,6 +4,6 @@
 /// </summary>
 public enum ESLRuneBuffEffect
 {
-    RBT_BuzhenAddArea = (int)EPassiveSkill.ES_BackBuzhen,
-    RBT_ForwardAddLimit = (int)EPassiveSkill.ES_FrontBuzhen,
+    RBT_BuzhenAddArea = EPassiveSkill.ES_BackBuzhen,
+    RBT_ForwardAddLimit = EPassiveSkill.ES_FrontBuzhen,
 }

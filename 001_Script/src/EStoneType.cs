@@ -3,5 +3,5 @@
 /// </summary>
 public enum EStoneType
 {
-    EST_NUM = (int)ECardStoneType.CST_Max,
+    EST_NUM = ECardStoneType.CST_Max,
 }

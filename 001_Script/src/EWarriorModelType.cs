@@ -4,5 +4,5 @@
 /// </summary>
 public enum EWarriorModelType
 {
-    EBO_ZHEN = (int)EMiliType.MT_QiBing,
+    EBO_ZHEN = EMiliType.MT_QiBing,
 }

@@ -3,13 +3,13 @@
 /// </summary>
 public enum GAME_EVENT
 {
-    EET_FinishEquipmentActivity = (int)EGameEvent.GE_EQUIPMENT_ACTIVITY_RESULT,
-    EET_RepeatEquipmentActivity = (int)EGameEvent.GE_EQUIPMENT_ACTIVITY_REPEATRESULT,
-    EET_FriendReqNotice = (int)EGameEvent.GE_FriendReq,
-    GT_FriendAddRet = (int)EGameEvent.GE_FriendAdd,
-    GT_FriendRemoveRet = (int)EGameEvent.GE_FriendRemove,
-    GT_FriendSendGift = (int)EGameEvent.GE_FriendSendGift,
-    GT_FriendReciveGift = (int)EGameEvent.GE_FriendReciveGift,
-    GT_SendFriendValue = (int)EGameEvent.GE_FriendAddValue,
-    GT_Fri_Req_State = (int)EGameEvent.GE_FRIEND_REQ_WITH_RESP,
+    EET_FinishEquipmentActivity = EGameEvent.GE_EQUIPMENT_ACTIVITY_RESULT,
+    EET_RepeatEquipmentActivity = EGameEvent.GE_EQUIPMENT_ACTIVITY_REPEATRESULT,
+    EET_FriendReqNotice = EGameEvent.GE_FriendReq,
+    GT_FriendAddRet = EGameEvent.GE_FriendAdd,
+    GT_FriendRemoveRet = EGameEvent.GE_FriendRemove,
+    GT_FriendSendGift = EGameEvent.GE_FriendSendGift,
+    GT_FriendReciveGift = EGameEvent.GE_FriendReciveGift,
+    GT_SendFriendValue = EGameEvent.GE_FriendAddValue,
+    GT_Fri_Req_State = EGameEvent.GE_FRIEND_REQ_WITH_RESP,
 }

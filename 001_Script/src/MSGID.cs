@@ -3,8 +3,8 @@
 /// </summary>
 public enum MSGID
 {
-    MSGID_MAILASSET_UPDATE = (int)ProtocolType.SC_MAIL_BASE_INFO,
-    MSGID_MAILDETAIL_UPDATE = (int)ProtocolType.SC_MAIL_DETAIL_INFO,
-    MSGID_CS_MailRead_Update = (int)ProtocolType.SC_MAIL_READ,
-    MSGID_CS_MailGetAffix_Update = (int)ProtocolType.SC_MAIL_GET_AFFIX,
+    MSGID_MAILASSET_UPDATE = ProtocolType.SC_MAIL_BASE_INFO,
+    MSGID_MAILDETAIL_UPDATE = ProtocolType.SC_MAIL_DETAIL_INFO,
+    MSGID_CS_MailRead_Update = ProtocolType.SC_MAIL_READ,
+    MSGID_CS_MailGetAffix_Update = ProtocolType.SC_MAIL_GET_AFFIX,
 }

@@ -3,5 +3,5 @@
 /// </summary>
 public enum MsgType
 {
-    MSG_ACTIVITY_EVENT_ANSWER = (int)SSMsgType.SC_ANSWERGAME,
+    MSG_ACTIVITY_EVENT_ANSWER = SSMsgType.SC_ANSWERGAME,
 }

@@ -159,7 +159,7 @@ public class PlayerData
         SetDataBaseInfo(DataTypeIndex.DTI_BattleResultAsset, (int)SSMsgType.SC_ListRepBattleBack, typeof(RepeatBattleResultList), Singleton<SYSRepeat>.Instance().OnRecRepeatResult);
         // This is an event callback, not a message callback. It runs when a GameEvent of type
         // GE_REPEAT_BET is processed through RecieveGameEvent.
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.GE_REPEAT_BET, OnRepeatBattleCount);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.GE_REPEAT_BET, OnRepeatBattleCount);
 
         // 竞技场 rank
         SetDataBaseInfo(DataTypeIndex.DTI_CompetitorRankInfo, (int)SSMsgType.SC_STUDYARENA_RANK, typeof(ArenaTotalRank), Singleton<SYSCompetitor>.Instance().OnRankInfo);
@@ -720,9 +720,9 @@ public class PlayerData
         // kEvent is not null-checked. This relies on the decode having just filled the slot before
         // the callback runs.
         int nGameStatus = kEvent.eventtype;
-        if (nGameStatus == (int)GameEventType.GE_RATE_FESTIVALGAME ||
-            nGameStatus == (int)GameEventType.GE_INIT_FESTIVALGAME ||
-            nGameStatus == (int)GameEventType.GE_CLOSERED_FESTIVALGAME)
+        if (nGameStatus == GameEventType.GE_RATE_FESTIVALGAME ||
+            nGameStatus == GameEventType.GE_INIT_FESTIVALGAME ||
+            nGameStatus == GameEventType.GE_CLOSERED_FESTIVALGAME)
         {
             // Other festival event types are ignored, and the previous state is kept.
             m_kDataJiuyan = kEvent;
@@ -1132,7 +1132,7 @@ public class PlayerData
     void OnRepeatBattleCount()
     { 
        sanguoprotocol.GameEvent kEvent = Instance().GetGameEvent();
-        if (kEvent.eventtype != (int)GameEventType.GE_REPEAT_BET)
+        if (kEvent.eventtype != GameEventType.GE_REPEAT_BET)
         {
             return;
         }

@@ -3,7 +3,7 @@
 /// </summary>
 public enum Product_Activity
 {
-    Product_Activity_Wheel = (int)EActivityType.EAT_ExtraReward,
-    Product_Activity_Accumu = (int)EActivityType.EAT_Accumulation,
-    Product_Activity_WinExtra = (int)EActivityType.EAT_MagicWeaponLottery,
+    Product_Activity_Wheel = EActivityType.EAT_ExtraReward,
+    Product_Activity_Accumu = EActivityType.EAT_Accumulation,
+    Product_Activity_WinExtra = EActivityType.EAT_MagicWeaponLottery,
 }

@@ -4,5 +4,5 @@
 /// </summary>
 public enum RunMode
 {
-    RUNMODE_GEN_CHECKDATA = (int)EDllRunMode.RM_VERIFY,
+    RUNMODE_GEN_CHECKDATA = EDllRunMode.RM_VERIFY,
 }

@@ -427,7 +427,7 @@ public class SYSActivityAccumulation : SYSAcivityBase
 			int stepThreshold = this.GetStepThreshold(nActivityId, nIndex);
 			if (iAccumulationAmount >= stepThreshold)
 			{
-				if (BitOperator.GetBitFlag((int)accumulationActivityPlayerDataById.byteStepRewardedFlag, nIndex))
+				if (BitOperator.GetBitFlag(accumulationActivityPlayerDataById.byteStepRewardedFlag, nIndex))
 				{
 					result = EActivityrRewardState.EABT_Finish;
 				}

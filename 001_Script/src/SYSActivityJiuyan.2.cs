@@ -147,7 +147,7 @@ public class SYSActivityJiuyan : SYSAcivityBase
         data.m_nActivity = gameEvent.intparam[0];
         data.m_nJiuyanLeftCount = gameEvent.intparam[1];
         data.m_nRedPacketLeftCount = gameEvent.intparam[2];
-        data.m_nJiuyanValueSum = (UInt32)gameEvent.uintparam[0];
+        data.m_nJiuyanValueSum = gameEvent.uintparam[0];
         data.m_nCountDown = gameEvent.intparam[3];
         data.m_nRedPacketPicked = gameEvent.intparam[4];
         data.m_nRedPacketStateAfterClick = gameEvent.intparam[5];

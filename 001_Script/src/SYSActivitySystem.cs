@@ -1113,7 +1113,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
                         }
                         char iCharIndex = 'A';
                         iCharIndex += (char)(ID % 26);
-                        kData.strTitle = String.Format(ConstString.UI_Invite_ID, iUID.ToString() + (char)iCharIndex);
+                        kData.strTitle = String.Format(ConstString.UI_Invite_ID, iUID.ToString() + iCharIndex);
                  }
                  break;                
             case (int)EActivityType.EAT_Accumulation:

@@ -21,7 +21,7 @@ public class SYSArenaSystem : Singleton<SYSArenaSystem>
     public void Init()
     {
         // 玩家升级
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventID.EVENT_PLAY_LEVEL_UP, OnEventLevelUp);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventID.EVENT_PLAY_LEVEL_UP, OnEventLevelUp);
 
         string str;
         // Defaults to 10 challenges when the key is missing; a present but non-numeric value makes

@@ -77,7 +77,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         {
             return -1;
         }
-        return (int)m_kSCBattleInfo.iparam[1];
+        return m_kSCBattleInfo.iparam[1];
     }
 
     public void Update()
@@ -150,7 +150,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         {
             return -1;
         }
-        return (int)m_kSCBattleInfo.iparam[0];
+        return m_kSCBattleInfo.iparam[0];
     }
     #endregion
 
@@ -2155,7 +2155,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
             battleData = m_kBattleData;
         }
 
-        if ((int)side == (int)ESide.SIDE_Red)
+        if (side == (int)ESide.SIDE_Red)
         {
             return battleData.attack.warriors;
         }
@@ -2890,7 +2890,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         ELevel eSceneId = Singleton<SYSInfoSystem>.Instance().GetLastScene();
         if (eSceneId == ELevel.LVL_None)
             eSceneId = ELevel.LVL_Jinzhou;
-        Game.Instance().LoadScene((ELevel)eSceneId, false, false, 0);
+        Game.Instance().LoadScene(eSceneId, false, false, 0);
     }
 
     public List<string> GetComment()

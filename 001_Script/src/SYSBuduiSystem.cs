@@ -1159,7 +1159,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	{
 		int num = 0;
 		Singleton<SYSCardSystem>.Instance().GetCardAbility(nXianfengIndex, null, ECardAbility.CA_Wuli, out num, null, 0);
-		float num2 = (float)num;
+		float num2 = num;
 		float additionPercent = SYSBuduiSystem.GetAdditionPercent(nXianfengIndex);
 		return num2 * additionPercent;
 	}
@@ -1167,7 +1167,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	{
 		int num = 0;
 		Singleton<SYSCardSystem>.Instance().GetCardAbility(nJunshi, null, ECardAbility.CA_Zhili, out num, null, 0);
-		float num2 = (float)num;
+		float num2 = num;
 		float additionPercent = SYSBuduiSystem.GetAdditionPercent(nJunshi);
 		return num2 * additionPercent;
 	}
@@ -1175,7 +1175,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	{
 		int num = 0;
 		Singleton<SYSCardSystem>.Instance().GetCardAbility(nFujiangIndex, null, ECardAbility.CA_Bingli, out num, null, 0);
-		float num2 = (float)num;
+		float num2 = num;
 		float additionPercent = SYSBuduiSystem.GetAdditionPercent(nFujiangIndex);
 		return num2 * additionPercent;
 	}
@@ -1188,7 +1188,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		Card card = Singleton<SYSCardSystem>.Instance().FindOneCard(nShinvIndex);
 		int level = card.GetLevel();
 		float shinvMoralAddition = SYSBuduiSystem.GetShinvMoralAddition(nShinvIndex);
-		return shinvMoralAddition + (float)level / 3f;
+		return shinvMoralAddition + level / 3f;
 	}
 	public static bool GetWarriorTotalInBudui(int nWarriorIndex, int nXianfengIndex, int nFujiangIndex, int nJunshiIndex, int nShinvIndex, out float fForceToral, out float fIntelligenceTotal, out float fTroopsTotal)
 	{
@@ -1216,9 +1216,9 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		Singleton<SYSCardSystem>.Instance().GetCardAbility(nWarriorIndex, null, ECardAbility.CA_Wuli, out num4, null, 0);
 		Singleton<SYSCardSystem>.Instance().GetCardAbility(nWarriorIndex, null, ECardAbility.CA_Zhili, out num5, null, 0);
 		Singleton<SYSCardSystem>.Instance().GetCardAbility(nWarriorIndex, null, ECardAbility.CA_Bingli, out num6, null, 0);
-		float num7 = (float)num4;
-		float num8 = (float)num5;
-		float num9 = (float)num6;
+		float num7 = num4;
+		float num8 = num5;
+		float num9 = num6;
 		fForceToral = num7 + num;
 		fIntelligenceTotal = num8 + num2;
 		fTroopsTotal = num9 + num3;
@@ -2818,7 +2818,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 			}
 			while (posY > 1.1818181f);
 		}
-		return (float)num * num2;
+		return num * num2;
 	}
 	public int GetAllTroopPlanMaxCount()
 	{

@@ -1095,7 +1095,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     #region 消息事件相应区域
     private void AttachEvent()
     {
-        MessageDispatcher.Instance().RegeditEventFunc((int)sanguoprotocol.GameEventType.GET_CARD, this.OnRecieveCardEvent);
+        MessageDispatcher.Instance().RegeditEventFunc(sanguoprotocol.GameEventType.GET_CARD, this.OnRecieveCardEvent);
     }
 
     private void RegisterBroadcast()
@@ -1121,7 +1121,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     {
         sanguoprotocol.GameEvent Event = PlayerData.Instance().GetGameEvent();
 
-        if (Event.eventtype != (int)sanguoprotocol.GameEventType.GET_CARD)
+        if (Event.eventtype != sanguoprotocol.GameEventType.GET_CARD)
         {
             return;
         }
@@ -2040,7 +2040,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
         }
         else if (kCard.Quality() == (int)ECardQuality.CQ_Diamond)
         {
-            nRealBonus = (int)(nCurrentAbility * kItem.fDAbility);
+            nRealBonus = nCurrentAbility * kItem.fDAbility;
         }
 
         return true;
@@ -2540,7 +2540,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     //膨胀
     public bool Compound(int nCardIndex)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)sanguoprotocol.GameEventType.COMPOUND, nCardIndex);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(sanguoprotocol.GameEventType.COMPOUND, nCardIndex);
         return true;
     }
     //进阶
@@ -2832,7 +2832,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     {
         int nRadio = CollectCount();
         int nMaxRadio = CSVCard.Instance().m_kItems.Count;
-        return (float)nRadio / (float)nMaxRadio;
+        return nRadio / (float)nMaxRadio;
     }
 
     public string GetCardCollectCount()
@@ -2850,7 +2850,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     {
         int CSVId = FindOneCard(nCardGuid).GetCsvId();
         CSVCard.Item Citem = CSVCard.Instance().GetItem(CSVId);
-        int nType = (int)Citem.nType;
+        int nType = Citem.nType;
 
         return nType;
     }
@@ -2931,7 +2931,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
         }
         float fAdv = SYSBuduiSystem.GetAdditionWithAdvLevel(kCard.Quality(), kCard.GetAdvancedLevel());
         // The product is truncated. Example: 300 * 0.25 = 75.
-        int retiness = (int)((float)nBase * fAdv);
+        int retiness = (int)(nBase * fAdv);
 
         // Add juexing retinue bonus
         int nJueXingBonus = 0;
@@ -2944,7 +2944,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     // 组合加成
     public int GetCoopBonusByGuid(int nCommanderGuid, int nRetinueGuid, ECardAbility eCardAbility)
     {
-        float nRetiness = (float)GetRetinueBonusByGuid(nRetinueGuid, eCardAbility);
+        float nRetiness = GetRetinueBonusByGuid(nRetinueGuid, eCardAbility);
         return (int)(nRetiness * CoopBonusPercent(nCommanderGuid, nRetinueGuid));
     }
     // 组合奖励百分比
@@ -3641,14 +3641,14 @@ Float则不需要*/
         }
         
         float fAdv = SYSBuduiSystem.GetAdditionWithAdvLevel(kCard.Quality(), kCard.GetAdvancedLevel());
-        int retiness = (int)((float)nBase * fAdv);
+        int retiness = (int)(nBase * fAdv);
 
         return retiness;
     }
 
     public int GetCoopBonusByCsvID(int nCommanderCsvID, int nRetinueCsvID, ECardAbility eCardAbility)
     {
-        float nRetiness = (float)GetRetinueBonusByCsvID(nRetinueCsvID, eCardAbility);
+        float nRetiness = GetRetinueBonusByCsvID(nRetinueCsvID, eCardAbility);
         return (int)(nRetiness * CoopBonusPercentByCsvID(nCommanderCsvID, nRetinueCsvID));
     }
 
@@ -3700,7 +3700,7 @@ Float则不需要*/
         {
             if (cardRetinue.TroopID() == pInfo.nCoopID)
             {
-                ret = (double)(pInfo.fCoopBonus); // 组合加成百分比
+                ret = pInfo.fCoopBonus; // 组合加成百分比
             }
         }
 
@@ -4177,7 +4177,7 @@ Float则不需要*/
         }
         int nZhanli1 = kCardItem1.fForce + kCardItem1.fIntelligence + kCardItem1.fTroops;
         int nZhanli2 = kCardItem2.fForce + kCardItem2.fIntelligence + kCardItem2.fTroops;
-        return (int)(nZhanli2 - nZhanli1);
+        return nZhanli2 - nZhanli1;
     }
 
     /// <summary>

@@ -1061,7 +1061,7 @@ public class SYSChat : Singleton<SYSChat>
         {
             // A duplicate is refused silently, with an empty error, only for private channels.
             // Other types are checked only against the channel limit.
-            if (kTempRecord.channelID == kRecord.channelID && (int)kRecord.channelType == (int)EChatMsgType.CMT_Friend)
+            if (kTempRecord.channelID == kRecord.channelID && kRecord.channelType == (int)EChatMsgType.CMT_Friend)
             {
                 return sError;
             }
@@ -1112,7 +1112,7 @@ public class SYSChat : Singleton<SYSChat>
         {
             // The passed record itself is removed, and only when a private channel with the same
             // id exists.
-            if (kTempRecord.channelID == kRecord.channelID && (int)kRecord.channelType == (int)EChatMsgType.CMT_Friend)
+            if (kTempRecord.channelID == kRecord.channelID && kRecord.channelType == (int)EChatMsgType.CMT_Friend)
             {
                 listChatRecords.Remove(kRecord);
                 return;

@@ -540,7 +540,7 @@ public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
 		// nResourcePeriod is treated as the number of payouts per hour, so this is the number of
 		// seconds in one payout. Example: period 360 gives 10. A city with rate 5 then adds 50 to
 		// that resource. A period of 0 makes this infinity.
-		float countPeriodSeconds = 3600f / (float)countPeriod;
+		float countPeriodSeconds = 3600f / countPeriod;
 		int[] gdps = new int[3];
 		
 		int len = citys.Count;
@@ -561,9 +561,9 @@ public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
 			{
 				return gdps;
 			}
-			gdps[0] += (int)((float)res[0] * countPeriodSeconds);
-			gdps[1] += (int)((float)res[1] * countPeriodSeconds);
-			gdps[2] += (int)((float)res[2] * countPeriodSeconds);
+			gdps[0] += (int)(res[0] * countPeriodSeconds);
+			gdps[1] += (int)(res[1] * countPeriodSeconds);
+			gdps[2] += (int)(res[2] * countPeriodSeconds);
 		}
 
         return gdps;
@@ -1267,12 +1267,12 @@ public class SYSCupCountrySystem : Singleton<SYSCupCountrySystem>
         // All season times are in seconds. Season start = initDate + seasonID × nPeriodDuration
         // days. Example: initDate 1000000, season 2, 7-day period gives 1000000 + 2·7·86400 =
         // 2209600.
-        int seasonInit = initDate + m_countryData.m_kSeasonID * ((int)m_cupcountryConf.nPeriodDuration) * 24 * 60 * 60;
+        int seasonInit = initDate + m_countryData.m_kSeasonID * m_cupcountryConf.nPeriodDuration * 24 * 60 * 60;
         // The war opens after the pre phase and the vote phase, both in minutes. It ends
         // nBattleDuration minutes later. The season ends one full period after its start.
-        m_countryData.m_kWarStart =  seasonInit + ((int)(m_cupcountryConf.nPreDuration + m_cupcountryConf.nVoteDuration)*60);
-        m_countryData.m_kWarEnd = m_countryData.m_kWarStart + ((int)m_cupcountryConf.nBattleDuration)*60;
-        m_countryData.m_kSeasonEnd = seasonInit + ((int)m_cupcountryConf.nPeriodDuration) * 24 * 60 * 60;
+        m_countryData.m_kWarStart =  seasonInit + ((m_cupcountryConf.nPreDuration + m_cupcountryConf.nVoteDuration) * 60);
+        m_countryData.m_kWarEnd = m_countryData.m_kWarStart + m_cupcountryConf.nBattleDuration * 60;
+        m_countryData.m_kSeasonEnd = seasonInit + m_cupcountryConf.nPeriodDuration * 24 * 60 * 60;
         
         // Local time at the season sync. The server time at that moment is stored alongside it.
         m_initDateTime = DateTime.Now;

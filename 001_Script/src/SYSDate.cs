@@ -151,7 +151,7 @@ public class SYSDate : Singleton<SYSDate>
             return EDateRoomSide.ES_None;
 
         int iPlayerId = (int)PlayerData.Instance().GetPlayerID();
-        int iServerId = (int)SYSServerSystem.Instance().GetRealServerID();
+        int iServerId = SYSServerSystem.Instance().GetRealServerID();
 
         // Red is checked before blue, and both sides are checked before the viewer list. The first
         // match found decides the side.

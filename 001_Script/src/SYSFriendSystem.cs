@@ -250,7 +250,7 @@ public class SYSFriendSystem : Singleton<SYSFriendSystem>
     // 请求添加好友
     public void ReqAddByFriendID(int iFriendID, int nServerId)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendReq, iFriendID, nServerId);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendReq, iFriendID, nServerId);
         SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.SendFriendReq);
 
         // Refreshes the friend list right away, without waiting for the server reply.
@@ -263,24 +263,24 @@ public class SYSFriendSystem : Singleton<SYSFriendSystem>
     /// </summary>
     public void ReqConfirmAddFriend(int iPlayerID, int nServerId)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendReqEffect, iPlayerID, nServerId);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendReqEffect, iPlayerID, nServerId);
     }
 
     public void ReqRefuseFriend(int iPlayerID)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendRefuse, iPlayerID);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendRefuse, iPlayerID);
     }
     
     // 删除好友需要SeverId
     public void ReqDeleteFriend(int iPlayerID, int nSeverId)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendRemove, iPlayerID, nSeverId);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendRemove, iPlayerID, nSeverId);
     }
 
     // 赠送军令
     public void ReqGiveJunLin(int iPlayerID, int nServerId)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendSendGift, iPlayerID, nServerId);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendSendGift, iPlayerID, nServerId);
     }
 
 
@@ -293,7 +293,7 @@ public class SYSFriendSystem : Singleton<SYSFriendSystem>
             SYSInfoSystem.Instance().AddBtnCount(EBtnClickCount.EBCC_FriendBtnCount);
         }
 
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendDetailInfo, iPlayerID);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendDetailInfo, iPlayerID);
 
         // Blocks the screen until the detail reply arrives, with 0.1 and 5.0 seconds passed as the
         // wait timings.
@@ -451,7 +451,7 @@ public class SYSFriendSystem : Singleton<SYSFriendSystem>
         {
             // The request goes to the current real server; a battle partner from another server
             // cannot be named here.
-            Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendReq, m_iReqBattleFriendID, SYSServerSystem.Instance().GetRealServerID());
+            Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendReq, m_iReqBattleFriendID, SYSServerSystem.Instance().GetRealServerID());
         }
         // Reset on both OK and Cancel so a stale ID is never sent by a later confirm.
         m_iReqBattleFriendID = 0;
@@ -490,7 +490,7 @@ public class SYSFriendSystem : Singleton<SYSFriendSystem>
 
     public void ReqFriendSkill(int iPlayerID)
     {
-        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)GameEventType.FriendRecSkill, iPlayerID);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent(GameEventType.FriendRecSkill, iPlayerID);
     }
 
     public int GettLastBattleFriendCardID()
@@ -807,7 +807,7 @@ public class SYSFriendSystem : Singleton<SYSFriendSystem>
     public void OnReqStrangerList()
     {
         GameEvent kEvent= new GameEvent();
-        kEvent.eventtype = (int)GameEventType.FriendQueryReq;
+        kEvent.eventtype = GameEventType.FriendQueryReq;
         Game.Instance().GetNetMsgSender().Send(kEvent, ProtocolType.CS_STRANGER_SKILL);
     }
 }

@@ -34,8 +34,8 @@ public class T_SYSBuildingData
             this.m_iConquereCount = (int)rData.conquere_info.conquere_player_count;
             // Lengths become fractions of the total. For example, left 30 of total 120 gives 0.25
             // left, and speed 6 gives 0.05 per time unit.
-            this.m_fConquereLeftPercent = (float)(rData.conquere_info.left_length / (float)rData.conquere_info.total_length);
-            this.m_fConquerePercentSpeed = (float)(rData.conquere_info.speed / (float)rData.conquere_info.total_length);
+            this.m_fConquereLeftPercent = rData.conquere_info.left_length / (float)rData.conquere_info.total_length;
+            this.m_fConquerePercentSpeed = rData.conquere_info.speed / (float)rData.conquere_info.total_length;
         }
         else
         {
@@ -66,8 +66,8 @@ public class T_SYSBuildingData
         {
             this.m_fConquereTime = Time.time;
             this.m_iConquereCount = (int)rData.conquere_info.conquere_player_count;
-            this.m_fConquereLeftPercent = (float)(rData.conquere_info.left_length / (float)rData.conquere_info.total_length);
-            this.m_fConquerePercentSpeed = (float)(rData.conquere_info.speed / (float)rData.conquere_info.total_length);
+            this.m_fConquereLeftPercent = rData.conquere_info.left_length / (float)rData.conquere_info.total_length;
+            this.m_fConquerePercentSpeed = rData.conquere_info.speed / (float)rData.conquere_info.total_length;
         }
         else
         {
@@ -98,8 +98,8 @@ public class T_SYSBuildingData
         {
             this.m_fConquereTime = Time.time;
             this.m_iConquereCount = (int)rData.conquere_info.conquere_player_count;
-            this.m_fConquereLeftPercent = (float)(rData.conquere_info.left_length / (float)rData.conquere_info.total_length);
-            this.m_fConquerePercentSpeed = (float)(rData.conquere_info.speed / (float)rData.conquere_info.total_length);
+            this.m_fConquereLeftPercent = rData.conquere_info.left_length / (float)rData.conquere_info.total_length;
+            this.m_fConquerePercentSpeed = rData.conquere_info.speed / (float)rData.conquere_info.total_length;
         }
         else
         {
@@ -987,7 +987,7 @@ public class GlobalBattleWarriorData
         this.m_iToBuilding = (int)rData.to_building_id;
         this.m_iTargetID = (int)rData.target_id;
         // Raw server value, not converted to a duration.
-        this.m_fLeftTime = (float)rData.state_left_time;
+        this.m_fLeftTime = rData.state_left_time;
         // A null name keeps the previous name, or the default for a new warrior.
         bool hasName = rData.player_name != null;
         if (hasName)
@@ -1367,13 +1367,13 @@ public class SYSGlobalBattleSystem : Singleton<SYSGlobalBattleSystem>
         if (eType == EChatMsgType.CMT_Team)
         {
             SSReqGlobalWarCLearTiredLayer msg = new SSReqGlobalWarCLearTiredLayer();
-            msg.player_id = (uint)PlayerData.Instance().GetPlayerID();
+            msg.player_id = PlayerData.Instance().GetPlayerID();
             Game.Instance().GetNetMsgSender().Send(msg, ProtocolType.CS_REQ_GLOBAL_CLEAR_TIRED_LAYER);
         }
         else
         {
             SSReqClearTiredLayer msg = new SSReqClearTiredLayer();
-            msg.player_id = (uint)PlayerData.Instance().GetPlayerID();
+            msg.player_id = PlayerData.Instance().GetPlayerID();
             msg.guild_id = Singleton<SYSGuildBattleSystem>.Instance().m_iMyGuildID;
             msg.server_id = (uint)SYSServerSystem.Instance().GetRealServerID();
             Game.Instance().GetNetMsgSender().Send(msg, ProtocolType.CS_REQ_CLEAR_TIRED_LAYER);

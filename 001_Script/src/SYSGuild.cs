@@ -755,7 +755,7 @@ public class SYSGuild : Singleton<SYSGuild>
     private void OnRecContributeEvent()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)MessageDispatcher.GameEvent_Type.GET_GUILD_DONATION)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_DONATION)
             return;
 
         // Only the daily and hourly limits show a notice. Other codes are ignored here.
@@ -842,7 +842,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecApplyMsg()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_APPLY_MSG)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_APPLY_MSG)
             return;
 
         int errCode = ge.intparam[0];
@@ -904,7 +904,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecApplyRefuseAll()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_APPLY_REFUSE_ALL)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_APPLY_REFUSE_ALL)
             return;
 
         SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.UI_Guild_DoSuccess);
@@ -924,7 +924,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecRatifyMsg()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_RATIFY_MSG)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_RATIFY_MSG)
             return;
         
         int errCode = ge.intparam[0];
@@ -1072,7 +1072,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecVisit()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_VISIT)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_VISIT)
             return;
         if (ge.intparam.Count < 1)
             return;
@@ -1134,7 +1134,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecExile()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_EXILE)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_EXILE)
             return;
 
         if (ge.intparam.Count < 1)
@@ -1193,7 +1193,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecPromote()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_PROMOTE)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_PROMOTE)
             return;
 
         if (ge.intparam.Count < 1)
@@ -1270,7 +1270,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecCornucopia()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_CORNUCOPIA)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_CORNUCOPIA)
             return;
 
         if (ge.intparam.Count < 1)
@@ -1297,7 +1297,7 @@ public class SYSGuild : Singleton<SYSGuild>
     public void OnRecCornucopiaReward()
     {
         sanguoprotocol.GameEvent ge = PlayerData.Instance().GetGameEvent();
-        if (ge.eventtype != (int)global::MessageDispatcher.GameEvent_Type.GET_GUILD_CORNUCOPIA_REWARD)
+        if (ge.eventtype != MessageDispatcher.GameEvent_Type.GET_GUILD_CORNUCOPIA_REWARD)
             return;
 
         if (ge.intparam.Count < 1)

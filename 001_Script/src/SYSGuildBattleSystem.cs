@@ -143,7 +143,7 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_NOTIFY_BATTLE_RLT, new MessageDispatcher.GameMsgFunc(OnBattleInfo));
         MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_NOTIFY_GUILD_WAR_BATTLE_RLT, new MessageDispatcher.GameMsgFunc(OnBattleOver));
 
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventID.GEI_GUILD_CMD, new MessageDispatcher.GameEventFunc(OnGuildCmd));
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventID.GEI_GUILD_CMD, new MessageDispatcher.GameEventFunc(OnGuildCmd));
         
         _InitTextInfo();
         _InitPath(); // load point from unity resources

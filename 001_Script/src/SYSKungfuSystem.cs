@@ -135,7 +135,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public void SendGetKungfuInfoRequest()
 	{
 		GameEvent kEvent = new GameEvent();
-		kEvent.eventtype = (int)GameEventType.EVENT_REQ_KUNGFU_INFO;
+		kEvent.eventtype = GameEventType.EVENT_REQ_KUNGFU_INFO;
 		kEvent.intparam = new List<int>();
 		kEvent.intparam.Add(0);
 		kEvent.intparam.Add(0);
@@ -145,7 +145,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public void SendLobbyUIRequest(int nType)
 	{
 		sanguoprotocol.GameEvent kEvent = new sanguoprotocol.GameEvent();
-		kEvent.eventtype = (int)GameEventType.EVENT_REQ_OPEN_LOBBYUI;
+		kEvent.eventtype = GameEventType.EVENT_REQ_OPEN_LOBBYUI;
 		kEvent.intparam = new List<int>();
 		kEvent.intparam.Add(nType);
 		kEvent.intparam.Add(0);
@@ -155,7 +155,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public void SendBuZhenUIRequest(int nType)
 	{
 		sanguoprotocol.GameEvent kEvent = new sanguoprotocol.GameEvent();
-		kEvent.eventtype = (int)GameEventType.EVENT_REQ_OPEN_BUZHENUI;
+		kEvent.eventtype = GameEventType.EVENT_REQ_OPEN_BUZHENUI;
 		kEvent.intparam = new List<int>();
 		kEvent.intparam.Add(nType);
 		kEvent.intparam.Add(0);
@@ -165,7 +165,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public void SendBuZhenFinishRequest()
 	{
 		sanguoprotocol.GameEvent kEvent = new sanguoprotocol.GameEvent();
-		kEvent.eventtype = (int)GameEventType.EVENT_REQ_KUNGFU_BUZHEN_FINISH;
+		kEvent.eventtype = GameEventType.EVENT_REQ_KUNGFU_BUZHEN_FINISH;
 		kEvent.intparam = new List<int>();
 		kEvent.intparam.Add(0);
 		kEvent.intparam.Add(0);

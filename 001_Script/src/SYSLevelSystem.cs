@@ -14,7 +14,7 @@ public class SYSLevelSystem : Singleton<SYSLevelSystem>
 	private Dictionary<int, int> m_kDicCurChapterIndex = new Dictionary<int, int>();
 	public void Init()
 	{
-		MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.COST_MONEY, OnShopEvent);
+		MessageDispatcher.Instance().RegeditEventFunc(GameEventType.COST_MONEY, OnShopEvent);
 		// register broadcast parser
 		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Level,LevelParser);
 		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Challenge,ChallengeParser);
@@ -108,7 +108,7 @@ public class SYSLevelSystem : Singleton<SYSLevelSystem>
 
 	public void Exit()
 	{
-		MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.COST_MONEY, OnShopEvent);
+		MessageDispatcher.Instance().UnRegeditEventFunc(GameEventType.COST_MONEY, OnShopEvent);
 	}
 
 	public bool GetDirtyFlag()
@@ -126,7 +126,7 @@ public class SYSLevelSystem : Singleton<SYSLevelSystem>
 	void OnShopEvent()
 	{
 		GameEvent kGameEvent = PlayerData.Instance().GetGameEvent();
-		if(kGameEvent.eventtype != (int)GameEventType.COST_MONEY)
+		if(kGameEvent.eventtype != GameEventType.COST_MONEY)
 		{
 			return;
 		}

@@ -19,7 +19,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 
     public enum Type
     {
-        SHEET = (int)ECardLotteryType.CLT_Sheet,
+        SHEET = ECardLotteryType.CLT_Sheet,
     }
 
 	public const int Max_FreeLottery_Count = 5;
@@ -62,14 +62,14 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 
         MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_TREASURE_LOTTERY_RSP, OnRecTreasureLotteryData);
 
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.GET_LOTTERY_TARGET_LOST, OnLotteryUnfinish);        // 圣诞扭蛋未完成
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.GET_LOTTERY_TARGET_LOST, OnLotteryUnfinish);        // 圣诞扭蛋未完成
 
-		MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.LotteryShopNotOpen, OnEventNotOpen);            // 活动未开启
+		MessageDispatcher.Instance().RegeditEventFunc(GameEventType.LotteryShopNotOpen, OnEventNotOpen);            // 活动未开启
         MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_MIXER_LOTTERY_NOT_ENOUGH_RES, OnEventResNotEnough);
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.BuyWeaponLotteryCardNotAchieve, OnCardNotMatch); ;     // 兵法商店未达购买条件
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.BuyWeaponLotteryCardNotAchieve, OnCardNotMatch); ;     // 兵法商店未达购买条件
 
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.SheetLotteryNotOpen, OnEventNotOpen);
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.SheetLotteryResNotEnough, OnEventResNotEnough);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.SheetLotteryNotOpen, OnEventNotOpen);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.SheetLotteryResNotEnough, OnEventResNotEnough);
     }
     public void Exit()
     {
@@ -86,13 +86,13 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 
         MessageDispatcher.Instance().UnRegeditMsgFunc((int)ProtocolType.SC_TREASURE_LOTTERY_RSP, OnRecTreasureLotteryData);
 
-        MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.GET_LOTTERY_TARGET_LOST, OnLotteryUnfinish);        // 圣诞扭蛋未完成
-		MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.LotteryShopNotOpen, OnEventNotOpen);            // 活动未开启
+        MessageDispatcher.Instance().UnRegeditEventFunc(GameEventType.GET_LOTTERY_TARGET_LOST, OnLotteryUnfinish);        // 圣诞扭蛋未完成
+		MessageDispatcher.Instance().UnRegeditEventFunc(GameEventType.LotteryShopNotOpen, OnEventNotOpen);            // 活动未开启
         MessageDispatcher.Instance().UnRegeditEventFunc((int)EGameEvent.GE_MIXER_LOTTERY_NOT_ENOUGH_RES, OnEventResNotEnough);
-        MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.BuyWeaponLotteryCardNotAchieve, OnCardNotMatch);     // 兵法商店未达购买条件
+        MessageDispatcher.Instance().UnRegeditEventFunc(GameEventType.BuyWeaponLotteryCardNotAchieve, OnCardNotMatch);     // 兵法商店未达购买条件
 
-        MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.SheetLotteryNotOpen, OnEventNotOpen);
-        MessageDispatcher.Instance().UnRegeditEventFunc((int)GameEventType.SheetLotteryResNotEnough, OnEventResNotEnough);
+        MessageDispatcher.Instance().UnRegeditEventFunc(GameEventType.SheetLotteryNotOpen, OnEventNotOpen);
+        MessageDispatcher.Instance().UnRegeditEventFunc(GameEventType.SheetLotteryResNotEnough, OnEventResNotEnough);
     }
 
     void OnEventNotOpen()
@@ -146,7 +146,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
             return ConstString.CardCopiesFull;            //卡牌数量满了
         }
 
-		CSVLotteryType.Item csvItem = CSVLotteryType.Instance().GetItem((int)m_nLotType);
+		CSVLotteryType.Item csvItem = CSVLotteryType.Instance().GetItem(m_nLotType);
 		// Mixer and sheet draws have no row in the lottery type table, so only the other types
 		// must find one here.
 		if (m_nLotType != (int)ECardLotteryType.CLT_Mixer && m_nLotType != (int)ECardLotteryType.CLT_Sheet && csvItem == null)

@@ -41,8 +41,8 @@ public class SYSPlayerAvatarIconSystem : Singleton<SYSPlayerAvatarIconSystem>
         MessageDispatcher.Instance().RegeditMsgFunc(MessageCode.SC_AVATAR_HINT, OnGetAvatarHint);
 		
 		#region headIcon
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.GET_CARD_AVATAR, OnAddNewAvatar);
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventType.DECOMPOSE_USELESS, OnDecomposeAvatar);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.GET_CARD_AVATAR, OnAddNewAvatar);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventType.DECOMPOSE_USELESS, OnDecomposeAvatar);
 		#endregion
     }
 
@@ -316,7 +316,7 @@ public class SYSPlayerAvatarIconSystem : Singleton<SYSPlayerAvatarIconSystem>
     void OnAddNewAvatar()
     {
         GameEvent kMsg = PlayerData.Instance().GetGameEvent();
-        if (kMsg.eventtype != (int)GameEventType.GET_CARD_AVATAR || kMsg.intparam.Count < 1) { return; }
+        if (kMsg.eventtype != GameEventType.GET_CARD_AVATAR || kMsg.intparam.Count < 1) { return; }
 
         // Duplicate ids are ignored so one avatar cannot be listed as new twice.
         if (!m_kNewAvatar.Contains(kMsg.intparam[0]))
@@ -330,7 +330,7 @@ public class SYSPlayerAvatarIconSystem : Singleton<SYSPlayerAvatarIconSystem>
     void OnDecomposeAvatar()
     {
         GameEvent kMsg = PlayerData.Instance().GetGameEvent();
-        if (kMsg.eventtype != (int)GameEventType.DECOMPOSE_USELESS || kMsg.intparam.Count < 1) { return; }
+        if (kMsg.eventtype != GameEventType.DECOMPOSE_USELESS || kMsg.intparam.Count < 1) { return; }
 
         CSVAvatar.Item csvItem = CSVAvatar.Instance().GetItem(kMsg.intparam[0]);
         if (csvItem == null) { return; }

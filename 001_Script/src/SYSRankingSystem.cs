@@ -393,7 +393,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
                     {
                         sanguoprotocol.ArenaTotalRankData pRankData = totalRik.kTotalRank[i];
                         string strZhaneLi = string.Empty;
-                        int nZhanli = SYSInfoSystem.Instance().GetZhanliLevel((int)pRankData.iZhanli);
+                        int nZhanli = SYSInfoSystem.Instance().GetZhanliLevel(pRankData.iZhanli);
                         CSVZhanliLevel.Item csvZhanli = CSVZhanliLevel.Instance().GetItem(nZhanli);
                         if (csvZhanli != null)
                         {
@@ -423,7 +423,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
                         pRinkItem.playername = pRankData.strName;
                         pRinkItem.maxZhanli = pRankData.iZhanli;
                         pRinkItem.head = pRankData.avatarID;
-                        pRinkItem.playerID = (int)pRankData.playerID;
+                        pRinkItem.playerID = pRankData.playerID;
                         pRinkItem.guildName = pRankData.guildName;
                         pRinkItem.param1 = strTitle;
 
@@ -582,7 +582,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
         nGetTime = info.updateTime;
 
         sanguoprotocol.GameEvent kGameEvent = new sanguoprotocol.GameEvent();
-        kGameEvent.eventtype = (int)sanguoprotocol.GameEventType.UCT_TOPLISTQUERY;
+        kGameEvent.eventtype = sanguoprotocol.GameEventType.UCT_TOPLISTQUERY;
         kGameEvent.intparam = new List<int>();
 
         kGameEvent.intparam.Add(nRankType);

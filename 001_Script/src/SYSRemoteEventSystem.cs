@@ -13,7 +13,7 @@ public class SYSRemoteEventSystem : Singleton<SYSRemoteEventSystem>
 
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditEventFunc((int)sanguoprotocol.GameEventType.EGE_TYPE_MSG_BOX, OnPopMessageBox);
+        MessageDispatcher.Instance().RegeditEventFunc(sanguoprotocol.GameEventType.EGE_TYPE_MSG_BOX, OnPopMessageBox);
     }
 
     /// <summary>
@@ -22,7 +22,7 @@ public class SYSRemoteEventSystem : Singleton<SYSRemoteEventSystem>
     private void OnPopMessageBox()
     {
         sanguoprotocol.GameEvent kEvent = PlayerData.Instance().GetGameEvent();
-        if (kEvent.eventtype != (int)sanguoprotocol.GameEventType.EGE_TYPE_MSG_BOX)
+        if (kEvent.eventtype != sanguoprotocol.GameEventType.EGE_TYPE_MSG_BOX)
         {
             return;
         }

@@ -105,7 +105,7 @@ public class SYSRepeat : Singleton<SYSRepeat>
                             continue;
                         int protoid = rResult[i].resources[k].param[0];
                         RepeatResultResource tmpResource = new RepeatResultResource();
-                        tmpResource.m_nResourceType = (int)rResult[i].resources[k].goodType;
+                        tmpResource.m_nResourceType = rResult[i].resources[k].goodType;
                         tmpResource.m_nResourceNum = rResult[i].resources[k].count;
                         tmpResource.m_nResourceSubType1 = protoid;
                         tmpResource.m_nResourceSubType2 = rResult[i].resources[k].param[1];
@@ -115,7 +115,7 @@ public class SYSRepeat : Singleton<SYSRepeat>
                     else
                     {
                         RepeatResultResource tmpResource = new RepeatResultResource();
-                        tmpResource.m_nResourceType = (int)rResult[i].resources[k].goodType;
+                        tmpResource.m_nResourceType = rResult[i].resources[k].goodType;
                         tmpResource.m_nResourceNum = rResult[i].resources[k].count;
                         // Other types take up to 3 params, and each missing one defaults to 0. The
                         // param list is expected to be non-null here.

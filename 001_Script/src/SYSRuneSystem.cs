@@ -309,7 +309,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         {
             // Values of types above 10000 are ten-thousandths shown as a percent cut down to one
             // decimal, e.g. 1234 gives 12.34 and shows "12.3%".
-            float anNumberTemp = ((float)nValue*100f) / 10000f;
+            float anNumberTemp = (nValue * 100f) / 10000f;
             value = (Mathf.Floor(anNumberTemp * 10) * 0.1f).ToString("#0.0") + "%";
         }
         else
@@ -1076,7 +1076,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
     {
         // Deserializes the response stream as SCItemAssets through the shared network serializer;
         // the "as" cast yields null if the result is any other type.
-        SCItemAssets tempRet = ((ProtoBuf.Meta.TypeModel)NetReciever.m_kSerializer).Deserialize(kStream, null, typeof(SCItemAssets)) as SCItemAssets;
+        SCItemAssets tempRet = NetReciever.m_kSerializer.Deserialize(kStream, null, typeof(SCItemAssets)) as SCItemAssets;
 
         return tempRet;
     }

@@ -340,7 +340,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
         }
         else if (kTask.nTrigerType == (int)DIALOG_TRIGER_TYPE.DTT_BATTLE_START)
         {
-            if ((int)Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState()== (int)SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_START_CONVERSATION
+            if (Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == (int)SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_START_CONVERSATION
                 && Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene
                 && Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
             {
@@ -352,9 +352,9 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
             // Battle-end and battle-win triggers both need a won battle at the step's level during
             // the end conversation.
             if (Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_END_CONVERSATION
-                && (int)Game.Instance().GetBattlefield().GetBattleResult() == (int)cmdResult.CMD_RESULT_WIN
+                && Game.Instance().GetBattlefield().GetBattleResult() == (int)cmdResult.CMD_RESULT_WIN
                 && Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene
-                && (int)Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
+                && Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
             {
                 bDialogShow = true;
             }
@@ -363,9 +363,9 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
         {
             // The lose trigger fires for any result other than a win.
             if (Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_END_CONVERSATION
-                && (int)Game.Instance().GetBattlefield().GetBattleResult() != (int)cmdResult.CMD_RESULT_WIN
+                && Game.Instance().GetBattlefield().GetBattleResult() != (int)cmdResult.CMD_RESULT_WIN
                 && Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene
-                && (int)Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
+                && Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
             {
                 bDialogShow = true;
             }
@@ -598,7 +598,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
                 bool kIf1 = Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_START_CONVERSATION;
                 bool kIf2 = Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene;
                 bool kIf3 = Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation;
-                if ((int)Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == (int)SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_START_CONVERSATION
+                if (Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == (int)SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_START_CONVERSATION
                     && Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene
                     && Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
                 {
@@ -608,7 +608,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
             else if (kTask.nTrigerType == (int)DIALOG_TRIGER_TYPE.DTT_BATTLE_END || kTask.nTrigerType == (int)DIALOG_TRIGER_TYPE.DTT_BATTLE_WIN)
             {
                 if (Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_END_CONVERSATION
-                    && (int)Game.Instance().GetBattlefield().GetBattleResult() == (int)cmdResult.CMD_RESULT_WIN
+                    && Game.Instance().GetBattlefield().GetBattleResult() == (int)cmdResult.CMD_RESULT_WIN
                     && Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene
                     && Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
                 {
@@ -618,7 +618,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
             else if (kTask.nTrigerType == (int)DIALOG_TRIGER_TYPE.DTT_BATTLE_LOSE)
             {
                 if (Singleton<SYSBattleSystem>.Instance().GetCurBattleDialogState() == SYSBattleSystem.BATTLE_CONVERSATION.BC_BATTLE_END_CONVERSATION
-                    && (int)Game.Instance().GetBattlefield().GetBattleResult() != (int)cmdResult.CMD_RESULT_WIN
+                    && Game.Instance().GetBattlefield().GetBattleResult() != (int)cmdResult.CMD_RESULT_WIN
                     && Singleton<GameGlobalData>.Instance().GetPlayerLocation().m_eType == ELocationType.LT_BattleScene
                     && Singleton<SYSBattleSystem>.Instance().GetCurLevelID() == kTask.nLocation)
                 {

@@ -261,7 +261,7 @@ public class SYSTopArenaSystem : Singleton<SYSTopArenaSystem>
         // The season start is the end time minus nPeriod days, e.g. nPeriod 7 gives end minus
         // 604800 seconds. The subtraction is unsigned, so an end time of 0 is treated as no data
         // and, like an exact 0 result, gives an empty start date.
-        string bgtime = (endtime == 0 || (endtime - (ulong)((ulong)(3600 * 24) * (ulong)curItem.nPeriod)) == 0) ? string.Empty : UT_TimeSystem.FormatTime(endtime - (ulong)((ulong)(3600 * 24) * (ulong)curItem.nPeriod), "yyyy/MM/dd");
+        string bgtime = (endtime == 0 || (endtime - 3600 * 24 * (ulong)curItem.nPeriod) == 0) ? string.Empty : UT_TimeSystem.FormatTime(endtime - 3600 * 24 * (ulong)curItem.nPeriod, "yyyy/MM/dd");
         // One second is taken off the end time so the shown end date is the last day still inside
         // the season. An end time of 0 gives an empty string.
         string edtime = (endtime == 0 || (endtime - 1) == 0) ? string.Empty : UT_TimeSystem.FormatTime(endtime - 1, "yyyy/MM/dd");

@@ -198,10 +198,10 @@ public class ShadowPool : MonoBehaviour {
 		{
 			// Atlas mode takes one vertical strip of the texture. With 4 per texture, miliIndex 3
 			// maps u to 0.75 through 1.0.
-			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex)].Set((float)miliIndex/COUNT_PER_TEXTURE, 0);
-			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex) + 1].Set((float)miliIndex/COUNT_PER_TEXTURE, 1);
-			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex) + 2].Set((float)(miliIndex + 1)/COUNT_PER_TEXTURE, 1);
-			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex) + 3].Set((float)(miliIndex + 1)/COUNT_PER_TEXTURE, 0);
+			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex)].Set(miliIndex / COUNT_PER_TEXTURE, 0);
+			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex) + 1].Set(miliIndex / COUNT_PER_TEXTURE, 1);
+			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex) + 2].Set((miliIndex + 1) / COUNT_PER_TEXTURE, 1);
+			m_UVTemp[GetUVIndexByShadowIndex(shadowIndex) + 3].Set((miliIndex + 1) / COUNT_PER_TEXTURE, 0);
 		}
 		else if(m_eMtlType == ShadowMaterial.SM_TEXTURE)
 		{

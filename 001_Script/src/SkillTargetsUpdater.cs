@@ -98,7 +98,7 @@ public class SkillTargetsUpdater
         int wID = idMask;
         // Bit n of the mask marks warrior id base+n, where base is 0 for side 0 and 10000
         // otherwise; mask 5 flags ids base+0 and base+2.
-        int nStart = (int)side == 0 ? 0 : 10000;
+        int nStart = side == 0 ? 0 : 10000;
         // Zero or negative masks flag nothing.
         while (wID > 0)
         {

@@ -41,7 +41,7 @@ public partial class StringHelper
                         // colour tag is always six characters.
                         string strHeader = "[" + System.Convert.ToString(kFaction.nTextColor[0], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[1], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[2], 16).PadLeft(2, '0') + "]";
                         strFinalContent = strHeader + strContent + "[-]";
-                        return new Color((float)kFaction.nColor[0] / 255.0f, (float)kFaction.nColor[1] / 255.0f, (float)kFaction.nColor[2] / 255.0f, (float)kFaction.nColor[3] / 255.0f);
+                        return new Color(kFaction.nColor[0] / 255.0f, kFaction.nColor[1] / 255.0f, kFaction.nColor[2] / 255.0f, kFaction.nColor[3] / 255.0f);
                     }
                     else
                     {
@@ -56,7 +56,7 @@ public partial class StringHelper
                     {
                         string strHeader = "[" + System.Convert.ToString(kFaction.nTextColor[0], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[1], 16).PadLeft(2, '0') + System.Convert.ToString(kFaction.nTextColor[2], 16).PadLeft(2, '0') + "]";
                         strFinalContent = strHeader + strContent + "[-]";
-                        return new Color((float)kFaction.nColor[0] / 255.0f, (float)kFaction.nColor[1] / 255.0f, (float)kFaction.nColor[2] / 255.0f, (float)kFaction.nColor[3] / 255.0f);
+                        return new Color(kFaction.nColor[0] / 255.0f, kFaction.nColor[1] / 255.0f, kFaction.nColor[2] / 255.0f, kFaction.nColor[3] / 255.0f);
                     }
                     else
                     {

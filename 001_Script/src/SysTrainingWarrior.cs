@@ -582,9 +582,9 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
         if (kTech != null)
         {
             // Tech values are percentages of the card's base stat; nWuli 10 on base 200 adds 20.
-            fWuli = (float)kTech.nWuli / 100.0f * Singleton<SYSCardSystem>.Instance().GetCardBase(nGuid, ECardAbility.CA_Wuli);
-            fZhili = (float)kTech.nZhili / 100.0f * Singleton<SYSCardSystem>.Instance().GetCardBase(nGuid, ECardAbility.CA_Zhili);
-            fBingli = (float)kTech.nBing / 100.0f * Singleton<SYSCardSystem>.Instance().GetCardBase(nGuid, ECardAbility.CA_Bingli);
+            fWuli = kTech.nWuli / 100.0f * Singleton<SYSCardSystem>.Instance().GetCardBase(nGuid, ECardAbility.CA_Wuli);
+            fZhili = kTech.nZhili / 100.0f * Singleton<SYSCardSystem>.Instance().GetCardBase(nGuid, ECardAbility.CA_Zhili);
+            fBingli = kTech.nBing / 100.0f * Singleton<SYSCardSystem>.Instance().GetCardBase(nGuid, ECardAbility.CA_Bingli);
         }
         //然后根据已装备兵书计算加成
         //找到卡牌和兵书插槽信息

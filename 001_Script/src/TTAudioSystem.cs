@@ -60,6 +60,6 @@ public class TTAudioSystem:Singleton<TTAudioSystem>
 	public void TTAudio_SetCurrentTime(ulong iCurrentTime)
 	{
 		// The value is taken as seconds and nudged 1 ms past the requested point.
-		audioSource_.time = (float)iCurrentTime + 0.001f;
+		audioSource_.time = iCurrentTime + 0.001f;
 	}
 }

@@ -49,10 +49,10 @@ public class UIAnchorButtom : MonoBehaviour {
     void Start()
     {
         // Aspect h/w above 2/3 (narrower than 3:2) keeps the prefab layout unchanged.
-        if ((float)Screen.height / (float)Screen.width > 2.0f / 3.0f)
+        if (Screen.height / (float)Screen.width > 2.0f / 3.0f)
             return;
 
-        float fHeight = (float)Screen.width / (float)Screen.height;
+        float fHeight = Screen.width / (float)Screen.height;
         const float fBaseHeight = 1.5f;
         // Background width scales with aspect relative to 3:2; e.g. 16:9 gives 1.778/1.5 ≈ 1.185.
         float fMulti = fHeight / fBaseHeight;

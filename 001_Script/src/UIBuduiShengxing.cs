@@ -356,7 +356,7 @@ public class UIBuduiShengxing : MonoBehaviour
 
         // The parent card is the base hero the player must sacrifice. Its level and stage limits
         // come from the target's nParentLim* fields.
-        m_nParentCSVID = (int)m_kBigCardItem.nParentID;
+        m_nParentCSVID = m_kBigCardItem.nParentID;
         kParentCard = CSVCard.Instance().GetItem(m_nParentCSVID);
         if (kParentCard == null)
         {
@@ -369,8 +369,8 @@ public class UIBuduiShengxing : MonoBehaviour
         {
             return;
         }
-        m_nLimitLevel = (int)m_kBigCardItem.nParentLimLevel;
-        m_nLimitAdvLevel = (int)m_kBigCardItem.nParentLimStage;
+        m_nLimitLevel = m_kBigCardItem.nParentLimLevel;
+        m_nLimitAdvLevel = m_kBigCardItem.nParentLimStage;
         m_kLabAdvCondition.text = string.Format(ConstString.UI_AdvStar_LevelLimit, hItem.strPrefix);
         m_kLabLevelCondition.text = string.Format(ConstString.UI_AdvStar_AdvanceLimit, m_kBigCardItem.nParentLimLevel);
         bool kIsNotEnough = false;
@@ -380,8 +380,8 @@ public class UIBuduiShengxing : MonoBehaviour
         // amount. All other targets pay with one material card.
         if (m_kBigCardItem.nMaterialID != SYSCardSystem.INVALID_GUID || m_kBigCardItem.nAdvResAmt > 0)
         {
-            m_nMaterialId = (int)m_kBigCardItem.nMaterialID;
-            m_nAdvResAmt = (int)m_kBigCardItem.nAdvResAmt;
+            m_nMaterialId = m_kBigCardItem.nMaterialID;
+            m_nAdvResAmt = m_kBigCardItem.nAdvResAmt;
 
             if (m_kBigCardItem.nSubQuality == (int)ECardSubQuality.CSQ_Disanxi)
             {
@@ -422,7 +422,7 @@ public class UIBuduiShengxing : MonoBehaviour
         }
         else
         {
-            m_nMaterialId = (int)m_kBigCardItem.nMaterialID;
+            m_nMaterialId = m_kBigCardItem.nMaterialID;
             m_nAdvResAmt = 0;
             kResCost = null;
             if (m_kMaterialPortrait != null)
@@ -564,8 +564,8 @@ public class UIBuduiShengxing : MonoBehaviour
                 m_nLimitCardSoul = kTempItem.nCardSoul;
                 m_nLimitJade = kTempItem.nJade;
 
-                nNextLevel = (int)kTempItem.nFinalLevel;
-                nNextAdvLevel = (int)kTempItem.nFinalAdvLevel;
+                nNextLevel = kTempItem.nFinalLevel;
+                nNextAdvLevel = kTempItem.nFinalAdvLevel;
                 m_kNeedSoul.text = kTempItem.nCardSoul.ToString();
                 m_kNeedJade.text = kTempItem.nJade.ToString();
                 break;

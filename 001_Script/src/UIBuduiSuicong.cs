@@ -16,7 +16,7 @@ public class UIBuduiSuicong : MonoBehaviour {
 	private const int RETINUE_COUNT = 4;
 	private UIPortraitByGuid[] m_kRetinuePortrait = new UIPortraitByGuid[RETINUE_COUNT];
 	public GameObject[] m_kChangeRetinue = new GameObject[RETINUE_COUNT];
-	int m_nCommanderGuid = (int)SYSCardSystem.INVALID_GUID;
+	int m_nCommanderGuid = SYSCardSystem.INVALID_GUID;
 	public UIPrompt[] m_kPrompt = new UIPrompt[RETINUE_COUNT];
 	public UILabel[] m_kCoopDesc = new UILabel[RETINUE_COUNT];
 	public GameObject[] m_sprBackground = new GameObject[RETINUE_COUNT];

@@ -73,7 +73,7 @@ public class UIBuyPluralGoods : UIScriptBase
         sanguoprotocol.GameEvent kGameEvent = new sanguoprotocol.GameEvent();
         kGameEvent.intparam = new List<int>();
         kGameEvent.intparam.Add(m_kShopItem.id);
-        kGameEvent.intparam.Add((int)m_kShopItem.nType);
+        kGameEvent.intparam.Add(m_kShopItem.nType);
         if (m_nCount > 1)
         {
             kGameEvent.intparam.Add(m_nCount);

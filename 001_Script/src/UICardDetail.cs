@@ -228,7 +228,7 @@ public class UICardDetail : MonoBehaviour
             if (null == m_kCard)
                 return;
 
-            styleData = CSVCardStyleBonus.Instance().GetItem((m_kCard as Card).Style());
+            styleData = CSVCardStyleBonus.Instance().GetItem(m_kCard.Style());
             if (null == styleData)
             {
                 SYSInfoSystem.Instance().AddUIMessageNotice("Error Style");
@@ -333,7 +333,7 @@ public class UICardDetail : MonoBehaviour
 
             // The style comes from the stored card for this guid, not from m_kCard. The as cast
             // yields null if FindOneCard's result is not a Card.
-            styleData = CSVCardStyleBonus.Instance().GetItem((SYSCardSystem.Instance().FindOneCard(m_nGuid) as Card).Style());
+            styleData = CSVCardStyleBonus.Instance().GetItem(SYSCardSystem.Instance().FindOneCard(m_nGuid).Style());
             if (null == styleData)
             {
                 SYSInfoSystem.Instance().AddUIMessageNotice("Error Style");
@@ -351,7 +351,7 @@ public class UICardDetail : MonoBehaviour
 		// here is not null-checked.
 		if (SYSServerSystem.Instance().BeConnectLan)
 		{
-			CSVCard.Item kCardData = CSVCard.Instance().GetItem((m_kCard as Card).GetCsvId());
+			CSVCard.Item kCardData = CSVCard.Instance().GetItem(m_kCard.GetCsvId());
 			m_kLabType.text += kCardData.id;
 		}
         RefresAttrDetail();
@@ -393,14 +393,14 @@ public class UICardDetail : MonoBehaviour
     /// </summary>
     void updateCooperation()
     {
-        List<CoopInfo> kCoopInfo = (m_kCard as Card).GetCoopInfo();
+        List<CoopInfo> kCoopInfo = m_kCard.GetCoopInfo();
         if (null == kCoopInfo || kCoopInfo.Count == 0)
         {
             m_kCooperation.SetActive(false);
             return;
         }
         string strCoopText = string.Empty;
-        CSVCard.Item kCardData = CSVCard.Instance().GetItem((m_kCard as Card).GetCsvId());
+        CSVCard.Item kCardData = CSVCard.Instance().GetItem(m_kCard.GetCsvId());
         if (null == kCardData)
         {
             Debug.LogWarning("error troop id");
@@ -455,7 +455,7 @@ public class UICardDetail : MonoBehaviour
         float fIconStartPos = m_kLabStaticWeapon.transform.localPosition.x + (m_kLabStaticWeapon.relativeSize.x * m_kLabStaticWeapon.transform.localScale.x) + 25;
         m_kObjIcon.transform.localPosition = new Vector3(fIconStartPos, m_kLabStaticWeapon.transform.localPosition.y - 6, 0);
 
-        CSVCard.Item kData = CSVCard.Instance().GetItem((m_kCard as Card).GetCsvId());
+        CSVCard.Item kData = CSVCard.Instance().GetItem(m_kCard.GetCsvId());
         if (null == kData)
             return;
 
@@ -518,9 +518,9 @@ public class UICardDetail : MonoBehaviour
     /// </summary>
     void updateSkill()
     {
-        int nSkillID = (m_kCard as Card).SkillId();
+        int nSkillID = m_kCard.SkillId();
 
-        int nRebelFateSkillID = (m_kCard as Card).GetRebelFateSkill();
+        int nRebelFateSkillID = m_kCard.GetRebelFateSkill();
         if (0 != nRebelFateSkillID)
         {
             nSkillID = nRebelFateSkillID;
@@ -552,14 +552,14 @@ public class UICardDetail : MonoBehaviour
             // On the SingleCard path the rebel-fate skill is carried over only when quality is 5,
             // sub-quality is 3 and the fate is finished. The name line above swaps it in whenever
             // it is nonzero.
-            if (5 == m_kCard.Quality() && 3 == m_kCard.SubQuality() && (m_kCard as Card).GetIsFinishRebelFate() && 0 != nRebelFateSkillID)
+            if (5 == m_kCard.Quality() && 3 == m_kCard.SubQuality() && m_kCard.GetIsFinishRebelFate() && 0 != nRebelFateSkillID)
             {
                 kCard.SetRebelFateSkill(nRebelFateSkillID);
             }
             m_kLabSkillDetail.text = SYSCardSystem.Instance().GetFakeCardSkillDesc(kCard);
         }
 
-        CSVCard.Item kCardData = CSVCard.Instance().GetItem((m_kCard as Card).GetCsvId());
+        CSVCard.Item kCardData = CSVCard.Instance().GetItem(m_kCard.GetCsvId());
         if (null == kCardData)
         {
             Debug.LogWarning("error card id of skill");
@@ -585,7 +585,7 @@ public class UICardDetail : MonoBehaviour
         if (m_nGuid != SYSCardSystem.INVALID_GUID)
         {
             // This returns without changing visibility, so a stale school section can stay shown.
-            Card kCard = SYSCardSystem.Instance().FindOneCard(m_nGuid) as Card;
+            Card kCard = SYSCardSystem.Instance().FindOneCard(m_nGuid);
             if (null == kCard)
             {
                 SYSInfoSystem.Instance().ShowDebugInfo("Card Detail School skill ,card null ,Guid = " + m_nGuid);
@@ -595,7 +595,7 @@ public class UICardDetail : MonoBehaviour
         }
         else if (null == m_kSingleCard)
         {
-            nSchoolSkillId = (m_kCard as Card).GetSchoolSkill();
+            nSchoolSkillId = m_kCard.GetSchoolSkill();
         }
         else
         {
@@ -622,7 +622,7 @@ public class UICardDetail : MonoBehaviour
         }
         else if (null == m_kSingleCard)
         {
-            SYSCardSystem.Instance().GetCardAttrs((m_kCard as Card).GetCsvId(), passive);
+            SYSCardSystem.Instance().GetCardAttrs(m_kCard.GetCsvId(), passive);
         }
         else
         {
@@ -633,7 +633,7 @@ public class UICardDetail : MonoBehaviour
 
         // Rebel-fate passives always come from m_kCard and are appended after the source-specific
         // list, possibly duplicating entries.
-        List<int> nRebelFatePassiveSkill = SYSInfoSystem.Instance().FilterSameTypePassiveSkill((m_kCard as Card).GetRebelFatePassiveSkill());
+        List<int> nRebelFatePassiveSkill = SYSInfoSystem.Instance().FilterSameTypePassiveSkill(m_kCard.GetRebelFatePassiveSkill());
 
         m_lPassive = new List<int>();
         m_lPassive = passive.Concat(nRebelFatePassiveSkill).ToList();
@@ -684,7 +684,7 @@ public class UICardDetail : MonoBehaviour
 
     void updateAssistSkill()
     {
-        SYSBattleSystem.CSVSkillItem kSkillItem = Singleton<SYSBattleSystem>.Instance().GetCSVSkill((m_kCard as Card).FriendSkillId());
+        SYSBattleSystem.CSVSkillItem kSkillItem = Singleton<SYSBattleSystem>.Instance().GetCSVSkill(m_kCard.FriendSkillId());
         if (null == kSkillItem)
         {
             Debug.LogWarning("error assive skill id");
@@ -707,7 +707,7 @@ public class UICardDetail : MonoBehaviour
       
             List<int> nRecommendCardIDList = new List<int>();
 
-            int nCardID = (m_kCard as Card).GetCsvId();
+            int nCardID = m_kCard.GetCsvId();
             foreach (KeyValuePair<int, CSVCardRecommend.Item> it in CSVCardRecommend.Instance().m_kItems)
             {
                 CSVCardRecommend.Item kRecommendItem = it.Value;
@@ -855,7 +855,7 @@ public class UICardDetail : MonoBehaviour
         {
             // The rows needed are the item count divided by the grid's maxPerLine, rounded up. For
             // example, 5 passives at 4 per line with cellHeight 40 gives 50 + 40 × 2 = 130.
-            fOffset4 = 50 + m_kPassiveSkillGrid.cellHeight * Mathf.Ceil((float)m_lPassive.Count /(float)m_kPassiveSkillGrid.maxPerLine);
+            fOffset4 = 50 + m_kPassiveSkillGrid.cellHeight * Mathf.Ceil(m_lPassive.Count / (float)m_kPassiveSkillGrid.maxPerLine);
             offsetVector4 = new Vector3(0, fOffset4, 0);
             m_kSprPassiveBg.transform.localScale = new Vector3(m_kSprPassiveBg.transform.localScale.x, 
                 fOffset4 - 40, -0.5f);

@@ -345,7 +345,7 @@ public class UICardJueXingSmriti : MonoBehaviour
 				Regex sortQ = new Regex(@"\[[^\[]*\]");
 				// Line length is (visible chars - 5) * 17 + 50. For example, 9 visible characters
 				// give (9 - 5) * 17 + 50 = 118.
-				int len = ((int)((sortQ.Replace(m_kLableDiamondOriginalNeed.text, string.Empty).Length)-5)*17) + 50;
+				int len = (((sortQ.Replace(m_kLableDiamondOriginalNeed.text, string.Empty).Length) - 5) * 17) + 50;
 				
 				m_kTexRedLine.transform.localScale = new Vector3(len, 3, 1.0f);
 			}

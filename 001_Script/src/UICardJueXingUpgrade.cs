@@ -271,8 +271,8 @@ public class UICardJueXingUpgrade : MonoBehaviour
                 m_kLabNextExp.text = (CSVCardJuexingLevel.Instance().GetItem(m_nJueXingLevel + 1).nNeedExp - csvJueXingLevelCurData.nNeedExp).ToString() + strAddExp;
                 int nCurLevelExp = m_kCard.GetJueXingExp() - csvJueXingLevelCurData.nNeedExp;
                 int nNextLevelExp = csvJueXingLevelNextData.nNeedExp - csvJueXingLevelCurData.nNeedExp;
-                m_kSprExp.fillAmount = (float)nCurLevelExp / (float)nNextLevelExp;
-                m_kSprNextExp.fillAmount = (float)(nCurLevelExp + nAddExp) / (float)nNextLevelExp;
+                m_kSprExp.fillAmount = nCurLevelExp / (float)nNextLevelExp;
+                m_kSprNextExp.fillAmount = (nCurLevelExp + nAddExp) / (float)nNextLevelExp;
             }
             else
             {
@@ -314,7 +314,7 @@ public class UICardJueXingUpgrade : MonoBehaviour
                     int nNextLevelNeedExp = csvJueXingLevelNextNextData.nNeedExp - csvJueXingLevelNextData.nNeedExp;
                     m_kLabNextExp.text = nNextLevelNeedExp.ToString() + strAddExp;
                     m_kSprExp.fillAmount = 0;
-                    m_kSprNextExp.fillAmount = (float)nNextLevelExp / (float)nNextLevelNeedExp;
+                    m_kSprNextExp.fillAmount = nNextLevelExp / (float)nNextLevelNeedExp;
                 }
 
                 // Stat labels show the difference between the projected level's talent row and the

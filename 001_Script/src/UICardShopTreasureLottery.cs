@@ -264,7 +264,7 @@ public class UICardShopTreasureLottery : MonoBehaviour {
 		m_kTextureNumberTitle.SetNumber(m_nCurLuckPoint,-0.24f);
 		// Meter fill fraction; with max 100 and luck 40 the shader gets 0.4. A zero max would
 		// divide by zero.
-		m_kMatLuckFx.material.SetFloat("_Progress", ((float)m_nCurLuckPoint / (float)m_nMaxLuckPoint));		
+		m_kMatLuckFx.material.SetFloat("_Progress", (m_nCurLuckPoint / (float)m_nMaxLuckPoint));		
 	}
 	
 	private void OnLotteryOne()

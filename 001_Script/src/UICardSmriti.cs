@@ -333,7 +333,7 @@ public class UICardSmriti : MonoBehaviour
                 // The red strike-through line is sized from the visible text: NGUI colour tags
                 // like [FF0000] and [-] are stripped first, then the width is 50 plus 17 per
                 // character beyond five, so an 8-character label gives 50 + 3*17 = 101.
-                this.m_kTexRedLine.transform.localScale = new Vector3((float)(50 + ((regex.Replace(this.m_kLableDiamondOriginalNeed.text, string.Empty).Length - 5) * 0x11)), 3f, 1f);
+                this.m_kTexRedLine.transform.localScale = new Vector3(50 + ((regex.Replace(this.m_kLableDiamondOriginalNeed.text, string.Empty).Length - 5) * 0x11), 3f, 1f);
             }
         }
     }

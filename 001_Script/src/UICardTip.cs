@@ -264,9 +264,9 @@ public class UICardTip : MonoBehaviour
                 if (kCsv == null)
                     return;
 
-                kCard.iBaseAtt[0].iWuli = (int)kCsv.fForce;
-                kCard.iBaseAtt[0].iZhili = (int)kCsv.fIntelligence;
-                kCard.iBaseAtt[0].iBingli = (int)kCsv.fTroops;
+                kCard.iBaseAtt[0].iWuli = kCsv.fForce;
+                kCard.iBaseAtt[0].iZhili = kCsv.fIntelligence;
+                kCard.iBaseAtt[0].iBingli = kCsv.fTroops;
             }
 
             // The shared Card is changed in place so the detail panel reflects the chosen form.

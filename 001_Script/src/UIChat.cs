@@ -470,7 +470,7 @@ public class UIChat : MonoBehaviour
 	    }
         else
         {
-            string strWord = ((UIInput)m_kWordInput.GetComponent<UIInput>()).text.Replace("\n", string.Empty);
+            string strWord = m_kWordInput.GetComponent<UIInput>().text.Replace("\n", string.Empty);
 
             //道具
             List<sanguoprotocol.ChatItem> kItems = new List<sanguoprotocol.ChatItem>();

@@ -603,7 +603,7 @@ public class UICommonRewardItem : MonoBehaviour
         if(m_kData.nNeedValue > 0)
         {
             m_kObjProgress.gameObject.SetActive(true);
-            m_kProgressValue.fillAmount = (float)m_kData.nMyValue / (float)m_kData.nNeedValue;
+            m_kProgressValue.fillAmount = m_kData.nMyValue / (float)m_kData.nNeedValue;
         }
         else
         {

@@ -83,7 +83,7 @@ public class UICupCountryBattleFinish : MonoBehaviour
 		if(null!=kit)
 		{
 			// The table rate is a percentage, so 150 becomes 1.5.
-			m_fZhangongRate=((float)kit.nZhangongRate)/100f;
+			m_fZhangongRate= kit.nZhangongRate / 100f;
 			m_kLabKingWill.text =string.Format(ConstString.UI_CupCountry_Text04,kit.nZhangongRate);
 		}
 		

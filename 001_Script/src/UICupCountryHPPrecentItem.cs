@@ -35,7 +35,7 @@ public class UICupCountryHPPrecentItem : MonoBehaviour
         // The max is captured once here, so the fill ratio stays relative to the troops the
         // warrior had when bound.
         m_nMaxHP = m_kWarrior.GetWarriorData().m_nMaxBingli;
-        m_kLabName.text = Singleton<SYSCupCountrySystem>.Instance().GetCreatureName(m_kWarrior.GetWarriorData().m_playerId,(int)m_eSide,(int)m_kWarrior.GetWarriorMiliType(),m_kWarrior.GetIndex());
+        m_kLabName.text = Singleton<SYSCupCountrySystem>.Instance().GetCreatureName(m_kWarrior.GetWarriorData().m_playerId,(int)m_eSide, m_kWarrior.GetWarriorMiliType(), m_kWarrior.GetIndex());
         // On a LAN connection the raw troop count is appended to the name for debugging.
         if (SYSServerSystem.Instance().BeConnectLan)
             m_kLabName.text = m_kLabName.text + " debug:" + m_kWarrior.GetWarriorData().m_nBingli.ToString();
@@ -59,7 +59,7 @@ public class UICupCountryHPPrecentItem : MonoBehaviour
         int nHp = m_kWarrior.GetWarriorData().m_nBingli;
         // Integer division is avoided by casting; with a max of 0 this yields infinity or NaN
         // rather than throwing.
-        m_kSprHP.fillAmount = (float)nHp / (float)m_nMaxHP;
+        m_kSprHP.fillAmount = nHp / (float)m_nMaxHP;
         if (nHp <= 0)
         {
             // The flag keeps the death effect to one play per death; the grey name is reapplied

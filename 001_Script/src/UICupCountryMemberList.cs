@@ -152,7 +152,7 @@ public class UICupCountryMemberList : MonoBehaviour {
         // 找到自己的移动到第一个
         for (int i = 0; i < kOther.Count; i++)
         {
-            if (kOther[i].playerID == (long)PlayerData.Instance().GetPlayerID())
+            if (kOther[i].playerID == PlayerData.Instance().GetPlayerID())
             {
                 // Slot 0 is kept for the local player; if the player is not in the team it keeps
                 // whatever it showed before.
@@ -193,7 +193,7 @@ public class UICupCountryMemberList : MonoBehaviour {
             m_kTexBuffBg.color = new Color(30 / 255.0f, 56 / 255.0f, 49 / 255.0f, 150 / 255.0f);
             m_kTexBuffIcon.gameObject.SetActive(false);
             // With no buff set, only the team creator gets the button to pick one.
-            m_kBtnSelectBuff.SetActive(m_kTeamInfo.creatorID == (long)PlayerData.Instance().GetPlayerID());
+            m_kBtnSelectBuff.SetActive(m_kTeamInfo.creatorID == PlayerData.Instance().GetPlayerID());
         }
         else
         {
@@ -207,7 +207,7 @@ public class UICupCountryMemberList : MonoBehaviour {
         }
         
         // Early departure is offered only to the creator and only when the team buff id is 3.
-        m_kBtnGoNow.SetActive(nBuffId == 3 && m_kTeamInfo.creatorID == (long)PlayerData.Instance().GetPlayerID());
+        m_kBtnGoNow.SetActive(nBuffId == 3 && m_kTeamInfo.creatorID == PlayerData.Instance().GetPlayerID());
         // A refresh of an already open panel stops here, so the siege weapon popup and the buff
         // request happen only when it opens.
         if (this.gameObject.activeSelf)
@@ -284,7 +284,7 @@ public class UICupCountryMemberList : MonoBehaviour {
     void OnUpdatePickMemberTeamInfo(int nTeamID,int nPlayerID)
     {
         // If the kicked player is the local one, a notice names the creator and the panel closes.
-        if (nPlayerID == (long)PlayerData.Instance().GetPlayerID())
+        if (nPlayerID == PlayerData.Instance().GetPlayerID())
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(string.Format(ConstString.UI_CupCountryNotice06, m_kTeamInfo.creatorName));
             OnClose(null);

@@ -51,7 +51,7 @@ public class UICupCountryMemberListItem : MonoBehaviour {
         m_kLabJunJie.text = Singleton<SYSCupCountrySystem>.Instance().getJunjie(m_kPlayerData.zhangong);
 
         string strQixieName = string.Empty;
-        if (m_kPlayerData.playerID == (long)PlayerData.Instance().GetPlayerID())
+        if (m_kPlayerData.playerID == PlayerData.Instance().GetPlayerID())
         {
             m_kLabName.color = yellow;
             m_kLabBingli.color = yellow;
@@ -87,7 +87,7 @@ public class UICupCountryMemberListItem : MonoBehaviour {
         m_kLabBtnQiXie.text = strQixieName;
         // A kick button appears only when the local player created the team, and never on their
         // own row.
-        if (nCreateId == (long)PlayerData.Instance().GetPlayerID() && m_kPlayerData.playerID != (long)PlayerData.Instance().GetPlayerID())
+        if (nCreateId == PlayerData.Instance().GetPlayerID() && m_kPlayerData.playerID != PlayerData.Instance().GetPlayerID())
         {
             m_kBtnKick.SetActive(true);
         } 
@@ -109,7 +109,7 @@ public class UICupCountryMemberListItem : MonoBehaviour {
     void OnKick(GameObject kGo)
     {
         // The player can never kick themself, even if the button were shown.
-        if (m_kPlayerData.playerID == (long)PlayerData.Instance().GetPlayerID())
+        if (m_kPlayerData.playerID == PlayerData.Instance().GetPlayerID())
         {
             return;
         }

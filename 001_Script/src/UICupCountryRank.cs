@@ -249,7 +249,7 @@ public class UICupCountryRank : MonoBehaviour
         string strInfo = ConstString.UI_CupCountry_Harassing10;
         for (int i = 0; i < m_kDataTopList.topItems.Count; i++)
         {
-            if (m_kDataTopList.topItems[i].playerID == (long)PlayerData.Instance().GetPlayerID())
+            if (m_kDataTopList.topItems[i].playerID == PlayerData.Instance().GetPlayerID())
             {
                 strInfo = m_kDataTopList.topItems[i].rank.ToString();
             }

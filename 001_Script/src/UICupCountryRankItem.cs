@@ -54,7 +54,7 @@ public class UICupCountryRankItem : MonoBehaviour
         // own row turns yellow.
         for (int i = 0; i < (m_kListLabel.Count-1); i++)
         {
-            if (kData.playerID == (long)PlayerData.Instance().GetPlayerID())
+            if (kData.playerID == PlayerData.Instance().GetPlayerID())
             {
                 m_kListLabel[i].color = Color.yellow;
             }

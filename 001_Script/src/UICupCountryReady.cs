@@ -320,7 +320,7 @@ public class UICupCountryReady : MonoBehaviour
             return;
         }
 
-        m_kFaction.mainTexture = (Texture)ResourceMgr.LoadTexture(ResourcePaths.TexturePath.CUP_COUNTRY_FACTION_ICON + nSelfFaction);
+        m_kFaction.mainTexture = ResourceMgr.LoadTexture(ResourcePaths.TexturePath.CUP_COUNTRY_FACTION_ICON + nSelfFaction);
 
         int[] nTargetColor = new int[4] { 0, 0, 0, 0 };
 

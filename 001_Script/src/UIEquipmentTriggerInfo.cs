@@ -66,7 +66,7 @@ public class UIEquipmentTriggerInfo : MonoBehaviour
 				if(!filler.IsPlaying())
 				{
 					filler.gameObject.SetActive(false);
-					mFreeFiller.Add(filler as UIEquipmentTriggerInfoFiller);
+					mFreeFiller.Add(filler);
 					removeCount++;
 				}
 				return !filler.IsPlaying();

@@ -76,7 +76,7 @@ public class UIEquipmentUpgradeOperation : MonoBehaviour
     {
         UIEventListener.Get(m_kBtnClose).onClick += OnClose;
         UIEventListener.Get(m_kBtnInfo).onClick += OnShowInfo;
-        m_kFXStar = ResourceMgr.LoadUIResources("UI/Star_FX_ouline_Prefab") as GameObject;
+        m_kFXStar = ResourceMgr.LoadUIResources("UI/Star_FX_ouline_Prefab");
         m_kFXStar.transform.localPosition += new Vector3(0f, -0.5f, 0f);
         m_kFXStar.SetActive(false);
     }

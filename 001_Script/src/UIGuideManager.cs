@@ -62,7 +62,7 @@ public class UIGuideManager : MonoBehaviour
     {
         string strGuideName = null;
         m_bRunning = true;
-        switch ((int)m_eGuideType)
+        switch (m_eGuideType)
         {
 			// Unknown types only log an error; no prefab is loaded and m_bRunning stays true.
 			case 0:

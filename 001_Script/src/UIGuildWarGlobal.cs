@@ -69,8 +69,8 @@ public class UIGuildWarGlobal : MonoBehaviour
     void _refreshUI()
     {
         // Red's share of the total score. When both scores are 0 this is 0/0, which gives NaN.
-        m_kSlideBar.fillAmount = (float)Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed() /
-            ((float)Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed()
+        m_kSlideBar.fillAmount = Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed() /
+            (Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed()
                 + (float)Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointBlue());
 
         List<string> kSprites = new List<string>();

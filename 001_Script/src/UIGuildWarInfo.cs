@@ -82,8 +82,8 @@ public class UIGuildWarInfo : MonoBehaviour
                 Singleton<SYSGuildAndGlobleInterface>.Instance().GetBattleDirty();
 
             // Same ratio as the global panel; both scores at 0 give NaN.
-            m_kSlideBar.fillAmount = (float)Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed() /
-            ((float)Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed()
+            m_kSlideBar.fillAmount = Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed() /
+            (Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointRed()
                 + (float)Singleton<SYSGuildAndGlobleInterface>.Instance().GetPointBlue());
             m_kGuildNameR.text = Singleton<SYSGuildAndGlobleInterface>.Instance().GetNameRed();
             m_kGuildNameB.text = Singleton<SYSGuildAndGlobleInterface>.Instance().GetNameBlue();

@@ -138,7 +138,7 @@ public class UIGuildWarriorInfo : MonoBehaviour
         // replaces it. The replacement is stored, so it sticks until the next SetData call.
         if (Singleton<SYSPlayerAvatarIconSystem>.Instance().ValidSelfAvatar(m_kAvatarInfo) == false)
         {
-            m_kAvatarInfo = Singleton<SYSPlayerAvatarIconSystem>.Instance().GetDefultAvatar((int)this.avatar, 1);
+            m_kAvatarInfo = Singleton<SYSPlayerAvatarIconSystem>.Instance().GetDefultAvatar(avatar, 1);
         }
         m_kHeadIcon.SetData(m_kAvatarInfo);
     }

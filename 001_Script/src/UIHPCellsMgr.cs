@@ -139,7 +139,7 @@ public class UIHPCellsMgr : MonoBehaviour
             kCellPosition.y += fCellHeight;
             if(i >= m_kXiongShiCells.Count)
             {
-                GameObject poNewObj = (GameObject)Instantiate(poCellObj);
+                GameObject poNewObj = Instantiate(poCellObj);
                 poNewObj.transform.parent = poCellObj.transform.parent;
                 m_kXiongShiCells.Add(poNewObj.GetComponent<UISprite>());
             }
@@ -159,7 +159,7 @@ public class UIHPCellsMgr : MonoBehaviour
             kCellPosition.y += fCellHeight;
             if(i >= m_kShieldCells.Count)
             {
-                GameObject poNewObj = (GameObject)Instantiate(poCellObj);
+                GameObject poNewObj = Instantiate(poCellObj);
                 poNewObj.transform.parent = poCellObj.transform.parent;
                 m_kShieldCells.Add(poNewObj.GetComponent<UISprite>());
             }

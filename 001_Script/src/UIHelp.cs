@@ -99,7 +99,7 @@ public class UIHelp : UIScriptBase
 
     public enum E_HELP_METHOD
     {
-        ENUM_CUP_COUNTRY_XUANWANG = (int)HelpItem.HI_CCElectKing,
+        ENUM_CUP_COUNTRY_XUANWANG = HelpItem.HI_CCElectKing,
     }
 
     /////////////////////////////////////////////////////////////

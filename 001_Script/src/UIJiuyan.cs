@@ -303,7 +303,7 @@ public class UIJiuyan : UIScriptBase
     {
         m_nJiuyanValueSum = nJiuyanValueSum;
         // Progress runs to a fixed target of 10000, e.g. 2500 gives a bar size of 0.25.
-        m_kScrollBar.barSize = (float)nJiuyanValueSum / (float)10000;
+        m_kScrollBar.barSize = nJiuyanValueSum / (float)10000;
         m_kLabJiuyanValueSum.text = string.Format("{0}/{1}", m_nJiuyanValueSum, 10000);
     }
 

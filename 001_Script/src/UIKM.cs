@@ -45,7 +45,7 @@ public class UIKM : MonoBehaviour {
         {
             // The upper bound is exclusive, so only prefabs 0 and 1 are used.
             int selt = UnityEngine.Random.Range(0, 2);
-            GameObject gm = (GameObject)GameObject.Instantiate(m_kL_KM_prefab[selt]);
+            GameObject gm = GameObject.Instantiate(m_kL_KM_prefab[selt]);
             gm.transform.parent = transform;
             gm.SetActive(true);
             gm.GetComponent<KMMoving>().targetHigth = _x;

@@ -63,7 +63,7 @@ public class UIKungfuBattleCount : MonoBehaviour {
 			// Only the newest fail slot (index nFail-1) animates, and only when SetData asked for
 			// it.
 			bool bShowAni = (i == m_nFail - 1 && m_bShowAni) ? true : false;
-			UIWidgetAlphaCtrl kUIWidgetAlphaCtrl =  m_kSprStateAni[i].gameObject.GetComponent<UIWidgetAlphaCtrl>() as UIWidgetAlphaCtrl;
+			UIWidgetAlphaCtrl kUIWidgetAlphaCtrl =  m_kSprStateAni[i].gameObject.GetComponent<UIWidgetAlphaCtrl>();
 			kUIWidgetAlphaCtrl.m_fAlpha = bShowAni ? 0 : 1;
 			m_kSprStateAni[i].enabled = bShowAni;
 			RenderUtility.LoadUITexture(m_kTexBG[i], m_kState[nArrState[i]]);

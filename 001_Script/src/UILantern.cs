@@ -131,7 +131,7 @@ public class UILantern : MonoBehaviour
         if (m_kCardList[0] == PLAYER_ID)
         {
             // Avatar ids are offset by one in sprite names, e.g. avatar 0 shows "player1".
-            m_kHeadSpr.spriteName = "player" + ((int)(PlayerData.Instance().GetCharAvatarID() + 1)).ToString();
+            m_kHeadSpr.spriteName = "player" + (PlayerData.Instance().GetCharAvatarID() + 1).ToString();
         }
         else
         {

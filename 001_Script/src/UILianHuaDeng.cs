@@ -37,7 +37,7 @@ public class UILianHuaDeng : MonoBehaviour
 			{
 				// The template prefab may be left inactive in the scene, so each copy is activated
 				// here.
-				GameObject obj = Object.Instantiate(m_kL_nor_perfab) as GameObject;	
+				GameObject obj = Object.Instantiate(m_kL_nor_perfab);	
 				obj.SetActive(true);
 				obj.transform.parent = transform;
 				obj.GetComponent<LianHuaDengMoving>().speed = list[i].speed;

@@ -15,7 +15,7 @@ public class UILoginFxController : MonoBehaviour
         float fixedWidth = 960.0f;
         float fixedHeight = 640.0f;
 
-        float rationScreen = (float)Screen.width / (float)Screen.height;
+        float rationScreen = Screen.width / (float)Screen.height;
         float uiRespect = fixedWidth / fixedHeight;
 
         float real_ortho_size = (rationScreen > uiRespect) ? rationScreen : 1.0f;

@@ -211,13 +211,13 @@ public class UILoginReciever : MonoBehaviour
 	/// </summary>
 	private void _AdjustBackgroundImage(GameObject bg, float bOriScale = 0f, bool bLogo = false)
 	{
-		float fScaleX = (float)Screen.width / this.SceenWidtih;
-		float fScaleY = (float)Screen.height / this.SceenHeight;
+		float fScaleX = Screen.width / this.SceenWidtih;
+		float fScaleY = Screen.height / this.SceenHeight;
 		this.uiCamera = GameObject.Find("UI_CAMERA_Prefab");
 		UISingleCamera kSingleCamera = this.uiCamera.GetComponent("UISingleCamera") as UISingleCamera;
 		// Screens wider than 3:2, where the width ratio is the smaller one, are sized from the
 		// camera's orthographic size plus 1 px of width to hide seams.
-		if (fScaleX < fScaleY && (float)Screen.width / (float)Screen.height > 1.5f)
+		if (fScaleX < fScaleY && Screen.width / (float)Screen.height > 1.5f)
 		{
 			bg.transform.localScale = new Vector3(this.SceenWidtih / kSingleCamera.m_kCam.orthographicSize + 1f, this.SceenHeight / kSingleCamera.m_kCam.orthographicSize, 1f);
 		}
@@ -228,7 +228,7 @@ public class UILoginReciever : MonoBehaviour
 			int nWidth = Screen.width * (int)this.SceenHeight / Screen.height;
 			nWidth = Mathf.Max(nWidth, 960);
 			int nHeight = nWidth * (int)this.SceenHeight / (int)this.SceenWidtih;
-			bg.transform.localScale = new Vector3((float)(nWidth + 1), (float)nHeight, 1f);
+			bg.transform.localScale = new Vector3(nWidth + 1, nHeight, 1f);
 		}
 		if (bOriScale != 0f)
 		{

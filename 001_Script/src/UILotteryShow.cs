@@ -169,14 +169,14 @@ public class UILotteryShow : MonoBehaviour
         {
             if (m_kCardBackList[i] == null)
             {
-                m_kCardBackList[i] = Instantiate(m_kCardBackSeed) as GameObject;
+                m_kCardBackList[i] = Instantiate(m_kCardBackSeed);
             }
             // The back that was picked last round has played its cut-off animation. It is replaced
             // with a fresh copy rather than reset, and the selection is cleared.
             if (m_nCurSelectIndex == i)
             {
                 Destroy(m_kCardBackList[i]);
-                m_kCardBackList[i] = Instantiate(m_kCardBackSeed) as GameObject;
+                m_kCardBackList[i] = Instantiate(m_kCardBackSeed);
                 m_nCurSelectIndex = -1;
             }
             // Guards against stacking the handler on backs that are reused across rounds.

@@ -191,7 +191,7 @@ public class UILotteryStone : MonoBehaviour
 		m_kLuckButton.SetActive(m_nLuckPoint >= m_nMaxLuckPoint);
 		m_kLabNeedCount.text = "X " + m_nConsumeNum.ToString();
 		// Float division: 40 of 100 points gives 0.4.
-		m_kLuckPointBar.sliderValue = (float)m_nLuckPoint/(float)m_nMaxLuckPoint;
+		m_kLuckPointBar.sliderValue = m_nLuckPoint / (float)m_nMaxLuckPoint;
 	}
 
 	private void OnChangeMulti(GameObject go)

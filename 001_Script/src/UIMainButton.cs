@@ -106,7 +106,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.y += _VStepInterval;
         Move();
     }
@@ -116,7 +116,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.y += dist;
         Move();
     }
@@ -127,7 +127,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.y -= _VStepInterval;
         Move();
     }
@@ -138,7 +138,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.y -= dist;
         Move();
     }
@@ -149,7 +149,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.x -= _HStepInterval;
         Move();
     }
@@ -159,7 +159,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.x -= dist;
         Move();
     }
@@ -169,7 +169,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         // Unlike MoveLeft, this sets an absolute local x, not an offset.
         _endPosition.x = dist;
         Move();
@@ -181,7 +181,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.x += _HStepInterval;
         Move();
     }
@@ -191,7 +191,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.x += dist;
         Move();
     }
@@ -201,7 +201,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         }
-        _endPosition = (Vector3)this.m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         // Absolute local x, not an offset.
         this._endPosition.x = dist;
         this.Move();
@@ -214,7 +214,7 @@ public class UIMainButton
 		m_kButton.SetActive(true);
 		
         _startTime = Time.time;
-		_startPosition = (Vector3)m_kButton.transform.localPosition;
+		_startPosition = m_kButton.transform.localPosition;
         _journeyLength = Vector3.Distance(_startPosition, _endPosition);
 
 		totalDistCoverd = 0;
@@ -226,7 +226,7 @@ public class UIMainButton
         m_kButton.SetActive(true);
 
         _startTime = Time.time;
-        _startPosition = (Vector3)m_kButton.transform.localPosition;
+        _startPosition = m_kButton.transform.localPosition;
         _endPosition = position;
         _journeyLength = Vector3.Distance(_startPosition, _endPosition);
         // Speed is 100 per unit of speed, so speed 3 gives 300 units per second; speed 0 leaves
@@ -245,7 +245,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.y += _HStepInterval;
         m_kButton.transform.localPosition = _endPosition;
     }
@@ -255,7 +255,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.y -= _HStepInterval;
         m_kButton.transform.localPosition = _endPosition;
     }
@@ -266,7 +266,7 @@ public class UIMainButton
 		{
 			m_kButton.transform.localPosition = _endPosition;
 		} 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.x -= _HStepInterval;
         m_kButton.transform.localPosition = _endPosition;
     }
@@ -277,7 +277,7 @@ public class UIMainButton
         {
             m_kButton.transform.localPosition = _endPosition;
         } 
-        _endPosition = (Vector3)m_kButton.transform.localPosition;
+        _endPosition = m_kButton.transform.localPosition;
         _endPosition.x += _HStepInterval;
         m_kButton.transform.localPosition = _endPosition;
     }

@@ -111,8 +111,8 @@ public class UIMainChatContentItem : MonoBehaviour {
 					Card card = new Card();
 		            sanguoprotocol.SingleCard pbCard = new sanguoprotocol.SingleCard();
 		            pbCard = NetReciever.m_kSerializer.Deserialize(ms, null, typeof(sanguoprotocol.SingleCard)) as sanguoprotocol.SingleCard;
-		            card.SetCsvId((int)pbCard.cardID); 
-		        	card.SetAdvancedLevel((int)pbCard.cardAdvLevel);
+		            card.SetCsvId(pbCard.cardID); 
+		        	card.SetAdvancedLevel(pbCard.cardAdvLevel);
 				
 		            string strCardName = card.Name();
                     // The name is colored only where it appears as "[name]" in the text; otherwise
@@ -125,7 +125,7 @@ public class UIMainChatContentItem : MonoBehaviour {
 					sanguoprotocol.OneMagicWeapon pbWp = new sanguoprotocol.OneMagicWeapon();
                     pbWp = NetReciever.m_kSerializer.Deserialize(ms, null, typeof(sanguoprotocol.OneMagicWeapon)) as sanguoprotocol.OneMagicWeapon;
                     MagicWeapon weapon = SYSMagicWeapon.Instance().ParseWeapon(pbWp);
-                    weapon.SetEnhanceLev((int)pbWp.enhanceLev);
+                    weapon.SetEnhanceLev(pbWp.enhanceLev);
                     string strWeaponName = weapon.GetName();
                     if(pbWp.enhanceLev > 0)
                     {
@@ -184,9 +184,9 @@ public class UIMainChatContentItem : MonoBehaviour {
                 }
 				kCardTip.transform.localPosition = new Vector3(0.0f,0.0f,-1.0f);
                 Card kCard = new Card();
-                kCard.SetCsvId((int)pbCard.cardID);
-        		kCard.SetAdvancedLevel((int)pbCard.cardAdvLevel);
-				kCard.SetLevel((int)pbCard.caredLevel);
+                kCard.SetCsvId(pbCard.cardID);
+        		kCard.SetAdvancedLevel(pbCard.cardAdvLevel);
+				kCard.SetLevel(pbCard.caredLevel);
 				uiTip.SetData(pbCard, kCard, 0, false);
 				break;
 		}

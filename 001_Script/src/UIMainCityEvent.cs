@@ -438,12 +438,12 @@ public class UIMainCityEvent : UIScriptBase
 
             // Each blessing's intparam holds pid, sub event type, send index and the accepted flag
             // (1 means accepted), in that order; strparam holds name and content for real players.
-            int nPid = (int)mainCityData.m_kListBlessing[i].intparam[0];
+            int nPid = mainCityData.m_kListBlessing[i].intparam[0];
 
             MainEventBlessingData kBlessingData = new MainEventBlessingData();
-            kBlessingData.m_nPid = (int)mainCityData.m_kListBlessing[i].intparam[0];
-            kBlessingData.m_nSubEventType = (int)mainCityData.m_kListBlessing[i].intparam[1];
-            kBlessingData.m_nSendIndex = (int)mainCityData.m_kListBlessing[i].intparam[2];
+            kBlessingData.m_nPid = mainCityData.m_kListBlessing[i].intparam[0];
+            kBlessingData.m_nSubEventType = mainCityData.m_kListBlessing[i].intparam[1];
+            kBlessingData.m_nSendIndex = mainCityData.m_kListBlessing[i].intparam[2];
             kBlessingData.m_bDirtyFlag = 1 == mainCityData.m_kListBlessing[i].intparam[3] ? true : false;
 
             if (nPid != 0)
@@ -526,7 +526,7 @@ public class UIMainCityEvent : UIScriptBase
         // Only the hour is compared, so the window opens at the start hour's first minute and
         // closes at the end hour's first minute.
         int nCurHour = UT_TimeSystem.ServerTimeToDate().Hour;
-        int nCurMinit = (int)UT_TimeSystem.ServerTimeToDate().Minute;
+        int nCurMinit = UT_TimeSystem.ServerTimeToDate().Minute;
 
         if(nCurHour >= m_nStartTime && nCurHour < m_nEndTime)
         {
@@ -720,8 +720,8 @@ public class UIMainCityEvent : UIScriptBase
                 ShowPanel3(mainCityData);
                 break;
             case (int)ACT_EVENT.AET_ACK_COUNT_INFO :
-                UpdateFreeRefreshCount((int)mainCityData.m_nFreeRefreshCount);
-                UpdateFreeRefreshTime((int)mainCityData.m_nRecoverStartTime);
+                UpdateFreeRefreshCount(mainCityData.m_nFreeRefreshCount);
+                UpdateFreeRefreshTime(mainCityData.m_nRecoverStartTime);
                 break;
         }
     }

@@ -11,8 +11,8 @@ public class UIPiantou : MonoBehaviour {
     
     IEnumerator Start()
     {
-		float fScreenWidth = (float)Screen.width;
-		float fScreenHeight = (float)Screen.height;
+		float fScreenWidth = Screen.width;
+		float fScreenHeight = Screen.height;
 		
 		// The width is scaled to a 640-unit screen height and kept at 16:9. For example, a
 		// 1920x1080 screen gives a width of about 1137.8 and a height of 640.

@@ -39,7 +39,7 @@ public class UIPlayerFightDetail : MonoBehaviour {
         {
             if (Singleton<SYSGuildAndGlobleInterface>.Instance().m_iCityID != 1 && Singleton<SYSGuildAndGlobleInterface>.Instance().m_iCityID != 12)
             {
-                if ((long)PlayerData.Instance().GetPlayerID() != m_nPlayerID)
+                if (PlayerData.Instance().GetPlayerID() != m_nPlayerID)
                 {
                     m_kKick.SetActive(true);
                 }

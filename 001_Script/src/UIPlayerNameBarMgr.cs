@@ -53,8 +53,8 @@ public class UIPlayerNameBarMgr : MonoBehaviour
 
     void RefreshScale()
     {
-        float cw = (float)Screen.width;
-        float ch = (float)Screen.height;
+        float cw = Screen.width;
+        float ch = Screen.height;
         // Uses the smaller of the width and height ratios against 960x640. For example, 1920x1080
         // gives min(2.0, 1.6875) = 1.6875.
         float scale = cw / 960f < ch / 640f ? cw / 960f : ch / 640f;

@@ -145,7 +145,7 @@ public class UIResProduceFight : MonoBehaviour
 			int taskId = info.targetPlunderInfo.csvTaskId;
 			if (info.targetPlunderInfo.maxLevel != 0) 
 			{
-				maxLevel = (int)info.targetPlunderInfo.maxLevel;
+				maxLevel = info.targetPlunderInfo.maxLevel;
 			}
 			
 			listResData = Singleton<SysResProduce>.Instance().GetTaskRewardById( taskId,1 );

@@ -45,7 +45,7 @@ public class UIResProduceUnitItem : MonoBehaviour
 				// Stored amount is rate per hour times elapsed minutes over 60 plus the leftover.
 				// Rate 120 over 90 minutes with 30 left gives 120*90/60+30 = 210. The casts to
 				// long keep the product from overflowing int.
-				m_nTotelRes = (long)nPercent * (long)nMinute / 60 + m_kData.leftRes;
+				m_nTotelRes = nPercent * (long)nMinute / 60 + m_kData.leftRes;
 			}
 			else
 			{

@@ -247,7 +247,7 @@ public class UISMarketItemSmall : UIDragBaseItem
 
         // The same truncated discount price as the one displayed, so the check and the label
         // agree.
-        string strMsg = SYSInfoSystem.Instance().CheckResource((int)((float)csvItem.nPriceCount * m_kData.fDiscount) , (ERewardType)csvItem.nPriceClass, csvItem.nPriceType);
+        string strMsg = SYSInfoSystem.Instance().CheckResource((int)(csvItem.nPriceCount * m_kData.fDiscount) , (ERewardType)csvItem.nPriceClass, csvItem.nPriceType);
         if (strMsg != string.Empty)
         {
             return strMsg;

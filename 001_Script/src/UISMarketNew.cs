@@ -417,7 +417,7 @@ public class UISMarketNew : UIScriptBase
             // beyond the stock count as not bought.
             newItem.iBuyCount = i < m_kData.market.items.Count ? m_kData.market.items[i].iBuyCount : 0;
             // The discount is stored in ten-thousandths, e.g. 8500 becomes 0.85.
-            newItem.fDiscount = (float)m_kData.market.iDiscount / 10000f;
+            newItem.fDiscount = m_kData.market.iDiscount / 10000f;
             newItem.iMarketID = m_nParam1;
             newItem.nParam2 = m_nParam2;
 
@@ -460,7 +460,7 @@ public class UISMarketNew : UIScriptBase
     void OnHelp(GameObject kGo)
     {
         // Help pages start at 26 and follow the shop id, so shop 1 opens page 26.
-        GameObject kHelp = Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_HELP, false, 26 + (int)m_nParam1 - 1, 0);
+        GameObject kHelp = Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_HELP, false, 26 + m_nParam1 - 1, 0);
         if (kHelp != null) 
         {
             kHelp.transform.localPosition += new Vector3(0, 0, -1);

@@ -90,8 +90,8 @@ public class UISingleCamera : MonoBehaviour
         float fScale1 = 0;
         float fScale2 = 0;
 
-        fScale1 = (float)Screen.width / m_fWidthParam;
-        fScale2 = (float)Screen.height / m_fHeightParam;
+        fScale1 = Screen.width / m_fWidthParam;
+        fScale2 = Screen.height / m_fHeightParam;
 
         // Fires a screen change only when the pixel size really changed, not on each call.
         if (Screen.width != m_fCurScreenWidth || Screen.height != m_fCurScreenHeight)

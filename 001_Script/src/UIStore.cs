@@ -120,7 +120,7 @@ public class UIStore : UIScriptBase
                 var onedata = GroupBuyData[0];
                 var info = CSVCashGiftBag.Instance().GetItem(onedata.id);
                 // With an unknown group gift id the group gift tab is skipped.
-                if ((object)info != null)
+                if (info != null)
                 {
                     m_kListTitleData[index] = Singleton<UIManager>.Instance().GetTabData(info.sGiftName, true, true, (int)EStoreType.EST_GroupGift, m_kPanelGroupBuying);
                     index += 1;
@@ -379,7 +379,7 @@ public class UIStore : UIScriptBase
             {
                 var cashInfo = CSVCashGiftBag.Instance().GetItem(currCashGiftBagList.list[i].id);
                 // Gift type 6 is never listed in this tab.
-                if ((object)cashInfo == null || cashInfo.nGiftType == 6)
+                if (cashInfo == null || cashInfo.nGiftType == 6)
                 {
                     continue;
                 }

@@ -83,7 +83,7 @@ public class UIStoreItem : MonoBehaviour {
         }
         // Remaining time is clamped to 0 once server time passes EndTime, because EndTime is
         // unsigned and the subtraction would otherwise wrap to a huge value.
-        string strFormatTime = UT_TimeSystem.GetFormatTime((this.EndTime <= Singleton<UT_TimeSystem>.Instance().GetServerTime()) ? (ulong)0 : (this.EndTime - Singleton<UT_TimeSystem>.Instance().GetServerTime()));
+        string strFormatTime = UT_TimeSystem.GetFormatTime((this.EndTime <= Singleton<UT_TimeSystem>.Instance().GetServerTime()) ? 0 : (this.EndTime - Singleton<UT_TimeSystem>.Instance().GetServerTime()));
         // The code reads the first field as hours, the second as minutes and the third as seconds.
         string[] timeSplit = strFormatTime.Split(':');
         // Only the two largest units are shown. For example, 50 hours shows as 2 days 2 hours,
@@ -206,7 +206,7 @@ public class UIStoreItem : MonoBehaviour {
             }
             // Blocks the screen until either the buy-money response or the gift-bag event arrives,
             // whichever comes first.
-            Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsgOrEvent((int)ProtocolType.CS_RES_BUY_MONEY, (int)GameEvent.Ev_RecvBuyCashGiftBag);
+            Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsgOrEvent((int)ProtocolType.CS_RES_BUY_MONEY, GameEvent.Ev_RecvBuyCashGiftBag);
             Singleton<SYSShopSystem>.Instance().SendBuyCashGiftBagReq(m_nIndex, 1, "CashGiftBag");
         } else if (m_eStoreType == EStoreType.EST_Diamond) {
             CSVShopMoney.Item kShopItem = CSVShopMoney.Instance().GetItem(m_nIndex);
@@ -610,7 +610,7 @@ public class UIStoreItem : MonoBehaviour {
                         this.m_kTexPriceIcon.transform.localPosition = new Vector3(this.m_kLabPrice.transform.localPosition.x - PriceIconOffsetX, this.m_kTexPriceIcon.transform.localPosition.y, -5f);
                     } else {
                         this.m_kLabPrice.gameObject.SetActive(false);
-                        m_kTextureNumPrice.SetNumber((int)balanceValue, -0.3f);
+                        m_kTextureNumPrice.SetNumber(balanceValue, -0.3f);
                         this.m_kTextureNumPrice.gameObject.SetActive(true);
                         float PriceIconOffsetX = this.m_kTextureNumPrice.transform.localPosition.x - 30f;
                         this.m_kTexPriceIcon.transform.localPosition = new Vector3(PriceIconOffsetX, this.m_kTexPriceIcon.transform.localPosition.y, -5f);
@@ -687,12 +687,12 @@ public class UIStoreItem : MonoBehaviour {
         // The request payload is in the order shop id, item type, then the count only when it is
         // above 1. A single unit sends two values.
         kGameEvent.intparam.Add(kItem.id);
-        kGameEvent.intparam.Add((int)kItem.nType);
+        kGameEvent.intparam.Add(kItem.nType);
         if (nCount > 1) {
-            kGameEvent.intparam.Add((int)nCount);
+            kGameEvent.intparam.Add(nCount);
         }
         Game.Instance().GetNetMsgSender().Send(kGameEvent, ProtocolType.CS_REQ_SHOP_BUY);
         // The screen stays blocked until the buy-result event arrives.
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForEvent((int)GameEvent.Ev_RecvBuyReq);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForEvent(GameEvent.Ev_RecvBuyReq);
     }
 }

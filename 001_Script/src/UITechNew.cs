@@ -121,8 +121,8 @@ public class UITechNew : MonoBehaviour
 		// Design width is the screen width scaled to a 640-high view, never below 960, in integer
 		// math. At 1136x640 that is 1136, so the offset is -568 + 485 = -83 plus the DPI offset;
 		// at 960x640 it is +5.
-		m_fOffset = (float)(-(Math.Max(Screen.width * 640 / Screen.height, 960) / 2) + 485) + SYSInfoSystem.Instance().GetSpecialDPIOffset();
-		UIPanel uIPanel = ((Component)m_kSpring).gameObject.GetComponent<UIPanel>();
+		m_fOffset = -(Math.Max(Screen.width * 640 / Screen.height, 960) / 2) + 485 + SYSInfoSystem.Instance().GetSpecialDPIOffset();
+		UIPanel uIPanel = m_kSpring.gameObject.GetComponent<UIPanel>();
 		if (uIPanel != null)
 		{
 			// Widens the clip area by twice the absolute offset and moves its centre 30 left, so
@@ -193,7 +193,7 @@ public class UITechNew : MonoBehaviour
 			m_kBattleArray.SetActive(false);
 			m_kAnchorPanelBottom.SetContent(ConstString.UI_BattleArray_Text02);
 			m_kAnchorPanelBottom.SetData(UIHelp.HelpItem.HI_Tech);
-			((Component)m_kGrid).transform.localPosition = new Vector3(350f, -45f, -5f);
+                m_kGrid.transform.localPosition = new Vector3(350f, -45f, -5f);
 			m_kGrid.arrangement = UIGrid.Arrangement.Horizontal;
 			m_kGrid.maxPerLine = 0;
 			m_kGrid.cellWidth = 300f;
@@ -204,7 +204,7 @@ public class UITechNew : MonoBehaviour
 			{
 				for (int i = 0; i < SoldierTechDef.SOLDIER_COUNT; i++)
 				{
-					GameObject gameObject = NGUITools.AddChild(((Component)m_kGrid).gameObject, m_kOverviewItem.gameObject);
+					GameObject gameObject = NGUITools.AddChild(m_kGrid.gameObject, m_kOverviewItem.gameObject);
 					UITechOverviewItem component = gameObject.GetComponent<UITechOverviewItem>();
 					component.SetMilitype((EMiliType)i);
 					m_kListTechOverviewItem.Add(component);
@@ -563,11 +563,11 @@ public class UITechNew : MonoBehaviour
 			}
 			if (i == (int)m_eCurMiliType)
 			{
-				((Component)m_nextSoldierImg[i]).gameObject.SetActive(true);
+                m_nextSoldierImg[i].gameObject.SetActive(true);
 			}
 			else
 			{
-				((Component)m_nextSoldierImg[i]).gameObject.SetActive(false);
+                m_nextSoldierImg[i].gameObject.SetActive(false);
 			}
 		}
 		CSVSoldier.Item nextSoldierItem2 = TechSystem.GetNextSoldierItem(m_eCurMiliType);

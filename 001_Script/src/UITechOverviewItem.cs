@@ -289,7 +289,7 @@ public class UITechOverviewItem : MonoBehaviour
 		
 		// Casting both sides to int compares this type with the spear entry of ESoldierType by its
 		// number.
-		if((int)m_eMilitype == (int)ESoldierType.ST_Spear)
+		if(m_eMilitype == (int)ESoldierType.ST_Spear)
         {
             double fSpearCurrSpAtkRate = 0.0f;
             double fSpearFullSpAtkRate = 0.0f;
@@ -402,7 +402,7 @@ public class UITechOverviewItem : MonoBehaviour
 
         // Completion is the number of tech steps taken divided by 16 per soldier level on the full
         // path. For example, 24 steps over 3 levels gives 24 / 48 = 50%.
-        float fTechFinishRate = (float)kPlayerTechPath.Count / (float)(kFullSoldierPath.Count * 16);
+        float fTechFinishRate = kPlayerTechPath.Count / (float)(kFullSoldierPath.Count * 16);
 
         m_kFinishDesc.text = "[FFFFFF]" + ConstString.TechPercent + "[-]" + string.Format(ConstString.FinishDescFormat, Mathf.Floor(fTechFinishRate*100).ToString());
 
@@ -455,7 +455,7 @@ public class UITechOverviewItem : MonoBehaviour
     /// </summary>
     void OnHelp(GameObject go)
     {
-        if((int)m_eMilitype == (int)ESoldierType.ST_Spear)
+        if(m_eMilitype == (int)ESoldierType.ST_Spear)
         {
             Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_HELP, false, 6, 0, null, null);
         }

@@ -15,7 +15,7 @@ public class UITexCutoff : MonoBehaviour
 	/// </summary>
 	void Awake()
 	{
-		m_kTex.material		= Instantiate(m_kTex.material) as Material;	
+		m_kTex.material		= Instantiate(m_kTex.material);	
 	}
 	
 	void Update()

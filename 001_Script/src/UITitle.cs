@@ -222,7 +222,7 @@ public class UITitle : MonoBehaviour {
     /// </summary>
     public void UpdateResolution()
     {
-        float aspectNow = (float)Screen.width / (float)Screen.height;
+        float aspectNow = Screen.width / (float)Screen.height;
         float aspectTrue = m_fWidth / m_fHeight;
 
         float fScale = aspectNow / aspectTrue;
@@ -278,7 +278,7 @@ public class UITitle : MonoBehaviour {
             float fMaxRange = m_kTexZhanliBg.transform.localScale.x;
             // The fill is the share of the current level range scaled to the background width. For
             // example, 1500 in a range of 1000 to 2000 with width 200 gives 100.
-            float fOffset = (float)(m_iCurShowZhanli - nLow) / (float)(nHigh - nLow) * fMaxRange;
+            float fOffset = (m_iCurShowZhanli - nLow) / (float)(nHigh - nLow) * fMaxRange;
             m_kTexZhanliFg.transform.localScale = new Vector3(fOffset, 2.5f, 1f);
         }
         m_kItemZhanli.SetData(SYSInfoSystem.Instance().GetZhanliLevel(m_nMaxZhanli), 2);

@@ -7,8 +7,8 @@ public class UIUtility  {
     /// </summary>
     public static float GetDockOffsetX()
     {
-		float widthRate = ((float)Screen.width) / 960f;
-		float heightRate = ((float)Screen.height) / 640f;
+		float widthRate = Screen.width / 960f;
+		float heightRate = Screen.height / 640f;
 		if (widthRate > heightRate)
 		{
 			return (widthRate - heightRate) / heightRate * 960f / 2;
@@ -22,8 +22,8 @@ public class UIUtility  {
         // offset as 1.775.
         float maxRatio = 1.775f;
 
-        float widthRate = ((float)Screen.width) / 960f;
-        float heightRate = ((float)Screen.height) / 640f;
+        float widthRate = Screen.width / 960f;
+        float heightRate = Screen.height / 640f;
         if (widthRate > heightRate)
         {
             float curRatio = Screen.width * 1.0f / Screen.height;
@@ -38,8 +38,8 @@ public class UIUtility  {
 
     public static float GetDockOffsetY()
     {
-		float widthRate = ((float)Screen.width) / 960f;
-		float heightRate = ((float)Screen.height) / 640f;
+		float widthRate = Screen.width / 960f;
+		float heightRate = Screen.height / 640f;
 		// Both branches return 0, so the vertical offset is always 0.
 		if (widthRate < heightRate)
 		{

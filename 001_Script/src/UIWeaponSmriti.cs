@@ -127,7 +127,7 @@ public class UIWeaponSmriti : MonoBehaviour
 		MagicWeaponFilterController c = new MagicWeaponFilterController();
 		// The filter gets the right weapon's level plus one. For example, a right weapon at +5
 		// passes 6.
-		c.AddFilter(new MagicWeaponEnhanceLevFilter((int)weapon.GetEnhanceLev() + 1), true);
+		c.AddFilter(new MagicWeaponEnhanceLevFilter(weapon.GetEnhanceLev() + 1), true);
 		List<MagicWeapon> wpList = new List<MagicWeapon>();
 		wpList.AddRange(Singleton<SYSMagicWeapon>.Instance().GetMagicWeaponList().Values);
 		c.Run(wpList);
@@ -223,8 +223,8 @@ public class UIWeaponSmriti : MonoBehaviour
 			m_kRCurWeapon = Singleton<SYSMagicWeapon>.Instance().GetMagicWeapon(m_nWeaponGuidR);
 			// The preview levels are set on the Clone results, not on the weapons fetched from
 			// SYSMagicWeapon.
-			m_kLNextWeapon = m_kLCurWeapon.Clone() as MagicWeapon;
-			m_kRNextWeapon = m_kRCurWeapon.Clone() as MagicWeapon;
+			m_kLNextWeapon = m_kLCurWeapon.Clone();
+			m_kRNextWeapon = m_kRCurWeapon.Clone();
 			int nNewLevelL = 0;
 			int nNewLevelR = 0;
 			// The right weapon is passed first and the left second. The two out values are the
@@ -377,11 +377,11 @@ public class UIWeaponSmriti : MonoBehaviour
 		level.text = lev.ToString();
 
 		int Attr1 = weapon.GetBaseAttr(0)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weapon.GetWeaponType(), 1, (int)lev);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weapon.GetWeaponType(), 1, lev);
 		int Attr2 = weapon.GetBaseAttr(1)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weapon.GetWeaponType(), 2, (int)lev);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weapon.GetWeaponType(), 2, lev);
 		int Attr3 = weapon.GetBaseAttr(2)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weapon.GetWeaponType(), 3, (int)lev);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weapon.GetWeaponType(), 3, lev);
 		int Zhanli = Attr1 + Attr2 + Attr3;
 		wuli.text = Attr1.ToString();
 		zhili.text = Attr2.ToString();
@@ -398,11 +398,11 @@ public class UIWeaponSmriti : MonoBehaviour
 		var lev = weaponCur.GetEnhanceLev();
 		
 		int Attr1 = weaponCur.GetBaseAttr(0)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponCur.GetWeaponType(), 1, (int)lev);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponCur.GetWeaponType(), 1, lev);
 		int Attr2 = weaponCur.GetBaseAttr(1)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponCur.GetWeaponType(), 2, (int)lev);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponCur.GetWeaponType(), 2, lev);
 		int Attr3 = weaponCur.GetBaseAttr(2)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponCur.GetWeaponType(), 3, (int)lev);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponCur.GetWeaponType(), 3, lev);
 		int ZhanliCur = Attr1 + Attr2 + Attr3;
 		MagicWeapon weaponNextshow = weaponNext;
 		if (weaponNextshow == null)
@@ -413,11 +413,11 @@ public class UIWeaponSmriti : MonoBehaviour
 
 		var lev2 = weaponNext.GetEnhanceLev();
 		int Attr12 = weaponNext.GetBaseAttr(0)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponNext.GetWeaponType(), 1, (int)lev2);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponNext.GetWeaponType(), 1, lev2);
 		int Attr22 = weaponNext.GetBaseAttr(1)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponNext.GetWeaponType(), 2, (int)lev2);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponNext.GetWeaponType(), 2, lev2);
 		int Attr32 = weaponNext.GetBaseAttr(2)
-								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponNext.GetWeaponType(), 3, (int)lev2);
+								+ Singleton<SYSMagicWeapon>.Instance().GetEnhanceSingleAttr(weaponNext.GetWeaponType(), 3, lev2);
 		int ZhanliNext = Attr12 + Attr22 + Attr32;
 		if (lev > lev2)
 			level.text = "[FF0000]" + lev2 + "[-]";

@@ -684,7 +684,7 @@ public class UIYellowBattle : MonoBehaviour
         m_kLabStrengthPercent.text = kPlayerInfo.m_nFatigue.ToString();
         // Fatigue is shown on the slider as a fraction of 100; values above 100 go past a full
         // bar.
-        m_kSliderStrength.sliderValue = (float)kPlayerInfo.m_nFatigue / 100.0f;
+        m_kSliderStrength.sliderValue = kPlayerInfo.m_nFatigue / 100.0f;
 
         // The recover button only appears while fatigue is below full; OnRecover checks the same
         // condition again.

@@ -39,7 +39,7 @@ public class UIZhanliUpgrade : MonoBehaviour
 		m_nTargetZhanli = nNewZhanli;
 		// Spreads the climb over about 8 frames; from 1000 to 1400 the step is 50. A step of at
 		// least 1 guarantees the count reaches the target.
-		m_fSpeed = (float)(m_nTargetZhanli - m_nCurZhanli) / 8.0f;
+		m_fSpeed = (m_nTargetZhanli - m_nCurZhanli) / 8.0f;
 		if (m_fSpeed < 1)
 			m_fSpeed = 1;
 		m_bStart = true;

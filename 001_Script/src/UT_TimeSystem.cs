@@ -30,7 +30,7 @@ public class UT_TimeSystem : Singleton<UT_TimeSystem>
     {
         // The server time event must be registered before the server sends time, or the clock
         // stays unset.
-        MessageDispatcher.Instance().RegeditEventFunc((int)GameEventID.GAME_EVENT_SERVER_TIME, OnServerTime);
+        MessageDispatcher.Instance().RegeditEventFunc(GameEventID.GAME_EVENT_SERVER_TIME, OnServerTime);
     }
 
     public static DateTime CTimeToDate(ulong CTime)
@@ -172,7 +172,7 @@ public class UT_TimeSystem : Singleton<UT_TimeSystem>
 	/// <returns></returns>
 	public bool IsSameDayByOffset(ulong Time1, ulong Time2, int delta)
 	{
-		return IsSamePeriodByOffset(Time1, Time2, delta, (int)(60*60*24));
+		return IsSamePeriodByOffset(Time1, Time2, delta, 60 * 60 * 24);
 	}
 	
 	/// <summary>
@@ -183,7 +183,7 @@ public class UT_TimeSystem : Singleton<UT_TimeSystem>
 	/// <returns></returns>
 	public bool IsSameDay(ulong Time1, ulong Time2)
 	{
-		return IsSamePeriodByOffset(Time1, Time2, 0, (int)(60*60*24));
+		return IsSamePeriodByOffset(Time1, Time2, 0, 60 * 60 * 24);
 	}
 	
 	/// <summary>
@@ -193,7 +193,7 @@ public class UT_TimeSystem : Singleton<UT_TimeSystem>
 	/// <returns></returns>
 	public bool IsSameDay(ulong Time1)
 	{
-		return IsSamePeriodByOffset(Time1, GetServerTime(), 0, (int)(60*60*24));
+		return IsSamePeriodByOffset(Time1, GetServerTime(), 0, 60 * 60 * 24);
 	}
 	public ulong GetServerTime()
 	{

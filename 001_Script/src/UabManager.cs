@@ -340,7 +340,7 @@ public class UabManager : Singleton<UabManager>
                 {
                     // Thai text shows a percentage: pack 3 of 12 gives 25 and "%"; other languages
                     // show "3" and "12".
-                    float precent = (float)(++uabIndex) / (float)newUabNames.Count;
+                    float precent = ++uabIndex / (float)newUabNames.Count;
                     asyncOp.UpdatingDescription = string.Format(ConstString.InitializationDescUpdatingUab, precent * 100f, "%");
                 }
                 else

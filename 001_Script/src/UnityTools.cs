@@ -28,7 +28,7 @@ public static class UnityTools
 		if (prefab != null && parent != null)
 		{
 			// A copy of the prefab is instantiated and placed under the parent.
-			go = GameObject.Instantiate(prefab) as GameObject;
+			go = GameObject.Instantiate(prefab);
 			Transform t = go.transform;
 			t.parent = parent.transform;
 			t.localPosition = Vector3.zero;

@@ -764,7 +764,7 @@ public class Warrior : MiliBase
 						nCurrent += iter.Value.fResBonus;
 						if (Mathf.Approximately((float)nCurrent, (float)target))
 						{
-							nLevel = (int)((iter.Key % 1000) / 100);
+							nLevel = (iter.Key % 1000) / 100;
 							break;
 						}
 					}
@@ -1045,7 +1045,7 @@ public class Warrior : MiliBase
 			if(m_fAreaRange == 0.0f)
 			{
 				CSVEquipmentGolem.Item equipmentItem = CSVEquipmentGolem.Instance().GetItem(GetCSVID());
-				m_fAreaRange = (float)equipmentItem.nAttackRange;
+				m_fAreaRange = equipmentItem.nAttackRange;
 			}
 			// When the area circle is shown it is lifted slightly above the commander's position.
 			skillAreaOffset = new Vector3(0.0f, 0.4f, 0.0f);

@@ -3,5 +3,5 @@
 /// </summary>
 public enum WarriorSkillType
 {
-    WST_TROOP_LIMIT = (int)EPassiveSkill.ES_TROOP_NUM_RESTRICT,
+    WST_TROOP_LIMIT = EPassiveSkill.ES_TROOP_NUM_RESTRICT,
 }

@@ -78,7 +78,7 @@ public class CSVCalendar
         if (!AESEncryptor.TryDecrypt(_asset.bytes, out str))
         {
             char[] chArray1 = _asset.text.ToCharArray();
-            for (int i = 0; i < (int)chArray1.Length; i++)
+            for (int i = 0; i < chArray1.Length; i++)
             {
                 // Characters equal to 0 or 255 are left as they are; every other character is
                 // XORed with 255, which undoes the same XOR applied when the file was written.
@@ -225,7 +225,7 @@ public class CSVCalendar
         Item kItem = GetItem(csvid);
         if (null == kItem)
         {
-            nValue = (Int32)0;
+            nValue = 0;
             return false;
         }
         nValue = kItem.id;
@@ -249,7 +249,7 @@ public class CSVCalendar
         Item kItem = GetItem(csvid);
         if (null == kItem)
         {
-            nValue = (Int32)0;
+            nValue = 0;
             return false;
         }
         nValue = kItem.bisMajorAct;
@@ -297,7 +297,7 @@ public class CSVCalendar
         Item kItem = GetItem(csvid);
         if (null == kItem)
         {
-            nValue = (Int32)0;
+            nValue = 0;
             return false;
         }
         nValue = kItem.nloopNum;

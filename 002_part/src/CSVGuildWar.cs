@@ -110,7 +110,7 @@ public class CSVGuildWar
             {
                 if(str_char[i]==0xff || str_char[i]==0x0)
                     continue;
-                str_char[i] = (char)((int)str_char[i] ^ (int)0xff);
+                str_char[i] = (char)(str_char[i] ^ 0xff);
             }
             str = new string (str_char);
         }

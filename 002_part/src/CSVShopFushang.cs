@@ -79,7 +79,7 @@ public class CSVShopFushang
         {
             // Fallback when AES decryption fails: the asset text is treated as XOR-flipped with
             // 255, so each character flips back on its own with no key or state.
-            char[] chars = (_asset as TextAsset).text.ToCharArray();
+            char[] chars = _asset.text.ToCharArray();
             for (int m = 0; m < chars.Length; m++)
             {
                 // Characters equal to 0 or 255 are left as they are, because XOR with 255 would
@@ -282,7 +282,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.id;
@@ -293,7 +293,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nCardID;
@@ -326,7 +326,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nCount;
@@ -341,7 +341,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nType;
@@ -352,7 +352,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nNum;
@@ -363,7 +363,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nParam1;
@@ -374,7 +374,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nParam2;
@@ -385,7 +385,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nParam3;
@@ -396,7 +396,7 @@ public class CSVShopFushang
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nParam4;

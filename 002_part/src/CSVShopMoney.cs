@@ -74,7 +74,7 @@ public class CSVShopMoney
         {
             // Same XOR-with-255 fallback as the encrypted path. Characters 0 and 255 are skipped
             // because flipping would swap one for the other.
-            char[] chars = (_asset as TextAsset).text.ToCharArray();
+            char[] chars = _asset.text.ToCharArray();
             for (int m = 0; m < chars.Length; m++)
             {
                 if (chars[m] == 255 || chars[m] == 0) continue;
@@ -306,7 +306,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.id;
@@ -317,7 +317,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nMoneyValue;
@@ -328,7 +328,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nExtraMoney;
@@ -339,7 +339,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nPlatformType;
@@ -350,7 +350,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nPlatformMoneyValue;
@@ -361,7 +361,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nRMBValue;
@@ -383,7 +383,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.nOperaterID;
@@ -441,7 +441,7 @@ public class CSVShopMoney
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
         {
-            nValue = (int)(0); 
+            nValue = 0; 
             return false;
         }
         nValue = element.iIsLunaCard;

@@ -18,12 +18,12 @@ public class CSVTopTeamConf
 	/// Highest valid index into Item.nFinalWait; must stay equal to that array's length minus one,
 	/// or extra values in a cell would overrun it.
 	/// </summary>
-	public static readonly int Max_nFinalWaitIndex = (int)(4 - 1);
+	public static readonly int Max_nFinalWaitIndex = 4 - 1;
 	/// <summary>
 	/// Highest valid index into Item.nExchangePrice; must stay equal to that array's length minus
 	/// one.
 	/// </summary>
-	public static readonly int Max_nExchangePriceIndex = (int)(3 - 1);
+	public static readonly int Max_nExchangePriceIndex = 3 - 1;
 	public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
 	private CSVTopTeamConf()
 	{

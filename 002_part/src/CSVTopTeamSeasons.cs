@@ -17,11 +17,11 @@ public class CSVTopTeamSeasons
 	/// <summary>
 	/// Highest index into Item.arrFinalTeamReward; must match that array's length minus one.
 	/// </summary>
-	public static readonly int Max_arrFinalTeamRewardIndex = (int)(4 - 1);
+	public static readonly int Max_arrFinalTeamRewardIndex = 4 - 1;
 	/// <summary>
 	/// Highest index into Item.arrFinalServerReward; must match that array's length minus one.
 	/// </summary>
-	public static readonly int Max_arrFinalServerRewardIndex = (int)(5 - 1);
+	public static readonly int Max_arrFinalServerRewardIndex = 5 - 1;
 	public Dictionary<int, Item> m_kItems = new Dictionary<int, Item>();
 	private CSVTopTeamSeasons()
 	{

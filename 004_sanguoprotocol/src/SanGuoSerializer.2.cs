@@ -123,7 +123,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
                     // instance already had a list, items were appended to it in place and
                     // reassigning would be redundant. So a message with zero entries for this
                     // field leaves playerid null rather than empty.
-                    System.Collections.Generic.List<int> finaltmpplayerid = ((object)original_tmpplayerid == (object)tmpplayerid) ? null : tmpplayerid;
+                    System.Collections.Generic.List<int> finaltmpplayerid = (original_tmpplayerid == tmpplayerid) ? null : tmpplayerid;
                     if (finaltmpplayerid != null) {
                         _instance.playerid = finaltmpplayerid;
                     }
@@ -603,7 +603,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
                     // A fresh list is assigned only if the instance had none; otherwise cards were
                     // appended to the existing list, so reading into a reused instance accumulates
                     // entries instead of replacing them.
-                    System.Collections.Generic.List<global::sanguoprotocol.ShrinkedCard> finaltmpkShrinkedCardsInfo = ((object)original_tmpkShrinkedCardsInfo == (object)tmpkShrinkedCardsInfo) ? null : tmpkShrinkedCardsInfo;
+                    System.Collections.Generic.List<global::sanguoprotocol.ShrinkedCard> finaltmpkShrinkedCardsInfo = (original_tmpkShrinkedCardsInfo == tmpkShrinkedCardsInfo) ? null : tmpkShrinkedCardsInfo;
                     if (finaltmpkShrinkedCardsInfo != null) {
                         _instance.kShrinkedCardsInfo = finaltmpkShrinkedCardsInfo;
                     }
@@ -629,7 +629,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
                     }
                     // Same rule as the card list: an existing troop list is extended in place, a
                     // missing one is created and assigned.
-                    System.Collections.Generic.List<global::sanguoprotocol.OneCard> finaltmpkTroopInfo = ((object)original_tmpkTroopInfo == (object)tmpkTroopInfo) ? null : tmpkTroopInfo;
+                    System.Collections.Generic.List<global::sanguoprotocol.OneCard> finaltmpkTroopInfo = (original_tmpkTroopInfo == tmpkTroopInfo) ? null : tmpkTroopInfo;
                     if (finaltmpkTroopInfo != null) {
                         _instance.kTroopInfo = finaltmpkTroopInfo;
                     }
@@ -693,7 +693,7 @@ public sealed partial class sanguoSerializer : pb::Meta.TypeModel {
                     }
                     // Same rule for mercenaries: an existing list is extended in place, a missing
                     // one is created and assigned.
-                    System.Collections.Generic.List<global::sanguoprotocol.OneCard> finaltmpkMercenaryTroopInfo = ((object)original_tmpkMercenaryTroopInfo == (object)tmpkMercenaryTroopInfo) ? null : tmpkMercenaryTroopInfo;
+                    System.Collections.Generic.List<global::sanguoprotocol.OneCard> finaltmpkMercenaryTroopInfo = (original_tmpkMercenaryTroopInfo == tmpkMercenaryTroopInfo) ? null : tmpkMercenaryTroopInfo;
                     if (finaltmpkMercenaryTroopInfo != null) {
                         _instance.kMercenaryTroopInfo = finaltmpkMercenaryTroopInfo;
                     }

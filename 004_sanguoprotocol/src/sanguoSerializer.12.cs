@@ -123,7 +123,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     // elements. In both cases the reader never reaches case 2, and the field stays as the
     // constructor leaves it.
     if (value.status != null)
-      foreach (int val0 in (System.Collections.Generic.List<int>)value.status) {
+      foreach (int val0 in value.status) {
         int tmp = val0;
         // One header per element (unpacked). For status [5, 7] the bytes are 0x10 0x05 0x10 0x07,
         // where 0x10 is field 2 with varint type, (2 << 3) | 0.
@@ -183,7 +183,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           global::System.Collections.Generic.List<int> val0 = oldval0;
           // Assigns only when the list was newly created. An existing list was filled in place and
           // needs no reassignment.
-          if (!((object)newref0 == (object)val0))
+          if (!(newref0 == val0))
             obj0.status = val0;
           break;
         default:
@@ -320,7 +320,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
     // Same rule as the other repeated int fields: null or empty emits nothing, and each element
     // gets its own field-3 header (0x18).
     if (value.nAdventureResultList != null)
-      foreach (int val0 in (System.Collections.Generic.List<int>)value.nAdventureResultList) {
+      foreach (int val0 in value.nAdventureResultList) {
         int tmp = val0;
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, dest);
         global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
@@ -374,7 +374,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           }
           global::System.Collections.Generic.List<int> val0 = oldval0;
           // Reassigns only when a fresh list was created above.
-          if (!((object)newref0 == (object)val0))
+          if (!(newref0 == val0))
             obj0.nAdventureResultList = val0;
           break;
         default:
@@ -407,7 +407,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
     }
     if (value.kOneTimeAdventureList != null)
-      foreach (global::sanguoprotocol.SCTimeAdventureInit.OneTimeAdventure val0 in (System.Collections.Generic.List<global::sanguoprotocol.SCTimeAdventureInit.OneTimeAdventure>)value.kOneTimeAdventureList) {
+      foreach (global::sanguoprotocol.SCTimeAdventureInit.OneTimeAdventure val0 in value.kOneTimeAdventureList) {
         // Each list element is a nested message with its own header. 0x12 is field 2 with
         // length-delimited type, (2 << 3) | 2.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);
@@ -458,7 +458,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
           }
           while (reader.TryReadFieldHeader(fieldNumber));
           global::System.Collections.Generic.List<global::sanguoprotocol.SCTimeAdventureInit.OneTimeAdventure> val0 = oldval0;
-          if (!((object)newref0 == (object)val0))
+          if (!(newref0 == val0))
             obj0.kOneTimeAdventureList = val0;
           break;
         default:
@@ -571,7 +571,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
       global::ProtoBuf.ProtoWriter.WriteInt32(tmp, dest);
     }
     if (value.kSCOneTimeAdventure != null)
-      foreach (global::sanguoprotocol.SCAdventureArchive.SCOneTimeAdventure val0 in (System.Collections.Generic.List<global::sanguoprotocol.SCAdventureArchive.SCOneTimeAdventure>)value.kSCOneTimeAdventure) {
+      foreach (global::sanguoprotocol.SCAdventureArchive.SCOneTimeAdventure val0 in value.kSCOneTimeAdventure) {
         // Same nested-message layout as above. Header 0x32 is field 6 with length-delimited type,
         // (6 << 3) | 2.
         global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, dest);
@@ -658,7 +658,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             }
             while (reader.TryReadFieldHeader(fieldNumber));
             global::System.Collections.Generic.List<global::sanguoprotocol.SCAdventureArchive.SCOneTimeAdventure> val0 = oldval0;
-            if (!((object)newref0 == (object)val0))
+            if (!(newref0 == val0))
               obj0.kSCOneTimeAdventure = val0;
           }
           break;

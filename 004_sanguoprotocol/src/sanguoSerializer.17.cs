@@ -168,7 +168,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
     {
       // Only the exact WarriorDesc type is accepted. A derived instance throws here before
       // anything is written, so no partial message reaches the writer.
-      if(((object)instance).GetType() != typeof(global::sanguoprotocol.WarriorDesc)) {ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.WarriorDesc), ((object)instance).GetType());}
+      if(instance.GetType() != typeof(global::sanguoprotocol.WarriorDesc)) {ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.WarriorDesc), instance.GetType());}
       global::System.Int32 nForce = instance.nForce;
       // Fields 1 to 14 are written even when zero, so every WarriorDesc carries them. A negative
       // Int32 is written as a 10-byte varint, for example a negative nForce.
@@ -531,7 +531,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
     private static void Write(global::sanguoprotocol.EquipGrowth instance, global::ProtoBuf.ProtoWriter dest)
     {
       // Only the exact EquipGrowth type is accepted. Subtypes throw before any bytes are written.
-      if(((object)instance).GetType() != typeof(global::sanguoprotocol.EquipGrowth)) {ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.EquipGrowth), ((object)instance).GetType());}
+      if(instance.GetType() != typeof(global::sanguoprotocol.EquipGrowth)) {ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.EquipGrowth), instance.GetType());}
       global::System.Int32 type = instance.type;
      // A zero type is left out. An entry with type 0 and value 0 encodes to zero bytes.
      if(type != 0)

@@ -20,7 +20,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentDeployData tmp = new 
 sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -28,7 +28,7 @@ sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value
 				value.EquipmentTypeID = source.ReadInt32();
 				break;
 			case 2:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentDeployData tmp = new 
 sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -36,7 +36,7 @@ sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value
 				value.fPosx = source.ReadSingle();
 				break;
 			case 3:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentDeployData tmp = new 
 sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -45,7 +45,7 @@ sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value
 				break;
 			// Unknown field numbers are skipped, so messages carrying newer fields still parse.
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentDeployData tmp = new 
 sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -54,7 +54,7 @@ sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value
 				break;
 			}
 		}
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.EquipmentDeployData tmp = new 
 sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -94,7 +94,7 @@ sanguoprotocol.EquipmentDeployData(); ProtoReader.NoteObject(tmp, source); value
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentDeployAsset tmp = new 
 sanguoprotocol.EquipmentDeployAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -132,7 +132,7 @@ sanguoprotocol.EquipmentDeployAsset(); ProtoReader.NoteObject(tmp, source); valu
 				}
 				break;
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentDeployAsset tmp = new 
 sanguoprotocol.EquipmentDeployAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -143,7 +143,7 @@ sanguoprotocol.EquipmentDeployAsset(); ProtoReader.NoteObject(tmp, source); valu
 		}
 		// This fallback covers a sub-item with no fields at all, so callers always receive an
 		// instance.
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.EquipmentDeployAsset tmp = new 
 sanguoprotocol.EquipmentDeployAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -185,7 +185,7 @@ sanguoprotocol.EquipmentDeployAsset(); ProtoReader.NoteObject(tmp, source); valu
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentActivityData tmp = new 
 sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -193,7 +193,7 @@ sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); val
 				value.ActivityID = source.ReadInt32();
 				break;
 			case 2:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentActivityData tmp = new 
 sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -201,7 +201,7 @@ sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); val
 				value.Count = source.ReadInt32();
 				break;
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentActivityData tmp = new 
 sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -210,7 +210,7 @@ sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); val
 				break;
 			}
 		}
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.EquipmentActivityData tmp = new 
 sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -243,7 +243,7 @@ sanguoprotocol.EquipmentActivityData(); ProtoReader.NoteObject(tmp, source); val
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentActivityAsset tmp = new 
 sanguoprotocol.EquipmentActivityAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -273,7 +273,7 @@ sanguoprotocol.EquipmentActivityAsset(); ProtoReader.NoteObject(tmp, source); va
 				}
 				break;
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentActivityAsset tmp = new 
 sanguoprotocol.EquipmentActivityAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -282,7 +282,7 @@ sanguoprotocol.EquipmentActivityAsset(); ProtoReader.NoteObject(tmp, source); va
 				break;
 			}
 		}
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.EquipmentActivityAsset tmp = new 
 sanguoprotocol.EquipmentActivityAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -355,7 +355,7 @@ sanguoprotocol.EquipmentActivityAsset(); ProtoReader.NoteObject(tmp, source); va
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -363,7 +363,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.Ticket = source.ReadInt32();
 				break;
 			case 2:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -371,7 +371,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.Stone = source.ReadInt32();
 				break;
 			case 3:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -379,7 +379,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.StoneMid = source.ReadInt32();
 				break;
 			case 4:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -387,7 +387,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.StoneSuper = source.ReadInt32();
 				break;
 			case 5:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -395,7 +395,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.Wood = source.ReadInt32();
 				break;
 			case 6:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -403,7 +403,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.WoodMid = source.ReadInt32();
 				break;
 			case 7:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -411,7 +411,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				value.WoodSuper = source.ReadInt32();
 				break;
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -420,7 +420,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 				break;
 			}
 		}
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.EquipmentResourceAsset tmp = new 
 sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -499,7 +499,7 @@ sanguoprotocol.EquipmentResourceAsset(); ProtoReader.NoteObject(tmp, source); va
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -507,7 +507,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				value.pid = source.ReadUInt32();
 				break;
 			case 2:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -515,7 +515,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				value.zhanli = source.ReadInt32();
 				break;
 			case 3:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -530,7 +530,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				}
 				break;
 			case 4:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -543,7 +543,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				}
 				break;
 			case 5:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -556,7 +556,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				}
 				break;
 			case 6:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -596,7 +596,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				}
 				break;
 			case 7:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -604,7 +604,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				value.serverid = source.ReadInt32();
 				break;
 			case 8:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -617,7 +617,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				}
 				break;
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -626,7 +626,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 				break;
 			}
 		}
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.TroopAbstract tmp = new 
 sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -698,7 +698,7 @@ sanguoprotocol.TroopAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp
 			switch (num)
 			{
 			case 1:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -711,7 +711,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				}
 				break;
 			case 2:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -719,7 +719,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				value.bwin = source.ReadBoolean();
 				break;
 			case 3:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -727,7 +727,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				value.time = source.ReadInt32();
 				break;
 			case 4:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -749,7 +749,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				}
 				break;
 			case 5:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -768,7 +768,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				}
 				break;
 			case 6:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -776,7 +776,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				value.masterserverid = source.ReadInt32();
 				break;
 			default:
-				if (((object)value) == null)
+				if (value == null)
 				{
 					sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;
@@ -785,7 +785,7 @@ sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tm
 				break;
 			}
 		}
-		if (((object)value) == null)
+		if (value == null)
 		{
 			sanguoprotocol.BattleAbstract tmp = new 
 sanguoprotocol.BattleAbstract(); ProtoReader.NoteObject(tmp, source); value = tmp;

@@ -61,7 +61,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iGoodsId = source.ReadInt32();
           continue;
@@ -69,7 +69,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iGoodsCount = source.ReadInt32();
           continue;
@@ -77,7 +77,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iPlatformMoney = source.ReadInt32();
           continue;
@@ -85,7 +85,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iPlatformType = source.ReadInt32();
           continue;
@@ -93,7 +93,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iZoneID = source.ReadInt32();
           continue;
@@ -101,7 +101,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           sanguoprotocol.CSReqBuyGoods csReqBuyGoods1 = obj;
           string str = source.ReadString();
@@ -113,7 +113,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iCashGiftBagId = source.ReadInt32();
           continue;
@@ -123,7 +123,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.CSReqBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           // Unknown field numbers are skipped and not kept, so writing the object again drops
           // them. Newer senders can add fields without breaking this reader.
@@ -136,7 +136,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.CSReqBuyGoods csReqBuyGoods2 = new sanguoprotocol.CSReqBuyGoods();
-      ProtoBuf.ProtoReader.NoteObject((object) csReqBuyGoods2, source);
+      ProtoBuf.ProtoReader.NoteObject(csReqBuyGoods2, source);
       obj = csReqBuyGoods2;
     }
     return obj;
@@ -185,7 +185,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.SCRltBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iGoodsId = source.ReadInt32();
           continue;
@@ -193,7 +193,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.SCRltBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iGoodsCount = source.ReadInt32();
           continue;
@@ -201,7 +201,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.SCRltBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iPlatformMoney = source.ReadInt32();
           continue;
@@ -209,7 +209,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.SCRltBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           sanguoprotocol.SCRltBuyGoods scRltBuyGoods1 = obj;
           string str1 = source.ReadString();
@@ -221,7 +221,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.SCRltBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           sanguoprotocol.SCRltBuyGoods scRltBuyGoods2 = obj;
           string str2 = source.ReadString();
@@ -233,7 +233,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.SCRltBuyGoods();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           source.SkipField();
           continue;
@@ -242,7 +242,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.SCRltBuyGoods scRltBuyGoods3 = new sanguoprotocol.SCRltBuyGoods();
-      ProtoBuf.ProtoReader.NoteObject((object) scRltBuyGoods3, source);
+      ProtoBuf.ProtoReader.NoteObject(scRltBuyGoods3, source);
       obj = scRltBuyGoods3;
     }
     return obj;
@@ -273,7 +273,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         if (obj == null)
         {
           obj = new sanguoprotocol.GMCommand();
-          ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+          ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         sanguoprotocol.GMCommand gmCommand = obj;
         string str = source.ReadString();
@@ -285,7 +285,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         if (obj == null)
         {
           obj = new sanguoprotocol.GMCommand();
-          ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+          ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         source.SkipField();
       }
@@ -293,7 +293,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.GMCommand gmCommand = new sanguoprotocol.GMCommand();
-      ProtoBuf.ProtoReader.NoteObject((object) gmCommand, source);
+      ProtoBuf.ProtoReader.NoteObject(gmCommand, source);
       obj = gmCommand;
     }
     return obj;
@@ -340,7 +340,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iID = source.ReadInt32();
           continue;
@@ -348,7 +348,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iStartTime = source.ReadInt64();
           continue;
@@ -356,7 +356,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           sanguoprotocol.ActivityPlayerData activityPlayerData1 = obj;
           List<int> iParam1 = activityPlayerData1.iParam;
@@ -387,7 +387,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           // it in place and nothing is reassigned. Only a list created here is stored back.
           // Reading into an existing instance therefore merges: an existing [1] plus wire values
           // [2, 3] gives [1, 2, 3].
-          List<int> intList1 = (object) list1 == (object) iParam1 ? (List<int>) null : iParam1;
+          List<int> intList1 = list1 == iParam1 ? null : iParam1;
           if (intList1 == null)
             continue;
           activityPlayerData1.iParam = intList1;
@@ -396,7 +396,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           source.SkipField();
           continue;
@@ -405,7 +405,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.ActivityPlayerData activityPlayerData2 = new sanguoprotocol.ActivityPlayerData();
-      ProtoBuf.ProtoReader.NoteObject((object) activityPlayerData2, source);
+      ProtoBuf.ProtoReader.NoteObject(activityPlayerData2, source);
       obj = activityPlayerData2;
     }
     return obj;
@@ -431,7 +431,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         // StartSubItem and EndSubItem wrap each element in a length-delimited block. Each token
         // must be closed before the next element starts, or the written lengths no longer match
         // the content.
-        ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object) obj1, dest);
+        ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj1, dest);
         sanguoSerializer.Write(obj1, dest);
         ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
@@ -448,7 +448,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         if (obj == null)
         {
           obj = new sanguoprotocol.ActivityAsset();
-          ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+          ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         sanguoprotocol.ActivityAsset activityAsset = obj;
         List<sanguoprotocol.ActivityPlayerData> kActivityAsset1 = activityAsset.kActivityAsset;
@@ -469,7 +469,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         while (source.TryReadFieldHeader(fieldNumber));
         // Same reference check as for iParam. An existing list is extended in place, including
         // when field-1 elements arrive in several separate runs.
-        List<sanguoprotocol.ActivityPlayerData> activityPlayerDataList = (object) list == (object) kActivityAsset1 ? (List<sanguoprotocol.ActivityPlayerData>) null : kActivityAsset1;
+        List<sanguoprotocol.ActivityPlayerData> activityPlayerDataList = list == kActivityAsset1 ? null : kActivityAsset1;
         if (activityPlayerDataList == null)
           continue;
         activityAsset.kActivityAsset = activityPlayerDataList;
@@ -479,7 +479,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         if (obj == null)
         {
           obj = new sanguoprotocol.ActivityAsset();
-          ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+          ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         source.SkipField();
       }
@@ -487,7 +487,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.ActivityAsset activityAsset = new sanguoprotocol.ActivityAsset();
-      ProtoBuf.ProtoReader.NoteObject((object) activityAsset, source);
+      ProtoBuf.ProtoReader.NoteObject(activityAsset, source);
       obj = activityAsset;
     }
     return obj;
@@ -526,7 +526,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.AccumulationActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iActivityId = source.ReadInt32();
           continue;
@@ -534,7 +534,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.AccumulationActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iAccumulationAmount = source.ReadInt32();
           continue;
@@ -542,7 +542,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.AccumulationActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iRewardedTimes = source.ReadInt32();
           continue;
@@ -550,7 +550,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.AccumulationActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.byteStepRewardedFlag = source.ReadInt32();
           continue;
@@ -558,7 +558,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.AccumulationActivityPlayerData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           source.SkipField();
           continue;
@@ -567,7 +567,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.AccumulationActivityPlayerData activityPlayerData = new sanguoprotocol.AccumulationActivityPlayerData();
-      ProtoBuf.ProtoReader.NoteObject((object) activityPlayerData, source);
+      ProtoBuf.ProtoReader.NoteObject(activityPlayerData, source);
       obj = activityPlayerData;
     }
     return obj;
@@ -591,7 +591,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
       {
         sanguoprotocol.AccumulationActivityPlayerData obj1 = enumerator.Current;
         ProtoBuf.ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
-        ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object) obj1, dest);
+        ProtoBuf.SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(obj1, dest);
         sanguoSerializer.Write(obj1, dest);
         ProtoBuf.ProtoWriter.EndSubItem(token, dest);
       }
@@ -608,7 +608,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         if (obj == null)
         {
           obj = new sanguoprotocol.AccumulationActivityAsset();
-          ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+          ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         sanguoprotocol.AccumulationActivityAsset accumulationActivityAsset = obj;
         List<sanguoprotocol.AccumulationActivityPlayerData> assetActivity1 = accumulationActivityAsset.kAccumulationActivityAsset;
@@ -625,7 +625,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           data.Add(activityPlayerData);
         }
         while (source.TryReadFieldHeader(fieldNumber));
-        List<sanguoprotocol.AccumulationActivityPlayerData> assetActivityList = (object) list == (object) assetActivity1 ? (List<sanguoprotocol.AccumulationActivityPlayerData>) null : assetActivity1;
+        List<sanguoprotocol.AccumulationActivityPlayerData> assetActivityList = list == assetActivity1 ? null : assetActivity1;
         if (assetActivityList == null)
           continue;
         accumulationActivityAsset.kAccumulationActivityAsset = assetActivityList;
@@ -635,7 +635,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         if (obj == null)
         {
           obj = new sanguoprotocol.AccumulationActivityAsset();
-          ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+          ProtoBuf.ProtoReader.NoteObject(obj, source);
         }
         source.SkipField();
       }
@@ -643,7 +643,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.AccumulationActivityAsset accumulationActivityAsset = new sanguoprotocol.AccumulationActivityAsset();
-      ProtoBuf.ProtoReader.NoteObject((object) accumulationActivityAsset, source);
+      ProtoBuf.ProtoReader.NoteObject(accumulationActivityAsset, source);
       obj = accumulationActivityAsset;
     }
     return obj;
@@ -707,7 +707,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iID = source.ReadInt32();
           continue;
@@ -715,7 +715,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iType = source.ReadInt32();
           continue;
@@ -723,7 +723,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iStartTime = source.ReadInt64();
           continue;
@@ -731,7 +731,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.iCloseTime = source.ReadInt64();
           continue;
@@ -739,7 +739,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           sanguoprotocol.ActivityInfoData activityInfoData1 = obj;
           // AppendBytes concatenates onto the current buffer. Two occurrences of field 5, or an
@@ -753,7 +753,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.inextopentime = source.ReadInt64();
           continue;
@@ -761,7 +761,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.inextclosetime = source.ReadInt64();
           continue;
@@ -769,7 +769,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           obj.bNeccessary = source.ReadBoolean();
           continue;
@@ -777,7 +777,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (obj == null)
           {
             obj = new sanguoprotocol.ActivityInfoData();
-            ProtoBuf.ProtoReader.NoteObject((object) obj, source);
+            ProtoBuf.ProtoReader.NoteObject(obj, source);
           }
           source.SkipField();
           continue;
@@ -786,7 +786,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (obj == null)
     {
       sanguoprotocol.ActivityInfoData activityInfoData2 = new sanguoprotocol.ActivityInfoData();
-      ProtoBuf.ProtoReader.NoteObject((object) activityInfoData2, source);
+      ProtoBuf.ProtoReader.NoteObject(activityInfoData2, source);
       obj = activityInfoData2;
     }
     return obj;

@@ -259,7 +259,7 @@ public sealed partial class sanguoSerializer : TypeModel
                     // already had a list, the elements were appended to it in place and nothing is
                     // stored. Only a freshly created list is assigned. Reading into an existing
                     // instance therefore extends its list rather than replacing it.
-                    List<sanguoprotocol.SCLunaCardData> scLunaCardDatas1 = (object)list == (object)kLunaCardDatas ? null : kLunaCardDatas;
+                    List<sanguoprotocol.SCLunaCardData> scLunaCardDatas1 = list == kLunaCardDatas ? null : kLunaCardDatas;
                     if (scLunaCardDatas1 == null)
                     {
                         break;
@@ -451,7 +451,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         scGiftPackageItems.Add(sCGiftPackageItem);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
-                    List<sanguoprotocol.SCGiftPackageItem> scGiftPackageItems1 = (object)list == (object)giftItems ? null : giftItems;
+                    List<sanguoprotocol.SCGiftPackageItem> scGiftPackageItems1 = list == giftItems ? null : giftItems;
                     if (scGiftPackageItems1 == null)
                     {
                         break;
@@ -590,7 +590,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         oneMagicWeapons.Add(oneMagicWeapon);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
-                    List<sanguoprotocol.OneMagicWeapon> oneMagicWeapons1 = (object)list == (object)weapon ? null : weapon;
+                    List<sanguoprotocol.OneMagicWeapon> oneMagicWeapons1 = list == weapon ? null : weapon;
                     if (oneMagicWeapons1 == null)
                     {
                         break;
@@ -621,7 +621,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         stGoods.Add(stGood);
                     }
                     while (source.TryReadFieldHeader(fieldNumber1));
-                    List<sanguoprotocol.stGoods> stGoods1 = (object)list1 == (object)resources ? null : resources;
+                    List<sanguoprotocol.stGoods> stGoods1 = list1 == resources ? null : resources;
                     if (stGoods1 == null)
                     {
                         break;
@@ -708,7 +708,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         repeatBattleResults.Add(repeatBattleResult);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
-                    List<sanguoprotocol.RepeatBattleResult> repeatBattleResults1 = (object)list == (object)kResult ? null : kResult;
+                    List<sanguoprotocol.RepeatBattleResult> repeatBattleResults1 = list == kResult ? null : kResult;
                     if (repeatBattleResults1 == null)
                     {
                         break;

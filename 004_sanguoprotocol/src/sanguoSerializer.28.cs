@@ -28,22 +28,22 @@ public sealed partial class sanguoSerializer : TypeModel {
                                         // The instance is created lazily even for a field that is
                                         // only skipped. A message holding nothing but unknown
                                         // fields still yields an object.
-                                        if ((object)obj == null) {
+                                        if (obj == null) {
                                             sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
                                             // NoteObject registers the new instance with the
                                             // reader before any field is set. Keep it ahead of the
                                             // assignment so the reader's object tracking refers to
                                             // the same instance the caller gets back.
-                                            ProtoReader.NoteObject((object)created, reader);
+                                            ProtoReader.NoteObject(created, reader);
                                             obj = created;
                                         }
                                         // Unknown field numbers are consumed and discarded, so a
                                         // sender can add fields without breaking this reader.
                                         reader.SkipField();
                                     } else {
-                                        if ((object)obj == null) {
+                                        if (obj == null) {
                                             sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                                            ProtoReader.NoteObject((object)created, reader);
+                                            ProtoReader.NoteObject(created, reader);
                                             obj = created;
                                         }
                                         sanguoprotocol.GuildApplicantInfo target = obj;
@@ -61,23 +61,23 @@ public sealed partial class sanguoSerializer : TypeModel {
                                         ProtoReader.EndSubItem(token, reader);
                                         // A null result leaves the existing avatarinfo in place
                                         // rather than clearing it.
-                                        if ((object)avatar == null) {
+                                        if (avatar == null) {
                                             continue;
                                         }
                                         target.avatarinfo = avatar;
                                     }
                                 } else {
-                                    if ((object)obj == null) {
+                                    if (obj == null) {
                                         sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                                        ProtoReader.NoteObject((object)created, reader);
+                                        ProtoReader.NoteObject(created, reader);
                                         obj = created;
                                     }
                                     obj.friend_warrior = reader.ReadUInt32();
                                 }
                             } else {
-                                if ((object)obj == null) {
+                                if (obj == null) {
                                     sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                                    ProtoReader.NoteObject((object)created, reader);
+                                    ProtoReader.NoteObject(created, reader);
                                     obj = created;
                                 }
                                 // total_contribution is the only 64-bit field in this record.
@@ -85,25 +85,25 @@ public sealed partial class sanguoSerializer : TypeModel {
                                 obj.total_contribution = reader.ReadUInt64();
                             }
                         } else {
-                            if ((object)obj == null) {
+                            if (obj == null) {
                                 sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                                ProtoReader.NoteObject((object)created, reader);
+                                ProtoReader.NoteObject(created, reader);
                                 obj = created;
                             }
                             obj.fighting = reader.ReadUInt32();
                         }
                     } else {
-                        if ((object)obj == null) {
+                        if (obj == null) {
                             sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                            ProtoReader.NoteObject((object)created, reader);
+                            ProtoReader.NoteObject(created, reader);
                             obj = created;
                         }
                         obj.level = reader.ReadUInt32();
                     }
                 } else {
-                    if ((object)obj == null) {
+                    if (obj == null) {
                         sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     sanguoprotocol.GuildApplicantInfo target = obj;
@@ -115,9 +115,9 @@ public sealed partial class sanguoSerializer : TypeModel {
                     target.name = value;
                 }
             } else {
-                if ((object)obj == null) {
+                if (obj == null) {
                     sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-                    ProtoReader.NoteObject((object)created, reader);
+                    ProtoReader.NoteObject(created, reader);
                     obj = created;
                 }
                 obj.uid = reader.ReadUInt32();
@@ -125,9 +125,9 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         // An empty message, where the first header read is zero, still returns a fresh registered
         // instance and never null.
-        if ((object)obj == null) {
+        if (obj == null) {
             sanguoprotocol.GuildApplicantInfo created = new sanguoprotocol.GuildApplicantInfo();
-            ProtoReader.NoteObject((object)created, reader);
+            ProtoReader.NoteObject(created, reader);
             obj = created;
         }
         return obj;
@@ -236,24 +236,24 @@ public sealed partial class sanguoSerializer : TypeModel {
                                                                 if (field != 14) {
                                                                     // Any field number outside 1 to 14 still causes the
                                                                     // object to be created before the field is skipped.
-                                                                    if ((object)obj == null) {
+                                                                    if (obj == null) {
                                                                         sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                                        ProtoReader.NoteObject((object)created, reader);
+                                                                        ProtoReader.NoteObject(created, reader);
                                                                         obj = created;
                                                                     }
                                                                     reader.SkipField();
                                                                 } else {
-                                                                    if ((object)obj == null) {
+                                                                    if (obj == null) {
                                                                         sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                                        ProtoReader.NoteObject((object)created, reader);
+                                                                        ProtoReader.NoteObject(created, reader);
                                                                         obj = created;
                                                                     }
                                                                     obj.win_count = reader.ReadUInt32();
                                                                 }
                                                             } else {
-                                                                if ((object)obj == null) {
+                                                                if (obj == null) {
                                                                     sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                                    ProtoReader.NoteObject((object)created, reader);
+                                                                    ProtoReader.NoteObject(created, reader);
                                                                     obj = created;
                                                                 }
                                                                 // Incoming labels are appended to any list already
@@ -299,16 +299,16 @@ public sealed partial class sanguoSerializer : TypeModel {
                                                                 // result is null when the existing list was filled
                                                                 // in place, so nothing needs reassigning. Only a
                                                                 // list created just above gets stored on target.
-                                                                result = (object)original == (object)list ? null : list;
+                                                                result = original == list ? null : list;
                                                                 if (result == null) {
                                                                     continue;
                                                                 }
                                                                 target.labels = result;
                                                             }
                                                         } else {
-                                                            if ((object)obj == null) {
+                                                            if (obj == null) {
                                                                 sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                                ProtoReader.NoteObject((object)created, reader);
+                                                                ProtoReader.NoteObject(created, reader);
                                                                 obj = created;
                                                             }
                                                             sanguoprotocol.GuildDetailInfo target = obj;
@@ -320,57 +320,57 @@ public sealed partial class sanguoSerializer : TypeModel {
                                                             target.master_name = value;
                                                         }
                                                     } else {
-                                                        if ((object)obj == null) {
+                                                        if (obj == null) {
                                                             sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                            ProtoReader.NoteObject((object)created, reader);
+                                                            ProtoReader.NoteObject(created, reader);
                                                             obj = created;
                                                         }
                                                         obj.ranking = reader.ReadUInt32();
                                                     }
                                                 } else {
-                                                    if ((object)obj == null) {
+                                                    if (obj == null) {
                                                         sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                        ProtoReader.NoteObject((object)created, reader);
+                                                        ProtoReader.NoteObject(created, reader);
                                                         obj = created;
                                                     }
                                                     obj.total_fighting = reader.ReadUInt32();
                                                 }
                                             } else {
-                                                if ((object)obj == null) {
+                                                if (obj == null) {
                                                     sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                    ProtoReader.NoteObject((object)created, reader);
+                                                    ProtoReader.NoteObject(created, reader);
                                                     obj = created;
                                                 }
                                                 obj.master_uid = reader.ReadUInt32();
                                             }
                                         } else {
-                                            if ((object)obj == null) {
+                                            if (obj == null) {
                                                 sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                                ProtoReader.NoteObject((object)created, reader);
+                                                ProtoReader.NoteObject(created, reader);
                                                 obj = created;
                                             }
                                             obj.mem_count = reader.ReadUInt32();
                                         }
                                     } else {
-                                        if ((object)obj == null) {
+                                        if (obj == null) {
                                             sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                            ProtoReader.NoteObject((object)created, reader);
+                                            ProtoReader.NoteObject(created, reader);
                                             obj = created;
                                         }
                                         obj.money = reader.ReadUInt64();
                                     }
                                 } else {
-                                    if ((object)obj == null) {
+                                    if (obj == null) {
                                         sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                        ProtoReader.NoteObject((object)created, reader);
+                                        ProtoReader.NoteObject(created, reader);
                                         obj = created;
                                     }
                                     obj.exp = reader.ReadUInt32();
                                 }
                             } else {
-                                if ((object)obj == null) {
+                                if (obj == null) {
                                     sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                    ProtoReader.NoteObject((object)created, reader);
+                                    ProtoReader.NoteObject(created, reader);
                                     obj = created;
                                 }
                                 sanguoprotocol.GuildDetailInfo target = obj;
@@ -382,9 +382,9 @@ public sealed partial class sanguoSerializer : TypeModel {
                                 target.notice = value;
                             }
                         } else {
-                            if ((object)obj == null) {
+                            if (obj == null) {
                                 sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                                ProtoReader.NoteObject((object)created, reader);
+                                ProtoReader.NoteObject(created, reader);
                                 obj = created;
                             }
                             sanguoprotocol.GuildDetailInfo target = obj;
@@ -396,17 +396,17 @@ public sealed partial class sanguoSerializer : TypeModel {
                             target.desc = value;
                         }
                     } else {
-                        if ((object)obj == null) {
+                        if (obj == null) {
                             sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                            ProtoReader.NoteObject((object)created, reader);
+                            ProtoReader.NoteObject(created, reader);
                             obj = created;
                         }
                         obj.level = reader.ReadUInt32();
                     }
                 } else {
-                    if ((object)obj == null) {
+                    if (obj == null) {
                         sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     sanguoprotocol.GuildDetailInfo target = obj;
@@ -417,18 +417,18 @@ public sealed partial class sanguoSerializer : TypeModel {
                     target.name = value;
                 }
             } else {
-                if ((object)obj == null) {
+                if (obj == null) {
                     sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-                    ProtoReader.NoteObject((object)created, reader);
+                    ProtoReader.NoteObject(created, reader);
                     obj = created;
                 }
                 obj.id = reader.ReadUInt32();
             }
         }
         // No fields at all still produce a registered, empty GuildDetailInfo.
-        if ((object)obj == null) {
+        if (obj == null) {
             sanguoprotocol.GuildDetailInfo created = new sanguoprotocol.GuildDetailInfo();
-            ProtoReader.NoteObject((object)created, reader);
+            ProtoReader.NoteObject(created, reader);
             obj = created;
         }
         return obj;
@@ -513,48 +513,48 @@ public sealed partial class sanguoSerializer : TypeModel {
                                                     if (field != 11) {
                                                         if (field != 12) {
                                                             if (field != 13) {
-                                                                if ((object)obj == null) {
+                                                                if (obj == null) {
                                                                     sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                                    ProtoReader.NoteObject((object)created, reader);
+                                                                    ProtoReader.NoteObject(created, reader);
                                                                     obj = created;
                                                                 }
                                                                 reader.SkipField();
                                                             } else {
-                                                                if ((object)obj == null) {
+                                                                if (obj == null) {
                                                                     sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                                    ProtoReader.NoteObject((object)created, reader);
+                                                                    ProtoReader.NoteObject(created, reader);
                                                                     obj = created;
                                                                 }
                                                                 obj.friend_warrior = reader.ReadUInt32();
                                                             }
                                                         } else {
-                                                            if ((object)obj == null) {
+                                                            if (obj == null) {
                                                                 sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                                ProtoReader.NoteObject((object)created, reader);
+                                                                ProtoReader.NoteObject(created, reader);
                                                                 obj = created;
                                                             }
                                                             obj.last_donate_time = reader.ReadUInt32();
                                                         }
                                                     } else {
-                                                        if ((object)obj == null) {
+                                                        if (obj == null) {
                                                             sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                            ProtoReader.NoteObject((object)created, reader);
+                                                            ProtoReader.NoteObject(created, reader);
                                                             obj = created;
                                                         }
                                                         obj.last_online_time = reader.ReadUInt32();
                                                     }
                                                 } else {
-                                                    if ((object)obj == null) {
+                                                    if (obj == null) {
                                                         sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                        ProtoReader.NoteObject((object)created, reader);
+                                                        ProtoReader.NoteObject(created, reader);
                                                         obj = created;
                                                     }
                                                     obj.title = reader.ReadUInt32();
                                                 }
                                             } else {
-                                                if ((object)obj == null) {
+                                                if (obj == null) {
                                                     sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                    ProtoReader.NoteObject((object)created, reader);
+                                                    ProtoReader.NoteObject(created, reader);
                                                     obj = created;
                                                 }
                                                 // Field 9 is read as 64-bit to match the writer's
@@ -562,17 +562,17 @@ public sealed partial class sanguoSerializer : TypeModel {
                                                 obj.cur_contribution = reader.ReadUInt64();
                                             }
                                         } else {
-                                            if ((object)obj == null) {
+                                            if (obj == null) {
                                                 sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                                ProtoReader.NoteObject((object)created, reader);
+                                                ProtoReader.NoteObject(created, reader);
                                                 obj = created;
                                             }
                                             obj.total_contribution = reader.ReadUInt64();
                                         }
                                     } else {
-                                        if ((object)obj == null) {
+                                        if (obj == null) {
                                             sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                            ProtoReader.NoteObject((object)created, reader);
+                                            ProtoReader.NoteObject(created, reader);
                                             obj = created;
                                         }
                                         sanguoprotocol.GuildMemberInfo target = obj;
@@ -584,9 +584,9 @@ public sealed partial class sanguoSerializer : TypeModel {
                                         target.visited_list = value;
                                     }
                                 } else {
-                                    if ((object)obj == null) {
+                                    if (obj == null) {
                                         sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                        ProtoReader.NoteObject((object)created, reader);
+                                        ProtoReader.NoteObject(created, reader);
                                         obj = created;
                                     }
                                     sanguoprotocol.GuildMemberInfo target = obj;
@@ -598,33 +598,33 @@ public sealed partial class sanguoSerializer : TypeModel {
                                     target.visiting_list = value;
                                 }
                             } else {
-                                if ((object)obj == null) {
+                                if (obj == null) {
                                     sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                    ProtoReader.NoteObject((object)created, reader);
+                                    ProtoReader.NoteObject(created, reader);
                                     obj = created;
                                 }
                                 obj.fighting = reader.ReadUInt32();
                             }
                         } else {
-                            if ((object)obj == null) {
+                            if (obj == null) {
                                 sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                                ProtoReader.NoteObject((object)created, reader);
+                                ProtoReader.NoteObject(created, reader);
                                 obj = created;
                             }
                             obj.level = reader.ReadUInt32();
                         }
                     } else {
-                        if ((object)obj == null) {
+                        if (obj == null) {
                             sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                            ProtoReader.NoteObject((object)created, reader);
+                            ProtoReader.NoteObject(created, reader);
                             obj = created;
                         }
                         obj.guild_id = reader.ReadUInt32();
                     }
                 } else {
-                    if ((object)obj == null) {
+                    if (obj == null) {
                         sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     sanguoprotocol.GuildMemberInfo target = obj;
@@ -635,18 +635,18 @@ public sealed partial class sanguoSerializer : TypeModel {
                     target.name = value;
                 }
             } else {
-                if ((object)obj == null) {
+                if (obj == null) {
                     sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-                    ProtoReader.NoteObject((object)created, reader);
+                    ProtoReader.NoteObject(created, reader);
                     obj = created;
                 }
                 obj.uid = reader.ReadUInt32();
             }
         }
         // An empty message returns a new registered GuildMemberInfo with default values.
-        if ((object)obj == null) {
+        if (obj == null) {
             sanguoprotocol.GuildMemberInfo created = new sanguoprotocol.GuildMemberInfo();
-            ProtoReader.NoteObject((object)created, reader);
+            ProtoReader.NoteObject(created, reader);
             obj = created;
         }
         return obj;
@@ -710,40 +710,40 @@ public sealed partial class sanguoSerializer : TypeModel {
                                     if (field != 7) {
                                         if (field != 8) {
                                             if (field != 9) {
-                                                if ((object)obj == null) {
+                                                if (obj == null) {
                                                     sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                                    ProtoReader.NoteObject((object)created, reader);
+                                                    ProtoReader.NoteObject(created, reader);
                                                     obj = created;
                                                 }
                                                 reader.SkipField();
                                             } else {
-                                                if ((object)obj == null) {
+                                                if (obj == null) {
                                                     sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                                    ProtoReader.NoteObject((object)created, reader);
+                                                    ProtoReader.NoteObject(created, reader);
                                                     obj = created;
                                                 }
                                                 obj.news_data1 = reader.ReadUInt32();
                                             }
                                         } else {
-                                            if ((object)obj == null) {
+                                            if (obj == null) {
                                                 sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                                ProtoReader.NoteObject((object)created, reader);
+                                                ProtoReader.NoteObject(created, reader);
                                                 obj = created;
                                             }
                                             obj.news_data = reader.ReadUInt32();
                                         }
                                     } else {
-                                        if ((object)obj == null) {
+                                        if (obj == null) {
                                             sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                            ProtoReader.NoteObject((object)created, reader);
+                                            ProtoReader.NoteObject(created, reader);
                                             obj = created;
                                         }
                                         obj.op_time = reader.ReadUInt32();
                                     }
                                 } else {
-                                    if ((object)obj == null) {
+                                    if (obj == null) {
                                         sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                        ProtoReader.NoteObject((object)created, reader);
+                                        ProtoReader.NoteObject(created, reader);
                                         obj = created;
                                     }
                                     sanguoprotocol.GuildNewsInfo target = obj;
@@ -755,17 +755,17 @@ public sealed partial class sanguoSerializer : TypeModel {
                                     target.char_name = value;
                                 }
                             } else {
-                                if ((object)obj == null) {
+                                if (obj == null) {
                                     sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                    ProtoReader.NoteObject((object)created, reader);
+                                    ProtoReader.NoteObject(created, reader);
                                     obj = created;
                                 }
                                 obj.char_uid = reader.ReadUInt32();
                             }
                         } else {
-                            if ((object)obj == null) {
+                            if (obj == null) {
                                 sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                                ProtoReader.NoteObject((object)created, reader);
+                                ProtoReader.NoteObject(created, reader);
                                 obj = created;
                             }
                             sanguoprotocol.GuildNewsInfo target = obj;
@@ -777,34 +777,34 @@ public sealed partial class sanguoSerializer : TypeModel {
                             target.op_name = value;
                         }
                     } else {
-                        if ((object)obj == null) {
+                        if (obj == null) {
                             sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                            ProtoReader.NoteObject((object)created, reader);
+                            ProtoReader.NoteObject(created, reader);
                             obj = created;
                         }
                         obj.op_uid = reader.ReadUInt32();
                     }
                 } else {
-                    if ((object)obj == null) {
+                    if (obj == null) {
                         sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                        ProtoReader.NoteObject((object)created, reader);
+                        ProtoReader.NoteObject(created, reader);
                         obj = created;
                     }
                     obj.op_type = reader.ReadUInt32();
                 }
             } else {
-                if ((object)obj == null) {
+                if (obj == null) {
                     sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-                    ProtoReader.NoteObject((object)created, reader);
+                    ProtoReader.NoteObject(created, reader);
                     obj = created;
                 }
                 obj.news_id = reader.ReadUInt32();
             }
         }
         // An empty message returns a new registered GuildNewsInfo rather than null.
-        if ((object)obj == null) {
+        if (obj == null) {
             sanguoprotocol.GuildNewsInfo created = new sanguoprotocol.GuildNewsInfo();
-            ProtoReader.NoteObject((object)created, reader);
+            ProtoReader.NoteObject(created, reader);
             obj = created;
         }
         return obj;
@@ -831,7 +831,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     // StartSubItem reserves the length prefix and EndSubItem fills it in after the
                     // nested Write. The pair must wrap exactly one guild's Write call. The object
                     // is passed so the writer can track it during the nested write.
-                    SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem((object)info, writer);
+                    SubItemToken token = ProtoBuf.ProtoWriter.StartSubItem(info, writer);
                     Write(info, writer);
                     ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                 }

@@ -30,7 +30,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.SCModifyGuildNotice(), reader);
 				{
-					global::sanguoprotocol.SCModifyGuildNotice tmp = (global::sanguoprotocol.SCModifyGuildNotice)obj;
+					global::sanguoprotocol.SCModifyGuildNotice tmp = obj;
 					string value = reader.ReadString();
 					// A string field that appears more than once overwrites; the last occurrence
 					// wins, as protobuf requires for singular fields.
@@ -69,7 +69,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CSReqModifyGuildLabels(), reader);
 				{
-					global::sanguoprotocol.CSReqModifyGuildLabels tmp = (global::sanguoprotocol.CSReqModifyGuildLabels)obj;
+					global::sanguoprotocol.CSReqModifyGuildLabels tmp = obj;
 					System.Collections.Generic.List<uint> local = tmp.new_labels, newItems = local;
 					if (local == null) local = new System.Collections.Generic.List<uint>();
 					// A packed field arrives as one length-delimited block (WireType.String)
@@ -94,7 +94,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 					// When the list already existed, items were appended to it in place and
 					// nothing needs assigning; a fresh list is assigned only when the property was
 					// null. Repeated occurrences of field 1 therefore append rather than replace.
-					System.Collections.Generic.List<uint> result = ((object)newItems == (object)local ? null : local);
+					System.Collections.Generic.List<uint> result = (newItems == local ? null : local);
 					if (result != null) tmp.new_labels = result;
 				};
 				break;
@@ -124,7 +124,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.SCModifyGuildLabels(), reader);
 				{
-					global::sanguoprotocol.SCModifyGuildLabels tmp = (global::sanguoprotocol.SCModifyGuildLabels)obj;
+					global::sanguoprotocol.SCModifyGuildLabels tmp = obj;
 					System.Collections.Generic.List<uint> local = tmp.new_labels, newItems = local;
 					if (local == null) local = new System.Collections.Generic.List<uint>();
 					if (reader.WireType != WireType.String) {
@@ -139,7 +139,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 						ProtoReader.EndSubItem(subToken, reader);
 					}
 					obj = tmp;
-					System.Collections.Generic.List<uint> result = ((object)newItems == (object)local ? null : local);
+					System.Collections.Generic.List<uint> result = (newItems == local ? null : local);
 					if (result != null) tmp.new_labels = result;
 				};
 				break;
@@ -167,7 +167,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CSReqModifyGuildName(), reader);
 				{
-					global::sanguoprotocol.CSReqModifyGuildName tmp = (global::sanguoprotocol.CSReqModifyGuildName)obj;
+					global::sanguoprotocol.CSReqModifyGuildName tmp = obj;
 					string value = reader.ReadString();
 					if (value != null) tmp.new_name = value;
 					obj = tmp;
@@ -197,7 +197,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.SCModifyGuildName(), reader);
 				{
-					global::sanguoprotocol.SCModifyGuildName tmp = (global::sanguoprotocol.SCModifyGuildName)obj;
+					global::sanguoprotocol.SCModifyGuildName tmp = obj;
 					string value = reader.ReadString();
 					if (value != null) tmp.guild_name = value;
 					obj = tmp;
@@ -239,7 +239,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 		ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
 		ProtoWriter.WriteUInt32(tmp4, writer);
 		int tmp5 = obj.type;
-		if (tmp5 != (int)0) {
+		if (tmp5 != 0) {
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp5, writer);
 		}
@@ -255,13 +255,13 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorData(), reader);
 				{
-					((global::sanguoprotocol.CompetitorData)obj).id = reader.ReadUInt32();
+                        obj.id = reader.ReadUInt32();
 				};
 				break;
 			case 2:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorData(), reader);
 				{
-					global::sanguoprotocol.CompetitorData tmp = (global::sanguoprotocol.CompetitorData)obj;
+					global::sanguoprotocol.CompetitorData tmp = obj;
 					string value = reader.ReadString();
 					if (value != null) tmp.strWinName = value;
 					obj = tmp;
@@ -270,7 +270,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 3:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorData(), reader);
 				{
-					global::sanguoprotocol.CompetitorData tmp = (global::sanguoprotocol.CompetitorData)obj;
+					global::sanguoprotocol.CompetitorData tmp = obj;
 					string value = reader.ReadString();
 					if (value != null) tmp.strLoseName = value;
 					obj = tmp;
@@ -279,19 +279,19 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 4:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorData(), reader);
 				{
-					((global::sanguoprotocol.CompetitorData)obj).iStreakWinCount = reader.ReadUInt32();
+                        obj.iStreakWinCount = reader.ReadUInt32();
 				};
 				break;
 			case 5:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorData(), reader);
 				{
-					((global::sanguoprotocol.CompetitorData)obj).iPoint = reader.ReadUInt32();
+                        obj.iPoint = reader.ReadUInt32();
 				};
 				break;
 			case 6:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorData(), reader);
 				{
-					((global::sanguoprotocol.CompetitorData)obj).type = reader.ReadInt32();
+                        obj.type = reader.ReadInt32();
 				};
 				break;
 			default:
@@ -328,7 +328,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorInfo(), reader);
 				{
-					global::sanguoprotocol.CompetitorInfo tmp2 = (global::sanguoprotocol.CompetitorInfo)obj;
+					global::sanguoprotocol.CompetitorInfo tmp2 = obj;
 					System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> local2 = tmp2.kCompetitorInfo, newItems = local2;
 					if (local2 == null) local2 = new System.Collections.Generic.List<global::sanguoprotocol.CompetitorData>();
 					{
@@ -346,7 +346,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 						} while (reader.TryReadFieldHeader(lastFieldNumber));
 					}
 					obj = tmp2;
-					System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> result = ((object)newItems == (object)local2 ? null : local2);
+					System.Collections.Generic.List<global::sanguoprotocol.CompetitorData> result = (newItems == local2 ? null : local2);
 					if (result != null) tmp2.kCompetitorInfo = result;
 				};
 				break;
@@ -366,7 +366,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 	private static void Write(global::sanguoprotocol.CompetitorTeamMember obj, ProtoWriter writer) {
 		if (obj.GetType() != typeof(global::sanguoprotocol.CompetitorTeamMember)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorTeamMember), obj.GetType());
 		int tmp0 = obj.playerID;
-		if (tmp0 != (int)0) {
+		if (tmp0 != 0) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp0, writer);
 		}
@@ -376,12 +376,12 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			ProtoWriter.WriteString(tmp1, writer);
 		}
 		int tmp2 = obj.avatarID;
-		if (tmp2 != (int)0) {
+		if (tmp2 != 0) {
 			ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp2, writer);
 		}
 		int tmp3 = obj.zhanli;
-		if (tmp3 != (int)0) {
+		if (tmp3 != 0) {
 			ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp3, writer);
 		}
@@ -397,7 +397,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			}
 		}
 		int tmp5 = obj.memberRank;
-		if (tmp5 != (int)0) {
+		if (tmp5 != 0) {
 			ProtoWriter.WriteFieldHeader(6, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp5, writer);
 		}
@@ -417,13 +417,13 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					((global::sanguoprotocol.CompetitorTeamMember)obj).playerID = reader.ReadInt32();
+                        obj.playerID = reader.ReadInt32();
 				};
 				break;
 			case 2:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					global::sanguoprotocol.CompetitorTeamMember tmp = (global::sanguoprotocol.CompetitorTeamMember)obj;
+					global::sanguoprotocol.CompetitorTeamMember tmp = obj;
 					string value = reader.ReadString();
 					if (value != null) tmp.playerName = value;
 					obj = tmp;
@@ -432,19 +432,19 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 3:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					((global::sanguoprotocol.CompetitorTeamMember)obj).avatarID = reader.ReadInt32();
+                        obj.avatarID = reader.ReadInt32();
 				};
 				break;
 			case 4:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					((global::sanguoprotocol.CompetitorTeamMember)obj).zhanli = reader.ReadInt32();
+                        obj.zhanli = reader.ReadInt32();
 				};
 				break;
 			case 5:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					global::sanguoprotocol.CompetitorTeamMember tmp = (global::sanguoprotocol.CompetitorTeamMember)obj;
+					global::sanguoprotocol.CompetitorTeamMember tmp = obj;
 					System.Collections.Generic.List<int> local = tmp.cardCsvList, newItems = local;
 					if (local == null) local = new System.Collections.Generic.List<int>();
 					if (reader.WireType != WireType.String) {
@@ -459,20 +459,20 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 						ProtoReader.EndSubItem(subToken, reader);
 					}
 					obj = tmp;
-					System.Collections.Generic.List<int> result = ((object)newItems == (object)local ? null : local);
+					System.Collections.Generic.List<int> result = (newItems == local ? null : local);
 					if (result != null) tmp.cardCsvList = result;
 				};
 				break;
 			case 6:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					((global::sanguoprotocol.CompetitorTeamMember)obj).memberRank = reader.ReadInt32();
+                        obj.memberRank = reader.ReadInt32();
 				};
 				break;
 			case 7:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeamMember(), reader);
 				{
-					global::sanguoprotocol.CompetitorTeamMember tmp = (global::sanguoprotocol.CompetitorTeamMember)obj;
+					global::sanguoprotocol.CompetitorTeamMember tmp = obj;
 					// The existing avatarInfo is passed in, so a second field 7 merges into the
 					// same SelfAvatar instead of replacing it, matching protobuf merge rules for
 					// embedded messages.
@@ -501,7 +501,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 	private static void Write(global::sanguoprotocol.CompetitorTeam obj, ProtoWriter writer) {
 		if (obj.GetType() != typeof(global::sanguoprotocol.CompetitorTeam)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CompetitorTeam), obj.GetType());
 		int tmp0 = obj.teamID;
-		if (tmp0 != (int)0) {
+		if (tmp0 != 0) {
 			ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
 			ProtoWriter.WriteInt32(tmp0, writer);
 		}
@@ -527,13 +527,13 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 1:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeam(), reader);
 				{
-					((global::sanguoprotocol.CompetitorTeam)obj).teamID = reader.ReadInt32();
+                        obj.teamID = reader.ReadInt32();
 				};
 				break;
 			case 2:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeam(), reader);
 				{
-					global::sanguoprotocol.CompetitorTeam tmp = (global::sanguoprotocol.CompetitorTeam)obj;
+					global::sanguoprotocol.CompetitorTeam tmp = obj;
 					string value = reader.ReadString();
 					if (value != null) tmp.teamName = value;
 					obj = tmp;
@@ -542,7 +542,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 			case 3:
 				if (obj == null) ProtoReader.NoteObject(obj = new global::sanguoprotocol.CompetitorTeam(), reader);
 				{
-					global::sanguoprotocol.CompetitorTeam tmp2 = (global::sanguoprotocol.CompetitorTeam)obj;
+					global::sanguoprotocol.CompetitorTeam tmp2 = obj;
 					System.Collections.Generic.List<global::sanguoprotocol.CompetitorTeamMember> local = tmp2.members, newItems = local;
 					if (local == null) local = new System.Collections.Generic.List<global::sanguoprotocol.CompetitorTeamMember>();
 					{
@@ -559,7 +559,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
 					obj = tmp2;
 					// As above, the list is reassigned only if a new one was created because
 					// members was null.
-					System.Collections.Generic.List<global::sanguoprotocol.CompetitorTeamMember> result = ((object)newItems == (object)local ? null : local);
+					System.Collections.Generic.List<global::sanguoprotocol.CompetitorTeamMember> result = (newItems == local ? null : local);
 					if (result != null) tmp2.members = result;
 				};
 				break;

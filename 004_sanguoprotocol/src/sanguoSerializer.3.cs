@@ -23,7 +23,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCViewPlayerAddList sCViewPlayerAddList = new global::sanguoprotocol.SCViewPlayerAddList();
-            global::ProtoBuf.ProtoReader.NoteObject((object) sCViewPlayerAddList, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(sCViewPlayerAddList, tr);
             instance = sCViewPlayerAddList;
           }
           // An existing list keeps its current items and gets the new entries appended. Otherwise
@@ -54,7 +54,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           // The list is assigned back only when it was created above. When the instance already
           // had a list, entries were appended to it in place. Reading into an existing instance
           // therefore adds players to its list rather than replacing them.
-          List<global::sanguoprotocol.RemotePlayerInfo> remotePlayerInfoList3 = (object) remotePlayerInfoList2 == (object) remotePlayerInfoList1 ? (List<global::sanguoprotocol.RemotePlayerInfo>) null : remotePlayerInfoList2;
+          List<global::sanguoprotocol.RemotePlayerInfo> remotePlayerInfoList3 = remotePlayerInfoList2 == remotePlayerInfoList1 ? null : remotePlayerInfoList2;
           if (remotePlayerInfoList3 == null)
             continue;
           sCViewPlayerAddList1.changedlist = remotePlayerInfoList3;
@@ -63,7 +63,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCViewPlayerAddList sCViewPlayerAddList = new global::sanguoprotocol.SCViewPlayerAddList();
-            global::ProtoBuf.ProtoReader.NoteObject((object) sCViewPlayerAddList, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(sCViewPlayerAddList, tr);
             instance = sCViewPlayerAddList;
           }
           // Unknown field numbers are skipped, so a message with extra fields can still be read.
@@ -74,7 +74,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance == null)
     {
       global::sanguoprotocol.SCViewPlayerAddList sCViewPlayerAddList = new global::sanguoprotocol.SCViewPlayerAddList();
-      global::ProtoBuf.ProtoReader.NoteObject((object) sCViewPlayerAddList, tr);
+      global::ProtoBuf.ProtoReader.NoteObject(sCViewPlayerAddList, tr);
       instance = sCViewPlayerAddList;
     }
     return instance;
@@ -124,7 +124,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           // A scalar field that appears twice is overwritten, so the last occurrence wins.
@@ -134,7 +134,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           instance.posx = tr.ReadSingle();
@@ -143,7 +143,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           instance.posz = tr.ReadSingle();
@@ -152,7 +152,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           instance.destposx = tr.ReadSingle();
@@ -161,7 +161,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           instance.destposz = tr.ReadSingle();
@@ -170,7 +170,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           instance.mapid = tr.ReadInt32();
@@ -179,7 +179,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
             instance = csMove;
           }
           tr.SkipField();
@@ -188,7 +188,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance == null)
     {
       global::sanguoprotocol.CSMove csMove = new global::sanguoprotocol.CSMove();
-      global::ProtoBuf.ProtoReader.NoteObject((object) csMove, tr);
+      global::ProtoBuf.ProtoReader.NoteObject(csMove, tr);
       instance = csMove;
     }
     return instance;
@@ -233,7 +233,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSBattle csBattle = new global::sanguoprotocol.CSBattle();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csBattle, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csBattle, tr);
             instance = csBattle;
           }
           instance.prototype = tr.ReadInt32();
@@ -242,7 +242,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSBattle csBattle = new global::sanguoprotocol.CSBattle();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csBattle, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csBattle, tr);
             instance = csBattle;
           }
           instance.battleType = tr.ReadInt32();
@@ -251,7 +251,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSBattle csBattle = new global::sanguoprotocol.CSBattle();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csBattle, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csBattle, tr);
             instance = csBattle;
           }
           instance.battleValue = tr.ReadInt32();
@@ -260,7 +260,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSBattle csBattle = new global::sanguoprotocol.CSBattle();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csBattle, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csBattle, tr);
             instance = csBattle;
           }
           instance.autoDecomposeMWeapon = tr.ReadBoolean();
@@ -269,7 +269,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.CSBattle csBattle = new global::sanguoprotocol.CSBattle();
-            global::ProtoBuf.ProtoReader.NoteObject((object) csBattle, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(csBattle, tr);
             instance = csBattle;
           }
           tr.SkipField();
@@ -278,7 +278,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance == null)
     {
       global::sanguoprotocol.CSBattle csBattle = new global::sanguoprotocol.CSBattle();
-      global::ProtoBuf.ProtoReader.NoteObject((object) csBattle, tr);
+      global::ProtoBuf.ProtoReader.NoteObject(csBattle, tr);
       instance = csBattle;
     }
     return instance;
@@ -307,7 +307,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           // WireType.String marks a length-delimited entry, which is how nested messages are
           // framed. The header has to be written before StartSubItem.
           ProtoWriter.WriteFieldHeader(2, WireType.String, pw);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) instance1, pw);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(instance1, pw);
           Write(instance1, pw);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, pw);
         }
@@ -335,7 +335,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult scBattleResult = new global::sanguoprotocol.SCBattleResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) scBattleResult, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(scBattleResult, tr);
             instance = scBattleResult;
           }
           instance.prototype = tr.ReadInt32();
@@ -344,7 +344,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult scBattleResult = new global::sanguoprotocol.SCBattleResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) scBattleResult, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(scBattleResult, tr);
             instance = scBattleResult;
           }
           global::sanguoprotocol.SCBattleResult scBattleResult1 = instance;
@@ -365,7 +365,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           while (tr.TryReadFieldHeader(fieldNumber));
           // The list is assigned back only when it was created in this call. Otherwise the frames
           // were appended to the instance's existing list.
-          List<global::sanguoprotocol.SCBattleResult.Frame> frameList = (object) framelist2 == (object) framelist1 ? (List<global::sanguoprotocol.SCBattleResult.Frame>) null : framelist2;
+          List<global::sanguoprotocol.SCBattleResult.Frame> frameList = framelist2 == framelist1 ? null : framelist2;
           if (frameList == null)
             continue;
           scBattleResult1.frames = frameList;
@@ -374,7 +374,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult scBattleResult = new global::sanguoprotocol.SCBattleResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) scBattleResult, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(scBattleResult, tr);
             instance = scBattleResult;
           }
           instance.redwin = tr.ReadInt32();
@@ -383,7 +383,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult scBattleResult = new global::sanguoprotocol.SCBattleResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) scBattleResult, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(scBattleResult, tr);
             instance = scBattleResult;
           }
           instance.battletype = tr.ReadInt32();
@@ -392,7 +392,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult scBattleResult = new global::sanguoprotocol.SCBattleResult();
-            global::ProtoBuf.ProtoReader.NoteObject((object) scBattleResult, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(scBattleResult, tr);
             instance = scBattleResult;
           }
           tr.SkipField();
@@ -401,7 +401,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance == null)
     {
       global::sanguoprotocol.SCBattleResult scBattleResult = new global::sanguoprotocol.SCBattleResult();
-      global::ProtoBuf.ProtoReader.NoteObject((object) scBattleResult, tr);
+      global::ProtoBuf.ProtoReader.NoteObject(scBattleResult, tr);
       instance = scBattleResult;
     }
     return instance;
@@ -438,7 +438,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         {
           global::sanguoprotocol.SCBattleResult.Action.TargetDetail instance1 = enumerator.Current;
           ProtoWriter.WriteFieldHeader(4, WireType.String, pw);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) instance1, pw);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(instance1, pw);
           Write(instance1, pw);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, pw);
         }
@@ -475,7 +475,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           instance.warriorID = tr.ReadInt32();
@@ -484,7 +484,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           instance.actionType = tr.ReadInt32();
@@ -493,7 +493,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           instance.actionValue = tr.ReadInt32();
@@ -502,7 +502,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           global::sanguoprotocol.SCBattleResult.Action action1 = instance;
@@ -523,7 +523,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           while (tr.TryReadFieldHeader(fieldNumber));
           // The list is assigned back only when it was created here, matching the other repeated
           // fields.
-          List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> targetDetailList = (object) targetDetaillist2 == (object) targetDetaillist1 ? (List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail>) null : targetDetaillist2;
+          List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> targetDetailList = targetDetaillist2 == targetDetaillist1 ? null : targetDetaillist2;
           if (targetDetailList == null)
             continue;
           action1.targetWarriors = targetDetailList;
@@ -532,7 +532,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           instance.posx = tr.ReadSingle();
@@ -541,7 +541,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           instance.posy = tr.ReadSingle();
@@ -550,7 +550,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-            global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(action, tr);
             instance = action;
           }
           tr.SkipField();
@@ -559,7 +559,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance == null)
     {
       global::sanguoprotocol.SCBattleResult.Action action = new global::sanguoprotocol.SCBattleResult.Action();
-      global::ProtoBuf.ProtoReader.NoteObject((object) action, tr);
+      global::ProtoBuf.ProtoReader.NoteObject(action, tr);
       instance = action;
     }
     return instance;
@@ -609,7 +609,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action.TargetDetail targetDetail = new global::sanguoprotocol.SCBattleResult.Action.TargetDetail();
-            global::ProtoBuf.ProtoReader.NoteObject((object) targetDetail, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(targetDetail, tr);
             instance = targetDetail;
           }
           instance.targetID = tr.ReadInt32();
@@ -618,7 +618,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action.TargetDetail targetDetail = new global::sanguoprotocol.SCBattleResult.Action.TargetDetail();
-            global::ProtoBuf.ProtoReader.NoteObject((object) targetDetail, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(targetDetail, tr);
             instance = targetDetail;
           }
           instance.nSkillIndex = tr.ReadInt32();
@@ -627,7 +627,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action.TargetDetail targetDetail = new global::sanguoprotocol.SCBattleResult.Action.TargetDetail();
-            global::ProtoBuf.ProtoReader.NoteObject((object) targetDetail, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(targetDetail, tr);
             instance = targetDetail;
           }
           instance.detailValue = tr.ReadSingle();
@@ -636,7 +636,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action.TargetDetail targetDetail = new global::sanguoprotocol.SCBattleResult.Action.TargetDetail();
-            global::ProtoBuf.ProtoReader.NoteObject((object) targetDetail, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(targetDetail, tr);
             instance = targetDetail;
           }
           instance.nParam1 = tr.ReadInt32();
@@ -645,7 +645,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           if (instance == null)
           {
             global::sanguoprotocol.SCBattleResult.Action.TargetDetail targetDetail = new global::sanguoprotocol.SCBattleResult.Action.TargetDetail();
-            global::ProtoBuf.ProtoReader.NoteObject((object) targetDetail, tr);
+            global::ProtoBuf.ProtoReader.NoteObject(targetDetail, tr);
             instance = targetDetail;
           }
           tr.SkipField();
@@ -654,7 +654,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     if (instance == null)
     {
       global::sanguoprotocol.SCBattleResult.Action.TargetDetail targetDetail = new global::sanguoprotocol.SCBattleResult.Action.TargetDetail();
-      global::ProtoBuf.ProtoReader.NoteObject((object) targetDetail, tr);
+      global::ProtoBuf.ProtoReader.NoteObject(targetDetail, tr);
       instance = targetDetail;
     }
     return instance;
@@ -681,7 +681,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         {
           global::sanguoprotocol.SCBattleResult.Action instance1 = enumerator.Current;
           ProtoWriter.WriteFieldHeader(2, WireType.String, pw);
-          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object) instance1, pw);
+          global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(instance1, pw);
           Write(instance1, pw);
           global::ProtoBuf.ProtoWriter.EndSubItem(token, pw);
         }

@@ -10,15 +10,15 @@ public sealed partial class sanguoSerializer : TypeModel {
         if (obj.GetType() != typeof(CompetitorTeamInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(CompetitorTeamInfo), obj.GetType());
         // startTime and endTime are left out when zero, so a reader sees a missing field and keeps
         // the default of zero; nothing distinguishes "unset" from zero.
-        uint tmp = ((uint)obj.startTime);
+        uint tmp = obj.startTime;
         if (tmp != 0) {
             ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-            ProtoWriter.WriteUInt32((uint)tmp, dest);
+            ProtoWriter.WriteUInt32(tmp, dest);
         }
-        tmp = ((uint)obj.endTime);
+        tmp = obj.endTime;
         if (tmp != 0) {
             ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-            ProtoWriter.WriteUInt32((uint)tmp, dest);
+            ProtoWriter.WriteUInt32(tmp, dest);
         }
         List<CompetitorTeam> teamList = obj.teamList;
         object listValue;
@@ -30,7 +30,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                 // empty list writes nothing and reads back as null or the existing list, not an
                 // empty new one.
                 ProtoWriter.WriteFieldHeader(3, WireType.String, dest);
-                tok = ProtoWriter.StartSubItem((object)item, dest);
+                tok = ProtoWriter.StartSubItem(item, dest);
                 Write(item, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }
@@ -40,15 +40,15 @@ public sealed partial class sanguoSerializer : TypeModel {
             listValue = freeMembers;
             foreach (CompetitorTeamMember item in ((List<CompetitorTeamMember>)listValue)) {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-                tok = ProtoWriter.StartSubItem((object)item, dest);
+                tok = ProtoWriter.StartSubItem(item, dest);
                 Write(item, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }
         }
         // fromQuery is written only when true; false is carried by absence of field 5.
-        if (((bool)obj.fromQuery)) {
+        if (obj.fromQuery) {
             ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
-            ProtoWriter.WriteBoolean((bool)obj.fromQuery, dest);
+            ProtoWriter.WriteBoolean(obj.fromQuery, dest);
         }
     }
     /// <summary>
@@ -65,7 +65,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.startTime = (uint)source.ReadUInt32();
+                obj.startTime = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 2) {
                 if (obj == null) {
@@ -73,7 +73,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.endTime = (uint)source.ReadUInt32();
+                obj.endTime = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 3) {
                 if (obj == null) {
@@ -104,7 +104,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                 // Only a list this method created is assigned back; a list that already existed
                 // was appended to in place, so the property keeps the same instance and items from
                 // earlier chunks of the stream stay in front.
-                List<CompetitorTeam> combined = ((object)newVal == (object)oldVal) ? null : oldVal;
+                List<CompetitorTeam> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {
                     psn_teamList.teamList = combined;
                 }
@@ -128,7 +128,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.EndSubItem(sub_token, source);
                     tail_freeMembers.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_freeMembers));
-                List<CompetitorTeamMember> combined = ((object)newVal == (object)oldVal) ? null : oldVal;
+                List<CompetitorTeamMember> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {
                     psn_freeMembers.freeMembers = combined;
                 }
@@ -139,7 +139,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.fromQuery = (bool)source.ReadBoolean();
+                obj.fromQuery = source.ReadBoolean();
                 continue;
             } else {
                 if (obj == null) {
@@ -167,9 +167,9 @@ public sealed partial class sanguoSerializer : TypeModel {
     private static void Write(GuildHuangjinRankingNode obj, ProtoWriter dest) {
         if (obj.GetType() != typeof(GuildHuangjinRankingNode)) TypeModel.ThrowUnexpectedSubtype(typeof(GuildHuangjinRankingNode), obj.GetType());
 
-        uint tmp = ((uint)obj.ranking);
+        uint tmp = obj.ranking;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
         string tmp_name = obj.name;
         if (tmp_name != null) {
             object value = tmp_name;
@@ -177,13 +177,13 @@ public sealed partial class sanguoSerializer : TypeModel {
             ProtoWriter.WriteString((string)value, dest);
         }
 
-        tmp = ((uint)obj.huangjin_member_count);
+        tmp = obj.huangjin_member_count;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
 
-        tmp = ((uint)obj.huangjin_total_killed);
+        tmp = obj.huangjin_total_killed;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
     }
     /// <summary>
     /// Field 2 reads via a temporary and a null check; all numeric fields overwrite directly, so a
@@ -198,7 +198,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.ranking = (uint)source.ReadUInt32();
+                obj.ranking = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 2) {
                 if (obj == null) {
@@ -220,7 +220,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.huangjin_member_count = (uint)source.ReadUInt32();
+                obj.huangjin_member_count = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 4) {
                 if (obj == null) {
@@ -228,7 +228,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.huangjin_total_killed = (uint)source.ReadUInt32();
+                obj.huangjin_total_killed = source.ReadUInt32();
                 continue;
             } else {
                 if (obj == null) {
@@ -256,7 +256,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             listValue = rankings;
             foreach (GuildHuangjinRankingNode item in ((List<GuildHuangjinRankingNode>)listValue)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                tok = ProtoWriter.StartSubItem((object)item, dest);
+                tok = ProtoWriter.StartSubItem(item, dest);
                 Write(item, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }
@@ -268,7 +268,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         if (tmp != null) {
             object value = tmp;
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
-            tok = ProtoWriter.StartSubItem((object)value, dest);
+            tok = ProtoWriter.StartSubItem(value, dest);
                 Write((GuildHuangjinRankingNode)value, dest);
             ProtoWriter.EndSubItem(tok, dest);
         }
@@ -297,7 +297,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.EndSubItem(sub_token, source);
                     tail_rankings.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_rankings));
-                List<GuildHuangjinRankingNode> combined = ((object)newVal == (object)oldVal) ? null : oldVal;
+                List<GuildHuangjinRankingNode> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {
                     psn_rankings.rankings = combined;
                 }
@@ -347,13 +347,13 @@ public sealed partial class sanguoSerializer : TypeModel {
     private static void Write(AccreditCardRequestNode obj, ProtoWriter dest) {
         if (obj.GetType() != typeof(AccreditCardRequestNode)) TypeModel.ThrowUnexpectedSubtype(typeof(AccreditCardRequestNode), obj.GetType());
 
-        uint tmp = ((uint)obj.map_id);
+        uint tmp = obj.map_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
 
-        tmp = ((uint)obj.card_guid);
+        tmp = obj.card_guid;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
     }
     private static AccreditCardRequestNode Read(AccreditCardRequestNode obj, ProtoReader source) {
         int fieldNumber;
@@ -364,7 +364,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.map_id = (uint)source.ReadUInt32();
+                obj.map_id = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 2) {
                 if (obj == null) {
@@ -372,7 +372,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.card_guid = (uint)source.ReadUInt32();
+                obj.card_guid = source.ReadUInt32();
                 continue;
             } else {
                 if (obj == null) {
@@ -402,7 +402,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             object listValue = AccreditRequests;
             foreach (AccreditCardRequestNode item in ((List<AccreditCardRequestNode>)listValue)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                ProtoBuf.SubItemToken tok = ProtoWriter.StartSubItem((object)item, dest);
+                ProtoBuf.SubItemToken tok = ProtoWriter.StartSubItem(item, dest);
                 Write(item, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }
@@ -436,7 +436,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.EndSubItem(sub_token, source);
                     tail_AccreditRequests.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_AccreditRequests));
-                List<AccreditCardRequestNode> combined = ((object)newVal == (object)oldVal) ? null : oldVal;
+                List<AccreditCardRequestNode> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {
                     psn_AccreditRequests.AccreditRequests = combined;
                 }
@@ -465,21 +465,21 @@ public sealed partial class sanguoSerializer : TypeModel {
     private static void Write(AccreditCardNode obj, ProtoWriter dest) {
         if (obj.GetType() != typeof(AccreditCardNode)) TypeModel.ThrowUnexpectedSubtype(typeof(AccreditCardNode), obj.GetType());
 
-        uint tmp = ((uint)obj.map_id);
+        uint tmp = obj.map_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
 
-        tmp = ((uint)obj.card_guid);
+        tmp = obj.card_guid;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
 
-        tmp = ((uint)obj.card_id);
+        tmp = obj.card_id;
         ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
 
-        tmp = ((uint)obj.event_id);
+        tmp = obj.event_id;
         ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
     }
     /// <summary>
     /// Fields are assigned as they arrive; an absent field keeps whatever the instance had, which
@@ -494,7 +494,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.map_id = (uint)source.ReadUInt32();
+                obj.map_id = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 2) {
                 if (obj == null) {
@@ -502,7 +502,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.card_guid = (uint)source.ReadUInt32();
+                obj.card_guid = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 3) {
                 if (obj == null) {
@@ -510,7 +510,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.card_id = (uint)source.ReadUInt32();
+                obj.card_id = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 4) {
                 if (obj == null) {
@@ -518,7 +518,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.event_id = (uint)source.ReadUInt32();
+                obj.event_id = source.ReadUInt32();
                 continue;
             } else {
                 if (obj == null) {
@@ -544,13 +544,13 @@ public sealed partial class sanguoSerializer : TypeModel {
     private static void Write(AccreditMapNode obj, ProtoWriter dest) {
         if (obj.GetType() != typeof(AccreditMapNode)) TypeModel.ThrowUnexpectedSubtype(typeof(AccreditMapNode), obj.GetType());
 
-        uint tmp = ((uint)obj.map_id);
+        uint tmp = obj.map_id;
         ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
 
-        tmp = ((uint)obj.event_count);
+        tmp = obj.event_count;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
     }
     private static AccreditMapNode Read(AccreditMapNode obj, ProtoReader source) {
         int fieldNumber;
@@ -561,7 +561,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.map_id = (uint)source.ReadUInt32();
+                obj.map_id = source.ReadUInt32();
                 continue;
             } else if (fieldNumber == 2) {
                 if (obj == null) {
@@ -569,7 +569,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     ProtoReader.NoteObject(__tmpObj, source);
                     obj = __tmpObj;
                 }
-                obj.event_count = (uint)source.ReadUInt32();
+                obj.event_count = source.ReadUInt32();
                 continue;
             } else {
                 if (obj == null) {
@@ -597,7 +597,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             listValue = AccreditCards;
             foreach (AccreditCardNode item in ((List<AccreditCardNode>)listValue)) {
                 ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
-                tok = ProtoWriter.StartSubItem((object)item, dest);
+                tok = ProtoWriter.StartSubItem(item, dest);
                 Write(item, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }
@@ -605,9 +605,9 @@ public sealed partial class sanguoSerializer : TypeModel {
 
         // The top-level event_count is written even when zero and sits between the card list and
         // the reward list in field order.
-        uint tmp = ((uint)obj.event_count);
+        uint tmp = obj.event_count;
         ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
-        ProtoWriter.WriteUInt32((uint)tmp, dest);
+        ProtoWriter.WriteUInt32(tmp, dest);
         // reward_counts is written unpacked: each value gets its own field 3 header, so four
         // counts cost four headers. A reader expecting packed encoding for this field must also
         // accept this form.
@@ -618,7 +618,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             // position in the list carries meaning if callers rely on it.
             foreach (uint item in ((List<uint>)listValue)) {
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
-                ProtoWriter.WriteUInt32((uint)item, dest);
+                ProtoWriter.WriteUInt32(item, dest);
             }
         }
         // Map nodes follow the rewards as field 4; the order of fields on the wire does not matter
@@ -628,7 +628,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             listValue = AccreditMaps;
             foreach (AccreditMapNode item in ((List<AccreditMapNode>)listValue)) {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
-                tok = ProtoWriter.StartSubItem((object)item, dest);
+                tok = ProtoWriter.StartSubItem(item, dest);
                 Write(item, dest);
                 ProtoWriter.EndSubItem(tok, dest);
             }

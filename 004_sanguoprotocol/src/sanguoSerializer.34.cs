@@ -105,7 +105,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             uint _value = value.guild_war_idx;
             // A zero value is not written at all. The reader then leaves the field at its default,
             // so 0 survives the round trip as "absent".
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 // The header is (field << 3) | wire type. Field 1 as a varint encodes as 8, and
                 // field 6 as 48. A value of 127 takes one byte, while 128 takes two.
@@ -115,7 +115,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.round_idx;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -123,7 +123,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.stage_idx;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -131,7 +131,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.stage_end_time;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -139,7 +139,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.in_guild_war;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -147,7 +147,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.master_server;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -216,7 +216,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         if(value.GetType() != typeof(sanguoprotocol.BuildingBattlePairNode)) TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.BuildingBattlePairNode), value.GetType());
         {
             uint _value = value.player_id_A;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(1, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -224,7 +224,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.player_id_B;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -232,7 +232,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.winner_id;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(3, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -240,7 +240,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         {
             uint _value = value.left_time;
-            if(_value != (uint)0)
+            if(_value != 0)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, dest);
                 ProtoWriter.WriteUInt32(_value, dest);
@@ -386,7 +386,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                     // Compares references: if the instance's existing list was appended to in
                     // place, nothing is reassigned. Only a newly created list is stored back on
                     // instance.guilds.
-                    List<global::sanguoprotocol.GuildWarGuildSimpleInfo> __tmpValues = (object)_tmpValues == (object)_values ? null : _values;
+                    List<global::sanguoprotocol.GuildWarGuildSimpleInfo> __tmpValues = _tmpValues == _values ? null : _values;
                     if (__tmpValues != null) instance.guilds = __tmpValues;
                 }
                 continue;
@@ -448,7 +448,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                         ProtoReader.EndSubItem(__token, source);
                         _tmp.Add(_value);
                     } while(source.TryReadFieldHeader(_fieldNumber));
-                    List<global::sanguoprotocol.GuildWarSingleServerGuilds> __tmpValues = (object)_tmpValues == (object)_values ? null : _values;
+                    List<global::sanguoprotocol.GuildWarSingleServerGuilds> __tmpValues = _tmpValues == _values ? null : _values;
                     if (__tmpValues != null) instance.server_guilds = __tmpValues;
                 }
                 continue;

@@ -43,7 +43,7 @@ public sealed partial class sanguoSerializer : TypeModel
 // The reference check decides whether to store the list back. If the object already had a list,
 // the values were appended to it in place and the property is not set. Only a list created above
 // is assigned, so the setter runs only when the field had no list.
-fsactions=((object)fsactions__2 == (object)fsactions)?(null):fsactions; if (fsactions != null) {obj.actions = fsactions;}
+fsactions=(fsactions__2 == fsactions) ?(null):fsactions; if (fsactions != null) {obj.actions = fsactions;}
             continue;
             case 3:
             if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
@@ -68,7 +68,7 @@ fsactions=((object)fsactions__2 == (object)fsactions)?(null):fsactions; if (fsac
                 while (ProtoReader.HasSubValue(WireType.Fixed32, reader)) {fsredhp.Add(reader.ReadSingle());}
                 ProtoReader.EndSubItem(fsredhp__6, reader);
             }
-fsredhp=((object)fsredhp__2 == (object)fsredhp)?(null):fsredhp; if (fsredhp != null) {obj.redhp = fsredhp;}
+fsredhp=(fsredhp__2 == fsredhp) ?(null):fsredhp; if (fsredhp != null) {obj.redhp = fsredhp;}
             continue;
             case 4:
             if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
@@ -88,7 +88,7 @@ fsredhp=((object)fsredhp__2 == (object)fsredhp)?(null):fsredhp; if (fsredhp != n
                 while (ProtoReader.HasSubValue(WireType.Fixed32, reader)) {fsbluehp.Add(reader.ReadSingle());}
                 ProtoReader.EndSubItem(fsbluehp__6, reader);
             }
-fsbluehp=((object)fsbluehp__2 == (object)fsbluehp)?(null):fsbluehp; if (fsbluehp != null) {obj.bluehp = fsbluehp;}
+fsbluehp=(fsbluehp__2 == fsbluehp) ?(null):fsbluehp; if (fsbluehp != null) {obj.bluehp = fsbluehp;}
             continue;
             case 5:
             if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
@@ -118,7 +118,7 @@ fsbluehp=((object)fsbluehp__2 == (object)fsbluehp)?(null):fsbluehp; if (fsbluehp
                 while (ProtoReader.HasSubValue(WireType.Fixed32, reader)) {fsredForce.Add(reader.ReadSingle());}
                 ProtoReader.EndSubItem(fsredForce__6, reader);
             }
-fsredForce=((object)fsredForce__2 == (object)fsredForce)?(null):fsredForce; if (fsredForce != null) {obj.redForce = fsredForce;}
+fsredForce=(fsredForce__2 == fsredForce) ?(null):fsredForce; if (fsredForce != null) {obj.redForce = fsredForce;}
             continue;
             case 8:
             if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
@@ -138,7 +138,7 @@ fsredForce=((object)fsredForce__2 == (object)fsredForce)?(null):fsredForce; if (
                 while (ProtoReader.HasSubValue(WireType.Fixed32, reader)) {fsredIntel.Add(reader.ReadSingle());}
                 ProtoReader.EndSubItem(fsredIntel__6, reader);
             }
-fsredIntel=((object)fsredIntel__2 == (object)fsredIntel)?(null):fsredIntel; if (fsredIntel != null) {obj.redIntel = fsredIntel;}
+fsredIntel=(fsredIntel__2 == fsredIntel) ?(null):fsredIntel; if (fsredIntel != null) {obj.redIntel = fsredIntel;}
             continue;
             case 9:
             if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
@@ -158,7 +158,7 @@ fsredIntel=((object)fsredIntel__2 == (object)fsredIntel)?(null):fsredIntel; if (
                 while (ProtoReader.HasSubValue(WireType.Fixed32, reader)) {fsblueForce.Add(reader.ReadSingle());}
                 ProtoReader.EndSubItem(fsblueForce__6, reader);
             }
-fsblueForce=((object)fsblueForce__2 == (object)fsblueForce)?(null):fsblueForce; if (fsblueForce != null) {obj.blueForce = fsblueForce;}
+fsblueForce=(fsblueForce__2 == fsblueForce) ?(null):fsblueForce; if (fsblueForce != null) {obj.blueForce = fsblueForce;}
             continue;
             case 10:
             if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
@@ -178,7 +178,7 @@ fsblueForce=((object)fsblueForce__2 == (object)fsblueForce)?(null):fsblueForce; 
                 while (ProtoReader.HasSubValue(WireType.Fixed32, reader)) {fsblueIntel.Add(reader.ReadSingle());}
                 ProtoReader.EndSubItem(fsblueIntel__6, reader);
             }
-fsblueIntel=((object)fsblueIntel__2 == (object)fsblueIntel)?(null):fsblueIntel; if (fsblueIntel != null) {obj.blueIntel = fsblueIntel;}
+fsblueIntel=(fsblueIntel__2 == fsblueIntel) ?(null):fsblueIntel; if (fsblueIntel != null) {obj.blueIntel = fsblueIntel;}
             continue;
         }
         
@@ -187,7 +187,7 @@ fsblueIntel=((object)fsblueIntel__2 == (object)fsblueIntel)?(null):fsblueIntel; 
         if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
         reader.SkipField();
         }if (obj==null) {obj=new global::sanguoprotocol.SCBattleResult.Frame();ProtoReader.NoteObject(obj, reader);}
-        return (global::sanguoprotocol.SCBattleResult.Frame)obj;
+        return obj;
 
     }
 /// <summary>
@@ -198,9 +198,9 @@ private static void Write(global::sanguoprotocol.SCDataUser obj, ProtoWriter wri
     {
         // Only the exact type is accepted, and a subclass instance throws. This writer knows only
         // the fields declared on this type.
-        if (((object)obj).GetType() != typeof(global::sanguoprotocol.SCDataUser))
+        if (obj.GetType() != typeof(global::sanguoprotocol.SCDataUser))
         {
-                TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataUser), ((object)obj).GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataUser), obj.GetType());
         }
             // Integer fields 1 to 4 and 6 are always written, even when zero. Under standard
             // varint encoding, a negative int32 takes ten bytes.
@@ -326,14 +326,14 @@ if (fsavatarInfo__2 != null) {obj.avatarInfo = fsavatarInfo__2;}
         reader.SkipField();
         }if (obj==null) {obj=new global::sanguoprotocol.SCDataUser();ProtoReader.NoteObject(obj, reader);}
         // A message with no fields still yields a new SCDataUser, never null.
-        return (global::sanguoprotocol.SCDataUser)obj;
+        return obj;
 
     }
 private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(global::sanguoprotocol.SCDataLevels))
+        if (obj.GetType() != typeof(global::sanguoprotocol.SCDataLevels))
         {
-                TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataLevels), ((object)obj).GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataLevels), obj.GetType());
         }
             int valprototype = obj.prototype;
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -429,7 +429,7 @@ private static void Write(global::sanguoprotocol.SCDataLevels obj, ProtoWriter w
                 while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsnormalopen.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsnormalopen__6, reader);
             }
-fsnormalopen=((object)fsnormalopen__2 == (object)fsnormalopen)?(null):fsnormalopen; if (fsnormalopen != null) {obj.normalopen = fsnormalopen;}
+fsnormalopen=(fsnormalopen__2 == fsnormalopen) ?(null):fsnormalopen; if (fsnormalopen != null) {obj.normalopen = fsnormalopen;}
             continue;
             case 3:
             if (obj==null) {obj=new global::sanguoprotocol.SCDataLevels();ProtoReader.NoteObject(obj, reader);}
@@ -449,7 +449,7 @@ fsnormalopen=((object)fsnormalopen__2 == (object)fsnormalopen)?(null):fsnormalop
                 while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsnormalstars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsnormalstars__6, reader);
             }
-fsnormalstars=((object)fsnormalstars__2 == (object)fsnormalstars)?(null):fsnormalstars; if (fsnormalstars != null) {obj.normalstars = fsnormalstars;}
+fsnormalstars=(fsnormalstars__2 == fsnormalstars) ?(null):fsnormalstars; if (fsnormalstars != null) {obj.normalstars = fsnormalstars;}
             continue;
             case 4:
             if (obj==null) {obj=new global::sanguoprotocol.SCDataLevels();ProtoReader.NoteObject(obj, reader);}
@@ -469,7 +469,7 @@ fsnormalstars=((object)fsnormalstars__2 == (object)fsnormalstars)?(null):fsnorma
                 while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fshellstars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fshellstars__6, reader);
             }
-fshellstars=((object)fshellstars__2 == (object)fshellstars)?(null):fshellstars; if (fshellstars != null) {obj.hellstars = fshellstars;}
+fshellstars=(fshellstars__2 == fshellstars) ?(null):fshellstars; if (fshellstars != null) {obj.hellstars = fshellstars;}
             continue;
             case 5:
             if (obj==null) {obj=new global::sanguoprotocol.SCDataLevels();ProtoReader.NoteObject(obj, reader);}
@@ -489,7 +489,7 @@ fshellstars=((object)fshellstars__2 == (object)fshellstars)?(null):fshellstars; 
                 while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsholidaystars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsholidaystars__6, reader);
             }
-fsholidaystars=((object)fsholidaystars__2 == (object)fsholidaystars)?(null):fsholidaystars; if (fsholidaystars != null) {obj.holidaystars = fsholidaystars;}
+fsholidaystars=(fsholidaystars__2 == fsholidaystars) ?(null):fsholidaystars; if (fsholidaystars != null) {obj.holidaystars = fsholidaystars;}
             continue;
             case 6:
             if (obj==null) {obj=new global::sanguoprotocol.SCDataLevels();ProtoReader.NoteObject(obj, reader);}
@@ -509,7 +509,7 @@ fsholidaystars=((object)fsholidaystars__2 == (object)fsholidaystars)?(null):fsho
                 while (ProtoReader.HasSubValue(WireType.Variant, reader)) {fsbanditstars.Add(reader.ReadInt32());}
                 ProtoReader.EndSubItem(fsbanditstars__6, reader);
             }
-fsbanditstars=((object)fsbanditstars__2 == (object)fsbanditstars)?(null):fsbanditstars; if (fsbanditstars != null) {obj.banditstars = fsbanditstars;}
+fsbanditstars=(fsbanditstars__2 == fsbanditstars) ?(null):fsbanditstars; if (fsbanditstars != null) {obj.banditstars = fsbanditstars;}
             continue;
         }
         
@@ -517,14 +517,14 @@ fsbanditstars=((object)fsbanditstars__2 == (object)fsbanditstars)?(null):fsbandi
         reader.SkipField();
         }if (obj==null) {obj=new global::sanguoprotocol.SCDataLevels();ProtoReader.NoteObject(obj, reader);}
         // A message with no fields still yields a new SCDataLevels, never null.
-        return (global::sanguoprotocol.SCDataLevels)obj;
+        return obj;
 
     }
 private static void Write(global::sanguoprotocol.SCDataSoldiresTech obj, ProtoWriter writer)
     {
-        if (((object)obj).GetType() != typeof(global::sanguoprotocol.SCDataSoldiresTech))
+        if (obj.GetType() != typeof(global::sanguoprotocol.SCDataSoldiresTech))
         {
-                TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataSoldiresTech), ((object)obj).GetType());
+                TypeModel.ThrowUnexpectedSubtype(typeof (global::sanguoprotocol.SCDataSoldiresTech), obj.GetType());
         }
             int valprototype = obj.prototype;
     ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
@@ -576,7 +576,7 @@ private static void Write(global::sanguoprotocol.SCDataSoldiresTech obj, ProtoWr
             fssoldires.Add(global::sanguoSerializer.Read((global::sanguoprotocol.SCDataSoldiresTech.OneSoldireTech)null, reader));
             ProtoReader.EndSubItem(fssoldires__5, reader);}
             while(reader.TryReadFieldHeader(fssoldires__1));
-fssoldires=((object)fssoldires__2 == (object)fssoldires)?(null):fssoldires; if (fssoldires != null) {obj.soldires = fssoldires;}
+fssoldires=(fssoldires__2 == fssoldires) ?(null):fssoldires; if (fssoldires != null) {obj.soldires = fssoldires;}
             continue;
         }
         
@@ -584,7 +584,7 @@ fssoldires=((object)fssoldires__2 == (object)fssoldires)?(null):fssoldires; if (
         reader.SkipField();
         }if (obj==null) {obj=new global::sanguoprotocol.SCDataSoldiresTech();ProtoReader.NoteObject(obj, reader);}
         // A message with no fields still yields a new SCDataSoldiresTech, never null.
-        return (global::sanguoprotocol.SCDataSoldiresTech)obj;
+        return obj;
 
     }
 }

@@ -12,7 +12,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.GlobalWarBuildingBattlePairNode instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance as sanguoprotocol.GlobalWarBuildingBattlePairNode;
+		var subTypeInst = instance;
 		// A derived instance is rejected because this writer only knows the fields of this exact
 		// type, and anything a subclass adds would be silently dropped.
 		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.GlobalWarBuildingBattlePairNode))
@@ -145,7 +145,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.GlobalWarMasterCmdNode instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance as sanguoprotocol.GlobalWarMasterCmdNode;
+		var subTypeInst = instance;
 		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.GlobalWarMasterCmdNode))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GlobalWarMasterCmdNode), instance.GetType());
 		var hasValue = instance.cmd_id;
@@ -244,7 +244,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.SCGlobalWarInfo instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance as sanguoprotocol.SCGlobalWarInfo;
+		var subTypeInst = instance;
 		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.SCGlobalWarInfo))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGlobalWarInfo), instance.GetType());
 		global::sanguoprotocol.GlobalWarBuildingPlayerNode getValue = instance.player_info;
@@ -276,7 +276,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 			// reader.
 			for ( int i4 = 0, len4 = getValue3.Count; i4 < len4; i4++)
 			{
-				global::sanguoprotocol.GlobalWarBuildingStateNode obj = (global::sanguoprotocol.GlobalWarBuildingStateNode)getValue3[i4];
+				global::sanguoprotocol.GlobalWarBuildingStateNode obj = getValue3[i4];
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
 				Tok4 = global::ProtoBuf.ProtoWriter.StartSubItem(obj, writer);
 				Write(obj, writer);
@@ -299,7 +299,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 			var Tok5 = default(global::ProtoBuf.SubItemToken);
 			for ( int i5 = 0, len5 = getValue2s.Count; i5 < len5; i5++)
 			{
-				global::sanguoprotocol.GlobalWarPlayerState obj2 = (global::sanguoprotocol.GlobalWarPlayerState)getValue2s[i5];
+				global::sanguoprotocol.GlobalWarPlayerState obj2 = getValue2s[i5];
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
 				Tok5 = global::ProtoBuf.ProtoWriter.StartSubItem(obj2, writer);
 				Write(obj2, writer);
@@ -516,7 +516,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.GlobalWarPlayerScore instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance as sanguoprotocol.GlobalWarPlayerScore;
+		var subTypeInst = instance;
 		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.GlobalWarPlayerScore))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GlobalWarPlayerScore), instance.GetType());
 		// Unlike the other messages, every uint here is written even when zero, so rank 0 goes out
@@ -639,7 +639,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(sanguoprotocol.SCGlobalWarPlayerRanking instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance as sanguoprotocol.SCGlobalWarPlayerRanking;
+		var subTypeInst = instance;
 		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.SCGlobalWarPlayerRanking))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGlobalWarPlayerRanking), instance.GetType());
 		// player_id is always written, even when zero. The score list after it follows the
@@ -653,7 +653,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 			var Tok2 = default(global::ProtoBuf.SubItemToken);
 			for ( int i2 = 0, len2 = getValue2.Count; i2 < len2; i2++)
 			{
-				global::sanguoprotocol.GlobalWarPlayerScore obj = (global::sanguoprotocol.GlobalWarPlayerScore)getValue2[i2];
+				global::sanguoprotocol.GlobalWarPlayerScore obj = getValue2[i2];
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
 				Tok2 = global::ProtoBuf.ProtoWriter.StartSubItem(obj, writer);
 				Write(obj, writer);
@@ -732,7 +732,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.CSReqGlobalWarAct instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance as sanguoprotocol.CSReqGlobalWarAct;
+		var subTypeInst = instance;
 		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.CSReqGlobalWarAct))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSReqGlobalWarAct), instance.GetType());
 		uint hasValue = instance.building_id;
@@ -754,7 +754,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 		{
 			for ( int i3 = 0, len3 = getValue.Count; i3 < len3; i3++)
 			{
-				global::System.UInt32 obj = (global::System.UInt32)getValue[i3];
+				global::System.UInt32 obj = getValue[i3];
 				// path_nodes are written unpacked, with one varint header per value. Three nodes
 				// therefore produce three 0x18 headers, each followed by its value.
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.Variant, writer);

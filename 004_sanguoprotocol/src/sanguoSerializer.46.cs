@@ -14,7 +14,7 @@ public sealed partial class sanguoSerializer : TypeModel
   {
     // Only the exact type is accepted; a subclass instance throws rather than being written
     // without its extra members.
-    if ((object)obj.GetType() != (object)typeof(sanguoprotocol.CCSelfBRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCSelfBRecord), obj.GetType());
+    if (obj.GetType() != (object)typeof(sanguoprotocol.CCSelfBRecord)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCSelfBRecord), obj.GetType());
     var val = obj.side;
     // A field holding its default (0 here) is left out of the output, so a reader cannot tell a
     // zero from an absent field. Example: side = 3 writes the bytes 0x08 0x03, and side = 0 writes
@@ -132,7 +132,7 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.CCSelfBRecordList obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if ((object)obj.GetType() != (object)typeof(sanguoprotocol.CCSelfBRecordList)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCSelfBRecordList), obj.GetType());
+    if (obj.GetType() != (object)typeof(sanguoprotocol.CCSelfBRecordList)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCSelfBRecordList), obj.GetType());
     var val = obj.battleList;
     if (val != null)
     {
@@ -197,7 +197,7 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.CCPlayerbackAttacker obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if ((object)obj.GetType() != (object)typeof(sanguoprotocol.CCPlayerbackAttacker)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlayerbackAttacker), obj.GetType());
+    if (obj.GetType() != (object)typeof(sanguoprotocol.CCPlayerbackAttacker)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlayerbackAttacker), obj.GetType());
     var val = obj.attackerFaction;
     if (val != default(int))
     {
@@ -245,7 +245,7 @@ public sealed partial class sanguoSerializer : TypeModel
   }
   private static void Write(sanguoprotocol.CCPlaybackItem obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if ((object)obj.GetType() != (object)typeof(sanguoprotocol.CCPlaybackItem)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlaybackItem), obj.GetType());
+    if (obj.GetType() != (object)typeof(sanguoprotocol.CCPlaybackItem)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlaybackItem), obj.GetType());
     var val = obj.cityId;
     if (val != default(int))
     {
@@ -339,7 +339,7 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.CCPlayback obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if ((object)obj.GetType() != (object)typeof(sanguoprotocol.CCPlayback)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlayback), obj.GetType());
+    if (obj.GetType() != (object)typeof(sanguoprotocol.CCPlayback)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlayback), obj.GetType());
     var val = obj.playback;
     if (val != null)
     {
@@ -388,7 +388,7 @@ public sealed partial class sanguoSerializer : TypeModel
   }
   private static void Write(sanguoprotocol.CCPlayer obj, global::ProtoBuf.ProtoWriter dest)
   {
-    if ((object)obj.GetType() != (object)typeof(sanguoprotocol.CCPlayer)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlayer), obj.GetType());
+    if (obj.GetType() != (object)typeof(sanguoprotocol.CCPlayer)) global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCPlayer), obj.GetType());
     var val = obj.playerID;
     if (val != default(int))
     {

@@ -172,9 +172,9 @@ public sealed partial class sanguoSerializer : TypeModel
 	{
 		// Only the exact declared type is accepted; a subclass throws here rather than losing its
 		// extra members silently, because this writer only knows the declared type's fields.
-		if (((object)object_).GetType() != typeof(sanguoprotocol.CCFactionInfo))
+		if (object_.GetType() != typeof(sanguoprotocol.CCFactionInfo))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCFactionInfo), ((object)object_).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCFactionInfo), object_.GetType());
 		}
 		int num = object_.faction;
 		// Zero is never written. On read, a missing field leaves the member unchanged, so zero and
@@ -397,9 +397,9 @@ public sealed partial class sanguoSerializer : TypeModel
 	/// </summary>
 	static void Write(sanguoprotocol.CCFactionSampleInfo object_, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)object_).GetType() != typeof(sanguoprotocol.CCFactionSampleInfo))
+		if (object_.GetType() != typeof(sanguoprotocol.CCFactionSampleInfo))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCFactionSampleInfo), ((object)object_).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCFactionSampleInfo), object_.GetType());
 		}
 		int num = object_.faction;
 		if (num != 0)
@@ -460,9 +460,9 @@ public sealed partial class sanguoSerializer : TypeModel
 	/// </summary>
 	static void Write(sanguoprotocol.CCFactionSamepleInfoList object_, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)object_).GetType() != typeof(sanguoprotocol.CCFactionSamepleInfoList))
+		if (object_.GetType() != typeof(sanguoprotocol.CCFactionSamepleInfoList))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCFactionSamepleInfoList), ((object)object_).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCFactionSamepleInfoList), object_.GetType());
 		}
 		if (object_.factions != null)
 		{
@@ -522,9 +522,9 @@ public sealed partial class sanguoSerializer : TypeModel
 	/// </summary>
 	static void Write(sanguoprotocol.CCDailyEvent object_, global::ProtoBuf.ProtoWriter writer)
 	{
-		if (((object)object_).GetType() != typeof(sanguoprotocol.CCDailyEvent))
+		if (object_.GetType() != typeof(sanguoprotocol.CCDailyEvent))
 		{
-			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCDailyEvent), ((object)object_).GetType());
+			TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CCDailyEvent), object_.GetType());
 		}
 		uint num = object_.date;
 		if (num != 0u)

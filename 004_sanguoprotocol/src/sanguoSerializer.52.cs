@@ -130,7 +130,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			else { var tk = ProtoReader.StartSubItem(source); while(ProtoReader.HasSubValue(WireType.Variant, source)) { val.Add(source.ReadInt32());} ProtoReader.EndSubItem(tk, source); }
 			// Assignment is needed only when a new list was created here. An existing list was
 			// filled in place.
-			if((object)orig != (object)val) {tmp.iTroopIndex = val;} } break;
+			if(orig != val) {tmp.iTroopIndex = val;} } break;
 			default: if(obj==null){obj = new sanguoprotocol.CSLoadBattleTroop();ProtoReader.NoteObject(obj, source);} source.SkipField(); break;
 		}
 		if(obj==null){obj = new sanguoprotocol.CSLoadBattleTroop();ProtoReader.NoteObject(obj, source);}
@@ -204,13 +204,13 @@ public sealed partial class sanguoSerializer : TypeModel
 			// field 3 headers are consumed in one pass.
 			case 3: if(obj==null){obj = new sanguoprotocol.CSSetBattleTroop();ProtoReader.NoteObject(obj, source);} {var tmp = obj; var val = obj.troopWarrior; var orig = val; if(val == null) {val = new List<sanguoprotocol.TroopWarrior>();}
 			{int field = source.FieldNumber; do {SubItemToken tk = ProtoReader.StartSubItem(source);val.Add(Read((sanguoprotocol.TroopWarrior)null, source));ProtoReader.EndSubItem(tk, source); } while ( source.TryReadFieldHeader(field)); }
-			if((object)orig != (object)val) {tmp.troopWarrior = val;} } break;
+			if(orig != val) {tmp.troopWarrior = val;} } break;
 			case 4: if(obj==null){obj = new sanguoprotocol.CSSetBattleTroop();ProtoReader.NoteObject(obj, source);} obj.jianghunIndex = source.ReadInt32(); break;
 			// Same pattern as field 3: each equip record becomes a new TroopEquip appended to the
 			// list.
 			case 5: if(obj==null){obj = new sanguoprotocol.CSSetBattleTroop();ProtoReader.NoteObject(obj, source);} {var tmp = obj; var val = obj.troopEquip; var orig = val; if(val == null) {val = new List<sanguoprotocol.TroopEquip>();}
 			{int field = source.FieldNumber; do {SubItemToken tk = ProtoReader.StartSubItem(source);val.Add(Read((sanguoprotocol.TroopEquip)null, source));ProtoReader.EndSubItem(tk, source); } while ( source.TryReadFieldHeader(field)); }
-			if((object)orig != (object)val) {tmp.troopEquip = val;} } break;
+			if(orig != val) {tmp.troopEquip = val;} } break;
 			default: if(obj==null){obj = new sanguoprotocol.CSSetBattleTroop();ProtoReader.NoteObject(obj, source);} source.SkipField(); break;
 		}
 		if(obj==null){obj = new sanguoprotocol.CSSetBattleTroop();ProtoReader.NoteObject(obj, source);}
@@ -239,7 +239,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			// Packed and unpacked input are both read, as in CSLoadBattleTroop.
 			if(source.WireType != WireType.String) { int field = source.FieldNumber; do {val.Add(source.ReadInt32()); } while ( source.TryReadFieldHeader(field)); }
 			else { var tk = ProtoReader.StartSubItem(source); while(ProtoReader.HasSubValue(WireType.Variant, source)) { val.Add(source.ReadInt32());} ProtoReader.EndSubItem(tk, source); }
-			if((object)orig != (object)val) {tmp.iOrder = val;} } break;
+			if(orig != val) {tmp.iOrder = val;} } break;
 			default: if(obj==null){obj = new sanguoprotocol.CSChangeBattleTroopOrder();ProtoReader.NoteObject(obj, source);} source.SkipField(); break;
 		}
 		if(obj==null){obj = new sanguoprotocol.CSChangeBattleTroopOrder();ProtoReader.NoteObject(obj, source);}
@@ -274,7 +274,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			// TroopData.
 			case 2: if(obj==null){obj = new sanguoprotocol.SCLoadBattleTroop();ProtoReader.NoteObject(obj, source);} {var tmp = obj; var val = obj.troopData; var orig = val; if(val == null) {val = new List<sanguoprotocol.TroopData>();}
 			{int field = source.FieldNumber; do {SubItemToken tk = ProtoReader.StartSubItem(source);val.Add(Read((sanguoprotocol.TroopData)null, source));ProtoReader.EndSubItem(tk, source); } while ( source.TryReadFieldHeader(field)); }
-			if((object)orig != (object)val) {tmp.troopData = val;} } break;
+			if(orig != val) {tmp.troopData = val;} } break;
 			default: if(obj==null){obj = new sanguoprotocol.SCLoadBattleTroop();ProtoReader.NoteObject(obj, source);} source.SkipField(); break;
 		}
 		if(obj==null){obj = new sanguoprotocol.SCLoadBattleTroop();ProtoReader.NoteObject(obj, source);}
@@ -307,7 +307,7 @@ public sealed partial class sanguoSerializer : TypeModel
 			case 1: if(obj==null){obj = new sanguoprotocol.SCCopyBattleTroop();ProtoReader.NoteObject(obj, source);} obj.dstBattleType = source.ReadInt32(); break;
 			case 2: if(obj==null){obj = new sanguoprotocol.SCCopyBattleTroop();ProtoReader.NoteObject(obj, source);} {var tmp = obj; var val = obj.troopData; var orig = val; if(val == null) {val = new List<sanguoprotocol.TroopData>();}
 			{int field = source.FieldNumber; do {SubItemToken tk = ProtoReader.StartSubItem(source);val.Add(Read((sanguoprotocol.TroopData)null, source));ProtoReader.EndSubItem(tk, source); } while ( source.TryReadFieldHeader(field)); }
-			if((object)orig != (object)val) {tmp.troopData = val;} } break;
+			if(orig != val) {tmp.troopData = val;} } break;
 			default: if(obj==null){obj = new sanguoprotocol.SCCopyBattleTroop();ProtoReader.NoteObject(obj, source);} source.SkipField(); break;
 		}
 		if(obj==null){obj = new sanguoprotocol.SCCopyBattleTroop();ProtoReader.NoteObject(obj, source);}

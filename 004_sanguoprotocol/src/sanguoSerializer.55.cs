@@ -156,7 +156,7 @@ using scg = global::System.Collections.Generic;
     /// Only the exact type is written; a subclass instance throws, because this writer knows
     /// nothing of subclass fields and would silently drop them.
     /// </summary>
-    private static void Write(global::sanguoprotocol.SCKungfuInfo a, ProtoWriter b) { if (((object)a).GetType() != typeof(global::sanguoprotocol.SCKungfuInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCKungfuInfo), ((object)a).GetType());
+    private static void Write(global::sanguoprotocol.SCKungfuInfo a, ProtoWriter b) { if (a.GetType() != typeof(global::sanguoprotocol.SCKungfuInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCKungfuInfo), a.GetType());
       
       global::sanguoprotocol.KungfuPlayer c;
       global::sanguoprotocol.KungfuRoom e;
@@ -264,7 +264,7 @@ using scg = global::System.Collections.Generic;
       }
       return value;
     }
-    private static void Write(global::sanguoprotocol.MarketItem a, ProtoWriter b) { if (((object)a).GetType() != typeof(global::sanguoprotocol.MarketItem)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.MarketItem), ((object)a).GetType());
+    private static void Write(global::sanguoprotocol.MarketItem a, ProtoWriter b) { if (a.GetType() != typeof(global::sanguoprotocol.MarketItem)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.MarketItem), a.GetType());
       
       int j;
       if ((j = a.iCsvId) != 0) {
@@ -322,7 +322,7 @@ using scg = global::System.Collections.Generic;
     /// Field numbers 1 to 9 here must match the Read below; items at 5 sits between scalar fields,
     /// and order on the wire follows this write order, though the reader accepts any order.
     /// </summary>
-    private static void Write(global::sanguoprotocol.SCSMarket a, ProtoWriter b) { if (((object)a).GetType() != typeof(global::sanguoprotocol.SCSMarket)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCSMarket), ((object)a).GetType());
+    private static void Write(global::sanguoprotocol.SCSMarket a, ProtoWriter b) { if (a.GetType() != typeof(global::sanguoprotocol.SCSMarket)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCSMarket), a.GetType());
       
       scg::List<global::sanguoprotocol.MarketItem> d;
       int k;
@@ -497,7 +497,7 @@ using scg = global::System.Collections.Generic;
     /// <summary>
     /// The open-shop id list is written before the nested market, as fields 1 and 2.
     /// </summary>
-    private static void Write(global::sanguoprotocol.SCSMarketInfo a, ProtoWriter b) { if (((object)a).GetType() != typeof(global::sanguoprotocol.SCSMarketInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCSMarketInfo), ((object)a).GetType());
+    private static void Write(global::sanguoprotocol.SCSMarketInfo a, ProtoWriter b) { if (a.GetType() != typeof(global::sanguoprotocol.SCSMarketInfo)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCSMarketInfo), a.GetType());
       
       global::sanguoprotocol.SCSMarket e;
       scg::List<int> d;
@@ -593,7 +593,7 @@ using scg = global::System.Collections.Generic;
     /// kAttr entries are written through the ValueGroupInfo writer, one sub-message per entry under
     /// field 3.
     /// </summary>
-    private static void Write(global::sanguoprotocol.Item a, ProtoWriter b) { if (((object)a).GetType() != typeof(global::sanguoprotocol.Item)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.Item), ((object)a).GetType());
+    private static void Write(global::sanguoprotocol.Item a, ProtoWriter b) { if (a.GetType() != typeof(global::sanguoprotocol.Item)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.Item), a.GetType());
       
       scg::List<global::sanguoprotocol.ValueGroupInfo> d;
       int j; bool i;
@@ -697,7 +697,7 @@ using scg = global::System.Collections.Generic;
     /// <summary>
     /// Items in the bag are each written as a nested Item message under field 2, in list order.
     /// </summary>
-    private static void Write(global::sanguoprotocol.ItemBag a, ProtoWriter b) { if (((object)a).GetType() != typeof(global::sanguoprotocol.ItemBag)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.ItemBag), ((object)a).GetType());
+    private static void Write(global::sanguoprotocol.ItemBag a, ProtoWriter b) { if (a.GetType() != typeof(global::sanguoprotocol.ItemBag)) TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.ItemBag), a.GetType());
       
       scg::List<global::sanguoprotocol.Item> e;
       int i;

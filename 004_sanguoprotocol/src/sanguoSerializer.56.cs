@@ -11,10 +11,10 @@ public sealed partial class sanguoSerializer : TypeModel
         // of its own in this serializer.
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.SCItemAssets))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCItemAssets), value.GetType()); }
-        List<global::sanguoprotocol.ItemBag> kBags = (List<global::sanguoprotocol.ItemBag>)value.kBags;
+        List<global::sanguoprotocol.ItemBag> kBags = value.kBags;
         if (kBags != null)
         {
-            List<global::sanguoprotocol.ItemBag> items = (List<global::sanguoprotocol.ItemBag>)kBags;
+            List<global::sanguoprotocol.ItemBag> items = kBags;
             int index = 0;
             // The count is taken once before the loop. Adding to or removing from the list while
             // it is being written would leave the output out of step with the list.
@@ -35,12 +35,12 @@ public sealed partial class sanguoSerializer : TypeModel
         // Zero is not written at all. The reader then leaves the field untouched, so a zero
         // round-trips only when the target starts at the default 0. Reading into a reused instance
         // keeps its old value where the sender had 0.
-        int iOpType = (int)value.iOpType;
-        if (iOpType != (int)0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        int iOpType = value.iOpType;
+        if (iOpType != 0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iOpType, writer);}
         // False is omitted the same way as zero above, so false cannot clear a true value held by
         // a reused target.
-        bool bSpecialEffect = (bool)value.bSpecialEffect;
+        bool bSpecialEffect = value.bSpecialEffect;
         if (bSpecialEffect == true){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(bSpecialEffect, writer);}
     }
@@ -152,22 +152,22 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.CashGiftBagItem))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.CashGiftBagItem), value.GetType()); }
-        int id = (int)value.id;
+        int id = value.id;
         // WriteInt32 writes a negative value as a 10-byte varint. For example, -1 takes 10 bytes,
         // while 300 takes 2.
-        if (id != (int)0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        if (id != 0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(id, writer);}
-        int finishTime = (int)value.finishTime;
-        if (finishTime != (int)0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        int finishTime = value.finishTime;
+        if (finishTime != 0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(finishTime, writer);}
-        int buyCount = (int)value.buyCount;
-        if (buyCount != (int)0){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        int buyCount = value.buyCount;
+        if (buyCount != 0){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(buyCount, writer);}
-        int iRegionBuyCount = (int)value.iRegionBuyCount;
-        if (iRegionBuyCount != (int)0){ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
+        int iRegionBuyCount = value.iRegionBuyCount;
+        if (iRegionBuyCount != 0){ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iRegionBuyCount, writer);}
-        int iRewardRecord = (int)value.iRewardRecord;
-        if (iRewardRecord != (int)0){ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
+        int iRewardRecord = value.iRewardRecord;
+        if (iRewardRecord != 0){ProtoWriter.WriteFieldHeader(5, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iRewardRecord, writer);}
     }
     /// <summary>
@@ -259,10 +259,10 @@ public sealed partial class sanguoSerializer : TypeModel
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCCashGiftBagList), value.GetType()); }
         // A null list writes nothing, and so does an empty one. The reader cannot tell the two
         // apart, and leaves the target's list as it was.
-        List<global::sanguoprotocol.CashGiftBagItem> list = (List<global::sanguoprotocol.CashGiftBagItem>)value.list;
+        List<global::sanguoprotocol.CashGiftBagItem> list = value.list;
         if (list != null)
         {
-            List<global::sanguoprotocol.CashGiftBagItem> items = (List<global::sanguoprotocol.CashGiftBagItem>)list;
+            List<global::sanguoprotocol.CashGiftBagItem> items = list;
             int index = 0;
             int count = items.Count;
             while(index < count)
@@ -275,7 +275,7 @@ public sealed partial class sanguoSerializer : TypeModel
                 index++;
             }
         }
-        bool isDayFirstLogin = (bool)value.isDayFirstLogin;
+        bool isDayFirstLogin = value.isDayFirstLogin;
         if (isDayFirstLogin == true){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(isDayFirstLogin, writer);}
     }
@@ -354,13 +354,13 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.SCBattleArrayInfo))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCBattleArrayInfo), value.GetType()); }
-        int battleArrayRank = (int)value.battleArrayRank;
-        if (battleArrayRank != (int)0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        int battleArrayRank = value.battleArrayRank;
+        if (battleArrayRank != 0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(battleArrayRank, writer);}
-        int enhanceMultiPower = (int)value.enhanceMultiPower;
-        if (enhanceMultiPower != (int)0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        int enhanceMultiPower = value.enhanceMultiPower;
+        if (enhanceMultiPower != 0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(enhanceMultiPower, writer);}
-        bool levelChanged = (bool)value.levelChanged;
+        bool levelChanged = value.levelChanged;
         if (levelChanged == true){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(levelChanged, writer);}
     }
@@ -425,35 +425,35 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.SCTreasureLottery))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCTreasureLottery), value.GetType()); }
-        int iOpType = (int)value.iOpType;
-        if (iOpType != (int)0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        int iOpType = value.iOpType;
+        if (iOpType != 0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iOpType, writer);}
         // The ints are written unpacked: one header and one varint per element, even for long
         // lists. The reader also accepts the packed form, so either encoding from a peer decodes.
-        List<int> kItems = (List<int>)value.kItems;
+        List<int> kItems = value.kItems;
         if (kItems != null)
         {
-            List<int> items = (List<int>)kItems;
+            List<int> items = kItems;
             // A foreach over the list throws if the list is changed during the write.
             foreach (int val in items)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
-                ProtoWriter.WriteInt32((int)val, writer);
+                ProtoWriter.WriteInt32(val, writer);
            }
         }
-        int iLuckyPoint = (int)value.iLuckyPoint;
-        if (iLuckyPoint != (int)0){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        int iLuckyPoint = value.iLuckyPoint;
+        if (iLuckyPoint != 0){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iLuckyPoint, writer);}
         // iItemPos is written in the same unpacked form as kItems under field 4. Nothing here
         // keeps the two lists the same length, and each is read back on its own.
-        List<int> iItemPos = (List<int>)value.iItemPos;
+        List<int> iItemPos = value.iItemPos;
         if (iItemPos != null)
         {
-            List<int> items = (List<int>)iItemPos;
+            List<int> items = iItemPos;
             foreach (int val in items)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
-                ProtoWriter.WriteInt32((int)val, writer);
+                ProtoWriter.WriteInt32(val, writer);
            }
         }
     }
@@ -600,14 +600,14 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.SelfAvatar))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SelfAvatar), value.GetType()); }
-        int iAvatarIcon = (int)value.iAvatarIcon;
-        if (iAvatarIcon != (int)0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        int iAvatarIcon = value.iAvatarIcon;
+        if (iAvatarIcon != 0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iAvatarIcon, writer);}
-        int iAvatarIconType = (int)value.iAvatarIconType;
-        if (iAvatarIconType != (int)0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
+        int iAvatarIconType = value.iAvatarIconType;
+        if (iAvatarIconType != 0){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iAvatarIconType, writer);}
-        int iAvatarFrame = (int)value.iAvatarFrame;
-        if (iAvatarFrame != (int)0){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
+        int iAvatarFrame = value.iAvatarFrame;
+        if (iAvatarFrame != 0){ProtoWriter.WriteFieldHeader(3, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iAvatarFrame, writer);}
     }
     private static global::sanguoprotocol.SelfAvatar Read(global::sanguoprotocol.SelfAvatar value, ProtoBuf.ProtoReader reader)
@@ -673,12 +673,12 @@ public sealed partial class sanguoSerializer : TypeModel
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCAvatarInfo), value.GetType()); }
         // Byte arrays are written only when not null. An empty array is still written, as a header
         // with a zero length, so sending empty and sending null are not the same on the wire.
-        byte[] arrAvatarIcon = (byte[])value.arrAvatarIcon;
+        byte[] arrAvatarIcon = value.arrAvatarIcon;
         if (arrAvatarIcon == null){}
         else
         {ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
         ProtoWriter.WriteBytes(arrAvatarIcon, writer);}
-        byte[] arrAvatarFrame = (byte[])value.arrAvatarFrame;
+        byte[] arrAvatarFrame = value.arrAvatarFrame;
         if (arrAvatarFrame == null){}
         else
         {ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
@@ -703,7 +703,7 @@ public sealed partial class sanguoSerializer : TypeModel
                     // AppendBytes adds the incoming bytes after any array already on the property
                     // instead of replacing it. Reading 3 bytes into a target that holds 4 gives 7.
                     // A repeated field 1 in one stream is concatenated the same way.
-                    byte[] single = ProtoBuf.ProtoReader.AppendBytes((byte[])value.arrAvatarIcon, reader);
+                    byte[] single = ProtoBuf.ProtoReader.AppendBytes(value.arrAvatarIcon, reader);
                     // Only a non-null result is stored, so the property is left as it was when
                     // nothing is produced.
                     if (single == null){}
@@ -720,7 +720,7 @@ public sealed partial class sanguoSerializer : TypeModel
                     }
                     global::sanguoprotocol.SCAvatarInfo target = value;
                     // The frame bytes follow the same append rule as the icon bytes above.
-                    byte[] single = ProtoBuf.ProtoReader.AppendBytes((byte[])value.arrAvatarFrame, reader);
+                    byte[] single = ProtoBuf.ProtoReader.AppendBytes(value.arrAvatarFrame, reader);
                     if (single == null){}
                     else { target.arrAvatarFrame = single; }
                     continue;
@@ -750,10 +750,10 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.SCAvatarHint))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SCAvatarHint), value.GetType()); }
-        bool bNewAvatarIcon = (bool)value.bNewAvatarIcon;
+        bool bNewAvatarIcon = value.bNewAvatarIcon;
         if (bNewAvatarIcon == true){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(bNewAvatarIcon, writer);}
-        bool bNewAvatarFrame = (bool)value.bNewAvatarFrame;
+        bool bNewAvatarFrame = value.bNewAvatarFrame;
         if (bNewAvatarFrame == true){ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
         ProtoWriter.WriteBoolean(bNewAvatarFrame, writer);}
     }
@@ -807,19 +807,19 @@ public sealed partial class sanguoSerializer : TypeModel
     {
         if (object.ReferenceEquals(value.GetType(), typeof(global::sanguoprotocol.DateRoom))) { }
         else { TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.DateRoom), value.GetType()); }
-        int iRoomId = (int)value.iRoomId;
-        if (iRoomId != (int)0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
+        int iRoomId = value.iRoomId;
+        if (iRoomId != 0){ProtoWriter.WriteFieldHeader(1, WireType.Variant, writer);
         ProtoWriter.WriteInt32(iRoomId, writer);}
         // kRed and kBlue are each optional sub-messages. A null side writes no field, and the
         // reader then has nothing to set for that side.
-        global::sanguoprotocol.GlobalPlayer kRed = (global::sanguoprotocol.GlobalPlayer)value.kRed;
+        global::sanguoprotocol.GlobalPlayer kRed = value.kRed;
         if (kRed == null){}
         else
         {ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
         SubItemToken token = ProtoWriter.StartSubItem(kRed, writer);
         Write(kRed, writer);
         ProtoWriter.EndSubItem(token, writer);}
-        global::sanguoprotocol.GlobalPlayer kBlue = (global::sanguoprotocol.GlobalPlayer)value.kBlue;
+        global::sanguoprotocol.GlobalPlayer kBlue = value.kBlue;
         if (kBlue == null){}
         else
         {ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
@@ -828,10 +828,10 @@ public sealed partial class sanguoSerializer : TypeModel
         ProtoWriter.EndSubItem(token, writer);}
         // Viewers are written one sub-message per element under field 4. A null or empty list
         // writes nothing.
-        List<global::sanguoprotocol.GlobalPlayer> kViewer = (List<global::sanguoprotocol.GlobalPlayer>)value.kViewer;
+        List<global::sanguoprotocol.GlobalPlayer> kViewer = value.kViewer;
         if (kViewer != null)
         {
-            List<global::sanguoprotocol.GlobalPlayer> items = (List<global::sanguoprotocol.GlobalPlayer>)kViewer;
+            List<global::sanguoprotocol.GlobalPlayer> items = kViewer;
             int index = 0;
             int count = items.Count;
             while(index < count)
@@ -848,7 +848,7 @@ public sealed partial class sanguoSerializer : TypeModel
         }
         // kBattleInfo is written last, as field 5. Field order in the output follows the code
         // order here, not the field numbers, though readers accept any order.
-        global::sanguoprotocol.BattleInfo kBattleInfo = (global::sanguoprotocol.BattleInfo)value.kBattleInfo;
+        global::sanguoprotocol.BattleInfo kBattleInfo = value.kBattleInfo;
         if (kBattleInfo == null){}
         else
         {ProtoWriter.WriteFieldHeader(5, WireType.String, writer);

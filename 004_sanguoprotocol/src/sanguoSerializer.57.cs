@@ -7,10 +7,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// Only the exact declared type is accepted; a derived instance throws rather than being
 		// written without its extra data. Note that obj is dereferenced here, so a null argument
 		// fails with NullReferenceException.
-		if ((object)obj.GetType() != (object)typeof(global::sanguoprotocol.TeamMember)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.TeamMember), obj.GetType());
+		if (obj.GetType() != (object)typeof(global::sanguoprotocol.TeamMember)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.TeamMember), obj.GetType());
 		// Sub-messages are written only when the reference is non-null; a null player leaves field
 		// 1 out entirely, and on read the property keeps whatever value it already had.
-		global::sanguoprotocol.GlobalPlayer tmp1 = obj.kPlayerBase as global::sanguoprotocol.GlobalPlayer;
+		global::sanguoprotocol.GlobalPlayer tmp1 = obj.kPlayerBase;
 		if (tmp1 != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
 			// StartSubItem and EndSubItem must bracket the nested Write so the writer can emit the
@@ -38,7 +38,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteBoolean(obj.bIsCaptain, writer);
 		}
-		global::sanguoprotocol.PVPRegister tmp2 = obj.bTroop as global::sanguoprotocol.PVPRegister;
+		global::sanguoprotocol.PVPRegister tmp2 = obj.bTroop;
 		if (tmp2 != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(5, global::ProtoBuf.WireType.String, writer);
 			global::ProtoBuf.SubItemToken tok2 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
@@ -115,7 +115,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		return obj;
 	}
 	private static void Write(global::sanguoprotocol.OneTeam obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::sanguoprotocol.OneTeam)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.OneTeam), obj.GetType());
+		if (obj.GetType() != (object)typeof(global::sanguoprotocol.OneTeam)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.OneTeam), obj.GetType());
 		if (obj.iId != default(int)) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(obj.iId, writer);
@@ -126,11 +126,11 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			// back unchanged, so an empty list and a null one cannot be told apart on the wire.
 			// The cast to List assumes that concrete type, and a different collection type throws
 			// InvalidCastException.
-			foreach (global::sanguoprotocol.TeamMember item in ((global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember>)obj.kMembers)) {
+			foreach (global::sanguoprotocol.TeamMember item in obj.kMembers) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
 				// A null element gives a null tmp2, and Write(tmp2) then dereferences it through
 				// obj.GetType(), so lists must not hold null entries.
-				global::sanguoprotocol.TeamMember tmp2 = item as global::sanguoprotocol.TeamMember;
+				global::sanguoprotocol.TeamMember tmp2 = item;
 				global::ProtoBuf.SubItemToken tok2 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp2, writer);
 				Write(tmp2, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(tok2, writer);
@@ -175,7 +175,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 					// replacing it, so a message carrying several team members, or two merged
 					// messages, accumulate members in arrival order. An existing list is reused; a
 					// fresh list is created only when the property is null.
-					global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember> tmp10 = (global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember>)tmp2.kMembers;
+					global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember> tmp10 = tmp2.kMembers;
 					global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember> tmp1 = tmp10 != null ? tmp10 : new global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember>();
 					{
 						// The field number is captured before the loop so TryReadFieldHeader only
@@ -184,7 +184,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 						// to the outer switch.
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember> tmp4 = (global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember>)tmp1;
+						global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember> tmp4 = tmp1;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Each element is read with a null target, so every member on the wire
 						// becomes a new TeamMember instance and never merges into an existing list
@@ -230,7 +230,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		return obj;
 	}
 	private static void Write(global::sanguoprotocol.TeamInfo obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::sanguoprotocol.TeamInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.TeamInfo), obj.GetType());
+		if (obj.GetType() != (object)typeof(global::sanguoprotocol.TeamInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.TeamInfo), obj.GetType());
 		if (obj.iType != default(int)) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(obj.iType, writer);
@@ -239,9 +239,9 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// nesting depth on the wire is TeamInfo, then OneTeam, then TeamMember, then the player
 		// and troop sub-messages.
 		if (obj.kTeams != null) {
-			foreach (global::sanguoprotocol.OneTeam item in ((global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam>)obj.kTeams)) {
+			foreach (global::sanguoprotocol.OneTeam item in obj.kTeams) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-				global::sanguoprotocol.OneTeam tmp3 = item as global::sanguoprotocol.OneTeam;
+				global::sanguoprotocol.OneTeam tmp3 = item;
 				global::ProtoBuf.SubItemToken tok2 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp3, writer);
 				Write(tmp3, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(tok2, writer);
@@ -253,7 +253,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		}
 		// Field 4 is optional; when kBattleInfo is null, the previous battle data on a reused
 		// target object is left as it was when reading.
-		global::sanguoprotocol.BattleInfo tmp4 = obj.kBattleInfo as global::sanguoprotocol.BattleInfo;
+		global::sanguoprotocol.BattleInfo tmp4 = obj.kBattleInfo;
 		if (tmp4 != null) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(4, global::ProtoBuf.WireType.String, writer);
 			global::ProtoBuf.SubItemToken tok4 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp4, writer);
@@ -268,9 +268,9 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			// The helper list is repeated field 6 and follows the same append-on-read behaviour as
 			// the team list, so reading into a reused TeamInfo adds helpers to the existing ones
 			// rather than replacing them.
-			foreach (global::sanguoprotocol.GlobalPlayer item in ((global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer>)obj.kHelper)) {
+			foreach (global::sanguoprotocol.GlobalPlayer item in obj.kHelper) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(6, global::ProtoBuf.WireType.String, writer);
-				global::sanguoprotocol.GlobalPlayer tmp6 = item as global::sanguoprotocol.GlobalPlayer;
+				global::sanguoprotocol.GlobalPlayer tmp6 = item;
 				global::ProtoBuf.SubItemToken tok6 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp6, writer);
 				Write(tmp6, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(tok6, writer);
@@ -288,12 +288,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				case 2:
 					if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::sanguoprotocol.TeamInfo(), reader);
 					global::sanguoprotocol.TeamInfo tmp2 = obj;
-					global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam> tmp11 = (global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam>)tmp2.kTeams;
+					global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam> tmp11 = tmp2.kTeams;
 					global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam> tmp1 = tmp11 != null ? tmp11 : new global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam>();
 					{
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam> tmp4 = (global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam>)tmp1;
+						global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam> tmp4 = tmp1;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						global::sanguoprotocol.OneTeam tmp3 = Read(default(global::sanguoprotocol.OneTeam), reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(fieldToken1, reader);
@@ -326,12 +326,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 					global::sanguoprotocol.TeamInfo tmp8 = obj;
 					// The same merge pattern is used as for kTeams. tmp13 keeps the original
 					// reference so the check below can tell whether a new list needs assigning.
-					global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer> tmp13 = (global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer>)tmp8.kHelper;
+					global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer> tmp13 = tmp8.kHelper;
 					global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer> tmp9 = tmp13 != null ? tmp13 : new global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer>();
 					{
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer> tmp10 = (global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer>)tmp9;
+						global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer> tmp10 = tmp9;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						global::sanguoprotocol.GlobalPlayer tmp16 = Read(default(global::sanguoprotocol.GlobalPlayer), reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(fieldToken1, reader);
@@ -351,7 +351,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		return obj;
 	}
 	private static void Write(global::sanguoprotocol.BanditInfo obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::sanguoprotocol.BanditInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.BanditInfo), obj.GetType());
+		if (obj.GetType() != (object)typeof(global::sanguoprotocol.BanditInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.BanditInfo), obj.GetType());
 		// uiSeasonEndTime is skipped when it is zero, so a reader sees 0 both for "not sent" and
 		// for an explicit zero.
 		if (obj.uiSeasonEndTime != default(uint)) {
@@ -400,7 +400,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		return obj;
 	}
 	private static void Write(global::sanguoprotocol.SchoolFieldInfo obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::sanguoprotocol.SchoolFieldInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SchoolFieldInfo), obj.GetType());
+		if (obj.GetType() != (object)typeof(global::sanguoprotocol.SchoolFieldInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SchoolFieldInfo), obj.GetType());
 		if (obj.iFieldId != default(int)) {
 			global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
 			global::ProtoBuf.ProtoWriter.WriteInt32(obj.iFieldId, writer);
@@ -450,7 +450,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		return obj;
 	}
 	private static void Write(global::sanguoprotocol.SchoolInfo obj, global::ProtoBuf.ProtoWriter writer) {
-		if ((object)obj.GetType() != (object)typeof(global::sanguoprotocol.SchoolInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SchoolInfo), obj.GetType());
+		if (obj.GetType() != (object)typeof(global::sanguoprotocol.SchoolInfo)) ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SchoolInfo), obj.GetType());
 		// iLevel here is uint, unlike OneTeam.iLevel, which is int. The two encode the same for
 		// non-negative values but are not interchangeable types.
 		if (obj.iLevel != default(uint)) {
@@ -464,9 +464,9 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 		// Slots are written in list order, and reading appends them in the same order, so list
 		// position survives a round trip only when the target list starts out empty.
 		if (obj.kFields != null) {
-			foreach (global::sanguoprotocol.SchoolFieldInfo item in ((global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo>)obj.kFields)) {
+			foreach (global::sanguoprotocol.SchoolFieldInfo item in obj.kFields) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-				global::sanguoprotocol.SchoolFieldInfo tmp3 = item as global::sanguoprotocol.SchoolFieldInfo;
+				global::sanguoprotocol.SchoolFieldInfo tmp3 = item;
 				global::ProtoBuf.SubItemToken tok3 = global::ProtoBuf.ProtoWriter.StartSubItem(tmp3, writer);
 				Write(tmp3, writer);
 				global::ProtoBuf.ProtoWriter.EndSubItem(tok3, writer);
@@ -488,12 +488,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				case 3:
 					if (obj == null) global::ProtoBuf.ProtoReader.NoteObject(obj = new global::sanguoprotocol.SchoolInfo(), reader);
 					global::sanguoprotocol.SchoolInfo tmp2 = obj;
-					global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo> tmp10 = (global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo>)tmp2.kFields;
+					global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo> tmp10 = tmp2.kFields;
 					global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo> tmp1 = tmp10 != null ? tmp10 : new global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo>();
 					{
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo> tmp4 = (global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo>)tmp1;
+						global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo> tmp4 = tmp1;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Every slot is read into a fresh SchoolFieldInfo, so duplicate iFieldId
 						// values on the wire produce duplicate list entries rather than being

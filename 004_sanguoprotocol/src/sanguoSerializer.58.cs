@@ -148,7 +148,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             while(reader.TryReadFieldHeader(num2));
             // Replace the property only when a new list was created here; when the existing list
             // was reused, items were appended to it in place and the setter is not called again.
-            List<JigsawItem> metastack01 = (object)metastack00 == (object)list ? null : list;
+            List<JigsawItem> metastack01 = metastack00 == list ? null : list;
             if(metastack01 != null) stuff.items = metastack01;
             break;
         }
@@ -249,7 +249,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             }
             // A list that already existed was extended in place, so only a newly allocated list
             // needs to be stored on the object.
-            List<long> metastack01 = (object)metastack00 == (object)list ? null : list;
+            List<long> metastack01 = metastack00 == list ? null : list;
             if(metastack01 != null) stuff.int64param = metastack01;
             break;
             case 2:
@@ -270,7 +270,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                 list2.Add(val3);
             }
             while(reader.TryReadFieldHeader(num3));
-            List<GameEvent> metastack03 = (object)metastack02 == (object)list0 ? null : list0;
+            List<GameEvent> metastack03 = metastack02 == list0 ? null : list0;
             if(metastack03 != null) stuff0.items = metastack03;
             break;
         }
@@ -472,7 +472,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             }
             // Assign back only when the list was freshly allocated; an existing list has already
             // received the cards in place.
-            List<int> metastack03 = (object)metastack02 == (object)list ? null : list;
+            List<int> metastack03 = metastack02 == list ? null : list;
             if(metastack03 != null) stuff1.iCsvCards = metastack03;
             break;
             case 7:
@@ -551,7 +551,7 @@ public sealed partial class sanguoSerializer : TypeModel {
                 list2.Add(val3);
             }
             while(reader.TryReadFieldHeader(num2));
-            List<MercenaryItem> metastack01 = (object)metastack00 == (object)list ? null : list;
+            List<MercenaryItem> metastack01 = metastack00 == list ? null : list;
             if(metastack01 != null) stuff.kItems = metastack01;
             break;
         }

@@ -153,7 +153,7 @@ public sealed partial class sanguoSerializer : TypeModel
                     // The list is assigned back only when it was made here. An existing list has
                     // already been filled in place, so values add to it rather than replace it.
                     // Example: a list holding 1, 2 that then reads 3, 4 ends as 1, 2, 3, 4.
-                    List<int> list2 = (ReferenceEquals(list, nStone) ? ((List<int>)null) : nStone);
+                    List<int> list2 = (ReferenceEquals(list, nStone) ? null : nStone);
                     if (list2 != null)
                     {
                         cSCDataMyAssets11.nStone = list2;
@@ -362,7 +362,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         item.Add(valueGroupInfo);
                     }
                     while (source.TryReadFieldHeader(fieldNumber2));
-                    List<sanguoprotocol.ValueGroupInfo> list4 = (ReferenceEquals(list3, resources) ? ((List<sanguoprotocol.ValueGroupInfo>)null) : resources);
+                    List<sanguoprotocol.ValueGroupInfo> list4 = (ReferenceEquals(list3, resources) ? null : resources);
                     if (list4 != null)
                     {
                         cSCDataMyAssets32.resources = list4;
@@ -497,7 +497,7 @@ public sealed partial class sanguoSerializer : TypeModel
                     }
                     // cardguid is replaced only when the list was null on entry. Otherwise the
                     // guids are appended to the existing list.
-                    List<int> list2 = (ReferenceEquals(list, cardguid) ? ((List<int>)null) : cardguid);
+                    List<int> list2 = (ReferenceEquals(list, cardguid) ? null : cardguid);
                     if (list2 != null)
                     {
                         cSCardDecompose3.cardguid = list2;
@@ -701,7 +701,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         }
                         ProtoBuf.ProtoReader.EndSubItem(num2, source);
                     }
-                    List<int> list2 = (ReferenceEquals(list, sacrificeCardList) ? ((List<int>)null) : sacrificeCardList);
+                    List<int> list2 = (ReferenceEquals(list, sacrificeCardList) ? null : sacrificeCardList);
                     if (list2 != null)
                     {
                         cSCardAdvanced4.sacrificeCardList = list2;

@@ -14,8 +14,8 @@ public sealed partial class sanguoSerializer : TypeModel
     // Only the exact type is accepted. A derived instance throws, since nothing here would write
     // its extra members. A null obj fails at GetType with a NullReferenceException, so lists
     // passed to the writers must not hold null entries.
-    if(((object) obj).GetType() != typeof(sanguoprotocol.GuildWarBattleRlt))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarBattleRlt), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.GuildWarBattleRlt))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarBattleRlt), obj.GetType());
     uint num1 = obj.server_id;
     // Unlike CSReqGuildWarAct, these scalars are written even when zero. For example, server_id
     // 300 becomes the header byte 0x08, from (1 << 3) | 0, followed by the varint bytes 0xAC 0x02.
@@ -134,8 +134,8 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.SCGuildWarGuildBattleInfo obj, global::ProtoBuf.ProtoWriter writer)
   {
-    if(((object) obj).GetType() != typeof(sanguoprotocol.SCGuildWarGuildBattleInfo))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarGuildBattleInfo), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.SCGuildWarGuildBattleInfo))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarGuildBattleInfo), obj.GetType());
     sanguoprotocol.GuildWarGuildSimpleInfo local1 = obj.simple_info;
     if(local1 != null)
     {
@@ -277,8 +277,8 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.GuildWarGuildScore obj, global::ProtoBuf.ProtoWriter writer)
   {
-    if(((object) obj).GetType() != typeof(sanguoprotocol.GuildWarGuildScore))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarGuildScore), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.GuildWarGuildScore))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarGuildScore), obj.GetType());
     uint num1 = obj.rank;
     ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     ProtoWriter.WriteUInt32(num1, writer);
@@ -430,8 +430,8 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.SCGuildWarGlobalGuildRanking obj, global::ProtoBuf.ProtoWriter writer)
   {
-    if(((object) obj).GetType() != typeof(sanguoprotocol.SCGuildWarGlobalGuildRanking))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarGlobalGuildRanking), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.SCGuildWarGlobalGuildRanking))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarGlobalGuildRanking), obj.GetType());
     List<sanguoprotocol.GuildWarGuildScore> local1 = obj.GuildScores;
     if(local1 != null)
     {
@@ -533,8 +533,8 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.GuildWarPlayerScore obj, global::ProtoBuf.ProtoWriter writer)
   {
-    if(((object) obj).GetType() != typeof(sanguoprotocol.GuildWarPlayerScore))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarPlayerScore), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.GuildWarPlayerScore))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GuildWarPlayerScore), obj.GetType());
     uint num1 = obj.rank;
     ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     ProtoWriter.WriteUInt32(num1, writer);
@@ -722,8 +722,8 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.SCGuildWarGlobalPlayerRanking obj, global::ProtoBuf.ProtoWriter writer)
   {
-    if(((object) obj).GetType() != typeof(sanguoprotocol.SCGuildWarGlobalPlayerRanking))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarGlobalPlayerRanking), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.SCGuildWarGlobalPlayerRanking))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGuildWarGlobalPlayerRanking), obj.GetType());
     uint num = obj.player_id;
     ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.Variant, writer);
     ProtoWriter.WriteUInt32(num, writer);
@@ -822,8 +822,8 @@ public sealed partial class sanguoSerializer : TypeModel
   /// </summary>
   private static void Write(sanguoprotocol.CSReqGuildWarAct obj, global::ProtoBuf.ProtoWriter writer)
   {
-    if(((object) obj).GetType() != typeof(sanguoprotocol.CSReqGuildWarAct))
-      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSReqGuildWarAct), ((object) obj).GetType());
+    if(obj.GetType() != typeof(sanguoprotocol.CSReqGuildWarAct))
+      TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSReqGuildWarAct), obj.GetType());
     uint num1 = obj.building_id;
     // Zero is treated as absent, so a building id of 0 cannot be sent explicitly.
     if(num1 != 0U)

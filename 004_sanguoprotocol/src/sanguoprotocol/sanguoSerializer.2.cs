@@ -69,7 +69,7 @@ using sanguoprotocol;
                             // Only a newly created list needs storing, because an existing list
                             // was filled in place. A message with no field-2 entries leaves
                             // all_players as it was, which may be null.
-                            global::System.Collections.Generic.List<uint> replacement = (object)original == (object)list ? null : list;
+                            global::System.Collections.Generic.List<uint> replacement = original == list ? null : list;
                             if (replacement != null)
                             {
                                 target.all_players = replacement;
@@ -99,8 +99,8 @@ using sanguoprotocol;
         {
             // Only the exact type is written. A subclass would lose its extra members on the wire,
             // so it is rejected with an exception instead.
-            if (((global::sanguoprotocol.SSGlobalWarNotifyPlayerState)obj).GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerState))
-                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerState), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerState))
+                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerState), obj.GetType());
             global::sanguoprotocol.SCGlobalWarNotifyPlayerState player_state_info = obj.player_state_info;
             if (player_state_info != null)
             {
@@ -110,7 +110,7 @@ using sanguoprotocol;
                 // The nested Write must run between StartSubItem and EndSubItem, because
                 // EndSubItem closes the token that frames the nested content with its length.
                 // Tokens from different sub-items must not be interleaved.
-                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)player_state_info, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(player_state_info, writer);
                 sanguoSerializer.Write(player_state_info, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
@@ -177,7 +177,7 @@ using sanguoprotocol;
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }
-                            global::System.Collections.Generic.List<uint> replacement = (object)original == (object)list ? null : list;
+                            global::System.Collections.Generic.List<uint> replacement = original == list ? null : list;
                             if (replacement != null)
                             {
                                 target.all_players = replacement;
@@ -200,13 +200,13 @@ using sanguoprotocol;
         /// </summary>
         static void Write(global::sanguoprotocol.SSGlobalWarNotifyStage obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::sanguoprotocol.SSGlobalWarNotifyStage)obj).GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyStage))
-                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyStage), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyStage))
+                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyStage), obj.GetType());
             global::sanguoprotocol.SCGlobalWarNotifyStage global_war_stage_info = obj.global_war_stage_info;
             if (global_war_stage_info != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)global_war_stage_info, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(global_war_stage_info, writer);
                 sanguoSerializer.Write(global_war_stage_info, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
@@ -274,7 +274,7 @@ using sanguoprotocol;
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }
-                            global::System.Collections.Generic.List<uint> replacement = (object)original == (object)list ? null : list;
+                            global::System.Collections.Generic.List<uint> replacement = original == list ? null : list;
                             if (replacement != null)
                             {
                                 target.all_players = replacement;
@@ -305,13 +305,13 @@ using sanguoprotocol;
         /// </summary>
         static void Write(global::sanguoprotocol.SSGlobalWarNotifyPlayerBattle obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::sanguoprotocol.SSGlobalWarNotifyPlayerBattle)obj).GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerBattle))
-                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerBattle), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerBattle))
+                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyPlayerBattle), obj.GetType());
             global::sanguoprotocol.SCGlobalWarNotifyPlayerBattle battle_info = obj.battle_info;
             if (battle_info != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)battle_info, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(battle_info, writer);
                 sanguoSerializer.Write(battle_info, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
@@ -353,13 +353,13 @@ using sanguoprotocol;
         /// </summary>
         static void Write(global::sanguoprotocol.SSGlobalWarNotifyBuildingConquereState obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::sanguoprotocol.SSGlobalWarNotifyBuildingConquereState)obj).GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyBuildingConquereState))
-                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyBuildingConquereState), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyBuildingConquereState))
+                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyBuildingConquereState), obj.GetType());
             global::sanguoprotocol.SCGlobalWarNotifyBuildingConquereState conquere_info = obj.conquere_info;
             if (conquere_info != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)conquere_info, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(conquere_info, writer);
                 sanguoSerializer.Write(conquere_info, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
@@ -419,7 +419,7 @@ using sanguoprotocol;
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }
-                            global::System.Collections.Generic.List<uint> replacement = (object)original == (object)list ? null : list;
+                            global::System.Collections.Generic.List<uint> replacement = original == list ? null : list;
                             if (replacement != null)
                             {
                                 target.all_players = replacement;
@@ -444,8 +444,8 @@ using sanguoprotocol;
         /// </summary>
         static void Write(global::sanguoprotocol.GlobalWarPlayerBattleRltNode obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::sanguoprotocol.GlobalWarPlayerBattleRltNode)obj).GetType() != typeof(global::sanguoprotocol.GlobalWarPlayerBattleRltNode))
-                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GlobalWarPlayerBattleRltNode), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::sanguoprotocol.GlobalWarPlayerBattleRltNode))
+                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.GlobalWarPlayerBattleRltNode), obj.GetType());
             uint player_id = obj.player_id;
             if (player_id != 0u)
             {
@@ -497,13 +497,13 @@ using sanguoprotocol;
         /// </summary>
         static void Write(global::sanguoprotocol.SSGlobalWarNotifyBattleRlt obj, global::ProtoBuf.ProtoWriter writer)
         {
-            if (((global::sanguoprotocol.SSGlobalWarNotifyBattleRlt)obj).GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyBattleRlt))
-                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyBattleRlt), ((object)obj).GetType());
+            if (obj.GetType() != typeof(global::sanguoprotocol.SSGlobalWarNotifyBattleRlt))
+                ThrowUnexpectedSubtype(typeof(global::sanguoprotocol.SSGlobalWarNotifyBattleRlt), obj.GetType());
             global::sanguoprotocol.SCGlobalWarNotifyBattleRlt battle_rlt_info = obj.battle_rlt_info;
             if (battle_rlt_info != null)
             {
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(1, global::ProtoBuf.WireType.String, writer);
-                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)battle_rlt_info, writer);
+                global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(battle_rlt_info, writer);
                 sanguoSerializer.Write(battle_rlt_info, writer);
                 global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
             }
@@ -519,7 +519,7 @@ using sanguoprotocol;
                     {
                         global::sanguoprotocol.GlobalWarPlayerBattleRltNode current = enumerator.Current;
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(current, writer);
                         sanguoSerializer.Write(current, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
@@ -536,7 +536,7 @@ using sanguoprotocol;
                         // The header byte for field 3 is 0x1A. Winner and loser entries share the
                         // node format and differ only by field number.
                         global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, writer);
-                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem((object)current, writer);
+                        global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoWriter.StartSubItem(current, writer);
                         sanguoSerializer.Write(current, writer);
                         global::ProtoBuf.ProtoWriter.EndSubItem(token, writer);
                     }
@@ -600,7 +600,7 @@ using sanguoprotocol;
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }
-                            global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerBattleRltNode> replacement = (object)original == (object)list ? null : list;
+                            global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerBattleRltNode> replacement = original == list ? null : list;
                             if (replacement != null)
                             {
                                 target.win_players = replacement;
@@ -630,7 +630,7 @@ using sanguoprotocol;
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }
-                            global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerBattleRltNode> replacement = (object)original == (object)list ? null : list;
+                            global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerBattleRltNode> replacement = original == list ? null : list;
                             if (replacement != null)
                             {
                                 target.lose_players = replacement;

@@ -13,7 +13,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iCurLevel;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"iCurLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iCurLevel
         {
             get { return _iCurLevel; }
@@ -25,7 +25,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iMaxLevel;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"iMaxLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iMaxLevel
         {
             get { return _iMaxLevel; }
@@ -37,7 +37,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iResetCount;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"iResetCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iResetCount
         {
             get { return _iResetCount; }
@@ -48,7 +48,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iFailCount;
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"iFailCount", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iFailCount
         {
             get { return _iFailCount; }
@@ -60,7 +60,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iSeasonEndTime;
         [global::ProtoBuf.ProtoMember(5, IsRequired = false, Name = @"iSeasonEndTime", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iSeasonEndTime
         {
             get { return _iSeasonEndTime; }
@@ -117,7 +117,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iType;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"iType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iType
         {
             get { return _iType; }
@@ -125,7 +125,7 @@ namespace sanguoprotocol
         }
         private int _iLevel;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"iLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iLevel
         {
             get { return _iLevel; }
@@ -133,7 +133,7 @@ namespace sanguoprotocol
         }
         private int _iParam;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"iParam", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iParam
         {
             get { return _iParam; }
@@ -141,7 +141,7 @@ namespace sanguoprotocol
         }
         private int _iZhanli;
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"iZhanli", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iZhanli
         {
             get { return _iZhanli; }
@@ -185,7 +185,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iType;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"iType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iType
         {
             get { return _iType; }
@@ -193,7 +193,7 @@ namespace sanguoprotocol
         }
         private int _iParam;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"iParam", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iParam
         {
             get { return _iParam; }
@@ -201,7 +201,7 @@ namespace sanguoprotocol
         }
         private int _iZhanli;
         [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name = @"iZhanli", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iZhanli
         {
             get { return _iZhanli; }
@@ -209,7 +209,7 @@ namespace sanguoprotocol
         }
         private int _iArenaLevel;
         [global::ProtoBuf.ProtoMember(4, IsRequired = false, Name = @"iArenaLevel", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iArenaLevel
         {
             get { return _iArenaLevel; }
@@ -270,7 +270,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iZhanli;
         [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name = @"iZhanli", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iZhanli
         {
             get { return _iZhanli; }
@@ -278,7 +278,7 @@ namespace sanguoprotocol
         }
         private int _iTotalValue;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"iTotalValue", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iTotalValue
         {
             get { return _iTotalValue; }
@@ -356,7 +356,7 @@ namespace sanguoprotocol
         /// </summary>
         private int _iMyRank;
         [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"iMyRank", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
-        [global::System.ComponentModel.DefaultValue((int)0)]
+        [global::System.ComponentModel.DefaultValue(0)]
         public int iMyRank
         {
             get { return _iMyRank; }

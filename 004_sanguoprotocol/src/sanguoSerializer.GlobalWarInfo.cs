@@ -12,10 +12,9 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.GlobalWarBuildingBattlePairNode instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance;
 		// A derived instance is rejected because this writer only knows the fields of this exact
 		// type, and anything a subclass adds would be silently dropped.
-		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.GlobalWarBuildingBattlePairNode))
+		if(instance != null && instance.GetType() != typeof(sanguoprotocol.GlobalWarBuildingBattlePairNode))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GlobalWarBuildingBattlePairNode), instance.GetType());
 		var hasValue = instance.player_id_A;
 		// Zero is never written, so a reader cannot tell a zero field from an absent one. Each
@@ -145,8 +144,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.GlobalWarMasterCmdNode instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance;
-		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.GlobalWarMasterCmdNode))
+		if(instance != null && instance.GetType() != typeof(sanguoprotocol.GlobalWarMasterCmdNode))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GlobalWarMasterCmdNode), instance.GetType());
 		var hasValue = instance.cmd_id;
 		if (hasValue != default(uint))
@@ -244,8 +242,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.SCGlobalWarInfo instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance;
-		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.SCGlobalWarInfo))
+		if(instance != null && instance.GetType() != typeof(sanguoprotocol.SCGlobalWarInfo))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGlobalWarInfo), instance.GetType());
 		global::sanguoprotocol.GlobalWarBuildingPlayerNode getValue = instance.player_info;
 		if (getValue != null)
@@ -516,8 +513,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.GlobalWarPlayerScore instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance;
-		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.GlobalWarPlayerScore))
+		if(instance != null && instance.GetType() != typeof(sanguoprotocol.GlobalWarPlayerScore))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.GlobalWarPlayerScore), instance.GetType());
 		// Unlike the other messages, every uint here is written even when zero, so rank 0 goes out
 		// as 0x08 0x00 and a reader sees it as present.
@@ -639,8 +635,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 
 	private static void Write(sanguoprotocol.SCGlobalWarPlayerRanking instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance;
-		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.SCGlobalWarPlayerRanking))
+		if(instance != null && instance.GetType() != typeof(sanguoprotocol.SCGlobalWarPlayerRanking))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.SCGlobalWarPlayerRanking), instance.GetType());
 		// player_id is always written, even when zero. The score list after it follows the
 		// null-skipping rule.
@@ -732,8 +727,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
 	/// </summary>
 	private static void Write(sanguoprotocol.CSReqGlobalWarAct instance, global::ProtoBuf.ProtoWriter writer)
 	{
-		var subTypeInst = instance;
-		if(subTypeInst != null && subTypeInst.GetType() != typeof(sanguoprotocol.CSReqGlobalWarAct))
+		if(instance != null && instance.GetType() != typeof(sanguoprotocol.CSReqGlobalWarAct))
 			global::ProtoBuf.Meta.TypeModel.ThrowUnexpectedSubtype(typeof(sanguoprotocol.CSReqGlobalWarAct), instance.GetType());
 		uint hasValue = instance.building_id;
 		if (hasValue != default(uint))

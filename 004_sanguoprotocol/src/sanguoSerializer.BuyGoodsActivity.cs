@@ -317,8 +317,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     // The list is written unpacked, with one field-3 header per element, so [5, 7] becomes header,
     // 5, header, 7. A null list and an empty list both write nothing, and both read back as the
     // class's default.
-    List<int> intValue = intList;
-    using (List<int>.Enumerator enumerator = intValue.GetEnumerator())
+    using (List<int>.Enumerator enumerator = intList.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {
@@ -421,8 +420,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<sanguoprotocol.ActivityPlayerData> list = obj.kActivityAsset;
     if (list == null)
       return;
-    List<sanguoprotocol.ActivityPlayerData> packetValue = list;
-    using (List<sanguoprotocol.ActivityPlayerData>.Enumerator enumerator = packetValue.GetEnumerator())
+    using (List<sanguoprotocol.ActivityPlayerData>.Enumerator enumerator = list.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {
@@ -458,13 +456,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         int fieldNumber = source.FieldNumber;
         do
         {
-          System.Collections.Generic.List<sanguoprotocol.ActivityPlayerData> data = kActivityAsset1;
           ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
           // Null is passed, so every element is a new instance. The nested read stops at the end
           // of the sub-item because ReadFieldHeader returns 0 there.
           sanguoprotocol.ActivityPlayerData activityPlayerData = sanguoSerializer.Read((sanguoprotocol.ActivityPlayerData) null, source);
           ProtoBuf.ProtoReader.EndSubItem(token, source);
-          data.Add(activityPlayerData);
+          kActivityAsset1.Add(activityPlayerData);
         }
         while (source.TryReadFieldHeader(fieldNumber));
         // Same reference check as for iParam. An existing list is extended in place, including
@@ -584,8 +581,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<sanguoprotocol.AccumulationActivityPlayerData> list = obj.kAccumulationActivityAsset;
     if (list == null)
       return;
-    List<sanguoprotocol.AccumulationActivityPlayerData> packetValue = list;
-    using (List<sanguoprotocol.AccumulationActivityPlayerData>.Enumerator enumerator = packetValue.GetEnumerator())
+    using (List<sanguoprotocol.AccumulationActivityPlayerData>.Enumerator enumerator = list.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {
@@ -618,11 +614,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
         int fieldNumber = source.FieldNumber;
         do
         {
-          System.Collections.Generic.List<sanguoprotocol.AccumulationActivityPlayerData> data = assetActivity1;
           ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
           sanguoprotocol.AccumulationActivityPlayerData activityPlayerData = sanguoSerializer.Read((sanguoprotocol.AccumulationActivityPlayerData) null, source);
           ProtoBuf.ProtoReader.EndSubItem(token, source);
-          data.Add(activityPlayerData);
+          assetActivity1.Add(activityPlayerData);
         }
         while (source.TryReadFieldHeader(fieldNumber));
         List<sanguoprotocol.AccumulationActivityPlayerData> assetActivityList = list == assetActivity1 ? null : assetActivity1;

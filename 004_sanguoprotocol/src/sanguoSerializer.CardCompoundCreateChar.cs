@@ -529,10 +529,9 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
             if (tmp61 != null)
             {
                 { // tmp61 = obj.cards
-                    var list__tmp61 = tmp61;
                     // Each card is written as a separate field 3 with its own length prefix, which
                     // matches the non-packed loop in the corresponding Read.
-                    foreach (var item in list__tmp61)
+                    foreach (var item in tmp61)
                     {
                         ProtoBuf.ProtoWriter.WriteFieldHeader(3, ProtoBuf.WireType.String, dest);
                         // StartSubItem reserves room for the length, and EndSubItem fills it in

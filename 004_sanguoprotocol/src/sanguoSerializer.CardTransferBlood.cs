@@ -190,8 +190,7 @@ using sanguoprotocol;
 				// and leaves rankings null on a fresh object.
 				if (__fieldDataList != null)
 				{
-					List<sanguoprotocol.CardTransferBloodRankingNode> listData = __fieldDataList;
-					foreach (sanguoprotocol.CardTransferBloodRankingNode __fieldData in listData)
+					foreach (sanguoprotocol.CardTransferBloodRankingNode __fieldData in __fieldDataList)
 					{
 						// Each element carries its own header, giving one length-delimited entry
 						// per node rather than a packed block; the header byte is (2 << 3) | 2 =
@@ -612,8 +611,7 @@ using sanguoprotocol;
 				List<sanguoprotocol.CardTransferBloodNode> __fieldDataList = obj.cur_list;
 				if (__fieldDataList != null)
 				{
-					List<sanguoprotocol.CardTransferBloodNode> listData = __fieldDataList;
-					foreach (sanguoprotocol.CardTransferBloodNode __fieldData in listData)
+					foreach (sanguoprotocol.CardTransferBloodNode __fieldData in __fieldDataList)
 					{
 						ProtoWriter.WriteFieldHeader(2, ProtoBuf.WireType.String, dest);
 						SubItemToken token = ProtoWriter.StartSubItem(__fieldData, dest);
@@ -849,8 +847,7 @@ using sanguoprotocol;
 				List<sanguoprotocol.RepeatChallengeResult> __fieldDataList = obj.kResult;
 				if (__fieldDataList != null)
 				{
-					List<sanguoprotocol.RepeatChallengeResult> listData = __fieldDataList;
-					foreach (sanguoprotocol.RepeatChallengeResult __fieldData in listData)
+					foreach (sanguoprotocol.RepeatChallengeResult __fieldData in __fieldDataList)
 					{
 						ProtoWriter.WriteFieldHeader(1, ProtoBuf.WireType.String, dest);
 						SubItemToken token = ProtoWriter.StartSubItem(__fieldData, dest);

@@ -14,14 +14,13 @@ public sealed partial class sanguoSerializer : TypeModel
         List<global::sanguoprotocol.ItemBag> kBags = value.kBags;
         if (kBags != null)
         {
-            List<global::sanguoprotocol.ItemBag> items = kBags;
             int index = 0;
             // The count is taken once before the loop. Adding to or removing from the list while
             // it is being written would leave the output out of step with the list.
-            int count = items.Count;
+            int count = kBags.Count;
             while(index < count)
             {
-                global::sanguoprotocol.ItemBag item = items[index];
+                global::sanguoprotocol.ItemBag item = kBags[index];
                 // Each bag is a length-delimited sub-message under field 1, one header per
                 // element; the list is never packed. StartSubItem and EndSubItem must stay paired,
                 // or the length prefix and the data that follows go wrong.
@@ -262,12 +261,11 @@ public sealed partial class sanguoSerializer : TypeModel
         List<global::sanguoprotocol.CashGiftBagItem> list = value.list;
         if (list != null)
         {
-            List<global::sanguoprotocol.CashGiftBagItem> items = list;
             int index = 0;
-            int count = items.Count;
+            int count = list.Count;
             while(index < count)
             {
-                global::sanguoprotocol.CashGiftBagItem item = items[index];
+                global::sanguoprotocol.CashGiftBagItem item = list[index];
                 ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                 SubItemToken token = ProtoWriter.StartSubItem(item, writer);
                 Write(item, writer);
@@ -433,9 +431,8 @@ public sealed partial class sanguoSerializer : TypeModel
         List<int> kItems = value.kItems;
         if (kItems != null)
         {
-            List<int> items = kItems;
             // A foreach over the list throws if the list is changed during the write.
-            foreach (int val in items)
+            foreach (int val in kItems)
             {
                 ProtoWriter.WriteFieldHeader(2, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(val, writer);
@@ -449,8 +446,7 @@ public sealed partial class sanguoSerializer : TypeModel
         List<int> iItemPos = value.iItemPos;
         if (iItemPos != null)
         {
-            List<int> items = iItemPos;
-            foreach (int val in items)
+            foreach (int val in iItemPos)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.Variant, writer);
                 ProtoWriter.WriteInt32(val, writer);
@@ -831,12 +827,11 @@ public sealed partial class sanguoSerializer : TypeModel
         List<global::sanguoprotocol.GlobalPlayer> kViewer = value.kViewer;
         if (kViewer != null)
         {
-            List<global::sanguoprotocol.GlobalPlayer> items = kViewer;
             int index = 0;
-            int count = items.Count;
+            int count = kViewer.Count;
             while(index < count)
             {
-                global::sanguoprotocol.GlobalPlayer item = items[index];
+                global::sanguoprotocol.GlobalPlayer item = kViewer[index];
                 // The header must come before StartSubItem, because the sub-item's length prefix
                 // follows the header on the wire.
                 ProtoWriter.WriteFieldHeader(4, WireType.String, writer);

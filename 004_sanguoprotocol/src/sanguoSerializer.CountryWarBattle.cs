@@ -137,8 +137,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		    System.Collections.Generic.List<sanguoprotocol.CCGuildFlag> sanguoprotocol_CCGuildFlag_pos = instance.guildFlag;
 		    if (sanguoprotocol_CCGuildFlag_pos != null)
 		    {
-		        System.Collections.Generic.List<sanguoprotocol.CCGuildFlag> sanguoprotocol_CCGuildFlag_list = sanguoprotocol_CCGuildFlag_pos;
-		        foreach (sanguoprotocol.CCGuildFlag sanguoprotocol_CCGuildFlag_val in sanguoprotocol_CCGuildFlag_list)
+		        foreach (sanguoprotocol.CCGuildFlag sanguoprotocol_CCGuildFlag_val in sanguoprotocol_CCGuildFlag_pos)
 		        {
 		            // Every element gets its own header with a length-delimited sub-item, and a
 		            // null list writes nothing. A list of 3 flags produces 3 separate field-1
@@ -274,8 +273,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		    System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> sanguoprotocol_CCBattleCreature_pos = instance.fromCreatures;
 		    if (sanguoprotocol_CCBattleCreature_pos != null)
 		    {
-		        System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> sanguoprotocol_CCBattleCreature_list = sanguoprotocol_CCBattleCreature_pos;
-		        foreach (sanguoprotocol.CCBattleCreature sanguoprotocol_CCBattleCreature_val in sanguoprotocol_CCBattleCreature_list)
+		        foreach (sanguoprotocol.CCBattleCreature sanguoprotocol_CCBattleCreature_val in sanguoprotocol_CCBattleCreature_pos)
 		        {
 		            // The two creature lists differ only by field number, 4 for fromCreatures and
 		            // 8 for tarCreatures. Swapping the numbers would swap the two sides for any
@@ -299,8 +297,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		    System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> sanguoprotocol_CCBattleCreature_pos2 = instance.tarCreatures;
 		    if (sanguoprotocol_CCBattleCreature_pos2 != null)
 		    {
-		        System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> sanguoprotocol_CCBattleCreature_list2 = sanguoprotocol_CCBattleCreature_pos2;
-		        foreach (sanguoprotocol.CCBattleCreature sanguoprotocol_CCBattleCreature_val2 in sanguoprotocol_CCBattleCreature_list2)
+		        foreach (sanguoprotocol.CCBattleCreature sanguoprotocol_CCBattleCreature_val2 in sanguoprotocol_CCBattleCreature_pos2)
 		        {
 		            ProtoWriter.WriteFieldHeader(8, WireType.String, dest);
 		            SubItemToken sanguoprotocol_CCBattleCreature_token2 = ProtoWriter.StartSubItem(sanguoprotocol_CCBattleCreature_val2, dest);
@@ -325,8 +322,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		    System.Collections.Generic.List<int> sanguoprotocol_qixieEnhance_pos = instance.qixieEnhance;
 		    if (sanguoprotocol_qixieEnhance_pos != null)
 		    {
-		        System.Collections.Generic.List<int> sanguoprotocol_qixieEnhance_list = sanguoprotocol_qixieEnhance_pos;
-		        foreach (int sanguoprotocol_qixieEnhance_val in sanguoprotocol_qixieEnhance_list)
+		        foreach (int sanguoprotocol_qixieEnhance_val in sanguoprotocol_qixieEnhance_pos)
 		        {
 		            // Values are written unpacked, one header per value. A list of [3, 5] becomes
 		            // two separate field-13 entries.

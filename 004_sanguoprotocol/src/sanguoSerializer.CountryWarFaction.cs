@@ -38,7 +38,6 @@ public sealed partial class sanguoSerializer : TypeModel
 					// a repeated field 4 adds elements and never replaces them.
 					System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> fromCreatures = object_.fromCreatures, fromCreatures_init = fromCreatures;
 					if (fromCreatures == null) fromCreatures = new System.Collections.Generic.List<sanguoprotocol.CCBattleCreature>();
-					var fromCreatures_writeLocal = fromCreatures;
 					// The field number is captured so that the loop stops at the first header that
 					// belongs to a different field.
 					int num8 = reader.FieldNumber;
@@ -50,7 +49,7 @@ public sealed partial class sanguoSerializer : TypeModel
 						// an earlier one.
 						value = sanguoSerializer.Read((sanguoprotocol.CCBattleCreature)null, reader);
 						ProtoReader.EndSubItem(tmp, reader);
-						fromCreatures_writeLocal.Add(value);
+						fromCreatures.Add(value);
 					} while (reader.TryReadFieldHeader(num8));
 					// The list is assigned back only when it was created here; a list that was
 					// already on the object has been filled in place.
@@ -75,7 +74,6 @@ public sealed partial class sanguoSerializer : TypeModel
 					if (object_ == null) ProtoReader.NoteObject(object_ = new sanguoprotocol.CCBattleData(), reader);
 					System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> tarCreatures = object_.tarCreatures, tarCreatures_init = tarCreatures;
 					if (tarCreatures == null) tarCreatures = new System.Collections.Generic.List<sanguoprotocol.CCBattleCreature>();
-					var tarCreatures_writeLocal = tarCreatures;
 					int num17 = reader.FieldNumber;
 					do
 					{
@@ -83,7 +81,7 @@ public sealed partial class sanguoSerializer : TypeModel
 						var tmp = ProtoReader.StartSubItem(reader);
 						value = sanguoSerializer.Read((sanguoprotocol.CCBattleCreature)null, reader);
 						ProtoReader.EndSubItem(tmp, reader);
-						tarCreatures_writeLocal.Add(value);
+						tarCreatures.Add(value);
 					} while (reader.TryReadFieldHeader(num17));
 					System.Collections.Generic.List<sanguoprotocol.CCBattleCreature> barInstance_0 = (object.ReferenceEquals(tarCreatures_init, tarCreatures) ? null : tarCreatures);
 					if (barInstance_0 != null) {
@@ -490,7 +488,6 @@ public sealed partial class sanguoSerializer : TypeModel
 					if (object_ == null) ProtoReader.NoteObject(object_ = new sanguoprotocol.CCFactionSamepleInfoList(), reader);
 					System.Collections.Generic.List<sanguoprotocol.CCFactionSampleInfo> factions = object_.factions, factions_init = factions;
 					if (factions == null) factions = new System.Collections.Generic.List<sanguoprotocol.CCFactionSampleInfo>();
-					var factions_writeLocal = factions;
 					int num6 = reader.FieldNumber;
 					do
 					{
@@ -500,7 +497,7 @@ public sealed partial class sanguoSerializer : TypeModel
 						// earlier element.
 						value = Read((sanguoprotocol.CCFactionSampleInfo)null, reader);
 						ProtoReader.EndSubItem(tmp, reader);
-						factions_writeLocal.Add(value);
+						factions.Add(value);
 					} while (reader.TryReadFieldHeader(num6));
 					System.Collections.Generic.List<sanguoprotocol.CCFactionSampleInfo> factions_0 = (object.ReferenceEquals(factions_init, factions) ? null : factions);
 					if (factions_0 != null) {

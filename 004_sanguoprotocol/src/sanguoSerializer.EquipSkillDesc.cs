@@ -105,8 +105,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		bool flag5 = lst != null;
 		if (flag5)
 		{
-			List<EquipGrowth> list = lst;
-			using (List<EquipGrowth>.Enumerator enumerator = list.GetEnumerator())
+			using (List<EquipGrowth>.Enumerator enumerator = lst.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -168,7 +167,6 @@ public sealed partial class sanguoSerializer : TypeModel
 							int fieldNumber = source.FieldNumber;
 							do
 							{
-								List<EquipGrowth> list3 = list;
 								SubItemToken token = ProtoReader.StartSubItem(source);
 								// Passing null always makes a fresh element, so nothing from
 								// earlier elements carries over into this one.
@@ -176,7 +174,7 @@ public sealed partial class sanguoSerializer : TypeModel
 								// EndSubItem checks that the nested read stopped exactly at the
 								// sub-item's length, so a short or overlong element throws here.
 								ProtoReader.EndSubItem(token, source);
-								list3.Add(item);
+								list.Add(item);
 							}
 							while (source.TryReadFieldHeader(fieldNumber));
 							// The list is reassigned only when this call created it; an existing
@@ -579,8 +577,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		bool flag2 = lst != null;
 		if (flag2)
 		{
-			List<SkillDesc> list = lst;
-			using (List<SkillDesc>.Enumerator enumerator = list.GetEnumerator())
+			using (List<SkillDesc>.Enumerator enumerator = lst.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -631,11 +628,10 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = source.FieldNumber;
 				do
 				{
-					List<SkillDesc> list3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					SkillDesc item = sanguoSerializer.Read((SkillDesc)null, source);
 					ProtoReader.EndSubItem(token, source);
-					list3.Add(item);
+					list.Add(item);
 				}
 				while (source.TryReadFieldHeader(fieldNumber));
 				// The same rule as for EquipDesc.growth applies: an existing list is extended in
@@ -672,8 +668,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		bool flag2 = lst != null;
 		if (flag2)
 		{
-			List<point2> list = lst;
-			using (List<point2>.Enumerator enumerator = list.GetEnumerator())
+			using (List<point2>.Enumerator enumerator = lst.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -723,11 +718,10 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = source.FieldNumber;
 				do
 				{
-					List<point2> list3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					point2 item = sanguoSerializer.Read((point2)null, source);
 					ProtoReader.EndSubItem(token, source);
-					list3.Add(item);
+					list.Add(item);
 				}
 				while (source.TryReadFieldHeader(fieldNumber));
 				List<point2> obj = (list2 == list) ? null : list;
@@ -762,8 +756,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		bool flag2 = lst != null;
 		if (flag2)
 		{
-			List<Path> list = lst;
-			using (List<Path>.Enumerator enumerator = list.GetEnumerator())
+			using (List<Path>.Enumerator enumerator = lst.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -814,11 +807,10 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = source.FieldNumber;
 				do
 				{
-					List<Path> list3 = list;
 					SubItemToken token = ProtoReader.StartSubItem(source);
 					Path item = sanguoSerializer.Read((Path)null, source);
 					ProtoReader.EndSubItem(token, source);
-					list3.Add(item);
+					list.Add(item);
 				}
 				while (source.TryReadFieldHeader(fieldNumber));
 				List<Path> obj = (list2 == list) ? null : list;
@@ -857,8 +849,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		// with no check that the table is square.
 		if (flag2)
 		{
-			List<float> list = row;
-			foreach (float num in list)
+			foreach (float num in row)
 			{
 				ProtoWriter.WriteFieldHeader(1, WireType.Fixed32, dest);
 				ProtoWriter.WriteSingle(num, dest);
@@ -868,8 +859,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		bool flag3 = row2 != null;
 		if (flag3)
 		{
-			List<float> list2 = row2;
-			foreach (float num2 in list2)
+			foreach (float num2 in row2)
 			{
 				ProtoWriter.WriteFieldHeader(2, WireType.Fixed32, dest);
 				ProtoWriter.WriteSingle(num2, dest);
@@ -879,8 +869,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		bool flag4 = row3 != null;
 		if (flag4)
 		{
-			List<float> list3 = row3;
-			foreach (float num3 in list3)
+			foreach (float num3 in row3)
 			{
 				ProtoWriter.WriteFieldHeader(3, WireType.Fixed32, dest);
 				ProtoWriter.WriteSingle(num3, dest);

@@ -81,13 +81,12 @@ public sealed partial class sanguoSerializer : TypeModel
 				// number.
 				do
 				{
-					List<GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Passing null makes the nested Read create a fresh entry, so each list
 					// element is a new object.
 					GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult item = Read((GMPlayerDiamondQueryResult.GMOnePlayerDiamondQueryResult)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					list2.Add(item);
+					list.Add(item);
 				}
 				while (reader.TryReadFieldHeader(num));
 				// A new list is assigned only when this call created it. An existing list was
@@ -551,11 +550,10 @@ public sealed partial class sanguoSerializer : TypeModel
 				int num = reader.FieldNumber;
 				do
 				{
-					List<GMPlayerAssetQueryResult.GMOnePlayerAsset> list2 = list;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					GMPlayerAssetQueryResult.GMOnePlayerAsset item = Read((GMPlayerAssetQueryResult.GMOnePlayerAsset)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					list2.Add(item);
+					list.Add(item);
 				}
 				while (reader.TryReadFieldHeader(num));
 				List<GMPlayerAssetQueryResult.GMOnePlayerAsset> list3 = (obj != list) ? list : null;

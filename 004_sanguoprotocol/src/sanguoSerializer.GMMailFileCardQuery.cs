@@ -874,13 +874,12 @@ using ProtoBuf.Meta;
                         // card re-enters the case and is appended too.
                         int len = reader.FieldNumber;
                         do {
-                            System.Collections.Generic.List<sanguoprotocol.OneCard> tmp11 = tmp8;
                             SubItemToken token = ProtoReader.StartSubItem(reader);
                             // Each card is always decoded into a fresh OneCard, because null is
                             // passed in. StartSubItem limits the read to that card's bytes.
                             sanguoprotocol.OneCard tmp12 = Read(((sanguoprotocol.OneCard)(null)), reader);
                             ProtoReader.EndSubItem(token, reader);
-                            tmp11.Add(tmp12);
+                            tmp8.Add(tmp12);
                         }
                         while ((reader.TryReadFieldHeader(len)));
                         // Stores the list only if it was created here.

@@ -122,8 +122,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			System.Collections.Generic.List<sanguoprotocol.TrainingCardData> list = group.kTrainingCardData;
 			if (list != null)
 			{
-				System.Collections.Generic.List<sanguoprotocol.TrainingCardData> list2 = list;
-				using (System.Collections.Generic.List<sanguoprotocol.TrainingCardData>.Enumerator enumerator = list2.GetEnumerator())
+				using (System.Collections.Generic.List<sanguoprotocol.TrainingCardData>.Enumerator enumerator = list.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{
@@ -741,8 +740,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 			System.Collections.Generic.List<sanguoprotocol.PlayerReturnItem> progressItems = group.progressItems;
 			if (progressItems != null)
 			{
-				System.Collections.Generic.List<sanguoprotocol.PlayerReturnItem> list = progressItems;
-				using (System.Collections.Generic.List<sanguoprotocol.PlayerReturnItem>.Enumerator enumerator = list.GetEnumerator())
+				using (System.Collections.Generic.List<sanguoprotocol.PlayerReturnItem>.Enumerator enumerator = progressItems.GetEnumerator())
 				{
 					while (enumerator.MoveNext())
 					{

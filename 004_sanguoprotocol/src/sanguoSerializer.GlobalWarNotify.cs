@@ -129,14 +129,13 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				// re-enter case 1 and append to the same list.
 				do
 				{
-					List<sanguoprotocol.GlobalWarBuildingStateNode> targetList = localList;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 					// Each element is read into a fresh object because null is passed. Elements
 					// are therefore never merged into existing list items; they are always
 					// appended.
 					sanguoprotocol.GlobalWarBuildingStateNode node = Read((sanguoprotocol.GlobalWarBuildingStateNode)null, source);
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
-					targetList.Add(node);
+					localList.Add(node);
 				}
 				while (source.TryReadFieldHeader(fieldNumber));
 				// The built list is assigned back only when it was newly created here. If the
@@ -234,11 +233,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 				int fieldNumber = source.FieldNumber;
 				do
 				{
-					List<sanguoprotocol.GlobalWarPlayerState> targetList = localList;
 					ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(source);
 					sanguoprotocol.GlobalWarPlayerState state = Read((sanguoprotocol.GlobalWarPlayerState)null, source);
 					ProtoBuf.ProtoReader.EndSubItem(token, source);
-					targetList.Add(state);
+					localList.Add(state);
 				}
 				while (source.TryReadFieldHeader(fieldNumber));
 				List<sanguoprotocol.GlobalWarPlayerState> localList2 = (obj == localList) ? null : localList;

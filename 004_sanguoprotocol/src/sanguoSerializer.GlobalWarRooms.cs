@@ -26,8 +26,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		// A null list writes nothing, and so does an empty one. Both read back with no entries.
 		if (ranking_info != null)
 		{
-			List<GuildWarGuildRanking> list = ranking_info;
-			using (List<GuildWarGuildRanking>.Enumerator enumerator = list.GetEnumerator())
+			using (List<GuildWarGuildRanking>.Enumerator enumerator = ranking_info.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -81,13 +80,12 @@ public sealed partial class sanguoSerializer : TypeModel
 					// appends to the same list.
 					do
 					{
-						List<GuildWarGuildRanking> destination = items;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						// Each element is read with no existing instance, so every entry is a new
 						// object.
 						GuildWarGuildRanking item = Read((GuildWarGuildRanking)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						destination.Add(item);
+						items.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber));
 					// The list is assigned back only when it was newly created here. An existing
@@ -609,8 +607,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		List<GlobalWarRoomInfo> room_list = value.room_list;
 		if (room_list != null)
 		{
-			List<GlobalWarRoomInfo> list = room_list;
-			using (List<GlobalWarRoomInfo>.Enumerator enumerator = list.GetEnumerator())
+			using (List<GlobalWarRoomInfo>.Enumerator enumerator = room_list.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -660,12 +657,11 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<GlobalWarRoomInfo> destination = items;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Every room entry is read into a new instance.
 					GlobalWarRoomInfo item = Read((GlobalWarRoomInfo)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					destination.Add(item);
+					items.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				List<GlobalWarRoomInfo> replacement = ((original == items) ? null : items);
@@ -869,13 +865,12 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<GlobalWarRoomMemberInfo> destination = items;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					// Each member is read as a new object. It is never merged with an existing
 					// entry.
 					GlobalWarRoomMemberInfo item = Read((GlobalWarRoomMemberInfo)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					destination.Add(item);
+					items.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				List<GlobalWarRoomMemberInfo> replacement = ((original == items) ? null : items);

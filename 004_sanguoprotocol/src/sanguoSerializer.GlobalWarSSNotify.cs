@@ -589,14 +589,13 @@ using sanguoprotocol;
                                 int field = reader.FieldNumber;
                                 do
                                 {
-                                    global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerBattleRltNode> items = list;
                                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                     // Passing null makes Read create a new node for every element,
                                     // never merging into an earlier one. That Read always returns
                                     // an object, so no null entries are added.
                                     global::sanguoprotocol.GlobalWarPlayerBattleRltNode item = sanguoSerializer.Read((global::sanguoprotocol.GlobalWarPlayerBattleRltNode)null, reader);
                                     global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                                    items.Add(item);
+                                    list.Add(item);
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }
@@ -622,11 +621,10 @@ using sanguoprotocol;
                                 int field = reader.FieldNumber;
                                 do
                                 {
-                                    global::System.Collections.Generic.List<global::sanguoprotocol.GlobalWarPlayerBattleRltNode> items = list;
                                     global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                                     global::sanguoprotocol.GlobalWarPlayerBattleRltNode item = sanguoSerializer.Read((global::sanguoprotocol.GlobalWarPlayerBattleRltNode)null, reader);
                                     global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                                    items.Add(item);
+                                    list.Add(item);
                                 }
                                 while (reader.TryReadFieldHeader(field));
                             }

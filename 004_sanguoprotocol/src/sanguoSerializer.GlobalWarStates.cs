@@ -72,8 +72,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		List<uint> path_nodes = a.path_nodes;
 		if (path_nodes != null)
 		{
-			List<uint> list = path_nodes;
-			using (List<uint>.Enumerator enumerator = list.GetEnumerator())
+			using (List<uint>.Enumerator enumerator = path_nodes.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{

@@ -180,11 +180,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
               oldval0.Add(reader.ReadInt32());
             while (reader.TryReadFieldHeader(fieldNumber));
           }
-          global::System.Collections.Generic.List<int> val0 = oldval0;
           // Assigns only when the list was newly created. An existing list was filled in place and
           // needs no reassignment.
-          if (!(newref0 == val0))
-            obj0.status = val0;
+          if (!(newref0 == oldval0))
+            obj0.status = oldval0;
           break;
         default:
           if (value == null) {
@@ -372,10 +371,9 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
               oldval0.Add(reader.ReadInt32());
             while (reader.TryReadFieldHeader(fieldNumber));
           }
-          global::System.Collections.Generic.List<int> val0 = oldval0;
           // Reassigns only when a fresh list was created above.
-          if (!(newref0 == val0))
-            obj0.nAdventureResultList = val0;
+          if (!(newref0 == oldval0))
+            obj0.nAdventureResultList = oldval0;
           break;
         default:
           if (value == null) {
@@ -457,9 +455,8 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
             oldval0.Add(item0);
           }
           while (reader.TryReadFieldHeader(fieldNumber));
-          global::System.Collections.Generic.List<global::sanguoprotocol.SCTimeAdventureInit.OneTimeAdventure> val0 = oldval0;
-          if (!(newref0 == val0))
-            obj0.kOneTimeAdventureList = val0;
+          if (!(newref0 == oldval0))
+            obj0.kOneTimeAdventureList = oldval0;
           break;
         default:
           if (value == null) {
@@ -657,9 +654,8 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel {
               oldval0.Add(item0);
             }
             while (reader.TryReadFieldHeader(fieldNumber));
-            global::System.Collections.Generic.List<global::sanguoprotocol.SCAdventureArchive.SCOneTimeAdventure> val0 = oldval0;
-            if (!(newref0 == val0))
-              obj0.kSCOneTimeAdventure = val0;
+            if (!(newref0 == oldval0))
+              obj0.kSCOneTimeAdventure = oldval0;
           }
           break;
         default:

@@ -196,8 +196,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         // 0x68 0x03 0x68 0xAC 0x02. A null or empty list writes nothing for field 13.
         List<uint> labels = obj.labels;
         if (labels != null) {
-            List<uint> labelList = labels;
-            using (List<uint>.Enumerator enumerator = labelList.GetEnumerator()) {
+            using (List<uint>.Enumerator enumerator = labels.GetEnumerator()) {
                 while (enumerator.MoveNext()) {
                     uint label = enumerator.Current;
                     // Each label repeats the field-13 header. The reader's TryReadFieldHeader loop
@@ -821,8 +820,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         }
         List<sanguoprotocol.GuildDetailInfo> guildInfos = obj.guild_infos;
         if (guildInfos != null) {
-            List<sanguoprotocol.GuildDetailInfo> guildList = guildInfos;
-            using (List<sanguoprotocol.GuildDetailInfo>.Enumerator guildEnumerator = guildList.GetEnumerator()) {
+            using (List<sanguoprotocol.GuildDetailInfo>.Enumerator guildEnumerator = guildInfos.GetEnumerator()) {
                 while (guildEnumerator.MoveNext()) {
                     sanguoprotocol.GuildDetailInfo info = guildEnumerator.Current;
                     // Field 1 with the String wire type gives key 1 * 8 + 2 = 10 (0x0A) before
@@ -841,8 +839,7 @@ public sealed partial class sanguoSerializer : TypeModel {
         // bytes.
         List<uint> appliedGuilds = obj.applied_guilds;
         if (appliedGuilds != null) {
-            List<uint> appliedList = appliedGuilds;
-            using (List<uint>.Enumerator appliedEnumerator = appliedList.GetEnumerator()) {
+            using (List<uint>.Enumerator appliedEnumerator = appliedGuilds.GetEnumerator()) {
                 while (appliedEnumerator.MoveNext()) {
                     uint guildId = appliedEnumerator.Current;
                     // Field 2 as a varint gives key 2 * 8 + 0 = 16 (0x10). A guild id of 5 is

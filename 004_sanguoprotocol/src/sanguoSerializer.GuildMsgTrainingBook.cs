@@ -84,11 +84,10 @@ using sanguoprotocol;
 					// re-enters the branch and appends to the same list.
 					do
 					{
-						List<CCDailyEvent> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						CCDailyEvent item = sanguoSerializer.Read((CCDailyEvent)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						target.Add(item);
+						list.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber));
 					// Reuses the caller's list when one was passed in, so elements append to it
@@ -474,11 +473,10 @@ using sanguoprotocol;
 					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						List<GuildMemberMsgNode> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						GuildMemberMsgNode item = sanguoSerializer.Read((GuildMemberMsgNode)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						target.Add(item);
+						list.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber));
 					List<GuildMemberMsgNode> result = (existing == list) ? null : list;
@@ -796,11 +794,10 @@ using sanguoprotocol;
 					int fieldNumber = reader.FieldNumber;
 					do
 					{
-						List<TrainingBookData> target = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						TrainingBookData item = sanguoSerializer.Read((TrainingBookData)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						target.Add(item);
+						list.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber));
 					List<TrainingBookData> result = (existing == list) ? null : list;

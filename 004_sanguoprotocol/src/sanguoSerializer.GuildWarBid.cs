@@ -164,8 +164,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		List<GuildWarBidFeedNode> all_bid_feeds = obj.all_bid_feeds;
 		if (all_bid_feeds != null)
 		{
-			List<GuildWarBidFeedNode> list2 = all_bid_feeds;
-			foreach (GuildWarBidFeedNode item2 in list2)
+			foreach (GuildWarBidFeedNode item2 in all_bid_feeds)
 			{
 				ProtoWriter.WriteFieldHeader(3, WireType.String, writer);
 				SubItemToken token2 = ProtoWriter.StartSubItem(item2, writer);
@@ -239,14 +238,13 @@ public sealed partial class sanguoSerializer : TypeModel
 					// append to the same list, so wire order is kept.
 					do
 					{
-						List<GuildWarBidSimpleNode> list3 = list;
 						SubItemToken token = ProtoReader.StartSubItem(reader);
 						// Each element is read with a null target, so every entry gets a fresh
 						// node. That Read always returns an instance, even for an empty
 						// sub-message, so this loop never adds a null entry.
 						GuildWarBidSimpleNode item = Read((GuildWarBidSimpleNode)null, reader);
 						ProtoReader.EndSubItem(token, reader);
-						list3.Add(item);
+						list.Add(item);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber));
 					// list2 holds the reference found on entry. The property is reassigned only
@@ -272,11 +270,10 @@ public sealed partial class sanguoSerializer : TypeModel
 					int fieldNumber2 = reader.FieldNumber;
 					do
 					{
-						List<GuildWarBidFeedNode> list6 = list4;
 						SubItemToken token2 = ProtoReader.StartSubItem(reader);
 						GuildWarBidFeedNode item2 = Read((GuildWarBidFeedNode)null, reader);
 						ProtoReader.EndSubItem(token2, reader);
-						list6.Add(item2);
+						list4.Add(item2);
 					}
 					while (reader.TryReadFieldHeader(fieldNumber2));
 					if (list5 != list4)
@@ -707,8 +704,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		// Duplicates are written as they are.
 		if (path_nodes != null)
 		{
-			List<uint> list = path_nodes;
-			foreach (uint item in list)
+			foreach (uint item in path_nodes)
 			{
 				ProtoWriter.WriteFieldHeader(9, WireType.Variant, writer);
 				ProtoWriter.WriteUInt32(item, writer);

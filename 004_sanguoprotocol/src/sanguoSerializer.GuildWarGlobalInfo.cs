@@ -375,13 +375,12 @@ public sealed partial class sanguoSerializer : TypeModel {
                     // read in one pass.
                     do
                     {
-                        List<global::sanguoprotocol.GuildWarGuildSimpleInfo> _tmp = _values;
                         SubItemToken __token = ProtoReader.StartSubItem(source);
                         // Each entry is read into a fresh object (null instance), so entries never
                         // share state with earlier ones.
                         global::sanguoprotocol.GuildWarGuildSimpleInfo _value = global::sanguoSerializer.Read((global::sanguoprotocol.GuildWarGuildSimpleInfo)null, source);
                         ProtoReader.EndSubItem(__token, source);
-                        _tmp.Add(_value);
+                        _values.Add(_value);
                     } while(source.TryReadFieldHeader(_fieldNumber));
                     // Compares references: if the instance's existing list was appended to in
                     // place, nothing is reassigned. Only a newly created list is stored back on
@@ -442,11 +441,10 @@ public sealed partial class sanguoSerializer : TypeModel {
                     int _fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<global::sanguoprotocol.GuildWarSingleServerGuilds> _tmp = _values;
                         SubItemToken __token = ProtoReader.StartSubItem(source);
                         global::sanguoprotocol.GuildWarSingleServerGuilds _value = global::sanguoSerializer.Read((global::sanguoprotocol.GuildWarSingleServerGuilds)null, source);
                         ProtoReader.EndSubItem(__token, source);
-                        _tmp.Add(_value);
+                        _values.Add(_value);
                     } while(source.TryReadFieldHeader(_fieldNumber));
                     List<global::sanguoprotocol.GuildWarSingleServerGuilds> __tmpValues = _tmpValues == _values ? null : _values;
                     if (__tmpValues != null) instance.server_guilds = __tmpValues;

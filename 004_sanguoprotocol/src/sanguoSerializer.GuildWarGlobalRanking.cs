@@ -215,13 +215,12 @@ public sealed partial class sanguoSerializer : TypeModel
             int num = reader.FieldNumber;
             do
             {
-              List<sanguoprotocol.GuildWarBattleRlt> local2 = local1;
               token = ProtoReader.StartSubItem(reader);
               // Passing null gives every entry a fresh object, so entries never merge into one
               // another.
               sanguoprotocol.GuildWarBattleRlt local3 = sanguoSerializer.Read((sanguoprotocol.GuildWarBattleRlt) null, reader);
               ProtoReader.EndSubItem(token, reader);
-              local2.Add(local3);
+              local1.Add(local3);
             }
             while(reader.TryReadFieldHeader(num));
             // Only a list created here has to be assigned back, because an existing list was
@@ -506,11 +505,10 @@ public sealed partial class sanguoSerializer : TypeModel
         int num = reader.FieldNumber;
         do
         {
-          List<sanguoprotocol.GuildWarGuildScore> local3 = local2;
           SubItemToken token = ProtoReader.StartSubItem(reader);
           sanguoprotocol.GuildWarGuildScore local4 = sanguoSerializer.Read((sanguoprotocol.GuildWarGuildScore) null, reader);
           ProtoReader.EndSubItem(token, reader);
-          local3.Add(local4);
+          local2.Add(local4);
         }
         while(reader.TryReadFieldHeader(num));
         List<sanguoprotocol.GuildWarGuildScore> local5 = oldVal == local2 ? null : local2;
@@ -783,11 +781,10 @@ public sealed partial class sanguoSerializer : TypeModel
           int num = reader.FieldNumber;
           do
           {
-            List<sanguoprotocol.GuildWarPlayerScore> local3 = local2;
             SubItemToken token = ProtoReader.StartSubItem(reader);
             sanguoprotocol.GuildWarPlayerScore local4 = sanguoSerializer.Read((sanguoprotocol.GuildWarPlayerScore) null, reader);
             ProtoReader.EndSubItem(token, reader);
-            local3.Add(local4);
+            local2.Add(local4);
           }
           while(reader.TryReadFieldHeader(num));
           List<sanguoprotocol.GuildWarPlayerScore> local5 = oldVal == local2 ? null : local2;

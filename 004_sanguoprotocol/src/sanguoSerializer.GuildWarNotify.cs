@@ -278,13 +278,12 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 						// case and append to the same list.
 						do
 						{
-							List<sanguoprotocol.GuildWarBattleFeed> obj2 = list;
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							// Passing null makes every element a fresh instance that is registered
 							// on its own.
 							sanguoprotocol.GuildWarBattleFeed item = Read((sanguoprotocol.GuildWarBattleFeed)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
-							obj2.Add(item);
+							list.Add(item);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 						// The new list is attached only when it was created here. If the object
@@ -543,11 +542,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 						int fieldNumber = reader.FieldNumber;
 						do
 						{
-							List<sanguoprotocol.BuildingStateNode> obj2 = list;
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							sanguoprotocol.BuildingStateNode item = Read((sanguoprotocol.BuildingStateNode)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
-							obj2.Add(item);
+							list.Add(item);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 						// Same rule as for feeds: a state_info list that already exists is
@@ -650,11 +648,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
 						int fieldNumber = reader.FieldNumber;
 						do
 						{
-							List<sanguoprotocol.GuildWarPlayerState> obj2 = list;
 							ProtoBuf.SubItemToken token = ProtoBuf.ProtoReader.StartSubItem(reader);
 							sanguoprotocol.GuildWarPlayerState item = Read((sanguoprotocol.GuildWarPlayerState)null, reader);
 							ProtoBuf.ProtoReader.EndSubItem(token, reader);
-							obj2.Add(item);
+							list.Add(item);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 						// Same rule for player_state: existing list extended, new list assigned.

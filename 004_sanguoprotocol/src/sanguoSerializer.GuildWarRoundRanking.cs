@@ -126,8 +126,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
         System.Collections.Generic.List<global::sanguoprotocol.BuildingPlayerNode> tmp21 = instance.all_players;
         if (tmp21 != null)
         {
-            var tmp22 = tmp21;
-            foreach (global::sanguoprotocol.BuildingPlayerNode tmp23 in tmp22)
+            foreach (global::sanguoprotocol.BuildingPlayerNode tmp23 in tmp21)
             {
             
                 // Each element gets its own header and length prefix. Nested messages have no
@@ -141,8 +140,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
         System.Collections.Generic.List<global::sanguoprotocol.BuildingBattlePairNode> tmp25 = instance.battle_pairs;
         if (tmp25 != null)
         {
-            var tmp26 = tmp25;
-            foreach (global::sanguoprotocol.BuildingBattlePairNode tmp27 in tmp26)
+            foreach (global::sanguoprotocol.BuildingBattlePairNode tmp27 in tmp25)
             {
             
                 // Battle pairs are written after all players. Each one is its own length-delimited
@@ -169,11 +167,10 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
               case 1: {
                 if(instance == null) { global::sanguoprotocol.SCViewBuilding tmpInit = new global::sanguoprotocol.SCViewBuilding(); global::ProtoBuf.ProtoReader.NoteObject(tmpInit, source); instance = tmpInit; }
                     var tmp31 = instance.pair_info;
-                    var tmp31orig = tmp31;
                     var tmp32 = global::ProtoBuf.ProtoReader.StartSubItem(source);
                     // The existing pair_info is passed in, so a second occurrence of field 1
                     // merges into the object built from the first instead of replacing it.
-                    var tmp33 = Read(tmp31orig, source);
+                    var tmp33 = Read(tmp31, source);
                     global::ProtoBuf.ProtoReader.EndSubItem(tmp32, source);
                     // A null result keeps the current value rather than clearing it.
                     if (tmp33 != null) instance.pair_info = tmp33;
@@ -182,9 +179,8 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
               case 2: {
                 if(instance == null) { global::sanguoprotocol.SCViewBuilding tmpInit = new global::sanguoprotocol.SCViewBuilding(); global::ProtoBuf.ProtoReader.NoteObject(tmpInit, source); instance = tmpInit; }
                     var tmp34 = instance.building_state;
-                    var tmp34orig = tmp34;
                     var tmp35 = global::ProtoBuf.ProtoReader.StartSubItem(source);
-                    var tmp36 = Read(tmp34orig, source);
+                    var tmp36 = Read(tmp34, source);
                     global::ProtoBuf.ProtoReader.EndSubItem(tmp35, source);
                     if (tmp36 != null) instance.building_state = tmp36;
                 break;
@@ -296,8 +292,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
         System.Collections.Generic.List<global::sanguoprotocol.GuildWarPlayerScore> tmp20 = instance.PlayerScores_a;
         if (tmp20 != null)
         {
-            var tmp21 = tmp20;
-            foreach (global::sanguoprotocol.GuildWarPlayerScore tmp22 in tmp21)
+            foreach (global::sanguoprotocol.GuildWarPlayerScore tmp22 in tmp20)
             {
             
                 // One length-delimited entry is written per score, in list order. The reader
@@ -311,8 +306,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
         System.Collections.Generic.List<global::sanguoprotocol.GuildWarPlayerScore> tmp24 = instance.PlayerScores_b;
         if (tmp24 != null)
         {
-            var tmp25 = tmp24;
-            foreach (global::sanguoprotocol.GuildWarPlayerScore tmp26 in tmp25)
+            foreach (global::sanguoprotocol.GuildWarPlayerScore tmp26 in tmp24)
             {
             
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(3, global::ProtoBuf.WireType.String, dest);
@@ -440,8 +434,7 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
         System.Collections.Generic.List<global::sanguoprotocol.GuildWarPlayerScore> tmp21 = instance.PlayerScores;
         if (tmp21 != null)
         {
-            var tmp22 = tmp21;
-            foreach (global::sanguoprotocol.GuildWarPlayerScore tmp23 in tmp22)
+            foreach (global::sanguoprotocol.GuildWarPlayerScore tmp23 in tmp21)
             {
             
                 global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, dest);

@@ -93,13 +93,12 @@ public sealed partial class sanguoSerializer : TypeModel {
                 // loop keeps consuming while the next header is the same field number, so a run of
                 // consecutive entries is read in one pass and later runs append to the same list.
                 do {
-                    List<CompetitorTeam> tail_teamList = oldVal;
                     ProtoBuf.SubItemToken sub_token = ProtoReader.StartSubItem(source);
                     // Each team is read into a fresh instance (null seed), so list items never
                     // share state with an earlier read.
                     CompetitorTeam tmp = Read((CompetitorTeam)null, source);
                     ProtoReader.EndSubItem(sub_token, source);
-                    tail_teamList.Add(tmp);
+                    oldVal.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_teamList));
                 // Only a list this method created is assigned back; a list that already existed
                 // was appended to in place, so the property keeps the same instance and items from
@@ -122,11 +121,10 @@ public sealed partial class sanguoSerializer : TypeModel {
                 }
                 int readerField_freeMembers = source.FieldNumber;
                 do {
-                    List<CompetitorTeamMember> tail_freeMembers = oldVal;
                     ProtoBuf.SubItemToken sub_token = ProtoReader.StartSubItem(source);
                     CompetitorTeamMember tmp = Read((CompetitorTeamMember)null, source);
                     ProtoReader.EndSubItem(sub_token, source);
-                    tail_freeMembers.Add(tmp);
+                    oldVal.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_freeMembers));
                 List<CompetitorTeamMember> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {
@@ -289,13 +287,12 @@ public sealed partial class sanguoSerializer : TypeModel {
                 }
                 int readerField_rankings = source.FieldNumber;
                 do {
-                    List<GuildHuangjinRankingNode> tail_rankings = oldVal;
                     ProtoBuf.SubItemToken sub_token = ProtoReader.StartSubItem(source);
                     // Ranking nodes in the list are always new instances, unlike self_guild_info,
                     // which is merged.
                     GuildHuangjinRankingNode tmp = Read((GuildHuangjinRankingNode)null, source);
                     ProtoReader.EndSubItem(sub_token, source);
-                    tail_rankings.Add(tmp);
+                    oldVal.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_rankings));
                 List<GuildHuangjinRankingNode> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {
@@ -430,11 +427,10 @@ public sealed partial class sanguoSerializer : TypeModel {
                 }
                 int readerField_AccreditRequests = source.FieldNumber;
                 do {
-                    List<AccreditCardRequestNode> tail_AccreditRequests = oldVal;
                     ProtoBuf.SubItemToken sub_token = ProtoReader.StartSubItem(source);
                     AccreditCardRequestNode tmp = Read((AccreditCardRequestNode)null, source);
                     ProtoReader.EndSubItem(sub_token, source);
-                    tail_AccreditRequests.Add(tmp);
+                    oldVal.Add(tmp);
                 } while (source.TryReadFieldHeader(readerField_AccreditRequests));
                 List<AccreditCardRequestNode> combined = (newVal == oldVal) ? null : oldVal;
                 if (combined != null) {

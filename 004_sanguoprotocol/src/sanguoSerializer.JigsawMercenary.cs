@@ -94,8 +94,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             List<JigsawItem> arr = obj.items;
             if(arr != null)
             {
-                List<JigsawItem> list = arr;
-                foreach (JigsawItem item in list)
+                foreach (JigsawItem item in arr)
                 {
                     // Each item is written as its own length-delimited field 1; StartSubItem and
                     // EndSubItem must pair up, or the length prefix is wrong and the rest of the
@@ -190,8 +189,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             List<GameEvent> arr = obj.items;
             if(arr != null)
             {
-                List<GameEvent> list = arr;
-                foreach (GameEvent item in list)
+                foreach (GameEvent item in arr)
                 {
                     ProtoWriter.WriteFieldHeader(2, WireType.String, writer);
                     SubItemToken token = ProtoWriter.StartSubItem(item, writer);
@@ -504,8 +502,7 @@ public sealed partial class sanguoSerializer : TypeModel {
             List<MercenaryItem> arr = obj.kItems;
             if(arr != null)
             {
-                List<MercenaryItem> list = arr;
-                foreach (MercenaryItem item in list)
+                foreach (MercenaryItem item in arr)
                 {
                     ProtoWriter.WriteFieldHeader(1, WireType.String, writer);
                     SubItemToken token = ProtoWriter.StartSubItem(item, writer);

@@ -196,10 +196,9 @@ public sealed partial class sanguoSerializer : TypeModel
         {
             return;
         }
-        List<sanguoprotocol.SCLunaCardData> scLunaCardDatas = kLunaCardDatas;
         // Elements must be non-null, because each one is handed to Write, which calls GetType on
         // it.
-        foreach (sanguoprotocol.SCLunaCardData scLunaCardDatum in scLunaCardDatas)
+        foreach (sanguoprotocol.SCLunaCardData scLunaCardDatum in kLunaCardDatas)
         {
             // Each element gets its own field 1 entry. WireType.String is the length-delimited
             // wire type used for sub-messages, so the tag byte is (1 << 3) | 2 = 0x0A.
@@ -243,7 +242,6 @@ public sealed partial class sanguoSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<sanguoprotocol.SCLunaCardData> scLunaCardDatas = kLunaCardDatas;
                         // StartSubItem confines reading to this element's length prefix.
                         // EndSubItem must follow the element read to restore the outer position,
                         // so this pair must not be reordered or skipped.
@@ -252,7 +250,7 @@ public sealed partial class sanguoSerializer : TypeModel
                         // element, so elements are never merged into one another.
                         sanguoprotocol.SCLunaCardData sCLunaCardDatum = Read((sanguoprotocol.SCLunaCardData)null, source);
                         ProtoReader.EndSubItem(subItemToken, source);
-                        scLunaCardDatas.Add(sCLunaCardDatum);
+                        kLunaCardDatas.Add(sCLunaCardDatum);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     // The reference comparison decides whether to assign back. If the instance
@@ -397,8 +395,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
             return;
         }
-        List<sanguoprotocol.SCGiftPackageItem> scGiftPackageItems = giftItems;
-        foreach (sanguoprotocol.SCGiftPackageItem scGiftPackageItem in scGiftPackageItems)
+        foreach (sanguoprotocol.SCGiftPackageItem scGiftPackageItem in giftItems)
         {
             ProtoWriter.WriteFieldHeader(2, WireType.String, dest);
             SubItemToken subItemToken = ProtoWriter.StartSubItem(scGiftPackageItem, dest);
@@ -444,11 +441,10 @@ public sealed partial class sanguoSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<sanguoprotocol.SCGiftPackageItem> scGiftPackageItems = giftItems;
                         SubItemToken subItemToken = ProtoReader.StartSubItem(source);
                         sanguoprotocol.SCGiftPackageItem sCGiftPackageItem = Read((sanguoprotocol.SCGiftPackageItem)null, source);
                         ProtoReader.EndSubItem(subItemToken, source);
-                        scGiftPackageItems.Add(sCGiftPackageItem);
+                        giftItems.Add(sCGiftPackageItem);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     List<sanguoprotocol.SCGiftPackageItem> scGiftPackageItems1 = list == giftItems ? null : giftItems;
@@ -501,8 +497,7 @@ public sealed partial class sanguoSerializer : TypeModel
         List<sanguoprotocol.OneMagicWeapon> weapon = instance.Weapon;
         if (weapon != null)
         {
-            List<sanguoprotocol.OneMagicWeapon> oneMagicWeapons = weapon;
-            foreach (sanguoprotocol.OneMagicWeapon oneMagicWeapon in oneMagicWeapons)
+            foreach (sanguoprotocol.OneMagicWeapon oneMagicWeapon in weapon)
             {
                 ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
                 SubItemToken subItemToken = ProtoWriter.StartSubItem(oneMagicWeapon, dest);
@@ -516,8 +511,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
             return;
         }
-        List<sanguoprotocol.stGoods> stGoods = resources;
-        foreach (sanguoprotocol.stGoods stGood in stGoods)
+        foreach (sanguoprotocol.stGoods stGood in resources)
         {
             ProtoWriter.WriteFieldHeader(5, WireType.String, dest);
             SubItemToken subItemToken1 = ProtoWriter.StartSubItem(stGood, dest);
@@ -583,11 +577,10 @@ public sealed partial class sanguoSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<sanguoprotocol.OneMagicWeapon> oneMagicWeapons = weapon;
                         SubItemToken subItemToken = ProtoReader.StartSubItem(source);
                         sanguoprotocol.OneMagicWeapon oneMagicWeapon = Read((sanguoprotocol.OneMagicWeapon)null, source);
                         ProtoReader.EndSubItem(subItemToken, source);
-                        oneMagicWeapons.Add(oneMagicWeapon);
+                        weapon.Add(oneMagicWeapon);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     List<sanguoprotocol.OneMagicWeapon> oneMagicWeapons1 = list == weapon ? null : weapon;
@@ -614,11 +607,10 @@ public sealed partial class sanguoSerializer : TypeModel
                     int fieldNumber1 = source.FieldNumber;
                     do
                     {
-                        List<sanguoprotocol.stGoods> stGoods = resources;
                         SubItemToken subItemToken1 = ProtoReader.StartSubItem(source);
                         sanguoprotocol.stGoods stGood = Read((sanguoprotocol.stGoods)null, source);
                         ProtoReader.EndSubItem(subItemToken1, source);
-                        stGoods.Add(stGood);
+                        resources.Add(stGood);
                     }
                     while (source.TryReadFieldHeader(fieldNumber1));
                     List<sanguoprotocol.stGoods> stGoods1 = list1 == resources ? null : resources;
@@ -662,8 +654,7 @@ public sealed partial class sanguoSerializer : TypeModel
         {
             return;
         }
-        List<sanguoprotocol.RepeatBattleResult> repeatBattleResults = kResult;
-        foreach (sanguoprotocol.RepeatBattleResult repeatBattleResult in repeatBattleResults)
+        foreach (sanguoprotocol.RepeatBattleResult repeatBattleResult in kResult)
         {
             ProtoWriter.WriteFieldHeader(1, WireType.String, dest);
             SubItemToken subItemToken = ProtoWriter.StartSubItem(repeatBattleResult, dest);
@@ -699,13 +690,12 @@ public sealed partial class sanguoSerializer : TypeModel
                     int fieldNumber = source.FieldNumber;
                     do
                     {
-                        List<sanguoprotocol.RepeatBattleResult> repeatBattleResults = kResult;
                         SubItemToken subItemToken = ProtoReader.StartSubItem(source);
                         // Each result is read into a new instance, so its Weapon and resources
                         // lists start empty.
                         sanguoprotocol.RepeatBattleResult repeatBattleResult = Read((sanguoprotocol.RepeatBattleResult)null, source);
                         ProtoReader.EndSubItem(subItemToken, source);
-                        repeatBattleResults.Add(repeatBattleResult);
+                        kResult.Add(repeatBattleResult);
                     }
                     while (source.TryReadFieldHeader(fieldNumber));
                     List<sanguoprotocol.RepeatBattleResult> repeatBattleResults1 = list == kResult ? null : kResult;

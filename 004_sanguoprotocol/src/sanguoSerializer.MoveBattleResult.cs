@@ -39,7 +39,6 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           // by other fields come back into this case and go into the same list.
           do
           {
-            List<global::sanguoprotocol.RemotePlayerInfo> src = remotePlayerInfoList2;
             // StartSubItem reads the length prefix and limits the nested Read to that many bytes.
             // EndSubItem must follow each element to restore the outer limit, so the two calls
             // stay paired around every element.
@@ -47,8 +46,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
             // Passing null makes each element a new object, so list entries never share state.
             global::sanguoprotocol.RemotePlayerInfo sub2 = Read((global::sanguoprotocol.RemotePlayerInfo) null, tr);
             global::ProtoBuf.ProtoReader.EndSubItem(token, tr);
-            List<global::sanguoprotocol.RemotePlayerInfo> local = src;
-            local.Add(sub2);
+            remotePlayerInfoList2.Add(sub2);
           }
           while (tr.TryReadFieldHeader(fieldNumber));
           // The list is assigned back only when it was created above. When the instance already
@@ -298,8 +296,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<global::sanguoprotocol.SCBattleResult.Frame> frameList = instance.frames;
     if (frameList != null)
     {
-      List<global::sanguoprotocol.SCBattleResult.Frame> events = frameList;
-      using (List<global::sanguoprotocol.SCBattleResult.Frame>.Enumerator enumerator = events.GetEnumerator())
+      using (List<global::sanguoprotocol.SCBattleResult.Frame>.Enumerator enumerator = frameList.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -355,12 +352,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNumber = tr.FieldNumber;
           do
           {
-            List<global::sanguoprotocol.SCBattleResult.Frame> src = framelist2;
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(tr);
             global::sanguoprotocol.SCBattleResult.Frame sub2 = Read((global::sanguoprotocol.SCBattleResult.Frame) null, tr);
             global::ProtoBuf.ProtoReader.EndSubItem(token, tr);
-            List<global::sanguoprotocol.SCBattleResult.Frame> local = src;
-            local.Add(sub2);
+            framelist2.Add(sub2);
           }
           while (tr.TryReadFieldHeader(fieldNumber));
           // The list is assigned back only when it was created in this call. Otherwise the frames
@@ -431,8 +426,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> targetDetailList = instance.targetWarriors;
     if (targetDetailList != null)
     {
-      List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> events = targetDetailList;
-      using (List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail>.Enumerator enumerator = events.GetEnumerator())
+      using (List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail>.Enumerator enumerator = targetDetailList.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -513,12 +507,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
           int fieldNumber = tr.FieldNumber;
           do
           {
-            List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> src = targetDetaillist2;
             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(tr);
             global::sanguoprotocol.SCBattleResult.Action.TargetDetail sub2 = Read((global::sanguoprotocol.SCBattleResult.Action.TargetDetail) null, tr);
             global::ProtoBuf.ProtoReader.EndSubItem(token, tr);
-            List<global::sanguoprotocol.SCBattleResult.Action.TargetDetail> local = src;
-            local.Add(sub2);
+            targetDetaillist2.Add(sub2);
           }
           while (tr.TryReadFieldHeader(fieldNumber));
           // The list is assigned back only when it was created here, matching the other repeated
@@ -674,8 +666,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<global::sanguoprotocol.SCBattleResult.Action> sourceActionlist = instance.actions;
     if (sourceActionlist != null)
     {
-      List<global::sanguoprotocol.SCBattleResult.Action> events = sourceActionlist;
-      using (List<global::sanguoprotocol.SCBattleResult.Action>.Enumerator enumerator = events.GetEnumerator())
+      using (List<global::sanguoprotocol.SCBattleResult.Action>.Enumerator enumerator = sourceActionlist.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -693,8 +684,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<float> numList1 = instance.redhp;
     if (numList1 != null)
     {
-      List<float> events = numList1;
-      using (List<float>.Enumerator enumerator = events.GetEnumerator())
+      using (List<float>.Enumerator enumerator = numList1.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -707,8 +697,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<float> numList2 = instance.bluehp;
     if (numList2 != null)
     {
-      List<float> events = numList2;
-      using (List<float>.Enumerator enumerator = events.GetEnumerator())
+      using (List<float>.Enumerator enumerator = numList2.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -728,8 +717,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<float> numList3 = instance.redForce;
     if (numList3 != null)
     {
-      List<float> events = numList3;
-      using (List<float>.Enumerator enumerator = events.GetEnumerator())
+      using (List<float>.Enumerator enumerator = numList3.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -742,8 +730,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<float> numList4 = instance.redIntel;
     if (numList4 != null)
     {
-      List<float> events = numList4;
-      using (List<float>.Enumerator enumerator = events.GetEnumerator())
+      using (List<float>.Enumerator enumerator = numList4.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -756,8 +743,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     List<float> numList5 = instance.blueForce;
     if (numList5 != null)
     {
-      List<float> events = numList5;
-      using (List<float>.Enumerator enumerator = events.GetEnumerator())
+      using (List<float>.Enumerator enumerator = numList5.GetEnumerator())
       {
         while (enumerator.MoveNext())
         {
@@ -771,8 +757,7 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel
     // blueIntel is the last field, so returning on null has the same effect as skipping the block.
     if (numList6 == null)
       return;
-    List<float> events1 = numList6;
-    using (List<float>.Enumerator enumerator = events1.GetEnumerator())
+    using (List<float>.Enumerator enumerator = numList6.GetEnumerator())
     {
       while (enumerator.MoveNext())
       {

@@ -230,8 +230,7 @@ public sealed partial class sanguoSerializer : TypeModel
             var arr = instance.arrResCard;
             if (arr != null)
             {
-                var listItem = arr;
-                foreach (var obj in listItem)
+                foreach (var obj in arr)
                 {
                     ProtoWriter.WriteFieldHeader(4, WireType.String, dest);
                     // Each card is length-prefixed; StartSubItem and EndSubItem must bracket the
@@ -248,8 +247,7 @@ public sealed partial class sanguoSerializer : TypeModel
             var arr = instance.iPlunderedLevel;
             if (arr != null)
             {
-                var listItem = arr;
-                foreach (var item in listItem)
+                foreach (var item in arr)
                 {
                     ProtoWriter.WriteFieldHeader(5, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(item, dest);
@@ -258,8 +256,7 @@ public sealed partial class sanguoSerializer : TypeModel
             arr = instance.iCondId;
             if (arr != null)
             {
-                var listItem = arr;
-                foreach (var item in listItem)
+                foreach (var item in arr)
                 {
                     ProtoWriter.WriteFieldHeader(6, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(item, dest);
@@ -308,11 +305,10 @@ public sealed partial class sanguoSerializer : TypeModel
                             // TryReadFieldHeader consumes the next header only if it matches,
                             // otherwise the outer loop sees it.
                             var __pbn__fieldnumber = source.FieldNumber;
-                            var listitem_ = arr;
                             do
                             {
                                 var tok = ProtoReader.StartSubItem(source);
-                                listitem_.Add(Read(default(sanguoprotocol.ResTaskCard), source));
+                                arr.Add(Read(default(sanguoprotocol.ResTaskCard), source));
                                 ProtoReader.EndSubItem(tok, source);
                             } while (source.TryReadFieldHeader(__pbn__fieldnumber));
                             // The list is stored back only when a new one was made here; an
@@ -417,8 +413,7 @@ public sealed partial class sanguoSerializer : TypeModel
             var arr = instance.arrCardGuid;
             if (arr != null)
             {
-                var listItem = arr;
-                foreach (var item in listItem)
+                foreach (var item in arr)
                 {
                     ProtoWriter.WriteFieldHeader(2, WireType.Variant, dest);
                     ProtoWriter.WriteInt32(item, dest);
@@ -571,8 +566,7 @@ public sealed partial class sanguoSerializer : TypeModel
             var arr = instance.arrUnit;
             if (arr != null)
             {
-                var listItem = arr;
-                foreach (var obj in listItem)
+                foreach (var obj in arr)
                 {
                     // Each unit and each task is a length-delimited sub-message; the type of each
                     // element in arrUnit and arrTask chooses which Write overload runs.
@@ -592,8 +586,7 @@ public sealed partial class sanguoSerializer : TypeModel
             var arrTask = instance.arrTask;
             if (arrTask != null)
             {
-                var listItem = arrTask;
-                foreach (var obj in listItem)
+                foreach (var obj in arrTask)
                 {
                     ProtoWriter.WriteFieldHeader(11, WireType.String, dest);
                     var token = ProtoWriter.StartSubItem(obj, dest);

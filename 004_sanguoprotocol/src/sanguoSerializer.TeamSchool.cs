@@ -184,14 +184,13 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 						// to the outer switch.
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.TeamMember> tmp4 = tmp1;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Each element is read with a null target, so every member on the wire
 						// becomes a new TeamMember instance and never merges into an existing list
 						// element.
 						global::sanguoprotocol.TeamMember tmp3 = Read(default(global::sanguoprotocol.TeamMember), reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(fieldToken1, reader);
-						tmp4.Add(tmp3);
+						tmp1.Add(tmp3);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 					}
@@ -293,11 +292,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 					{
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.OneTeam> tmp4 = tmp1;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						global::sanguoprotocol.OneTeam tmp3 = Read(default(global::sanguoprotocol.OneTeam), reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(fieldToken1, reader);
-						tmp4.Add(tmp3);
+						tmp1.Add(tmp3);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 					}
@@ -331,11 +329,10 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 					{
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.GlobalPlayer> tmp10 = tmp9;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						global::sanguoprotocol.GlobalPlayer tmp16 = Read(default(global::sanguoprotocol.GlobalPlayer), reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(fieldToken1, reader);
-						tmp10.Add(tmp16);
+						tmp9.Add(tmp16);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 					}
@@ -493,14 +490,13 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 					{
 						int fieldNumber = reader.FieldNumber;
 						do {
-						global::System.Collections.Generic.List<global::sanguoprotocol.SchoolFieldInfo> tmp4 = tmp1;
 						global::ProtoBuf.SubItemToken fieldToken1 = global::ProtoBuf.ProtoReader.StartSubItem(reader);
 						// Every slot is read into a fresh SchoolFieldInfo, so duplicate iFieldId
 						// values on the wire produce duplicate list entries rather than being
 						// merged.
 						global::sanguoprotocol.SchoolFieldInfo tmp3 = Read(default(global::sanguoprotocol.SchoolFieldInfo), reader);
 						global::ProtoBuf.ProtoReader.EndSubItem(fieldToken1, reader);
-						tmp4.Add(tmp3);
+						tmp1.Add(tmp3);
 						}
 						while (reader.TryReadFieldHeader(fieldNumber));
 					}

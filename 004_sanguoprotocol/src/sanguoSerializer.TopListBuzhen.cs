@@ -703,11 +703,10 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<SCTopItem> target = topItems;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					SCTopItem item = sanguoSerializer.Read((SCTopItem)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					target.Add(item);
+					topItems.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				List<SCTopItem> value = (list == topItems) ? null : topItems;
@@ -773,8 +772,7 @@ public sealed partial class sanguoSerializer : TypeModel
 		List<CSTroopsBuzhenInfo.vector2> positions = obj.positions;
 		if (positions != null)
 		{
-			List<CSTroopsBuzhenInfo.vector2> list = positions;
-			using (List<CSTroopsBuzhenInfo.vector2>.Enumerator enumerator = list.GetEnumerator())
+			using (List<CSTroopsBuzhenInfo.vector2>.Enumerator enumerator = positions.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
@@ -829,11 +827,10 @@ public sealed partial class sanguoSerializer : TypeModel
 				int fieldNumber = reader.FieldNumber;
 				do
 				{
-					List<CSTroopsBuzhenInfo.vector2> target = positions;
 					SubItemToken token = ProtoReader.StartSubItem(reader);
 					CSTroopsBuzhenInfo.vector2 item = sanguoSerializer.Read((CSTroopsBuzhenInfo.vector2)null, reader);
 					ProtoReader.EndSubItem(token, reader);
-					target.Add(item);
+					positions.Add(item);
 				}
 				while (reader.TryReadFieldHeader(fieldNumber));
 				List<CSTroopsBuzhenInfo.vector2> value = (list == positions) ? null : positions;

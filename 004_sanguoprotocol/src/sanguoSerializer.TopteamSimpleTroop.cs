@@ -162,13 +162,12 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
                         // field number, otherwise it leaves the header for the outer loop.
                         do
                         {
-                            global::System.Collections.Generic.List<global::sanguoprotocol.TroopData> target = list;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Each list element is read into a fresh object, so no element is ever
                             // merged into an earlier one.
                             global::sanguoprotocol.TroopData item = global::sanguoSerializer.Read((global::sanguoprotocol.TroopData)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            target.Add(item);
+                            list.Add(item);
                         }
                         while (reader.TryReadFieldHeader(fieldNumber));
                         // The list is handed back only when a new one was built here; if the
@@ -864,13 +863,12 @@ public sealed partial class sanguoSerializer : global::ProtoBuf.Meta.TypeModel
                         // here.
                         do
                         {
-                            global::System.Collections.Generic.List<global::sanguoprotocol.SimpleTroop> target = list;
                             global::ProtoBuf.SubItemToken token = global::ProtoBuf.ProtoReader.StartSubItem(reader);
                             // Every troop starts from null, giving one new SimpleTroop per
                             // occurrence on the wire.
                             global::sanguoprotocol.SimpleTroop item = global::sanguoSerializer.Read((global::sanguoprotocol.SimpleTroop)null, reader);
                             global::ProtoBuf.ProtoReader.EndSubItem(token, reader);
-                            target.Add(item);
+                            list.Add(item);
                         }
                         while (reader.TryReadFieldHeader(fieldNumber));
                         // A new list is assigned only when kSimpleTroops was null on entry; an

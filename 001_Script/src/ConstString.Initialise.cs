@@ -823,8 +823,7 @@ public static partial class ConstString
                 // becomes 0x41 again.
                 chars[i] ^= (char)0xFF;
             }
-            string temp = new string(chars);
-            content = temp;
+            content = new string(chars);
         }
         // The text is turned back into UTF-8 bytes only so StreamReader can split it. ReadLine
         // breaks on "\n", "\r" and "\r\n" alike.
@@ -923,8 +922,7 @@ public static partial class ConstString
                 if (chars[i] == 0xFF || chars[i] == 0x00) continue;
                 chars[i] ^= (char)0xFF;
             }
-            string temp = new string(chars);
-            content = temp;
+            content = new string(chars);
         }
 
         byte[] byteArray = System.Text.Encoding.UTF8.GetBytes(content);

@@ -29,8 +29,8 @@ public class SYSActivityJiuyan : SYSAcivityBase
     {
         // Registration happens on every InitEx call, so calling it twice registers the handlers
         // twice.
-        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(75001, JiuyanBroadcastParse);
-        MessageDispatcher.Instance().RegeditMsgFunc(10091, OnUpdateJiuyanData);
+        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_BANQUET, JiuyanBroadcastParse);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_BANQUET, OnUpdateJiuyanData);
         InitTime(rItem);
         InitRedPacketPerDration(rItem);
         return true;

@@ -810,8 +810,8 @@ public static partial class ConstString
         // The marker key is searched for only in the first tenth of the text. If it is absent
         // there, the text is taken to be obscured and every character is flipped. A text shorter
         // than 10 characters gives an empty prefix, so it is always flipped.
-        bool isPlainText = content.Substring(0, content.Length / 10).IndexOf("ActivityGoldCardPercentDescFormat") == -1;
-        if (isPlainText)
+        bool isObscured = content.Substring(0, content.Length / 10).IndexOf("ActivityGoldCardPercentDescFormat") == -1;
+        if (isObscured)
         {
             char[] chars = textAsset.text.ToCharArray();
             for (int i = 0; i < chars.Length; ++i)
@@ -913,8 +913,8 @@ public static partial class ConstString
 
         string content = textAsset.text;
 
-        bool isPlainText = content.Substring(0, content.Length / 10).IndexOf("ActivityGoldCardPercentDescFormat") == -1;
-        if (isPlainText)
+        bool isObscured = content.Substring(0, content.Length / 10).IndexOf("ActivityGoldCardPercentDescFormat") == -1;
+        if (isObscured)
         {
             char[] chars = textAsset.text.ToCharArray();
             for (int i = 0; i < chars.Length; ++i)

@@ -226,7 +226,7 @@ public class CSVAccreditEventPos
 	/// <summary>
 	/// Returns the stored id itself. It only confirms that the row exists.
 	/// </summary>
-	public bool Getd(int csvid , out int nValue)
+	public bool GetId(int csvid , out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {

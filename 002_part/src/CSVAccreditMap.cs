@@ -186,7 +186,7 @@ public class CSVAccreditMap
 		}
 	}
 
-	public bool Getd(int csvid , out int nValue)
+	public bool GetId(int csvid , out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {

@@ -449,7 +449,7 @@ public class CSVAccumulationActivityRewards
 	/// <summary>
 	/// Returns the id that was looked up, so it only reports whether the row exists.
 	/// </summary>
-	public bool Getd(int csvid , out int nValue)
+	public bool GetId(int csvid , out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -521,7 +521,7 @@ public class CSVAccumulationActivityRewards
 	/// <summary>
 	/// Returns the trimmed param of goods slot 1. An unknown id yields string.Empty.
 	/// </summary>
-	public bool Getod1Param(int csvid , out string strValue)
+	public bool GetGood1Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -554,7 +554,7 @@ public class CSVAccumulationActivityRewards
 		return true;
 	}
 
-	public bool Getod2Param(int csvid , out string strValue)
+	public bool GetGood2Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -587,7 +587,7 @@ public class CSVAccumulationActivityRewards
 		return true;
 	}
 
-	public bool Getod3Param(int csvid , out string strValue)
+	public bool GetGood3Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -620,7 +620,7 @@ public class CSVAccumulationActivityRewards
 		return true;
 	}
 
-	public bool Getod4Param(int csvid , out string strValue)
+	public bool GetGood4Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -653,7 +653,7 @@ public class CSVAccumulationActivityRewards
 		return true;
 	}
 
-	public bool Getod5Param(int csvid , out string strValue)
+	public bool GetGood5Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -686,7 +686,7 @@ public class CSVAccumulationActivityRewards
 		return true;
 	}
 
-	public bool Getod6Param(int csvid , out string strValue)
+	public bool GetGood6Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {
@@ -722,7 +722,7 @@ public class CSVAccumulationActivityRewards
 	/// <summary>
 	/// Slot 7 param, from column 25 in one-based numbering.
 	/// </summary>
-	public bool Getod7Param(int csvid , out string strValue)
+	public bool GetGood7Param(int csvid , out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (null == item) {

@@ -235,7 +235,7 @@ public class CSVAccumulationActivityRewardsSpecial
 	/// <summary>
 	/// Each accessor returns false with a default value (0 or empty string) when the id is absent.
 	/// </summary>
-	public bool Getd(int csvid, out Int32 nValue)
+	public bool GetId(int csvid, out Int32 nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)
@@ -290,7 +290,7 @@ public class CSVAccumulationActivityRewardsSpecial
 		nValue = item.nGood1Type;
 		return true;
 	}
-	public bool Getod1Param(int csvid, out string strValue)
+	public bool GetGood1Param(int csvid, out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

@@ -578,7 +578,7 @@ public class CSVActivity
 	//==============================
 	// GetByID 
 	//==============================
-	public bool Getd(int csvid, out Int32 nValue)
+	public bool GetId(int csvid, out Int32 nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

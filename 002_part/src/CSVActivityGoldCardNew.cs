@@ -779,7 +779,7 @@ public class CSVActivityGoldCardNew
     /// <summary>
     /// Returns the id itself, so in practice this only reports whether the id exists.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if(null == kItem)
@@ -796,7 +796,7 @@ public class CSVActivityGoldCardNew
     /// The value is passed through unchecked, so other numbers in the file reach callers as they
     /// are.
     /// </summary>
-    public bool GetroupType(int csvid, out int nValue)
+    public bool GetGroupType(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if(null == kItem)
@@ -860,7 +860,7 @@ public class CSVActivityGoldCardNew
     /// A missing id yields String.Empty and false. An existing row with an empty rule text also
     /// yields String.Empty, but with true, so the return value is what distinguishes the two cases.
     /// </summary>
-    public bool GetrdDes1(int csvid, out string strValue)
+    public bool GetCardDes1(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         if(null == kItem)
@@ -872,7 +872,7 @@ public class CSVActivityGoldCardNew
         return true;
     }
 
-    public bool GetrdDes2(int csvid, out string strValue)
+    public bool GetCardDes2(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         if(null == kItem)
@@ -884,7 +884,7 @@ public class CSVActivityGoldCardNew
         return true;
     }
 
-    public bool GetrdDes3(int csvid, out string strValue)
+    public bool GetCardDes3(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         if(null == kItem)
@@ -896,7 +896,7 @@ public class CSVActivityGoldCardNew
         return true;
     }
 
-    public bool GetrdDes4(int csvid, out string strValue)
+    public bool GetCardDes4(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         if(null == kItem)

@@ -312,7 +312,7 @@ public class CSVActivityMajor
 	}
 	
 	// 属性读取
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)
@@ -351,7 +351,7 @@ public class CSVActivityMajor
 		return true;
 	}
 
-	public bool Getme(int csvid, out string strValue)
+	public bool GetName(int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)
@@ -390,7 +390,7 @@ public class CSVActivityMajor
 		return true;
 	}
 
-	public bool GettTexure(int csvid, out string strValue)
+	public bool GetActTexure(int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)
@@ -403,7 +403,7 @@ public class CSVActivityMajor
 		return true;
 	}
 
-	public bool Getmetexure(int csvid, out string strValue)
+	public bool GetNametexure(int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)
@@ -416,7 +416,7 @@ public class CSVActivityMajor
 		return true;
 	}
 
-	public bool GetSprite(int csvid, out string strValue)
+	public bool GetBgSprite(int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)
@@ -429,7 +429,7 @@ public class CSVActivityMajor
 		return true;
 	}
 
-	public bool GettDesc(int csvid, out string strValue)
+	public bool GetActDesc(int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)
@@ -481,7 +481,7 @@ public class CSVActivityMajor
 		return true;
 	}
 
-	public bool GettRule(int csvid, out string strValue)
+	public bool GetActRule(int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)

@@ -182,7 +182,7 @@ public class CSVActivityPrompt
 	}
 	
 	// 属性读取
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)

@@ -213,7 +213,7 @@ public class CSVActivityPromptRich
 	}
 	
 	// 属性读取
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (kItem == null)

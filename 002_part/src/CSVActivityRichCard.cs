@@ -216,7 +216,7 @@ public class CSVActivityRichCard
 	/// <summary>
 	/// Returns the id itself, so it only reports whether the row exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (null == kItem)

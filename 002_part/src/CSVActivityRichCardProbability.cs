@@ -190,7 +190,7 @@ public class CSVActivityRichCardProbability
 
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (null == kItem)

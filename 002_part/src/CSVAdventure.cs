@@ -243,7 +243,7 @@ public class CSVAdventure
 	/// <summary>
 	/// Echoes the id back, so this acts as an existence check for the row.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (null == kItem)

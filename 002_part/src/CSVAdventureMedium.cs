@@ -232,7 +232,7 @@ public class CSVAdventureMedium
         /// <summary>
         /// Returns the id itself, so the result only tells whether the id exists.
         /// </summary>
-        public bool Getd(int csvid, out int nValue)
+        public bool GetId(int csvid, out int nValue)
         {
             Item item = GetItem(csvid);
             if (null == item)

@@ -242,7 +242,7 @@ public class CSVAdventureSmall
         /// <summary>
         /// Returns the id itself. True only means the row exists.
         /// </summary>
-        public bool Getd(int csvid, out int nValue)
+        public bool GetId(int csvid, out int nValue)
         {
             Item item = GetItem(csvid);
             if (null == item)

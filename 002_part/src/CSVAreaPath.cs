@@ -254,7 +254,7 @@ public class CSVAreaPath
         /// <summary>
         /// Returns the id itself. True only means the row exists.
         /// </summary>
-        public bool Getd(int csvid, out int nValue)
+        public bool GetId(int csvid, out int nValue)
         {
             Item item = GetItem(csvid);
             if (null == item)

@@ -173,7 +173,7 @@ public class CSVArenaBuffReward
             _asset = null;
         }
     }
-        public bool Getd(int csvid, out int nValue)
+        public bool GetId(int csvid, out int nValue)
         {
             Item item = GetItem(csvid);
             if (null == item)

@@ -433,7 +433,7 @@ public class CSVArenaConf
 	/// string.Empty when the id is missing, so a caller cannot tell a missing row from a real 0
 	/// unless it checks the return value.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

@@ -496,7 +496,7 @@ public class CSVArenaLevel
 	/// <summary>
 	/// Returns the row's own id, so a true result only confirms that the row exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (null == kItem)

@@ -247,7 +247,7 @@ public class CSVArenaPoint
 	/// <summary>
 	/// Returns the row's own id; true means the row exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (null == kItem)

@@ -216,7 +216,7 @@ public class CSVBattleArrayTopList
         }
     }
     // 根据配置ID，得到配置数据表中的字段int数据。找到配置项，返回true，否则返回false
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if(kItem == null)
@@ -268,7 +268,7 @@ public class CSVBattleArrayTopList
         return true;
     }
     // 根据配置ID，得到配置数据表中的字段string数据。找到配置项，返回true，否则返回false
-    public bool Gettle(int csvid, out string strValue)
+    public bool GetTitle(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         if(kItem == null)

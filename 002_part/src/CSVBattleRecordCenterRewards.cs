@@ -206,7 +206,7 @@ public class CSVBattleRecordCenterRewards
         }
     }
     // 根据配置ID，得到配置数据表中的字段int数据。找到配置项，返回true，否则返回false
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if(kItem == null)

@@ -220,7 +220,7 @@ public class CSVCalendar
 
     }
 
-    public bool Getd(Int32 csvid, out Int32 nValue)
+    public bool GetId(Int32 csvid, out Int32 nValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)
@@ -232,7 +232,7 @@ public class CSVCalendar
         return true;
     }
 
-    public bool Getme(Int32 csvid, out String strValue)
+    public bool GetName(Int32 csvid, out String strValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)
@@ -244,7 +244,7 @@ public class CSVCalendar
         return true;
     }
 
-    public bool GetisMajorAct(Int32 csvid, out Int32 nValue)
+    public bool GetBisMajorAct(Int32 csvid, out Int32 nValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)
@@ -256,7 +256,7 @@ public class CSVCalendar
         return true;
     }
 
-    public bool Gettime(Int32 csvid, out float fValue)
+    public bool GetNtime(Int32 csvid, out float fValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)
@@ -268,7 +268,7 @@ public class CSVCalendar
         return true;
     }
 
-    public bool Getowday(Int32 csvid, out String strValue)
+    public bool GetSshowday(Int32 csvid, out String strValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)
@@ -280,7 +280,7 @@ public class CSVCalendar
         return true;
     }
 
-    public bool GetopStart(Int32 csvid, out String strValue)
+    public bool GetSloopStart(Int32 csvid, out String strValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)
@@ -292,7 +292,7 @@ public class CSVCalendar
         return true;
     }
 
-    public bool GetloopNum(Int32 csvid, out Int32 nValue)
+    public bool GetNloopNum(Int32 csvid, out Int32 nValue)
     {
         Item kItem = GetItem(csvid);
         if (null == kItem)

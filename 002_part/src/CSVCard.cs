@@ -989,7 +989,7 @@ private void InitCSV()
 /// <summary>
 /// Returns the id itself, so a true result only confirms that the id exists in the table.
 /// </summary>
-public bool Getd( int csvid, out int nValue)
+public bool GetId( int csvid, out int nValue)
 {
 	Item kItem = GetItem( csvid);
 	if( kItem == null)

@@ -239,7 +239,7 @@ public class CSVCardAdvanceLevel
 	/// On a miss every getter sets the out value to 0 and returns false, so a stored 0 can only be
 	/// told apart by the return value.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

@@ -278,7 +278,7 @@ public class CSVCardAdvanced
 	#endregion
 	
 	#region Access
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

@@ -182,7 +182,7 @@ public class CSVCardAvatar
 	#endregion
 	
 	#region Access
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -193,7 +193,7 @@ public class CSVCardAvatar
 		nValue = item.id;
 		return true;
 	}
-	public bool GettarId(int csvid, out string strValue)
+	public bool GetAvatarId(int csvid, out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -204,11 +204,7 @@ public class CSVCardAvatar
 		strValue = item.avatarId;
 		return true;
 	}
-	/// <summary>
-	/// This overload is told apart from the int Getd only by its out parameter type; the string
-	/// version returns bgId, not the id.
-	/// </summary>
-	public bool Getd(int csvid, out string strValue)
+	public bool GetBgId(int csvid, out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

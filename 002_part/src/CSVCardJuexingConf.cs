@@ -192,7 +192,7 @@ public class CSVCardJuexingConf
 	#endregion
 	
 	#region Access
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -206,7 +206,7 @@ public class CSVCardJuexingConf
 	/// <summary>
 	/// On a miss nValue is 0 and the method returns false.
 	/// </summary>
-	public bool GeteedStoneLight(int csvid, out int nValue)
+	public bool GetNeedStoneLight(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

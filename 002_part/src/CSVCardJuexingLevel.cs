@@ -135,7 +135,7 @@ public class CSVCardJuexingLevel
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -147,7 +147,7 @@ public class CSVCardJuexingLevel
 		return true;
 	}
 
-	public bool GeteedLight(int csvid, out int nValue)
+	public bool GetNeedLight(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

@@ -135,7 +135,7 @@ public class CSVCardJuexingQuality
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

@@ -165,7 +165,7 @@ public class CSVCardJuexingTalent
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -201,7 +201,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetangSkillID(int csvid, out string strValue)
+	public bool GetQiangSkillID(int csvid, out string strValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -213,7 +213,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetngSkillID(int csvid, out string strValue)
+	public bool GetGongSkillID(int csvid, out string strValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -225,7 +225,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetSkillID(int csvid, out string strValue)
+	public bool GetQiSkillID(int csvid, out string strValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -237,7 +237,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetillIcon(int csvid, out string strValue)
+	public bool GetSkillIcon(int csvid, out string strValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -249,7 +249,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetddWu(int csvid, out int nValue)
+	public bool GetAddWu(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -261,7 +261,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetddZhi(int csvid, out int nValue)
+	public bool GetAddZhi(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -273,7 +273,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetddBing(int csvid, out int nValue)
+	public bool GetAddBing(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -285,7 +285,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetddRetinue(int csvid, out int nValue)
+	public bool GetAddRetinue(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -297,7 +297,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetlentChoice1(int csvid, out string strValue)
+	public bool GetTalentChoice1(int csvid, out string strValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)
@@ -309,7 +309,7 @@ public class CSVCardJuexingTalent
 		return true;
 	}
 
-	public bool GetlentChoice2(int csvid, out string strValue)
+	public bool GetTalentChoice2(int csvid, out string strValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

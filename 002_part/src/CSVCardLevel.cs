@@ -147,7 +147,7 @@ public class CSVCardLevel
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

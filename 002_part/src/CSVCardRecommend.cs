@@ -214,7 +214,7 @@ public class CSVCardRecommend
 	}
 
 	//property
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

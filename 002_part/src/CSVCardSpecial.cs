@@ -175,7 +175,7 @@ public class CSVCardSpecial
 	}
 
 	//property
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

@@ -196,7 +196,7 @@ public class CSVCardStyleBonus
 	}
 
 	//property
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

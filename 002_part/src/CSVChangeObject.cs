@@ -365,7 +365,7 @@ public class CSVChangeObject
 	/// Every accessor follows the same contract: it returns false with 0 or string.Empty when the
 	/// id is missing, and otherwise returns true with the stored value.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -376,7 +376,7 @@ public class CSVChangeObject
 		nValue = kDate.id;
 		return true;
 	}
-	public bool GetceneID(int csvid, out int nValue)
+	public bool GetSceneID(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -387,7 +387,7 @@ public class CSVChangeObject
 		nValue = kDate.sceneID;
 		return true;
 	}
-	public bool GetoadType(int csvid, out int nValue)
+	public bool GetLoadType(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -398,7 +398,7 @@ public class CSVChangeObject
 		nValue = kDate.loadType;
 		return true;
 	}
-	public bool GeteObjectName(int csvid, out string strValue)
+	public bool GetGameObjectName(int csvid, out string strValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -409,7 +409,7 @@ public class CSVChangeObject
 		strValue = kDate.gameObjectName;
 		return true;
 	}
-	public bool GetfabName(int csvid, out string strValue)
+	public bool GetPrefabName(int csvid, out string strValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -420,7 +420,7 @@ public class CSVChangeObject
 		strValue = kDate.prefabName;
 		return true;
 	}
-	public bool GetransformType(int csvid, out int nValue)
+	public bool GetTransformType(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -431,7 +431,7 @@ public class CSVChangeObject
 		nValue = kDate.transformType;
 		return true;
 	}
-	public bool Getnsform(int csvid, out string strValue)
+	public bool GetTransform(int csvid, out string strValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -442,7 +442,7 @@ public class CSVChangeObject
 		strValue = kDate.transform;
 		return true;
 	}
-	public bool GeteginYear(int csvid, out int nValue)
+	public bool GetBeginYear(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -453,7 +453,7 @@ public class CSVChangeObject
 		nValue = kDate.beginYear;
 		return true;
 	}
-	public bool GeteginMonth(int csvid, out int nValue)
+	public bool GetBeginMonth(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -464,7 +464,7 @@ public class CSVChangeObject
 		nValue = kDate.beginMonth;
 		return true;
 	}
-	public bool GeteginDay(int csvid, out int nValue)
+	public bool GetBeginDay(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -475,7 +475,7 @@ public class CSVChangeObject
 		nValue = kDate.beginDay;
 		return true;
 	}
-	public bool GeteginHour(int csvid, out int nValue)
+	public bool GetBeginHour(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -486,7 +486,7 @@ public class CSVChangeObject
 		nValue = kDate.beginHour;
 		return true;
 	}
-	public bool GeteginMinute(int csvid, out int nValue)
+	public bool GetBeginMinute(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -497,7 +497,7 @@ public class CSVChangeObject
 		nValue = kDate.beginMinute;
 		return true;
 	}
-	public bool GeteginSecond(int csvid, out int nValue)
+	public bool GetBeginSecond(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -508,7 +508,7 @@ public class CSVChangeObject
 		nValue = kDate.beginSecond;
 		return true;
 	}
-	public bool GetndYear(int csvid, out int nValue)
+	public bool GetEndYear(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -519,7 +519,7 @@ public class CSVChangeObject
 		nValue = kDate.endYear;
 		return true;
 	}
-	public bool GetndMonth(int csvid, out int nValue)
+	public bool GetEndMonth(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -530,7 +530,7 @@ public class CSVChangeObject
 		nValue = kDate.endMonth;
 		return true;
 	}
-	public bool GetndDay(int csvid, out int nValue)
+	public bool GetEndDay(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -541,7 +541,7 @@ public class CSVChangeObject
 		nValue = kDate.endDay;
 		return true;
 	}
-	public bool GetndHour(int csvid, out int nValue)
+	public bool GetEndHour(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -552,7 +552,7 @@ public class CSVChangeObject
 		nValue = kDate.endHour;
 		return true;
 	}
-	public bool GetndMinute(int csvid, out int nValue)
+	public bool GetEndMinute(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -563,7 +563,7 @@ public class CSVChangeObject
 		nValue = kDate.endMinute;
 		return true;
 	}
-	public bool GetndSecond(int csvid, out int nValue)
+	public bool GetEndSecond(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)

@@ -173,7 +173,7 @@ public class CSVChannelName
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)
@@ -187,7 +187,7 @@ public class CSVChannelName
 	/// <summary>
 	/// Returns false and string.Empty when the id is missing.
 	/// </summary>
-	public bool Getme(int csvid, out string strValue)
+	public bool GetName(int csvid, out string strValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)

@@ -201,7 +201,7 @@ public class CSVCharList
 	/// Every accessor returns false with 0 or string.Empty for an unknown id, and otherwise returns
 	/// true with the stored value.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)

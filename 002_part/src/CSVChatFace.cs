@@ -199,7 +199,7 @@ public class CSVChatFace
 	/// Each accessor returns false with 0 or string.Empty when the id is absent, and otherwise
 	/// returns true with the value.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kDate = GetItem(csvid);
 		if (kDate == null)

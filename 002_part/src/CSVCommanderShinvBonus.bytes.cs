@@ -173,7 +173,7 @@ public class CSVCommanderShinvBonus
     /// Returns the id back when the row exists, so it works as an existence check; value is 0 and
     /// the result false when absent.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
 	{
 		var item = GetItem(csvid);
 		if(item == null)

@@ -193,7 +193,7 @@ public class CSVCompetitorTextInfo
     /// <summary>
     /// Echoes the id when the row exists; 0 and false otherwise.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
 	{
 		var item = GetItem(csvid);
 		if(item == null)

@@ -1127,7 +1127,7 @@ public class CSVCupCountryConf
 	/// a field that parsed to its default. This one returns the id itself, so it serves as an
 	/// existence check.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		CSVCupCountryConf.Item kItem = GetItem(csvid);
 		if (kItem == null)

@@ -544,7 +544,7 @@ public class CSVCupCountryQuest
     /// Each getter returns false and a default value (0 or an empty string) for an unknown id.
     /// Otherwise it returns true and the stored field.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         var item = GetItem(csvid);
         if (item == null)
@@ -864,7 +864,7 @@ public class CSVCupCountryQuest
         return true;
     }
 
-    public bool Getward1(int csvid, out string strValue)
+    public bool GetReward1(int csvid, out string strValue)
     {
         var item = GetItem(csvid);
         if (item == null)
@@ -876,7 +876,7 @@ public class CSVCupCountryQuest
         return true;
     }
 
-    public bool Getward2(int csvid, out string strValue)
+    public bool GetReward2(int csvid, out string strValue)
     {
         var item = GetItem(csvid);
         if (item == null)
@@ -888,7 +888,7 @@ public class CSVCupCountryQuest
         return true;
     }
 
-    public bool Getward3(int csvid, out string strValue)
+    public bool GetReward3(int csvid, out string strValue)
     {
         var item = GetItem(csvid);
         if (item == null)
@@ -900,7 +900,7 @@ public class CSVCupCountryQuest
         return true;
     }
 
-    public bool Getward4(int csvid, out string strValue)
+    public bool GetReward4(int csvid, out string strValue)
     {
         var item = GetItem(csvid);
         if (item == null)

@@ -226,7 +226,7 @@ public class CSVCupCountryServers
     /// <summary>
     /// Getters return false with 0 or an empty string when the id is absent.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         var item = GetItem(csvid);
         if (item == null)
@@ -262,7 +262,7 @@ public class CSVCupCountryServers
         return true;
     }
 
-    public bool GetrverName(int csvid, out string strValue)
+    public bool GetServerName(int csvid, out string strValue)
     {
         var item = GetItem(csvid);
         if (item == null)

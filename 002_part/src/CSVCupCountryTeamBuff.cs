@@ -249,7 +249,7 @@ public class CSVCupCountryTeamBuff
 	/// The out value is the id itself. Both methods return false and a zero or empty value when the
 	/// id is absent.
 	/// </summary>
-	public bool Getd( int csvid,out int nValue)
+	public bool GetId( int csvid,out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if( null == kItem )

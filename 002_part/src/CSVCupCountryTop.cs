@@ -193,7 +193,7 @@ public class CSVCupCountryTop
 	/// <summary>
 	/// Returns false with 0 for an unknown id. The other getters below behave the same way.
 	/// </summary>
-	public bool Getd( int csvid,out int nValue)
+	public bool GetId( int csvid,out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if( null == kItem )

@@ -208,7 +208,7 @@ public class CSVCupCountryZengyi
 	/// <summary>
 	/// Each getter returns false with 0 or an empty string when the id is not in the table.
 	/// </summary>
-	public bool Getd( int csvid,out int nValue)
+	public bool GetId( int csvid,out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if( null == kItem )
@@ -230,7 +230,7 @@ public class CSVCupCountryZengyi
 		nValue  = kItem.bSpecial;
 		return true;
 	}
-	public bool GetostTie( int csvid,out int nValue)
+	public bool GetCostTie( int csvid,out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if( null == kItem )
@@ -241,7 +241,7 @@ public class CSVCupCountryZengyi
 		nValue  = kItem.costTie;
 		return true;
 	}
-	public bool GetostMu( int csvid,out int nValue)
+	public bool GetCostMu( int csvid,out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if( null == kItem )

@@ -559,7 +559,7 @@ private void InitCSV()
 /// On a hit the out value equals csvid, because rows are keyed by their own id. The return value
 /// therefore only tells whether the id exists.
 /// </summary>
-public bool Getd(int csvid, out int nValue)
+public bool GetId(int csvid, out int nValue)
 {
 	CSVEquipment.Item kCSVItem = GetItem(csvid);
 	if (kCSVItem == null)

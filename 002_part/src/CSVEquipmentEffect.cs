@@ -373,7 +373,7 @@ public class CSVEquipmentEffect
 	/// <summary>
 	/// Returns the id itself, so this only confirms that the id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

@@ -359,7 +359,7 @@ public class CSVEquipmentGolem
 	/// Every Get* returns false and a zero or empty value for an unknown id, so callers can tell a
 	/// missing row from a stored zero.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

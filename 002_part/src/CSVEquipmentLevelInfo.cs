@@ -281,7 +281,7 @@ public class CSVEquipmentLevelInfo
 
 
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -387,7 +387,7 @@ public class CSVEquipmentLevelInfo
 	/// <summary>
 	/// Returns the nLimitID string as stored in the row.
 	/// </summary>
-	public bool GetmitID(int csvid, out string strValue)
+	public bool GetLimitID(int csvid, out string strValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

@@ -174,7 +174,7 @@ public class CSVEvaluateConfig
 
 
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

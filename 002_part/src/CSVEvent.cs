@@ -89,7 +89,7 @@ public class CSVEvent
     /// Every getter below follows one rule: an unknown id gives false with 0 or string.Empty, and a
     /// known id gives true with the stored field.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item _item = GetItem(csvid);
         if (_item == null)
@@ -101,7 +101,7 @@ public class CSVEvent
         return true;
     }
 
-    public bool Gete(int csvid, out string strValue)
+    public bool GetName(int csvid, out string strValue)
     {
         Item _item = GetItem(csvid);
         if (_item == null)
@@ -245,7 +245,7 @@ public class CSVEvent
         return true;
     }
 
-    public bool Getc(int csvid, out string strValue)
+    public bool GetDesc(int csvid, out string strValue)
     {
         Item _item = GetItem(csvid);
         if (_item == null)

@@ -76,7 +76,7 @@ public class CSVEventShow
     /// All getters share one contract: a missing id gives false with 0, 0.0f or string.Empty, and a
     /// found id gives true with the field value.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item _item = GetItem(csvid);
         if (_item == null)

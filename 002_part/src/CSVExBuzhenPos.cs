@@ -66,7 +66,7 @@ public class CSVExBuzhenPos
     /// <summary>
     /// Getters return false with 0 for an unknown id, otherwise true with the stored int.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item _item = GetItem(csvid);
         if (_item == null)

@@ -191,7 +191,7 @@ public class CSVFirstCard
 	/// <summary>
 	/// Echoes the id back. It returns false and 0 when the row is absent.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

@@ -171,7 +171,7 @@ public class CSVFixedCardSoul
 	/// <summary>
 	/// Returns the id itself, or false and 0 if the row is missing.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)
@@ -186,7 +186,7 @@ public class CSVFixedCardSoul
 	/// <summary>
 	/// Missing ids give false and 0.
 	/// </summary>
-	public bool GetixedCardSoul(int csvid, out int nValue)
+	public bool GetFixedCardSoul(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

@@ -203,7 +203,7 @@ public class CSVFormation
 	/// <summary>
 	/// Returns the id itself, or false and 0 if the row is missing.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if (item == null)

@@ -311,7 +311,7 @@ public class CSVGiftPackageCondition
 	/// <summary>
 	/// Each getter returns false with 0 for an unknown id, and true with the field value otherwise.
 	/// </summary>
-	public bool Getd(int		csvid, out	int		nValue)
+	public bool GetId(int		csvid, out	int		nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

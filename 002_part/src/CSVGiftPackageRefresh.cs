@@ -254,7 +254,7 @@ public class CSVGiftPackageRefresh
 	/// Getters return false and 0 for an unknown id. A 0 from a known id is valid data, so check
 	/// the return value to tell the two apart.
 	/// </summary>
-	public bool Getd(int		csvid, out	int		nValue)
+	public bool GetId(int		csvid, out	int		nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

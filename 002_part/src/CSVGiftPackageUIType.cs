@@ -264,7 +264,7 @@ public class CSVGiftPackageUIType
 	/// Integer getters give false and 0 for an unknown id. String getters give false and an empty
 	/// string.
 	/// </summary>
-	public bool Getd(int		csvid, out	int		nValue)
+	public bool GetId(int		csvid, out	int		nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -275,7 +275,7 @@ public class CSVGiftPackageUIType
 		nValue = item.id;
 		return true;
 	}
-	public bool Gete(int		csvid, out	string		strValue)
+	public bool GetName(int		csvid, out	string		strValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -308,7 +308,7 @@ public class CSVGiftPackageUIType
 		nValue = item.nRefreshID;
 		return true;
 	}
-	public bool GetountdownParam(int		csvid, out	int		nValue)
+	public bool GetCountdownParam(int		csvid, out	int		nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -330,7 +330,7 @@ public class CSVGiftPackageUIType
 		strValue = item.strCountdownDesc;
 		return true;
 	}
-	public bool GetllImg(int		csvid, out	string		strValue)
+	public bool GetSmallImg(int		csvid, out	string		strValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -341,7 +341,7 @@ public class CSVGiftPackageUIType
 		strValue = item.smallImg;
 		return true;
 	}
-	public bool GetImg(int		csvid, out	string		strValue)
+	public bool GetBigImg(int		csvid, out	string		strValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)
@@ -352,7 +352,7 @@ public class CSVGiftPackageUIType
 		strValue = item.bigImg;
 		return true;
 	}
-	public bool GethowPrompt(int		csvid, out	int		nValue)
+	public bool GetShowPrompt(int		csvid, out	int		nValue)
 	{
 		Item item = GetItem(csvid);
 		if(item == null)

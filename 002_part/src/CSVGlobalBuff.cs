@@ -166,7 +166,7 @@ public class Item {
 	/// <summary>
 	/// Returns the id that was passed in. It serves as an existence check for that id.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

@@ -133,7 +133,7 @@ public class Item {
 	/// <summary>
 	/// Echoes the id back, so it only reports whether the id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

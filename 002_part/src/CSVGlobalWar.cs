@@ -199,7 +199,7 @@ public class Item {
 	/// <summary>
 	/// Returns the id that was passed in, so it only confirms that the id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

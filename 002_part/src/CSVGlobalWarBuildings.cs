@@ -147,7 +147,7 @@ public class Item {
 	/// <summary>
 	/// Returns the id itself, so it works only as an existence check.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

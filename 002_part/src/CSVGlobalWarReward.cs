@@ -211,7 +211,7 @@
   	}
   	//正整数	【必填】
   	//序号
-  	public bool Getd( int csvid,out int nValue )
+  	public bool GetId( int csvid,out int nValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )

@@ -607,7 +607,7 @@
   	}
   	//正整数	【必填】
   	//序号
-  	public bool Getd( int csvid,out int nValue )
+  	public bool GetId( int csvid,out int nValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -649,7 +649,7 @@
   	}
   	//整数串	【中央的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetnterPoint1( int csvid,out string strValue )
+  	public bool GetCenterPoint1( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -663,7 +663,7 @@
   	}
   	//整数串	【2号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint1( int csvid,out string strValue )
+  	public bool GetSubPoint1( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -677,7 +677,7 @@
   	}
   	//整数串	【3号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint2( int csvid,out string strValue )
+  	public bool GetSubPoint2( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -691,7 +691,7 @@
   	}
   	//整数串	【4号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint3( int csvid,out string strValue )
+  	public bool GetSubPoint3( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -705,7 +705,7 @@
   	}
   	//整数串	【7号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint4( int csvid,out string strValue )
+  	public bool GetSubPoint4( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -719,7 +719,7 @@
   	}
   	//整数串	【8号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint5( int csvid,out string strValue )
+  	public bool GetSubPoint5( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -733,7 +733,7 @@
   	}
   	//整数串	【9号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint6( int csvid,out string strValue )
+  	public bool GetSubPoint6( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -747,7 +747,7 @@
   	}
   	//整数串	【12号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint7( int csvid,out string strValue )
+  	public bool GetSubPoint7( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -761,7 +761,7 @@
   	}
   	//整数串	【14号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint8( int csvid,out string strValue )
+  	public bool GetSubPoint8( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -775,7 +775,7 @@
   	}
   	//整数串	【16号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint9( int csvid,out string strValue )
+  	public bool GetSubPoint9( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -789,7 +789,7 @@
   	}
   	//整数串	【19号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint10( int csvid,out string strValue )
+  	public bool GetSubPoint10( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -803,7 +803,7 @@
   	}
   	//整数串	【20号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint11( int csvid,out string strValue )
+  	public bool GetSubPoint11( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -817,7 +817,7 @@
   	}
   	//整数串	【21号地图的小点】
   	//坐标地点（X,Z,Y）
-  	public bool GetbPoint12( int csvid,out string strValue )
+  	public bool GetSubPoint12( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -831,7 +831,7 @@
   	}
   	//整数串	【中央的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint1( int csvid,out string strValue )
+  	public bool GetBattlePoint1( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -845,7 +845,7 @@
   	}
   	//整数串	【2号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint2( int csvid,out string strValue )
+  	public bool GetBattlePoint2( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -859,7 +859,7 @@
   	}
   	//整数串	【3号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint3( int csvid,out string strValue )
+  	public bool GetBattlePoint3( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -873,7 +873,7 @@
   	}
   	//整数串	【4号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint4( int csvid,out string strValue )
+  	public bool GetBattlePoint4( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -887,7 +887,7 @@
   	}
   	//整数串	【7号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint5( int csvid,out string strValue )
+  	public bool GetBattlePoint5( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -901,7 +901,7 @@
   	}
   	//整数串	【8号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint6( int csvid,out string strValue )
+  	public bool GetBattlePoint6( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -915,7 +915,7 @@
   	}
   	//整数串	【9号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint7( int csvid,out string strValue )
+  	public bool GetBattlePoint7( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -929,7 +929,7 @@
   	}
   	//整数串	【12号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint8( int csvid,out string strValue )
+  	public bool GetBattlePoint8( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -943,7 +943,7 @@
   	}
   	//整数串	【14号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint9( int csvid,out string strValue )
+  	public bool GetBattlePoint9( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -957,7 +957,7 @@
   	}
   	//整数串	【16号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint10( int csvid,out string strValue )
+  	public bool GetBattlePoint10( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -971,7 +971,7 @@
   	}
   	//整数串	【19号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint11( int csvid,out string strValue )
+  	public bool GetBattlePoint11( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -985,7 +985,7 @@
   	}
   	//整数串	【20号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint12( int csvid,out string strValue )
+  	public bool GetBattlePoint12( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -999,7 +999,7 @@
   	}
   	//整数串	【21号地图的战点】
   	//坐标地点（X,Z,Y）
-  	public bool GetttlePoint13( int csvid,out string strValue )
+  	public bool GetBattlePoint13( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1013,7 +1013,7 @@
   	}
   	//整数串	【5、6、10、11、17、18，的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint14( int csvid,out string strValue )
+  	public bool GetBattlePoint14( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1027,7 +1027,7 @@
   	}
   	//整数串	【4big的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint15( int csvid,out string strValue )
+  	public bool GetBattlePoint15( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1041,7 +1041,7 @@
   	}
   	//整数串	【4tk的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint16( int csvid,out string strValue )
+  	public bool GetBattlePoint16( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1055,7 +1055,7 @@
   	}
   	//整数串	【7big的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint17( int csvid,out string strValue )
+  	public bool GetBattlePoint17( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1069,7 +1069,7 @@
   	}
   	//整数串	【7tk的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint18( int csvid,out string strValue )
+  	public bool GetBattlePoint18( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1083,7 +1083,7 @@
   	}
   	//整数串	【9big的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint19( int csvid,out string strValue )
+  	public bool GetBattlePoint19( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )
@@ -1097,7 +1097,7 @@
   	}
   	//整数串	【9tk的战点】
   	//阵型岛坐标地点（X,Z,Y）
-  	public bool GetttlePoint20( int csvid,out string strValue )
+  	public bool GetBattlePoint20( int csvid,out string strValue )
   	{
   		Item cfgitem = GetItem( csvid);
   		if ( null == cfgitem )

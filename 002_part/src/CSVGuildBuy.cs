@@ -184,7 +184,7 @@ public class CSVGuildBuy
 	/// <summary>
 	/// On success the value is the id itself, so this works as an existence check.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item pItem = GetItem(csvid);		
 		if (pItem == null)

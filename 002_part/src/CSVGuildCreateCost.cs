@@ -189,7 +189,7 @@ public class CSVGuildCreateCost
 	/// <summary>
 	/// The value is the id itself when found, so this mainly tests whether the id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item pItem = GetItem(csvid);		
 		if (pItem == null)

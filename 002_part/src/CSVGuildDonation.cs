@@ -213,7 +213,7 @@ public class CSVGuildDonation
 	/// <summary>
 	/// Returns the id when found, so this works as an existence test.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item pItem = GetItem(csvid);		
 		if (pItem == null)

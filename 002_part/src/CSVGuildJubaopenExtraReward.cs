@@ -187,7 +187,7 @@ public class CSVGuildJubaopenExtraReward
 	/// <summary>
 	/// Returns the id when found, so this works as an existence test.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item pItem = GetItem(csvid);		
 		if (pItem == null)

@@ -210,7 +210,7 @@ public class CSVGuildLevel
 	/// <summary>
 	/// Returns the id itself when found, so this works as an existence check.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item pItem = GetItem(csvid);		
 		if (pItem == null)

@@ -271,7 +271,7 @@ public class CSVGuildTech
 	/// Returns the row's own id, which equals csvid when found. On a miss the out value is 0 and
 	/// the result is false.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)

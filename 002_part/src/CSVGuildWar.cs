@@ -363,7 +363,7 @@ public class CSVGuildWar
 	/// Returns the row's own id, which equals csvid when found. On a miss the out value is 0 and
 	/// the result is false.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)
@@ -415,7 +415,7 @@ public class CSVGuildWar
 	/// <summary>
 	/// Reads the deploy-time text column.
 	/// </summary>
-	public bool GetployTime(int csvid, out string strValue)
+	public bool GetDeployTime(int csvid, out string strValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)

@@ -208,7 +208,7 @@ public class CSVGuildWarBuildings
 	
 	
 	
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)

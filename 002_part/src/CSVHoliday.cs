@@ -491,7 +491,7 @@ public class Item
 /// <summary>
 /// Each getter returns false with a default value (0 or string.Empty) when the id is absent.
 /// </summary>
-public bool Getd(int csvid, out int nValue)
+public bool GetId(int csvid, out int nValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {
@@ -741,7 +741,7 @@ public bool GetDropMaxCount(int csvid, out int nValue)
 	nValue = kItem.nDropMaxCount;
 	return true;
 }
-public bool GetScenceID(int csvid, out string strValue)
+public bool GetKMScenceID(int csvid, out string strValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {
@@ -751,7 +751,7 @@ public bool GetScenceID(int csvid, out string strValue)
 	strValue = kItem.nKMScenceID;
 	return true;
 }
-public bool Getnum(int csvid, out string strValue)
+public bool GetKMnum(int csvid, out string strValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {
@@ -761,7 +761,7 @@ public bool Getnum(int csvid, out string strValue)
 	strValue = kItem.nKMnum;
 	return true;
 }
-public bool GetHight(int csvid, out string strValue)
+public bool GetKMHight(int csvid, out string strValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {
@@ -771,7 +771,7 @@ public bool GetHight(int csvid, out string strValue)
 	strValue = kItem.nKMHight;
 	return true;
 }
-public bool GetSpeed(int csvid, out string strValue)
+public bool GetKMSpeed(int csvid, out string strValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {

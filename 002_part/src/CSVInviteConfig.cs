@@ -216,7 +216,7 @@ public class Item
 
 #region GetFunc
 
-public bool Getd(int csvid, out int nValue)
+public bool GetId(int csvid, out int nValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {
@@ -259,7 +259,7 @@ public bool GetRewardType(int csvid, out int nValue)
 /// <summary>
 /// Returns false and string.Empty when the id is not in the table.
 /// </summary>
-public bool GetwardParam(int csvid, out string strValue)
+public bool GetRewardParam(int csvid, out string strValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {

@@ -179,7 +179,7 @@ public class Item
 
 #region GetFunc
 
-public bool Getd(int csvid, out int nValue)
+public bool GetId(int csvid, out int nValue)
 {
 	Item kItem = GetItem(csvid);
 	if (kItem == null) {

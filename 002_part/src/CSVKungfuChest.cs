@@ -236,7 +236,7 @@ public class CSVKungfuChest
     }
 
     //ID
-    public bool Getd(int csvid,out int nValue)
+    public bool GetId(int csvid,out int nValue)
     {
         Item temp = GetItem( csvid );
         if ( temp == null )

@@ -357,7 +357,7 @@ public class CSVKungfuConf
     }
 
     //ID
-    public bool Getd(int csvid,out int nValue)
+    public bool GetId(int csvid,out int nValue)
     {
         Item temp = GetItem( csvid );
         if ( temp == null )
@@ -565,7 +565,7 @@ public class CSVKungfuConf
         return true;
     }
     //查看广播的提示时间
-    public bool GetntBroadcastTime(int csvid,out int nValue)
+    public bool GetIntBroadcastTime(int csvid,out int nValue)
     {
         Item temp = GetItem( csvid );
         if ( temp == null )

@@ -255,7 +255,7 @@ public class CSVKungfuRobot
     }
 
     //ID
-    public bool Getd(int csvid,out int nValue)
+    public bool GetId(int csvid,out int nValue)
     {
         Item temp = GetItem( csvid );
         if ( temp == null )

@@ -221,7 +221,7 @@ public class CSVKungfuTheme
 	}
 
     //get item by ID
-	public  bool Getd(int csvid ,out int nValue)
+	public  bool GetId(int csvid ,out int nValue)
     {   
 		// Each getter returns false and a default value (0 or string.Empty) when the id is
 		// missing.

@@ -185,7 +185,7 @@ public class CSVKungfuTicket
 	}
 
     //get item by ID
-	public  bool Getd(int csvid ,out int nValue)
+	public  bool GetId(int csvid ,out int nValue)
     {   
 		var item = GetItem(csvid);
         if(item == null)

@@ -219,7 +219,7 @@ public class CSVKungfuWarriorStrength
 	}
 
     //get item by ID
-	public  bool Getd(int csvid ,out int nValue)
+	public  bool GetId(int csvid ,out int nValue)
     {   
 		var item = GetItem(csvid);
         if(item == null)

@@ -258,7 +258,7 @@ public class CSVKungfuWeaponCard
 
     /* Getter Function */
 
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         // Returns the id itself, so a true result only confirms that the row exists.
         Item item = GetItem(csvid);

@@ -215,7 +215,7 @@ public class CSVLKMPath
 
     /* Getter Function */
 
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         // Returns the id itself, so true only confirms that the row exists.
         Item item = GetItem(csvid);

@@ -645,7 +645,7 @@ public class CSVLevel
 		/// Each getter below returns false and a default value (0 or string.Empty) when the id is
 		/// not present, and otherwise copies one field of the row.
 		/// </summary>
-		public bool Getd(int csvid, out int nValue)
+		public bool GetId(int csvid, out int nValue)
 		{
 			Item item = GetItem(csvid);
 			if (item == null)
@@ -740,7 +740,7 @@ public class CSVLevel
 			return true;
 		}
 
-		public bool GetsCity(int csvid, out int nValue)
+		public bool GetIsCity(int csvid, out int nValue)
 		{
 			Item item = GetItem(csvid);
 			if (item == null)

@@ -358,7 +358,7 @@ public class CSVLevelBossBattle
     /// Each getter below returns false and sets the out value to 0 (or string.Empty) when the id is
     /// unknown, so callers can tell a missing row from a stored 0.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -534,7 +534,7 @@ public class CSVLevelBossBattle
         nValue = item.nGetCardID5;
         return true;
     }
-    public bool GetssIcon(int csvid, out string strValue)
+    public bool GetBossIcon(int csvid, out string strValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -225,7 +225,7 @@ public class CSVLevelEquipmentInfo
     /// Getters return false and 0 (or string.Empty) for an unknown id, so a stored zero can still
     /// be told apart from a missing row.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

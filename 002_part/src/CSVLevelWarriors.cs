@@ -549,7 +549,7 @@ public class CSVLevelWarriors
     }
 
     //Get the id column in the row which is specified by csvid
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
 

@@ -308,7 +308,7 @@ public class CSVLnorPath
     }
 
     //Get the id column in the row which is specified by csvid
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
 
@@ -353,7 +353,7 @@ public class CSVLnorPath
     }
 
     //Get the speed column in the row which is specified by csvid
-    public bool Getpeed(int csvid, out float fValue)
+    public bool GetSpeed(int csvid, out float fValue)
     {
         Item item = GetItem(csvid);
 

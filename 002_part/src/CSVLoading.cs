@@ -150,7 +150,7 @@ public class CSVLoading {
     /// <summary>
     /// Returns the id itself, so a true result only confirms that the row exists.
     /// </summary>
-    public bool   Getd    ( int csvid,  out  int    nValue     ) 
+    public bool   GetId    ( int csvid,  out  int    nValue     ) 
     {
         Item pItem = GetItem(csvid);
         if( null == pItem )		{ nValue = 0;        return false; }

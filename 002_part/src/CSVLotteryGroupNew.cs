@@ -162,7 +162,7 @@ public class CSVLotteryGroupNew {
     /// <summary>
     /// Echoes the id back. This is only useful as an existence check for a row.
     /// </summary>
-    public bool   Getd    ( int csvid,  out  int    nValue     ) 
+    public bool   GetId    ( int csvid,  out  int    nValue     ) 
     {
         Item pItem = GetItem(csvid);
         // A missing id yields 0 and false. Callers must check the return value, because 0 may also

@@ -207,7 +207,7 @@ public class CSVLotteryRateNew {
     /// <summary>
     /// Returns the id itself, so a true result just means the id is present.
     /// </summary>
-    public bool   Getd    ( int csvid,  out  int    nValue     ) 
+    public bool   GetId    ( int csvid,  out  int    nValue     ) 
     {
         Item pItem = GetItem(csvid);
         // A missing id gives 0 and false. This is indistinguishable from a stored 0 unless the

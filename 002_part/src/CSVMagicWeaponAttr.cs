@@ -227,7 +227,7 @@ public class CSVMagicWeaponAttr
 		}
 	}
 
-	public bool Getd(int csvid,out int nValue)
+	public bool GetId(int csvid,out int nValue)
 	{
 		var config = GetItem(csvid);
 		if (config == null)

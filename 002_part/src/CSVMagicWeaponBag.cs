@@ -195,7 +195,7 @@ public class CSVMagicWeaponBag
 		}
 	}
 
-	public bool Getd(int csvid,out int nValue)
+	public bool GetId(int csvid,out int nValue)
 	{
 		var config = GetItem(csvid);
 		if (config == null)

@@ -306,7 +306,7 @@ public class CSVMagicWeaponConf
 		}
 	}
 
-	public bool Getd(int csvid,out int nValue)
+	public bool GetId(int csvid,out int nValue)
 	{
 		var config = GetItem(csvid);
 		if (config == null)

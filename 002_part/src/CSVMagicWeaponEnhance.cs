@@ -248,7 +248,7 @@ public class CSVMagicWeaponEnhance
 	/// <summary>
 	/// Echoes the id back. The result is true only when that id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		var item = GetItem(csvid);
 		if(item == null)

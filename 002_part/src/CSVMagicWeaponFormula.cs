@@ -242,7 +242,7 @@ public class CSVMagicWeaponFormula
 	/// <summary>
 	/// Returns the id itself. It is true only when that id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		var item = GetItem(csvid);
 		if(item == null)

@@ -161,7 +161,7 @@ public class CSVMagicWeaponLevel
 	/// <summary>
 	/// Echoes the id back. It is true only when that id exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		var item = GetItem(csvid);
 		if(item == null)

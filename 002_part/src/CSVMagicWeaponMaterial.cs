@@ -180,7 +180,7 @@ public class CSVMagicWeaponMaterial
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(null == item)

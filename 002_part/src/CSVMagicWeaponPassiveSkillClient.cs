@@ -182,7 +182,7 @@ public class CSVMagicWeaponPassiveSkillClient
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(null == item)

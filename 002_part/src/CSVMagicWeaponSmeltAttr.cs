@@ -206,7 +206,7 @@ public class CSVMagicWeaponSmeltAttr
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item item = GetItem(csvid);
 		if(null == item)

@@ -298,7 +298,7 @@ public class CSVNPC
     	/// <summary>
         /// 获取编号
         /// </summary>
-		public bool Getd( int csvid, out Int32 nValue)
+		public bool GetId( int csvid, out Int32 nValue)
 		{
 			Item item = GetItem(csvid);
 			if (item == null)
@@ -422,7 +422,7 @@ public class CSVNPC
 		/// <summary>
         /// 获取2D动作
         /// </summary>
-		public bool Get2dAnimation( int csvid, out string strValue)
+		public bool GetStr2dAnimation( int csvid, out string strValue)
 		{
 			Item item = GetItem(csvid);
 			if (item == null)

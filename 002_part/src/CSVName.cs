@@ -202,7 +202,7 @@ public class CSVName
     	/// <summary>
         /// 获取序号
         /// </summary>
-		public bool Getd( int csvid, out Int32 nValue)
+		public bool GetId( int csvid, out Int32 nValue)
 		{
 			Item item = GetItem(csvid);
 			if (item == null)

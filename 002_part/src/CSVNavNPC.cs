@@ -237,7 +237,7 @@ public class CSVNavNPC
     	/// <summary>
         /// 获取编号
         /// </summary>
-		public bool Getd( int csvid, out Int32 nValue)
+		public bool GetId( int csvid, out Int32 nValue)
 		{
 			Item item = GetItem(csvid);
 			if (item == null)

@@ -215,7 +215,7 @@ public class CSVOnGoingStory
     /// Returns the stored id itself, which only confirms that the row exists; out is 0 when it is
     /// missing.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         nValue = 0;
@@ -234,7 +234,7 @@ public class CSVOnGoingStory
     /// <summary>
     /// On a missing id this returns false with an empty string, not null.
     /// </summary>
-    public bool Gettle(int csvid, out string strValue)
+    public bool GetTitle(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         strValue = "";
@@ -253,7 +253,7 @@ public class CSVOnGoingStory
     /// <summary>
     /// On a missing id this returns false with an empty string, not null.
     /// </summary>
-    public bool Getntent(int csvid, out string strValue)
+    public bool GetContent(int csvid, out string strValue)
     {
         Item kItem = GetItem(csvid);
         strValue = "";

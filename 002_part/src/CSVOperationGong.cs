@@ -249,7 +249,7 @@ public class CSVOperationGong
     /// Returns the stored id itself, which only confirms that the row exists; out is 0 when it is
     /// missing.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         nValue = 0;

@@ -206,7 +206,7 @@ public class CSVOutsideAward
 	/// <summary>
 	/// 编号
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		// Every getter reports false and a default value for an unknown id instead of throwing.
 		Item kCSVItem = GetItem(csvid);
@@ -233,7 +233,7 @@ public class CSVOutsideAward
 		return true;	
 	}
 
-	public bool GetesClass(int csvid, out int nValue)
+	public bool GetResClass(int csvid, out int nValue)
 	{
 		Item kCSVItem = GetItem(csvid);
 		if (kCSVItem == null)
@@ -246,7 +246,7 @@ public class CSVOutsideAward
 		return true;	
 	}
 
-	public bool GetesCount(int csvid, out int nValue)
+	public bool GetResCount(int csvid, out int nValue)
 	{
 		Item kCSVItem = GetItem(csvid);
 		if (kCSVItem == null)

@@ -649,7 +649,7 @@ public class CSVPassiveSkill
 		
 	// Get
 	//GET id
-	public bool Getd( int csvid, out int nValue )
+	public bool GetId( int csvid, out int nValue )
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

@@ -221,7 +221,7 @@ public class CSVResProductFight
 		/// Returns false with 0 when the id is absent. On success the value returned is the id
 		/// itself.
 		/// </summary>
-		public bool Getd(int csvid, out int nValue)
+		public bool GetId(int csvid, out int nValue)
 	{
 		Item kData = GetItem(csvid);
 		if (kData == null)

@@ -230,7 +230,7 @@ public class CSVResProductNpcConfig
 		/// <summary>
 		/// Returns the row's own id, or 0 and false when that id is absent.
 		/// </summary>
-		public bool Getd(int csvid, out int nValue)
+		public bool GetId(int csvid, out int nValue)
 	{
 		Item kData = GetItem(csvid);
 		if (kData == null)

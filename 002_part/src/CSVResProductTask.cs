@@ -473,7 +473,7 @@ public class CSVResProductTask
 		/// <summary>
 		/// Returns the row's own id, or 0 and false when the row is absent.
 		/// </summary>
-		public bool Getd(int csvid, out int nValue)
+		public bool GetId(int csvid, out int nValue)
 	{
 		Item kData = GetItem(csvid);
 		if (kData == null)

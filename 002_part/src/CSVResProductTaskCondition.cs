@@ -183,7 +183,7 @@ public class CSVResProductTaskCondition
 	/// <summary>
 	/// Returns the id itself. This only confirms that the row exists.
 	/// </summary>
-	public bool Getd (int csvid, out int nValue)
+	public bool GetId (int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (null == kItem) {
@@ -216,7 +216,7 @@ public class CSVResProductTaskCondition
 		return true;
 	}
 	
-	public bool GetDesc (int csvid, out string strValue)
+	public bool GetStrDesc (int csvid, out string strValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (null == kItem) {

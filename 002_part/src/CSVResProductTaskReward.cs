@@ -250,7 +250,7 @@ public class CSVResProductTaskReward
 	/// <summary>
 	/// Returns the id itself. This only confirms that the row exists.
 	/// </summary>
-	public bool Getd (int csvid, out int nValue)
+	public bool GetId (int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (null == kItem) {

@@ -211,7 +211,7 @@ public class CSVResProductUnit
 	/// <summary>
 	/// Returns the id itself. This only confirms that the row exists.
 	/// </summary>
-	public bool Getd (int csvid, out int nValue)
+	public bool GetId (int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (null == kItem) {

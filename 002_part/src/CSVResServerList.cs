@@ -144,7 +144,7 @@ public class CSVResServerList
 	/// Returns the id itself. This is the only lookup the table offers, so it works as a membership
 	/// test.
 	/// </summary>
-	public bool Getd (int csvid, out int nValue)
+	public bool GetId (int csvid, out int nValue)
 	{
 		Item kItem = GetItem (csvid);
 		if (null == kItem) {

@@ -195,7 +195,7 @@ public Item GetItem(int nIndex)
 /// <summary>
 /// Returns the id itself, so true just confirms the id exists.
 /// </summary>
-public bool Getd(int csvid , out int nValue)
+public bool GetId(int csvid , out int nValue)
     {
         Item item = GetItem(csvid);
         if (null == item)

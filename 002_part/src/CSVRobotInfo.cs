@@ -157,7 +157,7 @@ public Item GetItem(int nIndex)
         
     }
 
-public bool Getd(int csvid , out int nValue)
+public bool GetId(int csvid , out int nValue)
     {
         Item item = GetItem(csvid);
         if (null == item)
@@ -171,7 +171,7 @@ public bool Getd(int csvid , out int nValue)
 /// <summary>
 /// Gives string.Empty, not null, for an unknown id.
 /// </summary>
-public bool Getme(int csvid , out string strValue)
+public bool GetName(int csvid , out string strValue)
     {
         Item item = GetItem(csvid);
         if (null == item)

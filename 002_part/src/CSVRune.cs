@@ -224,7 +224,7 @@ public Item GetItem(int nIndex)
 /// <summary>
 /// Echoes the id; useful only as an existence check.
 /// </summary>
-public bool Getd(int csvid , out int nValue)
+public bool GetId(int csvid , out int nValue)
     {
         Item item = GetItem(csvid);
         if (null == item)

@@ -197,7 +197,7 @@ public Item GetItem(int nIndex)
         
     }
 
-public bool Getd(int csvid , out int nValue)
+public bool GetId(int csvid , out int nValue)
     {
         Item item = GetItem(csvid);
         if (null == item)

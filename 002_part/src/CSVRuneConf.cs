@@ -288,7 +288,7 @@ public class CSVRuneConf
     /// Every getter returns false with 0 or an empty string when the id is missing, and true with
     /// the stored value otherwise.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -284,7 +284,7 @@ public class CSVRuneLevel
     /// <summary>
     /// Getters give false and a default value (0, 0f or an empty string) for a missing id.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -363,7 +363,7 @@ public class CSVRuneLevel
         return true;
     }
     
-    public bool Getward(int csvid, out string strValue)
+    public bool GetReward(int csvid, out string strValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -296,7 +296,7 @@ public class CSVRuneLevelConfig
     /// Getters return false with 0 or an empty string when the id is missing. There is no getter
     /// for arrResetPrice; read it through GetItem.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -336,7 +336,7 @@ public class CSVRuneLevelConfig
         return true;
     }
     
-    public bool GetartTime(int csvid, out string strValue)
+    public bool GetStartTime(int csvid, out string strValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

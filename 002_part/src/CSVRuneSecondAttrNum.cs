@@ -190,7 +190,7 @@ public class CSVRuneSecondAttrNum
     /// Both getters return false with 0 or an empty string for a missing id. This one returns the
     /// id itself.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -182,7 +182,7 @@ public class CSVRuneSet
 	/// Like every getter below, this returns false with a zero or empty value when the id is
 	/// missing.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)
@@ -195,7 +195,7 @@ public class CSVRuneSet
 	}
 
 
-	public bool Gete(int csvid, out string strValue)
+	public bool GetName(int csvid, out string strValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)

@@ -185,7 +185,7 @@ public class CSVRuneUpgrade
 	/// Like every getter below, this returns false with a zero or empty value when the id is
 	/// missing.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)

@@ -416,7 +416,7 @@ public class CSVSMarket
 	/// Like every getter below, this returns false with a zero or empty value when the id is
 	/// missing. The array columns have no getter and are read through GetItem.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)
@@ -460,7 +460,7 @@ public class CSVSMarket
 		nValue = data.nSystemLimitId;
 		return true;
 	}
-	public bool GetctivityIDTime(int csvid, out int nValue)
+	public bool GetActivityIDTime(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)
@@ -506,7 +506,7 @@ public class CSVSMarket
 		return true;
 	}
 
-	public bool GetctivityID(int csvid, out int nValue)
+	public bool GetActivityID(int csvid, out int nValue)
 	{
 		Item data = GetItem(csvid);
 		if (data == null)

@@ -206,7 +206,7 @@ public class CSVServerPrompt
         }
     }
 
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kInfo = GetItem(csvid);
         if (null == kInfo)

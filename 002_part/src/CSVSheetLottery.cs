@@ -270,7 +270,7 @@ public class CSVSheetLottery
         }
     }
 
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kInfo = GetItem(csvid);
         if (null == kInfo)

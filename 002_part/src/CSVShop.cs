@@ -269,7 +269,7 @@ public class CSVShop
         }
     }
 
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kInfo = GetItem(csvid);
         if (null == kInfo)

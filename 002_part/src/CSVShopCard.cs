@@ -214,7 +214,7 @@ public class CSVShopCard
         }
     }
 
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kInfo = GetItem(csvid);
         if (null == kInfo)

@@ -277,7 +277,7 @@ public class CSVShopFushang
     /// Each getter returns false, with 0 or String.Empty as the out value, when the id has no row.
     /// Callers can tell a missing row from a stored zero only by the return value.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         CSVShopFushang.Item element = GetItem(csvid);
         if (element == null)

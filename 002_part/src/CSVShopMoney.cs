@@ -301,7 +301,7 @@ public class CSVShopMoney
     /// As with all getters here, a missing id gives false plus a default out value (0, 0.0f or
     /// String.Empty).
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
@@ -367,7 +367,7 @@ public class CSVShopMoney
         nValue = element.nRMBValue;
         return true;
     }
-    public bool GetodsName(int csvid, out string strValue)
+    public bool GetGoodsName(int csvid, out string strValue)
     {
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
@@ -389,7 +389,7 @@ public class CSVShopMoney
         nValue = element.nOperaterID;
         return true;
     }
-    public bool GetnterIcon(int csvid, out string strValue)
+    public bool GetCenterIcon(int csvid, out string strValue)
     {
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
@@ -400,7 +400,7 @@ public class CSVShopMoney
         strValue = element.sCenterIcon;
         return true;
     }
-    public bool GettraIcon(int csvid, out string strValue)
+    public bool GetExtraIcon(int csvid, out string strValue)
     {
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)
@@ -411,7 +411,7 @@ public class CSVShopMoney
         strValue = element.sExtraIcon;
         return true;
     }
-    public bool GeticeIcon(int csvid, out string strValue)
+    public bool GetPriceIcon(int csvid, out string strValue)
     {
         CSVShopMoney.Item element = GetItem(csvid);
         if (element == null)

@@ -380,7 +380,7 @@ public class CSVSkill
    /// This and every accessor below follow one pattern. A known id returns true with the field
    /// value; an unknown id returns false with 0, or string.Empty for text.
    /// </summary>
-   public bool Getd(int csvid, out int nValue)
+   public bool GetId(int csvid, out int nValue)
    {
       Item kItem = GetItem(csvid);
       if (kItem == null)

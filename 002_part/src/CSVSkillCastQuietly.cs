@@ -212,7 +212,7 @@ public class CSVSkillCastQuietly
     /// <summary>
     /// On success this returns the id stored in the row, which is always equal to csvid.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         var item = GetItem(csvid);
         if (item == null)

@@ -395,7 +395,7 @@ public class CSVSkillCondition
     /// <summary>
     /// Returns the stored id, equal to csvid, and reports whether the row exists.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         var item = GetItem(csvid);
         if (item == null)

@@ -227,7 +227,7 @@ public class CSVSkillTarget
     /// <summary>
     /// Returns the stored id, which equals csvid, plus whether the row exists.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         var item = GetItem(csvid);
         if (item == null)

@@ -253,7 +253,7 @@ public class CSVSmriti
     /// <summary>
     /// Returns the id itself, which only confirms that the row exists.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
         {
             Item item = GetItem(csvid);
             if (item == null)

@@ -355,7 +355,7 @@ public class CSVSoldier
     /// <summary>
     /// Returns the id itself, which only tells the caller that the row exists.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
         {
             Item item = GetItem(csvid);
             if (item == null)

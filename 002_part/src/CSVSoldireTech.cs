@@ -416,7 +416,7 @@ public class CSVSoldireTech
     /// <returns>The d.</returns>
     /// <param name="csvid">Int value</param>
     /// <param name="nValue">Int value</param>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         // Every accessor below follows one pattern: false with 0 or string.Empty for an unknown
         // id, otherwise true and the stored field.

@@ -208,7 +208,7 @@ public class CSVSpecialAttack
     /// <returns>The d.</returns>
     /// <param name="csvid">Int value</param>
     /// <param name="nValue">Int value</param>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if (kItem == null)

@@ -221,7 +221,7 @@ public class CSVSpeed
     /// <returns>The d.</returns>
     /// <param name="csvid">Int value</param>
     /// <param name="nValue">Int value</param>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if (kItem == null)

@@ -292,7 +292,7 @@ public class CSVStone
 	/// Returns the id itself. It only confirms the row exists, since the value equals csvid on
 	/// success.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

@@ -175,7 +175,7 @@ public class CSVStoneReset
 	/// <summary>
 	/// Gives back the id that was asked for. The return value only tells whether the row exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

@@ -305,7 +305,7 @@ public class CSVStory
 	/// <summary>
 	/// Gives back the id that was asked for, once the row is found.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)
@@ -332,7 +332,7 @@ public class CSVStory
 
 		return true;
 	}
-	public bool GetnSpeaker(int csvid, out int nValue)
+	public bool GetSpeaker(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

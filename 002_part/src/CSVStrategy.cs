@@ -268,7 +268,7 @@ public class CSVStrategy {
 	/// <summary>
 	/// Returns the id itself, which only confirms that the row exists.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue) {
+	public bool GetId(int csvid, out int nValue) {
 		Item oItem = GetItem(csvid);
 		if (oItem == null) {
 			nValue = 0;

@@ -191,7 +191,7 @@ public class CSVSystemLimit {
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue) {
+	public bool GetId(int csvid, out int nValue) {
 		Item oItem = GetItem(csvid);
 		if (oItem == null) {
 			nValue = 0;
@@ -214,7 +214,7 @@ public class CSVSystemLimit {
 		return true;
 	}
 
-	public bool GethanliLimit(int csvid, out int nValue) {
+	public bool GetZhanliLimit(int csvid, out int nValue) {
 		Item oItem = GetItem(csvid);
 		if (oItem == null) {
 			nValue = 0;
@@ -224,7 +224,7 @@ public class CSVSystemLimit {
 		return true;
 	}
 
-	public bool GetaskLimit(int csvid, out int nValue) {
+	public bool GetTaskLimit(int csvid, out int nValue) {
 		Item oItem = GetItem(csvid);
 		if (oItem == null) {
 			nValue = 0;
@@ -234,7 +234,7 @@ public class CSVSystemLimit {
 		return true;
 	}
 
-	public bool GetendMessage(int csvid, out int nValue) {
+	public bool GetSendMessage(int csvid, out int nValue) {
 		Item oItem = GetItem(csvid);
 		if (oItem == null) {
 			nValue = 0;

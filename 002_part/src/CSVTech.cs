@@ -189,7 +189,7 @@ public class CSVTech {
 		}
 	}
 
-	public bool Getd(int csvid, out int nValue) {
+	public bool GetId(int csvid, out int nValue) {
 		Item oItem = GetItem(csvid);
 		if (oItem == null) {
 			nValue = 0;

@@ -306,7 +306,7 @@ public class CSVTechConfig
     /// <summary>
     /// Returns the stored id, which equals csvid whenever the lookup succeeds.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -321,7 +321,7 @@ public class CSVTechConfig
     /// Every getter follows one rule: false with 0 or string.Empty when the id is unknown,
     /// otherwise true with the row's value.
     /// </summary>
-    public bool GetldLevel1(int csvid, out int nValue)
+    public bool GetSldLevel1(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -332,7 +332,7 @@ public class CSVTechConfig
         nValue = item.SldLevel1;
         return true;
     }
-    public bool GetldLevel2(int csvid, out int nValue)
+    public bool GetSldLevel2(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -343,7 +343,7 @@ public class CSVTechConfig
         nValue = item.SldLevel2;
         return true;
     }
-    public bool GetldLevel3(int csvid, out int nValue)
+    public bool GetSldLevel3(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -354,7 +354,7 @@ public class CSVTechConfig
         nValue = item.SldLevel3;
         return true;
     }
-    public bool GetldLevel4(int csvid, out int nValue)
+    public bool GetSldLevel4(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)
@@ -365,7 +365,7 @@ public class CSVTechConfig
         nValue = item.SldLevel4;
         return true;
     }
-    public bool GetldLevel5(int csvid, out int nValue)
+    public bool GetSldLevel5(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -286,7 +286,7 @@ public class CSVTechLevel
             _asset = null;
         }
     }
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -439,7 +439,7 @@ public class CSVTopTeamConf
 	/// <summary>
 	/// Returns the row's own id, so on success the output equals csvid.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if (kItem == null)

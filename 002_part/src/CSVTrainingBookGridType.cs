@@ -243,7 +243,7 @@ public class CSVTrainingBookGridType
     /// <param name="csvid">csv's id</param>
     /// <param name="nValue">output value</param>
     /// <returns>if result is avaliable</returns>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if (kItem == null)

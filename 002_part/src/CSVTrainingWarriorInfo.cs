@@ -250,7 +250,7 @@ public class CSVTrainingWarriorInfo
     /// <param name="csvid">csv's id</param>
     /// <param name="nValue">output value</param>
     /// <returns>if result is avaliable</returns>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item kItem = GetItem(csvid);
         if (kItem == null)

@@ -208,7 +208,7 @@ public class CSVTreasureLottery
 	/// Every getter returns false with a zero value when the id is absent, so zero is only
 	/// meaningful when the call returns true.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

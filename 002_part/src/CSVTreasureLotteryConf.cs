@@ -236,7 +236,7 @@ public class CSVTreasureLotteryConf
         }
     }
 	
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

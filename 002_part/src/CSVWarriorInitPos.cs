@@ -170,7 +170,7 @@ public class CSVWarriorInitPos
         }
     }
 	
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

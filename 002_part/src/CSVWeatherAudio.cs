@@ -177,7 +177,7 @@ public class CSVWeatherAudio
         }
     }
 	
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

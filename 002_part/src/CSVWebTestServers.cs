@@ -153,7 +153,7 @@ public class CSVWebTestServers
 	/// <summary>
 	/// Returns the id itself, so the value only confirms whether the id is present in the table.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
 	{
 		Item kItem = GetItem(csvid);
 		if(null == kItem)

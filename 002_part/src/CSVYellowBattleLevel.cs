@@ -240,7 +240,7 @@ public class CSVYellowBattleLevel
 	/// <summary> 
     /// 编号
     /// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		Item tItem = this.GetItem(csvid);
 		if (tItem == null)

@@ -183,7 +183,7 @@ public class CSVYellowBattleNPCOpen
 	/// <summary> 
     /// 主城状态
     /// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		Item tItem = this.GetItem(csvid);
 		if (tItem == null)

@@ -172,7 +172,7 @@ public class CSVYellowBattleNotice
 	/// <summary> 
     /// 播报会话ID
     /// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		Item tItem = this.GetItem(csvid);
 		if (tItem == null)

@@ -258,7 +258,7 @@ public class CSVZhanfa
 	/// <summary> 
     /// 战法ID
     /// </summary>
-	public bool Getd(int csvid, out int nValue) 
+	public bool GetId(int csvid, out int nValue) 
 	{
 		Item tItem = this.GetItem(csvid);
 		if (tItem == null)

@@ -231,7 +231,7 @@ public class CSVAdventureBigConfig
     /// <summary>
     /// Gives back the id itself, so it only tells whether a row with that id exists.
     /// </summary>
-    public bool Getd(int csvid, out int nValue)
+    public bool GetId(int csvid, out int nValue)
     {
         Item item = GetItem(csvid);
         if (item == null)

@@ -365,7 +365,7 @@ public class CSVCupTeam
 	/// Every getter returns false with 0 or string.Empty for an unknown id, so callers must check
 	/// the result before using the value.
 	/// </summary>
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -379,7 +379,7 @@ public class CSVCupTeam
 			return true;
 		}
 	}
-	public bool GetyoutOpen(int csvid, out string strValue)
+	public bool GetTryoutOpen(int csvid, out string strValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -822,7 +822,7 @@ public class CSVCupTeamBet
         }
 	}			
 	
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -1148,7 +1148,7 @@ public class CSVDailySignContent
         }
 	}			
 	
-	public bool Getd(int csvid, out int nValue)
+	public bool GetId(int csvid, out int nValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -1176,7 +1176,7 @@ public class CSVDailySignContent
 			return true;
 		}
 	}
-	public bool GetanGan(int csvid, out string strValue)
+	public bool GetTianGan(int csvid, out string strValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -1190,7 +1190,7 @@ public class CSVDailySignContent
 			return true;
 		}
 	}
-	public bool GetZhi(int csvid, out string strValue)
+	public bool GetDiZhi(int csvid, out string strValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -1204,7 +1204,7 @@ public class CSVDailySignContent
 			return true;
 		}
 	}
-	public bool GetuXiang(int csvid, out string strValue)
+	public bool GetShuXiang(int csvid, out string strValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -1218,7 +1218,7 @@ public class CSVDailySignContent
 			return true;
 		}
 	}
-	public bool GetyName(int csvid, out string strValue)
+	public bool GetDayName(int csvid, out string strValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)
@@ -1232,7 +1232,7 @@ public class CSVDailySignContent
 			return true;
 		}
 	}
-	public bool GetnName(int csvid, out string strValue)
+	public bool GetMonName(int csvid, out string strValue)
     {
         Item pItem = GetItem(csvid);
 		if (pItem == null)

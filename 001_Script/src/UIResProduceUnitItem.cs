@@ -43,8 +43,8 @@ public class UIResProduceUnitItem : MonoBehaviour
 			{
 				nMinute = Singleton<UT_TimeSystem>.Instance().GetServerTimeSpan((ulong)m_kData.harvesttime);
 				// Stored amount is rate per hour times elapsed minutes over 60 plus the leftover.
-				// Rate 120 over 90 minutes with 30 left gives 120*90/60+30 = 210. The casts to
-				// long keep the product from overflowing int.
+				// Rate 120 over 90 minutes with 30 left gives 120*90/60+30 = 210. The cast to
+				// long keeps the product from overflowing int.
 				m_nTotelRes = nPercent * (long)nMinute / 60 + m_kData.leftRes;
 			}
 			else

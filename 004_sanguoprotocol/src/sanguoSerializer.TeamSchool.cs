@@ -124,8 +124,6 @@ public sealed partial class sanguoSerializer : ProtoBuf.Meta.TypeModel {
 			// Each element is written under its own field 2 header, which is the unpacked layout
 			// required for message-typed repeated fields. An empty list writes nothing and reads
 			// back unchanged, so an empty list and a null one cannot be told apart on the wire.
-			// The cast to List assumes that concrete type, and a different collection type throws
-			// InvalidCastException.
 			foreach (global::sanguoprotocol.TeamMember item in obj.kMembers) {
 				global::ProtoBuf.ProtoWriter.WriteFieldHeader(2, global::ProtoBuf.WireType.String, writer);
 				// A null element gives a null tmp2, and Write(tmp2) then dereferences it through

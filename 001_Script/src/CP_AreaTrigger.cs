@@ -101,7 +101,7 @@ public class CP_AreaTrigger : MonoBehaviour
 			m_bChangeMap = true;
 			CSMove req = new CSMove();
 			// Only the map ID is filled in; positions are sent as zero.
-			req.prototype = 4;
+			req.prototype = (int)ProtocolType.CS_MOVE;
 			req.posx = 0f;
 			req.posz = 0f;
 			req.destposx = 0f;

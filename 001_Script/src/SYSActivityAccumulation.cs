@@ -526,7 +526,7 @@ public class SYSActivityAccumulation : SYSAcivityBase
 		Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_ACTIVITY_EVENT);
 		// Blocks screen input while the claim is in flight, with a 0.1 s delay and a 5 s timeout,
 		// tied to wait id 905.
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(905, 0.1f, 5f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_PLAYER_ACCUMULATION_ACTIVITY_ASSET, 0.1f, 5f);
 	}
 
 	public static void OnReqAccumulationReward_Web(int nActivityId, int nStep, int nSelectIndex)
@@ -538,7 +538,7 @@ public class SYSActivityAccumulation : SYSAcivityBase
 		gameEvent.intparam.Add(nStep);
 		gameEvent.intparam.Add(nSelectIndex);
 		Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_ACTIVITY_EVENT);
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(905, 0.1f, 5f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_PLAYER_ACCUMULATION_ACTIVITY_ASSET, 0.1f, 5f);
 	}
 
 	/// <summary>

@@ -26,7 +26,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
 
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditEventFunc(15, OnEventActivity);
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_Activity, OnEventActivity);
         foreach (KeyValuePair<int, CSVActivity.Item> kPair in CSVActivity.Instance().m_kItems)
         {
             CSVActivity.Item kItem = kPair.Value;
@@ -470,7 +470,7 @@ public class SYSActivitySystem : Singleton<SYSActivitySystem>
         }
 
         //不发送个数量，发下标，有服务器计算结果
-        SYSEventSystem.Instance().SendGameEvent(469, nIndex);
+        SYSEventSystem.Instance().SendGameEvent((int)ProtocolType.CS_INVITE_GET_REWARD, nIndex);
     }
 
     public EActivityShowType IsNormalActivity(EActivityType eType)

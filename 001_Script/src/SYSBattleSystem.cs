@@ -181,13 +181,13 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
         InitTeamBattleBuff();
 
         MessageDispatcher.GameMsgFunc rev = new MessageDispatcher.GameMsgFunc(this.RecieveSCProBattleInfo);
-        MessageDispatcher.Instance().RegeditMsgFunc(803, rev);
-        MessageDispatcher.Instance().RegeditEventFunc(0x1a, new MessageDispatcher.GameEventFunc(this.OnRestartBattle));
-        MessageDispatcher.Instance().RegeditEventFunc(0x1b, new MessageDispatcher.GameEventFunc(this.OnRestartBattleExtraInfo));
-        MessageDispatcher.Instance().RegeditEventFunc(0x24, new MessageDispatcher.GameEventFunc(this.OnBattleException));
-        MessageDispatcher.Instance().RegeditEventFunc(0x25, new MessageDispatcher.GameEventFunc(this.OnEventArenaInBattle));
-        MessageDispatcher.Instance().RegeditEventFunc(0x26, new MessageDispatcher.GameEventFunc(this.OnEventArenaInBattleOverTime));
-        MessageDispatcher.Instance().RegeditMsgFunc(760, new MessageDispatcher.GameMsgFunc(this.OnBattleResult));
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_PRO_BATTLE_INFO, rev);
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_BattleRestart, new MessageDispatcher.GameEventFunc(this.OnRestartBattle));
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_BattleExtraInfo, new MessageDispatcher.GameEventFunc(this.OnRestartBattleExtraInfo));
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_BattleException, new MessageDispatcher.GameEventFunc(this.OnBattleException));
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_ArenaInBattle, new MessageDispatcher.GameEventFunc(this.OnEventArenaInBattle));
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_ArenaInBattleOverTime, new MessageDispatcher.GameEventFunc(this.OnEventArenaInBattleOverTime));
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_MWEAPON_BATTLE_REWARD, new MessageDispatcher.GameMsgFunc(this.OnBattleResult));
 
         for (int i = 0; i < 5; i++)
         {

@@ -44,7 +44,7 @@ public class SYSBroadcastSystem : Singleton<SYSBroadcastSystem>
     {
         // Event 13 is routed to OnRecieveBroadcast; Init must run before any broadcast arrives or
         // the event goes unhandled here.
-        MessageDispatcher.Instance().RegeditEventFunc( 13, OnRecieveBroadcast );
+        MessageDispatcher.Instance().RegeditEventFunc( (int)EGameEvent.GE_Broadcast, OnRecieveBroadcast );
         RegisterRobotParse();
 
         GameObject resouceObj = ResourceMgr.LoadUIResources("UI/UI_BROADCAST_BACKSTAGE_Prefab");
@@ -94,7 +94,7 @@ public class SYSBroadcastSystem : Singleton<SYSBroadcastSystem>
         {
             // IDs 7201 and 7202 are fair arena notices and go to kKungfuInfoList; every other ID
             // goes to kInfoList.
-            if (nBroadcastID == 7201 || nBroadcastID == 7202)
+            if (nBroadcastID == (int)EBroadcastType.EB_Kungfu_ShengLi || nBroadcastID == (int)EBroadcastType.EB_Kungfu_LianSheng)
             {
                 insertOneKungfuBroadcastText(strOutput);
             }
@@ -120,7 +120,7 @@ public class SYSBroadcastSystem : Singleton<SYSBroadcastSystem>
 
     public void RegisterRobotParse()
     {
-        RegisterParseFunc( 7101, ParseRobot );
+        RegisterParseFunc( (int)EBroadcastType.EB_ROBOT_HAMMER_BEAT, ParseRobot );
     }
 
     bool ParseRobot( int nBroadcastID, List<string> strParam, List<int> intParam, out string strOutput )

@@ -32,15 +32,15 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	{
 		this.InitTroopLimitZhanli();
 		this.InitEquipmentBaseType();
-		MessageDispatcher.Instance().RegeditMsgFunc(83, new MessageDispatcher.GameMsgFunc(this.OnRecEquipmentAsset));
-		MessageDispatcher.Instance().RegeditMsgFunc(84, new MessageDispatcher.GameMsgFunc(this.OnRecEquipmentDeployAsset));
-		MessageDispatcher.Instance().RegeditMsgFunc(86, new MessageDispatcher.GameMsgFunc(this.OnRecEquipmentOpenResult));
-		MessageDispatcher.Instance().RegeditMsgFunc(88, new MessageDispatcher.GameMsgFunc(this.OnRecUpgradeEquipment));
-		MessageDispatcher.Instance().RegeditMsgFunc(689, new MessageDispatcher.GameMsgFunc(this.OnRecLoadBattleTroop));
-		MessageDispatcher.Instance().RegeditMsgFunc(695, new MessageDispatcher.GameMsgFunc(this.OnRecChangeOrderBattleTroop));
-		MessageDispatcher.Instance().RegeditMsgFunc(691, new MessageDispatcher.GameMsgFunc(this.OnRecCopyBattleTroop));
-		MessageDispatcher.Instance().RegeditMsgFunc(693, new MessageDispatcher.GameMsgFunc(this.OnRecSetBattleTroop));
-		MessageDispatcher.Instance().RegeditMsgFunc(10112, new MessageDispatcher.GameMsgFunc(this.OnRecSystemDefendPlan));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_Equipment_Asset, new MessageDispatcher.GameMsgFunc(this.OnRecEquipmentAsset));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_Equipment_Deploy_Info, new MessageDispatcher.GameMsgFunc(this.OnRecEquipmentDeployAsset));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_Equipment_Level_Up, new MessageDispatcher.GameMsgFunc(this.OnRecEquipmentOpenResult));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_Equipment_Attribute_Level_Up, new MessageDispatcher.GameMsgFunc(this.OnRecUpgradeEquipment));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_BATTLE_TROOPS_LOAD, new MessageDispatcher.GameMsgFunc(this.OnRecLoadBattleTroop));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_BATTLE_TROOPS_CHANGE_ORDER, new MessageDispatcher.GameMsgFunc(this.OnRecChangeOrderBattleTroop));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_BATTLE_TROOPS_COPY, new MessageDispatcher.GameMsgFunc(this.OnRecCopyBattleTroop));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_BATTLE_TROOPS_SET, new MessageDispatcher.GameMsgFunc(this.OnRecSetBattleTroop));
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_SYSTEM_USING_PLAN, new MessageDispatcher.GameMsgFunc(this.OnRecSystemDefendPlan));
 	}
 	/// <summary>
 	/// Polls the troop data's dirty flag each frame. When it changes, the local GetDirty counter
@@ -284,7 +284,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	{
 		sanguoprotocol.CSTroopsBuzhenInfo cSTroopsBuzhenInfo = new sanguoprotocol.CSTroopsBuzhenInfo();
 		// The prototype number is part of the message format the server expects.
-		cSTroopsBuzhenInfo.prototype = 15;
+		cSTroopsBuzhenInfo.prototype = (int)ProtocolType.CS_TROOPS_BUZHEN_INFO;
 		cSTroopsBuzhenInfo.positions = new List<sanguoprotocol.CSTroopsBuzhenInfo.vector2>();
 		sanguoprotocol.SCDataTroops dataObject = PlayerData.Instance().GetDataObject<sanguoprotocol.SCDataTroops>(DataTypeIndex.DTI_Troops);
 		for (int i = 0; i < 5; i++)
@@ -352,12 +352,12 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 			dataObject.troops[nTroopsIndex].fujiangcardguid = nNewRoleIndex;
 		}
 		sanguoprotocol.CSTroopsRoleChanged cSTroopsRoleChanged = new sanguoprotocol.CSTroopsRoleChanged();
-		cSTroopsRoleChanged.prototype = 16;
+		cSTroopsRoleChanged.prototype = (int)ProtocolType.CS_TROOPS_ROLE_CHANGED;
 		cSTroopsRoleChanged.troopindex = nTroopsIndex;
 		cSTroopsRoleChanged.roletype = (int)eRole;
 		cSTroopsRoleChanged.newroleindex = nNewRoleIndex;
 		Game.Instance().GetNetMsgSender().Send(cSTroopsRoleChanged, ProtocolType.CS_TROOPS_ROLE_CHANGED);
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(13, 0.1f, 5f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TROOPS, 0.1f, 5f);
 	}
 	private static bool isTroopsRoleChanged(int nTroopsIndex, ETroopRoles eRole, int nNewRoleIndex)
 	{
@@ -1636,7 +1636,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		gameEvent.intparam = new List<int>();
 		gameEvent.intparam.Add(nTargetId);
 		Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_Equipment_Level_Up);
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(83, 0.1f, 5f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_Equipment_Asset, 0.1f, 5f);
 	}
 	private void OnRecEquipmentOpenResult(int iMsgType, MemoryStream kStream)
 	{
@@ -2100,7 +2100,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	}
 	public static bool IsWeaponEmpty()
 	{
-		if (!SYSInfoSystem.Instance().IsOpened(21, false))
+		if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Weapon, false))
 		{
 			return false;
 		}
@@ -2121,7 +2121,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		{
 			return false;
 		}
-		if (!SYSInfoSystem.Instance().IsOpened(21, false))
+		if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Weapon, false))
 		{
 			return false;
 		}

@@ -46,8 +46,8 @@ public class SYSChallengeSystem : Singleton<SYSChallengeSystem>
 
         // Event 44 and message 72 must match the ids checked in OnRecieveChallengeEvent and waited
         // on in onReqRepeatChallenge.
-        MessageDispatcher.Instance().RegeditEventFunc(44, new MessageDispatcher.GameEventFunc(OnRecieveChallengeEvent));
-        MessageDispatcher.Instance().RegeditMsgFunc(72, new MessageDispatcher.GameMsgFunc(OnRecRepeatResult));
+        MessageDispatcher.Instance().RegeditEventFunc((int)EGameEvent.GE_Challenge, new MessageDispatcher.GameEventFunc(OnRecieveChallengeEvent));
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_Challenge_RepeatResult, new MessageDispatcher.GameMsgFunc(OnRecRepeatResult));
 
 
 		for(int i = 0; i < MAX_LEVEL_TYPE; ++i)
@@ -77,7 +77,7 @@ public class SYSChallengeSystem : Singleton<SYSChallengeSystem>
 		sanguoprotocol.GameEvent e = PlayerData.Instance().GetGameEvent();
 		// The handler is shared with other events, so anything but type 44, or a type 44 event
 		// with no int parameter, is ignored.
-		if(e.eventtype != 44)
+		if(e.eventtype != (int)EGameEvent.GE_Challenge)
 		{
 			return;
 		}
@@ -172,7 +172,7 @@ public class SYSChallengeSystem : Singleton<SYSChallengeSystem>
 	{
 		// Always returns true; it sends the stored index as event 65 and does not wait for a
 		// reply.
-		Singleton<SYSEventSystem>.Instance().SendGameEvent(65, m_nChallengeIndex);
+		Singleton<SYSEventSystem>.Instance().SendGameEvent((int)ProtocolType.CS_Challenge_Index, m_nChallengeIndex);
 		return true;
 
 	}
@@ -340,7 +340,7 @@ public class SYSChallengeSystem : Singleton<SYSChallengeSystem>
 
 		Game.Instance().GetNetMsgSender().Send( kEvent , ProtocolType.CS_Challenge_RepeatLevel);
 		// Blocks input until message 72 arrives, with the 0.1 and 5 second timings given here.
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(72,0.1f,5f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_Challenge_RepeatResult,0.1f,5f);
 	}
 
 	public void OnRecRepeatResult(int iMsgType, System.IO.MemoryStream kStream)

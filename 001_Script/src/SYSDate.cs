@@ -14,7 +14,7 @@ public class SYSDate : Singleton<SYSDate>
 
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditMsgFunc(10021, OnRecRoomInfo);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_DATE, OnRecRoomInfo);
     }
 
     private void OnRecRoomInfo(int iMsgType, MemoryStream kStream)
@@ -113,7 +113,7 @@ public class SYSDate : Singleton<SYSDate>
         // Set after sending, so an empty room in the reply is shown as a failed entry.
         m_bWaitingForEnter = true;
 
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(10021, 0.1f, 5.0f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_DATE, 0.1f, 5.0f);
     }
 
     public void OnSendLink()

@@ -42,9 +42,9 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public void Init()
 	{
 		MessageDispatcher.Instance ().RegeditMsgFunc((int)ProtocolType.SC_KUNGFU_INFO, OnGetKungfuInfo);
-		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7201, Kungfu_ShengLi);
-		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7202, Kungfu_LianSheng);
-		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7204, Kungfu_JinJie);
+		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Kungfu_ShengLi, Kungfu_ShengLi);
+		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Kungfu_LianSheng, Kungfu_LianSheng);
+		Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Kungfu_JinJie, Kungfu_JinJie);
 		// Config row 1 overrides the defaults of 10 warriors and 3 weapons. Without that row the
 		// defaults remain.
 		CSVKungfuConf.Item kItem = CSVKungfuConf.Instance().GetItem(1);
@@ -58,7 +58,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public bool Kungfu_ShengLi(int nBroadcastID, List<string> strParam, List<int> intParam, out string strOutput)
 	{
 		strOutput = null;
-		if (nBroadcastID != 7201)
+		if (nBroadcastID != (int)EBroadcastType.EB_Kungfu_ShengLi)
 			return false;
 		if (strParam.Count != 1)
 			return false;
@@ -81,7 +81,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public bool Kungfu_LianSheng(int nBroadcastID, List<string> strParam, List<int> intParam, out string strOutput)
 	{
 		strOutput = null;
-		if (nBroadcastID != 7202)
+		if (nBroadcastID != (int)EBroadcastType.EB_Kungfu_LianSheng)
 			return false;
 		if (strParam.Count != 1)
 			return false;
@@ -102,7 +102,7 @@ public class	SYSKungfuSystem : Singleton<SYSKungfuSystem>
 	public bool Kungfu_JinJie(int nBroadcastID, List<string> strParam, List<int> intParam, out string strOutput)
 	{
 		strOutput = null;
-		if (nBroadcastID != 7204)
+		if (nBroadcastID != (int)EBroadcastType.EB_Kungfu_JinJie)
 			return false;
 		if (strParam.Count != 1)
 			return false;

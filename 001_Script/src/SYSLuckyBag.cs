@@ -260,7 +260,7 @@ public class SYSLuckyBag : Singleton<SYSLuckyBag>
 
         // Blocks the screen until message 10305 (the purchase result) arrives. The 0.2 and 5
         // second arguments are passed through unchanged.
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(10305, 0.2f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_LUCKBAG_COST_RE, 0.2f, 5f);
     }
 
     #region 广播格式化方法

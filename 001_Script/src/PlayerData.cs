@@ -466,8 +466,7 @@ public class PlayerData
     {
         // Assumes CSVCharList has an entry for the current avatar id. With no user data the id is
         // 0.
-        string m_sPlayerTexture = CSVCharList.Instance().GetItem(Instance().GetCharAvatarID()).strIconDialog;
-        return m_sPlayerTexture;
+        return CSVCharList.Instance().GetItem(Instance().GetCharAvatarID()).strIconDialog;
     }
 
     public int GetServerID()

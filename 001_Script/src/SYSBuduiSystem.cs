@@ -123,8 +123,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		}
 		if (this.m_kPlanTroopData.ContainsKey(plan))
 		{
-			sanguoprotocol.SCDataTroops result = this.m_kPlanTroopData[plan];
-			return result;
+			return this.m_kPlanTroopData[plan];
 		}
 		return null;
 	}
@@ -418,8 +417,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 			num = SYSBuduiSystem.RetinueBonus(nGuid, eAbility);
 			num2 = SYSBuduiSystem.CoopBonus(nGuid, eAbility);
 		}
-		int result = ability + num + num2;
-		return result;
+		return ability + num + num2;
 	}
 	/// <summary>
 	/// Retinue bonus for a commander. Zhanli is twice the sum of the Wuli, Zhili and Bingli
@@ -871,8 +869,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 		}
 		else
 		{
-			int result = 0;
-			return result;
+			return 0;
 		}
 	}
 	/// <summary>
@@ -2461,8 +2458,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 	}
 	public List<int> GetBattleTroopOrderIndex(int nBattleType)
 	{
-		List<int> result = new List<int>();
-		return result;
+		return new List<int>();
 	}
 	public List<int> GetBattleTroopCommanderCsvId(int nBattleType, int nPlanIndex)
 	{

@@ -360,8 +360,7 @@ public class T_BuildingConquereState
     /// </summary>
     public T_BuildingConquereState(sanguoprotocol.BuildingConquereState rData)
     {
-        bool isNull = rData == null;
-        if (!isNull)
+        if (rData != null)
         {
             this.building_id = rData.building_id;
             this.conquere_player_count = rData.conquere_player_count;
@@ -373,8 +372,7 @@ public class T_BuildingConquereState
 
     public T_BuildingConquereState(sanguoprotocol.GlobalWarBuildingConquereState rData)
     {
-        bool isNull = rData == null;
-        if (!isNull)
+        if (rData != null)
         {
             this.building_id = rData.building_id;
             this.conquere_player_count = rData.conquere_player_count;
@@ -544,8 +542,7 @@ public class T_PairNode
         this.battle_score_b = rData.battle_score_b;
         // Result lists are always created, and stay empty when the message has none.
         this.rlts_a = new List<uint>();
-        bool hasRltsA = rData.rlts_a != null;
-        if (hasRltsA)
+        if (rData.rlts_a != null)
         {
             for (int i = 0; i < rData.rlts_a.Count; i++)
             {
@@ -553,8 +550,7 @@ public class T_PairNode
             }
         }
         this.rlts_b = new List<uint>();
-        bool hasRltsB = rData.rlts_b != null;
-        if (hasRltsB)
+        if (rData.rlts_b != null)
         {
             for (int i = 0; i < rData.rlts_b.Count; i++)
             {
@@ -625,16 +621,14 @@ public class T_SCViewBuilding
         // Both lists always exist, and stay empty when the message omits them.
         this.all_players = new List<T_BuildingPlayerNode>();
         this.battle_pairs = new List<T_BuildingBattlePairNode>();
-        bool hasPlayers = rData.all_players != null;
-        if (hasPlayers)
+        if (rData.all_players != null)
         {
             for (int i = 0; i < rData.all_players.Count; i++)
             {
                 this.all_players.Add(new T_BuildingPlayerNode(rData.all_players[i]));
             }
         }
-        bool hasPairs = rData.battle_pairs != null;
-        if (hasPairs)
+        if (rData.battle_pairs != null)
         {
             for (int i = 0; i < rData.battle_pairs.Count; i++)
             {
@@ -649,16 +643,14 @@ public class T_SCViewBuilding
         this.building_state = new T_BuildingStateNode(rData.building_state);
         this.all_players = new List<T_BuildingPlayerNode>();
         this.battle_pairs = new List<T_BuildingBattlePairNode>();
-        bool hasPlayers = rData.all_players != null;
-        if (hasPlayers)
+        if (rData.all_players != null)
         {
             for (int i = 0; i < rData.all_players.Count; i++)
             {
                 this.all_players.Add(new T_BuildingPlayerNode(rData.all_players[i]));
             }
         }
-        bool hasPairs = rData.battle_pairs != null;
-        if (hasPairs)
+        if (rData.battle_pairs != null)
         {
             for (int i = 0; i < rData.battle_pairs.Count; i++)
             {
@@ -681,8 +673,7 @@ public class T_SCBattleFeed
         this.guild_id_b = rData.guild_id_b;
         // feeds is never null, even when the message has no feeds.
         this.feeds = new List<T_BattleFeed>();
-        bool hasFeeds = rData.feeds != null;
-        if (hasFeeds)
+        if (rData.feeds != null)
         {
             for (int i = 0; i < rData.feeds.Count; i++)
             {
@@ -696,8 +687,7 @@ public class T_SCBattleFeed
         this.guild_id_a = rData.room_id_a;
         this.guild_id_b = rData.room_id_b;
         this.feeds = new List<T_BattleFeed>();
-        bool hasFeeds = rData.feeds != null;
-        if (hasFeeds)
+        if (rData.feeds != null)
         {
             for (int i = 0; i < rData.feeds.Count; i++)
             {
@@ -797,8 +787,7 @@ public class T_PlayerRanking
         // PlayerScores is never null. Entries keep the server order.
         this.PlayerScores = new List<T_PlayerScore>();
         this.player_id = rData.player_id;
-        bool hasScores = rData.PlayerScores != null;
-        if (hasScores)
+        if (rData.PlayerScores != null)
         {
             for (int i = 0; i < rData.PlayerScores.Count; i++)
             {
@@ -811,8 +800,7 @@ public class T_PlayerRanking
     {
         this.PlayerScores = new List<T_PlayerScore>();
         this.player_id = rData.player_id;
-        bool hasScores = rData.PlayerScores != null;
-        if (hasScores)
+        if (rData.PlayerScores != null)
         {
             for (int i = 0; i < rData.PlayerScores.Count; i++)
             {
@@ -890,8 +878,7 @@ public class GlobalBattleWarriorData
             this.m_bDead = false;
             this.m_iState = (int)rData.state;
         }
-        bool isStateTwo = rData.state == 2u;
-        if (isStateTwo)
+        if (rData.state == 2u)
         {
             // state_left_time is read as an absolute server timestamp. The seconds left are added
             // to the local clock: with server time 1000 and value 1030, the end is Time.time plus
@@ -907,15 +894,13 @@ public class GlobalBattleWarriorData
             {
                 T_BattleWarriorData warriorData = Singleton<SYSGlobalBattleSystem>.Instance().GetWarriorData((int)rData.target_id);
                 T_SYSBuildingData buildingData = Singleton<SYSGlobalBattleSystem>.Instance().GetBuildingData((int)rData.to_building_id);
-                bool hasBoth = buildingData != null && warriorData != null;
-                if (hasBoth)
+                if (buildingData != null && warriorData != null)
                 {
                     BattlePair battlePair = null;
                     // m_iFromBuilding still holds the previous update here, because it is only
                     // overwritten below. The first update falls back to the message's route, and
                     // later ones reuse the earlier route.
-                    bool noFromBuilding = this.m_iFromBuilding == 0;
-                    if (noFromBuilding)
+                    if (this.m_iFromBuilding == 0)
                     {
                         // Passes the opponent's current spot id so both fighters can share one
                         // spot.
@@ -925,8 +910,7 @@ public class GlobalBattleWarriorData
                     {
                         battlePair = Singleton<SYSGlobalBattleSystem>.Instance().GetBattlePos(this.m_iFromBuilding, this.m_iToBuilding, warriorData.m_iBattlePosID);
                     }
-                    bool hasPair = battlePair != null;
-                    if (hasPair)
+                    if (battlePair != null)
                     {
                         // Both fighters are given the same spot id and opposite ends of it, so
                         // they face each other.
@@ -950,12 +934,10 @@ public class GlobalBattleWarriorData
             }
             else
             {
-                bool isStateThree = rData.state == 3u;
-                if (isStateThree)
+                if (rData.state == 3u)
                 {
                     BattlePair attackPair = null;
-                    bool noFromBuilding = this.m_iFromBuilding == 0;
-                    if (noFromBuilding)
+                    if (this.m_iFromBuilding == 0)
                     {
                         // State 3 picks a spot with id hint 0 and uses only its attack side.
                         attackPair = Singleton<SYSGlobalBattleSystem>.Instance().GetBattlePos((int)rData.from_building_id, (int)rData.to_building_id, 0);
@@ -964,8 +946,7 @@ public class GlobalBattleWarriorData
                     {
                         attackPair = Singleton<SYSGlobalBattleSystem>.Instance().GetBattlePos(this.m_iFromBuilding, this.m_iToBuilding, 0);
                     }
-                    bool hasPair = attackPair != null;
-                    if (hasPair)
+                    if (attackPair != null)
                     {
                         this.m_iBattlePosID = attackPair.id;
                         this.m_v3FightPosition = attackPair.attack;
@@ -989,8 +970,7 @@ public class GlobalBattleWarriorData
         // Raw server value, not converted to a duration.
         this.m_fLeftTime = rData.state_left_time;
         // A null name keeps the previous name, or the default for a new warrior.
-        bool hasName = rData.player_name != null;
-        if (hasName)
+        if (rData.player_name != null)
         {
             this.m_strName = rData.player_name;
         }

@@ -45,22 +45,22 @@ public class BattleStateActivity : FSMState
         }
 
 
-        if (item.nType == 1)
+        if (item.nType == (int)EActivityType.EAT_RichCard)
         {
             Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_RichCard, 0, 0);
         }
-        else if (item.nType == 2)
+        else if (item.nType == (int)EActivityType.EAT_GoldCard)
         {
             GameObject winUI = Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_ACTIVITY_GOLD_CARD, 0, 0);
             UIActivityGoldCard winUIScript = winUI.GetComponent<UIActivityGoldCard>();
             winUIScript.SetActivityID(nActivityID);
             winUIScript.SetResult();
         }
-        else if (item.nType == 5)
+        else if (item.nType == (int)EActivityType.EAT_YellowBattle)
         {
             m_bActivityFinish = true;
         }
-        else if (item.nType == 17)//装备掉落
+        else if (item.nType == (int)EActivityType.EAT_Equipment)//装备掉落
         {
             Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_Activity_Equipment_Finish, 0, 0);
         }
@@ -70,7 +70,7 @@ public class BattleStateActivity : FSMState
         int nActivityID = SYSBattleSystem.Instance().GetActivityID();
         CSVActivity.Item item = CSVActivity.Instance().GetItem(nActivityID);
         // Only type 1 keeps state in the activity system, so only it is cleared when leaving.
-        if (item != null && item.nType == 1)
+        if (item != null && item.nType == (int)EActivityType.EAT_RichCard)
         {
             SYSAcivityRichCard activity = (SYSAcivityRichCard)(Singleton<SYSActivitySystem>.Instance().GetAcivity(nActivityID));
             activity.Clear();

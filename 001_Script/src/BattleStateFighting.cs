@@ -614,11 +614,11 @@ public class BattleStateFighting : FSMState
         SCBattleResult.Action.TargetDetail detail = kAction.targetWarriors[0];
         Warrior vectMachineTog = GetBattlefield().GetWarriors().GetWarriorByGlobalID(detail.targetID);
         // Passive types 17 and 16 set flags on the first target only; other types do nothing here.
-        if (item.nType == 17)
+        if (item.nType == (int)EPassiveSkill.ES_Baoji)
         {
             vectMachineTog.GetData().m_bCritDamage = true;
         }
-        else if (item.nType == 16)
+        else if (item.nType == (int)EPassiveSkill.ES_Chidun)
         {
             vectMachineTog.GetData().m_bChidun = true;
         }

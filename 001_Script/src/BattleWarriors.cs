@@ -91,7 +91,7 @@ public class BattleWarriors
                     {
                         // Only the first type-12 passive counts; later ones are ignored and buffs
                         // do not add up.
-                        if (kPassiveSkill.nType == 12)
+                        if (kPassiveSkill.nType == (int)EPassiveSkill.ES_XiongShi)
                         {
                             fTroopBuffs = kPassiveSkill.fTroopBuffs;
                             break;

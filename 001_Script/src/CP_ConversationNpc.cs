@@ -43,7 +43,7 @@ public class CP_ConversationNpc : MonoBehaviour
 
 	void Start()
 	{
-		if (m_kCSVNPCItem != null && m_kCSVNPCItem.iType == 4 && m_kCSVNPCItem.nActivityID > 0)
+		if (m_kCSVNPCItem != null && m_kCSVNPCItem.iType == (int)ENPCTYPE.EActivityNPC && m_kCSVNPCItem.nActivityID > 0)
 		{
 			// A wrapper parent is inserted because RefreshNPC can deactivate this object, and
 			// coroutines on an inactive object stop; the parent's ticker keeps running.
@@ -68,7 +68,7 @@ public class CP_ConversationNpc : MonoBehaviour
 	
 	void RefreshNPC()
 	{
-		if (m_kCSVNPCItem != null && m_kCSVNPCItem.iType == 4 && m_kCSVNPCItem.nActivityID > 0)
+		if (m_kCSVNPCItem != null && m_kCSVNPCItem.iType == (int)ENPCTYPE.EActivityNPC && m_kCSVNPCItem.nActivityID > 0)
 		{
 			
 			if (!Singleton<SYSActivitySystem>.Instance ().IsActivtiyOpen (m_kCSVNPCItem.nActivityID)) {

@@ -15,7 +15,7 @@ public class CityGiftBoxItem : MonoBehaviour
     {
         m_kItem = CSVNPC.Instance().GetItem(nGiftID);
         // Hidden unless the row exists, belongs to this map and has type 3.
-        if (m_kItem == null || m_kItem.iMapID != nMapId || m_kItem.iType != 3)
+        if (m_kItem == null || m_kItem.iMapID != nMapId || m_kItem.iType != (int)ENPCTYPE.EGiftBox)
         {
             gameObject.SetActive(false);
             return;

@@ -126,7 +126,7 @@ public class CityHelper
             return npcGo;
         }
 
-        if (item.iType!=3)
+        if (item.iType!=(int)ENPCTYPE.EGiftBox)
         {
            // Only the last digit picks the prefab, so ids 11 and 21 reach the same object; a last
            // digit of 0 logs and finds nothing.

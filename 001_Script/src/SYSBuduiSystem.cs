@@ -245,7 +245,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 			{
 				CSVPassiveSkill.Item skill = Singleton<SYSMagicWeapon>.Instance().GetSkill(current, dictionary[current]);
 				// Only passive skills count, and type 41 is excluded from the merge.
-				if (skill != null && skill.nPassive == 1 && skill.nType != 41)
+				if (skill != null && skill.nPassive == 1 && skill.nType != (int)EPassiveSkill.ES_Yiji)
 				{
 					bool flag = false;
 					for (int l = 0; l < arrPassiveSkills.Count; l++)

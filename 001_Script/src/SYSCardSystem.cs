@@ -216,7 +216,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
     public static bool CardBroadcastParse(int nBroadcastID, List<string> strParam, List<int> intParam, out string strOutput)
     {
         strOutput = string.Empty;
-        if(nBroadcastID == 2001)
+        if(nBroadcastID == (int)EBroadcastType.EB_GetGoldCard)
         {
             if(strParam.Count != 1)
             {
@@ -238,7 +238,7 @@ public class SYSCardSystem : Singleton<SYSCardSystem>
                 strOutput = string.Format(ConstString.SpecialBroadcastFormat, strParam[0], kCSV.strName);
             }
         }
-        else if(2002 == nBroadcastID)
+        else if((int)EBroadcastType.EB_CardAdvanced == nBroadcastID)
         {
             if (strParam.Count != 1)
             {

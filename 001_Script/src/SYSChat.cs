@@ -677,7 +677,7 @@ public class SYSChat : Singleton<SYSChat>
         foreach (ChatRecords kRecord in listChatRecords)
         {
             // Type 2 is the guild channel. Only the first matching record is cleared.
-            if (kRecord.channelType == 2) // 2：本地聊天频道类型：CMT_Group
+            if (kRecord.channelType == (int)EChatMsgType.CMT_Group)
             {
                 kRecord.msgList.Clear();
                 break;
@@ -712,7 +712,7 @@ public class SYSChat : Singleton<SYSChat>
         string[] sParams = sParam.Split('|');
         switch (nCSVID)
         {
-            case 7300: // 广播需要处理符文名称
+            case (int)EBroadcastType.EB_RUNE_UPGRADE: // 广播需要处理符文名称
                 {
                     // Notice 7300 needs at least three parameters, and the second must be a rune
                     // table id. With fewer parameters the indexing throws.
@@ -723,7 +723,7 @@ public class SYSChat : Singleton<SYSChat>
                     sMsg = StringHelper.SafeStringFormat(kItem.strNotice, sPlayerName, sRuneName, sPlayerInscribeRuneName);
                 }
                 break;
-            case 7204: // 广播需要处理服务器名称
+            case (int)EBroadcastType.EB_Kungfu_JinJie: // 广播需要处理服务器名称
                 {
                     // Without parameters, sMsg stays empty, and the stored message ends up with no
                     // text.
@@ -739,7 +739,7 @@ public class SYSChat : Singleton<SYSChat>
                     }
                 }
                 break;
-            case 7500:  // 约会广播内容不需要参数
+            case (int)EBroadcastType.EB_DATE_SEND_LINK:  // 约会广播内容不需要参数
                 sMsg = kItem.strNotice;
                 break;
             default: // 系统通用格式
@@ -930,7 +930,7 @@ public class SYSChat : Singleton<SYSChat>
                                     }
 
                                     // 改变发送者
-                                    if (nType == 7205 || nType == 7400)
+                                    if (nType == (int)EBroadcastType.EB_CC_ShanZeiAppear || nType == (int)EBroadcastType.EB_CC_PlayerEnter)
                                     {
                                         // For these two notices the sender is shown as the system
                                         // title.

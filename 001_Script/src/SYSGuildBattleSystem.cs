@@ -972,7 +972,7 @@ public class SYSGuildBattleSystem : Singleton<SYSGuildBattleSystem>
         if (m_iCmdBuilding == info.cmd.building_id)
         {
             m_iCmdBuilding = 0;
-            SYSChat.Instance().SendMsg(2, string.Empty, 2, strTemp, SYSServerSystem.Instance().GetRealServerID(), null, string.Empty, null);
+            SYSChat.Instance().SendMsg((int)EChatMsgType.CMT_Group, string.Empty, 2, strTemp, SYSServerSystem.Instance().GetRealServerID(), null, string.Empty, null);
         }
     }
     //联赛消息

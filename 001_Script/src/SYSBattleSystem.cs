@@ -2661,7 +2661,7 @@ public class SYSBattleSystem : Singleton<SYSBattleSystem>
 
         switch (csvItem.nType)
         {
-            case 1:
+            case (int)EActivityType.EAT_RichCard:
                 // The cast assumes activity type 1 is always a rich card activity. A different
                 // type would give null here.
                 SYSAcivityRichCard card = Singleton<SYSActivitySystem>.Instance().GetAcivity(iActivityID) as SYSAcivityRichCard;

@@ -166,7 +166,7 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
         // Types not listed here, such as 1500 and 1600, pass with no resource check on the client.
         switch(m_nLotType)
         {
-            case 1:
+            case (int)ECardLotteryType.CLT_Normal:
                 strError = ConstString.FreeTimesOut;
                 // Each free draw uses one free count, so 5 draws need at least 5 left.
                 if(SYSInfoSystem.Instance().GetFreeLotteryCount() < m_nTimes)
@@ -174,14 +174,14 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
                     bEnough = false;
                 }
                 break;
-            case 2:
+            case (int)ECardLotteryType.CLT_RMB:
                 strError = string.Format(ConstString.UI_ResourceNotEnough, SYSInfoSystem.Instance().GetResourceName(ERewardType.RT_SilverCoin));
                 if(SYSInfoSystem.Instance().GetSilverCoin() < m_nTimes)
                 {
                     bEnough = false;
                 }
                 break;
-            case 3:
+            case (int)ECardLotteryType.CLT_GOD:
                 strError = string.Format(ConstString.UI_ResourceNotEnough, SYSInfoSystem.Instance().GetResourceName(ERewardType.RT_GodValue));
                 // God value draws cost 100 per draw, so 10 draws need 1000.
                 if(SYSInfoSystem.Instance().GetGodLotteryValue() < 100*m_nTimes)
@@ -189,17 +189,17 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
                     bEnough = false;
                 }
                 break;
-            case 200:
+            case (int)ECardLotteryType.CLT_GodTicket:
                 strError = string.Format(ConstString.UI_ResourceNotEnough, SYSInfoSystem.Instance().GetResourceName(ERewardType.RT_GodTicket));
                 if(SYSInfoSystem.Instance().GetGodTicketValue() < 100 * m_nTimes)
                 {
                     bEnough = false;
                 }
                 break;
-            case 4:
-            case 5:
-            case 6:
-            case 7:
+            case (int)ECardLotteryType.CLT_Wei:
+            case (int)ECardLotteryType.CLT_Shu:
+            case (int)ECardLotteryType.CLT_Wu:
+            case (int)ECardLotteryType.CLT_Qun:
                 strError = string.Format(ConstString.UI_ResourceNotEnough, SYSInfoSystem.Instance().GetResourceName(ERewardType.RT_GoldCoin));
                 if(SYSInfoSystem.Instance().GetGoldCoin() < m_nTimes)
                 {
@@ -230,13 +230,13 @@ public class SYSLotteryCard : Singleton<SYSLotteryCard>
 		// Mixer and sheet draws send a request stored earlier by SetLotMixerList or SetLotSheetId,
 		// so that setter must run before the draw or a null request is sent.
 		switch (m_nLotType) {
-		case 1500://神卡兑换
+		case (int)ECardLotteryType.CLT_Mixer://神卡兑换
 			// Each branch waits on the reply code it expects, so a new draw type needs its own
 			// reply code here and a handler registered in Init.
 			Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg ((int)ProtocolType.SC_LOTTERY_MIXER_RSP);
 			Game.Instance().GetNetMsgSender().Send (m_ReqMixer, ProtocolType.CS_REQ_MIXER_LOTTERY);
 			break;
-		case 1600://抽走马灯
+		case (int)ECardLotteryType.CLT_Sheet://抽走马灯
 			Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg ((int)ProtocolType.SC_SHEET_LOTTERY_CARD);
 			Game.Instance ().GetNetMsgSender ().Send (m_ReqSheet, ProtocolType.CS_REQ_SHEET_LOTTERY);
 			break;

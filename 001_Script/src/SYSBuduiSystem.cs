@@ -1417,7 +1417,7 @@ public class SYSBuduiSystem : Singleton<SYSBuduiSystem>
 			oneTroop.SkillPriority = kList[i];
 		}
 		sanguoprotocol.GameEvent gameEvent = new sanguoprotocol.GameEvent();
-		gameEvent.eventtype = 103;
+		gameEvent.eventtype = (int)ProtocolType.CS_SKILL_CONFIG;
 		gameEvent.intparam = new List<int>();
 		for (int j = 0; j < kList.Count; j++)
 		{

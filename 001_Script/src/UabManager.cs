@@ -358,7 +358,7 @@ public class UabManager : Singleton<UabManager>
             // has finished loading.
             while (newAb.IsLoading ||
                 ((Game.Instance().GetCurScene() >= LoadScene.LoadingServerListScene
-                && Game.Instance().GetCurScene() < LoadScene.EGuildScene))) // bug 43462, 租界地场景特殊处理
+                && Game.Instance().GetCurScene() < LoadScene.EGuildScene))) // 租界地场景特殊处理
             {
                 yield return null;
             }
@@ -522,7 +522,6 @@ public class UabManager : Singleton<UabManager>
 
         lastIndex = lastIndex > lastIndex2 ? lastIndex : lastIndex2;
 
-        // bug 43404
         if (lastIndex != -1)
         {
             uabName = uabPath.Substring(lastIndex + 1);

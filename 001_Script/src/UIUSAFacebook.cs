@@ -79,8 +79,7 @@ public class UIUSAFacebook : MonoBehaviour {
         {
             // iParam[1] holds the day the count was recorded, so a count from an earlier day reads
             // as 0 without any reset on the server.
-            bool flag = !Singleton<UT_TimeSystem>.Instance().IsSameDay((ulong)this.m_kPlayerData.iParam[1]);
-            if (flag)
+            if (!Singleton<UT_TimeSystem>.Instance().IsSameDay((ulong)this.m_kPlayerData.iParam[1]))
             {
                 result = 0;
             }
@@ -131,24 +130,21 @@ public class UIUSAFacebook : MonoBehaviour {
     /// </summary>
     private void OnBaseBtn(GameObject kGo)
     {
-        bool flag = kGo == this.m_kBtnTuiGuang;
-        if (flag)
+        if (kGo == this.m_kBtnTuiGuang)
         {
             this.m_kPanelTuiGuang.SetActive(true);
             this.m_kPanelInvite.SetActive(false);
         }
         else
         {
-            bool flag2 = kGo == this.m_kBtnInvite;
-            if (flag2)
+            if (kGo == this.m_kBtnInvite)
             {
                 this.m_kPanelTuiGuang.SetActive(false);
                 this.m_kPanelInvite.SetActive(true);
             }
             else
             {
-                bool flag3 = kGo == this.m_kBtnMainURL;
-                if (flag3)
+                if (kGo == this.m_kBtnMainURL)
                 {
                     Application.OpenURL(this.GetURL1());
                 }
@@ -162,22 +158,19 @@ public class UIUSAFacebook : MonoBehaviour {
     /// </summary>
     private void OnClose(GameObject kGo)
     {
-        bool flag = kGo == this.m_kBtnBaseClose;
-        if (flag)
+        if (kGo == this.m_kBtnBaseClose)
         {
             Singleton<UIManager>.Instance().CloseUI(FULLSCREENUI.UI_USA_facebook);
         }
         else
         {
-            bool flag2 = kGo == this.m_kBtnTuiGuangClose;
-            if (flag2)
+            if (kGo == this.m_kBtnTuiGuangClose)
             {
                 this.m_kPanelTuiGuang.SetActive(false);
             }
             else
             {
-                bool flag3 = kGo == this.m_kBtnInviteClose;
-                if (flag3)
+                if (kGo == this.m_kBtnInviteClose)
                 {
                     this.m_kPanelInvite.SetActive(false);
                 }
@@ -229,8 +222,7 @@ public class UIUSAFacebook : MonoBehaviour {
     {
         string str;
         // Falls back to the built-in page when the ini file has no URL01 entry under CAHFacebook.
-        bool flag = !Singleton<UT_IniConfigSystem>.Instance().Get("CAHFacebook", "URL01", out str);
-        if (flag)
+        if (!Singleton<UT_IniConfigSystem>.Instance().Get("CAHFacebook", "URL01", out str))
         {
             str = "https://www.facebook.com/samplegamepage/";
         }
@@ -241,8 +233,7 @@ public class UIUSAFacebook : MonoBehaviour {
     {
         string str;
         // Same fallback rule as GetURL1, for the URL02 entry.
-        bool flag = !Singleton<UT_IniConfigSystem>.Instance().Get("CAHFacebook", "URL02", out str);
-        if (flag)
+        if (!Singleton<UT_IniConfigSystem>.Instance().Get("CAHFacebook", "URL02", out str))
         {
             str = "http://cdn.samplegame.example/share/pic.jpg";
         }

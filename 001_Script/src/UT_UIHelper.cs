@@ -19,8 +19,7 @@ public static class UT_UIHelper
     public static string GetHeadSprite(int iAvatarID)
     {
         // 根据id读取头像
-        int num = iAvatarID;
-        switch (num)
+        switch (iAvatarID)
         {
             case 0:
                 return "M1_mani_head";

@@ -76,8 +76,7 @@ public class UISchoolItem : UIScriptBase
 				this.m_kLabNoticeUsing.text = ConstString.UI_School_Notice19;
 				if (SYSServerSystem.Instance().BeConnectLan)
 				{
-					UILabel labNoticeUsing = this.m_kLabNoticeUsing;
-					labNoticeUsing.text += this.m_kData.iCardId;
+					this.m_kLabNoticeUsing.text += this.m_kData.iCardId;
 				}
 				this.m_kLabNoticeTime.text = UT_TimeSystem.GetFormatTime((ulong)((long)num));
 			}
@@ -109,7 +108,7 @@ public class UISchoolItem : UIScriptBase
 			return;
 		}
 		UICardSelect component = gameObject.GetComponent<UICardSelect>();
-		component.m_eventOnCardSelect = (OnListItemSelect)Delegate.Combine(component.m_eventOnCardSelect, new OnListItemSelect(this.SelectSchoolCard));
+		component.m_eventOnCardSelect += new OnListItemSelect(this.SelectSchoolCard);
 		CardFilterController cardFilterController = new CardFilterController();
 		CardCommonFilter cardCommonFilter = new CardCommonFilter(CardCommonFilter.COMMON_FILTER_TYPE.CFT_KEEP);
 		cardCommonFilter.AddCommon(0);

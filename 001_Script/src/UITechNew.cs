@@ -387,8 +387,7 @@ public class UITechNew : MonoBehaviour
 
 	private void refStar()
 	{
-		UILabel[] kCurStar = m_kCurStar;
-		foreach (UILabel uILabel in kCurStar)
+		foreach (UILabel uILabel in m_kCurStar)
 		{
 			uILabel.text = SYSInfoSystem.Instance().GetTechPower().ToString();
 		}
@@ -492,8 +491,7 @@ public class UITechNew : MonoBehaviour
 			m_arrValueLabel[num9].text = ConstString.ForceWithColon + Mathf.CeilToInt((float)num2 * 100f) + "%";
 			if (num6 != 0.0)
 			{
-				UILabel uILabel = m_arrValueLabel[num9];
-				uILabel.text = uILabel.text + "[03A51b](+" + Mathf.CeilToInt((float)num6 * 100f) + "%)";
+				m_arrValueLabel[num9].text += fontColor + "(+" + Mathf.CeilToInt((float)num6 * 100f) + "%)";
 			}
 			num9++;
 		}
@@ -502,8 +500,7 @@ public class UITechNew : MonoBehaviour
 			m_arrValueLabel[num9].text = ConstString.IntelligenceWithColon + Mathf.CeilToInt((float)num3 * 100f) + "%";
 			if (num7 != 0.0)
 			{
-				UILabel uILabel2 = m_arrValueLabel[num9];
-				uILabel2.text = uILabel2.text + "[03A51b](+" + Mathf.CeilToInt((float)num7 * 100f) + "%)";
+				m_arrValueLabel[num9].text += fontColor + "(+" + Mathf.CeilToInt((float)num7 * 100f) + "%)";
 			}
 			num9++;
 		}
@@ -512,8 +509,7 @@ public class UITechNew : MonoBehaviour
 			m_arrValueLabel[num9].text = ConstString.StrengthWithColon + Mathf.CeilToInt((float)num4 * 100f) + "%";
 			if (num8 != 0.0)
 			{
-				UILabel uILabel3 = m_arrValueLabel[num9];
-				uILabel3.text = uILabel3.text + "[03A51b](+" + Mathf.CeilToInt((float)num8 * 100f) + "%)";
+				m_arrValueLabel[num9].text += fontColor + "(+" + Mathf.CeilToInt((float)num8 * 100f) + "%)";
 			}
 			num9++;
 		}
@@ -607,18 +603,15 @@ public class UITechNew : MonoBehaviour
 			m_upgradeDesc.text = ConstString.SpecialATK + ConstString.Colon;
 			if (m_eCurMiliType == EMiliType.MT_BuBing)
 			{
-				UILabel uILabel = m_upgradeDesc;
-				uILabel.text = uILabel.text + UTF8String.GetSpAtkName(TechSystem.MiliSpAtkType[(int)m_eCurMiliType]) + ConstString.ATK + " +" + Mathf.CeilToInt(nextSoldierItem2.fSpAtkBonus * 100f) + "%";
+				m_upgradeDesc.text += UTF8String.GetSpAtkName(TechSystem.MiliSpAtkType[(int)m_eCurMiliType]) + ConstString.ATK + " +" + Mathf.CeilToInt(nextSoldierItem2.fSpAtkBonus * 100f) + "%";
 			}
 			else if (m_eCurMiliType == EMiliType.MT_GongBing)
 			{
-				UILabel uILabel2 = m_upgradeDesc;
-				uILabel2.text = uILabel2.text + UTF8String.GetSpAtkName(TechSystem.MiliSpAtkType[(int)m_eCurMiliType]) + ConstString.ATK + " +" + Mathf.CeilToInt(nextSoldierItem2.fSpAtkBonus * 100f) + "%";
+				m_upgradeDesc.text += UTF8String.GetSpAtkName(TechSystem.MiliSpAtkType[(int)m_eCurMiliType]) + ConstString.ATK + " +" + Mathf.CeilToInt(nextSoldierItem2.fSpAtkBonus * 100f) + "%";
 			}
 			else if (m_eCurMiliType == EMiliType.MT_QiBing)
 			{
-				UILabel uILabel3 = m_upgradeDesc;
-				uILabel3.text = uILabel3.text + UTF8String.GetSpAtkName(TechSystem.MiliSpAtkType[(int)m_eCurMiliType]) + ConstString.ATK + " +" + Mathf.CeilToInt(nextSoldierItem2.fSpAtkBonus * 100f) + "%";
+				m_upgradeDesc.text += UTF8String.GetSpAtkName(TechSystem.MiliSpAtkType[(int)m_eCurMiliType]) + ConstString.ATK + " +" + Mathf.CeilToInt(nextSoldierItem2.fSpAtkBonus * 100f) + "%";
 			}
 		}
 		if (nextSoldierItem2.nUnlockOperation != -1)
@@ -639,8 +632,7 @@ public class UITechNew : MonoBehaviour
 			}
 			if (text != string.Empty)
 			{
-				UILabel uILabel4 = m_upgradeDesc;
-				uILabel4.text = uILabel4.text + "\n" + ConstString.OpenOperation + text;
+				m_upgradeDesc.text += "\n" + ConstString.OpenOperation + text;
 			}
 		}
 		m_soldierNeedStar.text = nextSoldierItem2.nNeedStar.ToString();

@@ -106,8 +106,8 @@ public class UILotteryCard : MonoBehaviour
 				m_kTitle.SetTitleType(ERewardType.RT_Money, ERewardType.RT_Junling, ERewardType.RT_CardSoul); 
 				break;
             case 1600:
-                // Assigning with = replaces earlier handlers; line 356 sets the same handler for
-                // every type anyway.
+                // Assigning with = replaces earlier handlers; the line after this switch sets the
+                // same handler for every type anyway.
                 UIEventListener.Get(m_kBtnLotteryAgain).onClick = OnCardLotteryAgainClick;
                 m_kLabelTopLottery.SetActive(false);
 				m_kTitle.SetTitleType(ERewardType.RT_Money, ERewardType.RT_Junling, ERewardType.RT_CardSoul);

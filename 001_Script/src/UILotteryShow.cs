@@ -381,13 +381,13 @@ public class UILotteryShow : MonoBehaviour
     private void OnBtnShareClick(GameObject go)
     {
         m_kUIShareHide.RefreshUI((int)ShareHideType.SHT_Card);
-        // Layer mask with bits 8 and 23 set (256 + 8388608). The name is used as it stands.
-        double _weaponPoolFilterMask = Math.Pow(2, 8) + Math.Pow(2, 23);
+        // Layer mask with bits 8 and 23 set (256 + 8388608).
+        double layerMask = Math.Pow(2, 8) + Math.Pow(2, 23);
 
         UT_CaptureCameraParam param = new UT_CaptureCameraParam(m_kUIShareHide.gameObject,
                                                                 new Vector2(960f, 640),
                                                                 CAPTURE_NAME,
-                                                                (int)_weaponPoolFilterMask,
+                                                                (int)layerMask,
                                                                 CAPTURE_KEY);
         MessageHelper.Broadcast(MessageName.MN_CAPTURE_SCREEN, param);
         // Hidden during capture. OnCaptureCamera shows it again.

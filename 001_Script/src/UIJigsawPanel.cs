@@ -368,7 +368,7 @@ public class UIJigsawPanel : MonoBehaviour
         m_nLastCellIndex = m_nCurCellIndex;
         Singleton<SYSJigsawSystem>.Instance().SendActiveCell(m_nActivityID);
         
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(10086, 0.5f, 3.0f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_JIGSAW_INFO, 0.5f, 3.0f);
     }
 
     private void OnCloseBox()

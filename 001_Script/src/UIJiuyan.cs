@@ -378,7 +378,7 @@ public class UIJiuyan : UIScriptBase
         }
 
         Game.Instance().GetNetMsgSender().Send(msg, ProtocolType.CS_ACTIVITY_EVENT);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(10091, 0.1f, 5.0f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_BANQUET, 0.1f, 5.0f);
     }
 
     void Update()

@@ -136,7 +136,7 @@ public class UIRedPacket : MonoBehaviour
         }
         Game.Instance().GetNetMsgSender().Send(kGameEvent, ProtocolType.CS_ACTIVITY_EVENT);
 
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(10091);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_BANQUET);
     }
 
     public void SetRedPacketState(int redPacketStateAfterClick)

@@ -250,7 +250,7 @@ public class UITeamBattleTeamInfo : MonoBehaviour
         //设置别人的数据
         Singleton<SYSRemotePlayerSystem>.Instance().ReqRemotePlayerDetailedInfo(nId);
 
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(58, 0.1f, 3.0f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_REMOTEPLAYER_DETAILEDINFO, 0.1f, 3.0f);
     }
 
     public uint GetMasterID()

@@ -384,7 +384,7 @@ public class UIWarFactoryItem : MonoBehaviour {
 
     public GameObject m_kBtnSet;
 
-    private string m_kLabTipDesc;
+    private string m_strTipDesc;
 
     private int m_nId;
 
@@ -523,7 +523,7 @@ public class UIWarFactoryItem : MonoBehaviour {
             kListLevel = data.AttributeLevel;
         }
         string kDesc = Singleton<SYSBuduiSystem>.Instance().GetEquipmentAttDesc(m_kItem.id,kListLevel);
-        this.m_kLabTipDesc = "[fedc6f]" + m_kItem.strName + "[-]\n" + kDesc;
+        this.m_strTipDesc = "[fedc6f]" + m_kItem.strName + "[-]\n" + kDesc;
 
         // Can go to 0 or below, which hides the place button.
         this.m_nLimitCount = this.m_kItem.nLimitCount - nDeployCount;
@@ -544,7 +544,7 @@ public class UIWarFactoryItem : MonoBehaviour {
     void OnClick()
     {
         // Passing the row's x lets a second click on the same row close the tip.
-        warFactory.SelectTip(m_kLabTipDesc, this.gameObject.transform.localPosition.x);
+        warFactory.SelectTip(m_strTipDesc, this.gameObject.transform.localPosition.x);
         if (m_kTexNew.gameObject.activeSelf)
         {
             Singleton<SYSBuduiSystem>.Instance().SetNewEquipment(m_nId, false);

@@ -131,8 +131,8 @@ public class SYSGiftPackageSystem : Singleton<SYSGiftPackageSystem>
             m_kGiftPackages.Add(element.Key, new GiftPackage(element.Key));
         }
 
-        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_GIFT_PACKAGE, OnRecGiftList);
-        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.CS_GIFT_PACKAGE_RSP, onBuySuccess);
+        MessageDispatcher.Instance().RegeditMsgFunc(90/*GPPT_GET_GIFTLIST*/, OnRecGiftList);
+        MessageDispatcher.Instance().RegeditMsgFunc(92/*GPPT_BUY_SUCCESS*/, onBuySuccess);
     }
 
     public void Update()
@@ -256,7 +256,7 @@ public class SYSGiftPackageSystem : Singleton<SYSGiftPackageSystem>
 
         // Blocks the screen while waiting for message 90, using the 0.1 and 5 second values given
         // here.
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_GIFT_PACKAGE, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(90/*GPPT_GET_GIFTLIST*/, 0.1f, 5f);
     }
 
     /// <summary>

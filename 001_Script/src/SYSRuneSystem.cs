@@ -1101,7 +1101,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_RUNE_OP_REQ);
         // Each op shows a wait screen for up to 5 seconds after a 0.1 second delay, keyed by its
         // own id.
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(1993, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_ITEM_ADD, 0.1f, 5f);
     }
 
     public void OnReqRefine(int nGuid)
@@ -1110,7 +1110,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         gameEvent.intparam.Add(nGuid);
 
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_RUNE_OP_REQ);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(1993, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_ITEM_ADD, 0.1f, 5f);
     }
 
     public void OnReqEnchant(int nGuid)
@@ -1119,7 +1119,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         gameEvent.intparam.Add(nGuid);
 
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_RUNE_OP_REQ);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(1993, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_ITEM_ADD, 0.1f, 5f);
     }
 
     public void OnReqLock(int nGuid)
@@ -1128,7 +1128,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         gameEvent.intparam.Add(nGuid);
 
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_RUNE_OP_REQ);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(1993, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_ITEM_ADD, 0.1f, 5f);
     }
 
     public void OnReqDecompose(List<int> kRuneList)
@@ -1137,7 +1137,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         gameEvent.intparam.AddRange(kRuneList);
 
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_RUNE_OP_REQ);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(1994, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_ITEM_DELETE, 0.1f, 5f);
     }
 
     public void OnReqPlanRuneConfig(int nGuid)
@@ -1146,7 +1146,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         gameEvent.intparam.Add(nGuid);
 
         Game.Instance().GetNetMsgSender().Send(gameEvent, ProtocolType.CS_PLAN_RUNE_CONFIG);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(13, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TROOPS, 0.1f, 5f);
     }
 
     private void OnSyncRune(ItemBag itemBag)

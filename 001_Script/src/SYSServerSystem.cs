@@ -733,7 +733,7 @@ public class SYSServerSystem
     public void LoginOutServer()
     {
         sanguoprotocol.CSLogout kInfo = new sanguoprotocol.CSLogout();
-        kInfo.prototype = 3;
+        kInfo.prototype = (int)ProtocolType.CS_LOGOUT;
         kInfo.sizetooshort = 123456789;
         Game.Instance().GetNetMsgSender().Send(kInfo, ProtocolType.CS_LOGOUT);
     }

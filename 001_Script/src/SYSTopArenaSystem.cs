@@ -20,11 +20,11 @@ public class SYSTopArenaSystem : Singleton<SYSTopArenaSystem>
 
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditMsgFunc(10051, OnRecieveTopArenaAsset);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_TOPARENA, OnRecieveTopArenaAsset);
     }
     public void Exit()
     {
-        MessageDispatcher.Instance().UnRegeditMsgFunc(10051, OnRecieveTopArenaAsset);
+        MessageDispatcher.Instance().UnRegeditMsgFunc((int)ProtocolType.SC_TOPARENA, OnRecieveTopArenaAsset);
     }
 
     public void OnRecieveTopArenaAsset(int iMsgType, MemoryStream kStream)

@@ -10,7 +10,7 @@ public class SysAdventureEvent : Singleton<SysAdventureEvent>
 
     public void Init()
     {
-        MessageDispatcher.Instance().RegeditMsgFunc(945, OnRecCompleteDispatchEvent);
+        MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_NOTIFY_EVENT_SHOW, OnRecCompleteDispatchEvent);
     }
 
     public void OnReqCompleteDispatchEvent(int nGuid, int nEventId)
@@ -25,7 +25,7 @@ public class SysAdventureEvent : Singleton<SysAdventureEvent>
         }
         Game.Instance().GetNetMsgSender().Send(kCsCompleteEvent, ProtocolType.CS_REQ_COMPLETE_EVENT);
         // Waits for reply 945, the same message that OnRecCompleteDispatchEvent handles.
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(945, 0.1f, 5.0f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_NOTIFY_EVENT_SHOW, 0.1f, 5.0f);
     }
 
     public void OnRecCompleteDispatchEvent(int iMsgType, MemoryStream kStream)

@@ -24,8 +24,8 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 	public void Init()
 	{
 		// Each message replaces the stored object wholesale; nothing is merged with earlier data.
-		MessageDispatcher.Instance().RegeditMsgFunc(665, OnRecTrainingBookInfo);
-		MessageDispatcher.Instance().RegeditMsgFunc(666, OnRecTrainingCardInfo);
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_TRANING_BOOK_INFO, OnRecTrainingBookInfo);
+		MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_TRANING_CARD_INFO, OnRecTrainingCardInfo);
 		// Reads the book table at init, so the table must already be loaded when Init runs.
 		InitMaxBookLevel();
 	}
@@ -301,7 +301,7 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 		kEvent.intparam.Add(kItem.id);
 		Game.Instance().GetNetMsgSender().Send(kEvent, ProtocolType.CS_TRANING_BOOK_LEVEL_UP);
 		// The wait ends on message 665, the server's resend of the owned-book list.
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(665, 0.1f, 5.0f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TRANING_BOOK_INFO, 0.1f, 5.0f);
 	}
 	//--------------------------------
 	public void OnReqDescomposeBook(CSVTrainingBookInfo.Item kItem, int nCount)				//分解兵书
@@ -316,7 +316,7 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 		// nCount is sent as given, without a check on the client.
 		kEvent.intparam.Add(nCount);
 		Game.Instance().GetNetMsgSender().Send(kEvent, ProtocolType.CS_TRANING_BOOK_DECOMPOSE);
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(665, 0.1f, 5.0f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TRANING_BOOK_INFO, 0.1f, 5.0f);
 	}
 	//兵团插槽兵书相关
 	//-------------------------------------------
@@ -333,7 +333,7 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 		kEvent.intparam.Add(kItem.id);
 		Game.Instance().GetNetMsgSender().Send(kEvent, ProtocolType.CS_TRANING_BOOK_USE);
 		// Equip, unequip and troop choice all wait on message 666, the card-slot resend.
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(666, 0.1f, 5.0f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TRANING_CARD_INFO, 0.1f, 5.0f);
 	}
 	//---------------------------------------
 	public void OnReqUnUseTrainingBook(int nGuid, int nIndex)												//卸载兵书
@@ -343,7 +343,7 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 		kEvent.intparam.Add(nGuid);
 		kEvent.intparam.Add(nIndex);
 		Game.Instance().GetNetMsgSender().Send(kEvent, ProtocolType.CS_TRANING_BOOK_UNUSE);
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(666, 0.1f, 5.0f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TRANING_CARD_INFO, 0.1f, 5.0f);
 	}
 	//---------------------------------------
 	public void OnReqUseTrainingWarriors(int nGuid, int nIndex)											//使用兵种
@@ -357,7 +357,7 @@ public class SysTrainingWarrior: Singleton<SysTrainingWarrior>
 		kEvent.intparam.Add(nGuid);
 		kEvent.intparam.Add(nIndex);
 		Game.Instance().GetNetMsgSender().Send(kEvent, ProtocolType.CS_TRANING_TECH_USE);
-		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(666, 0.1f, 5.0f);
+		Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_TRANING_CARD_INFO, 0.1f, 5.0f);
 	}
 	//-------------------------------------------
 	// 兵书兵种解释界面函数

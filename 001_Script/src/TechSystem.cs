@@ -153,7 +153,7 @@ public class TechSystem
         sendData.nType = 1;
 
         Game.Instance().GetNetMsgSender().Send(sendData, ProtocolType.CS_TECH_CLEAN);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(12, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_SOLDIRES, 0.1f, 5f);
     }
 
     /// <summary>
@@ -166,7 +166,7 @@ public class TechSystem
         sendData.nType = 2;
 
         Game.Instance().GetNetMsgSender().Send(sendData, ProtocolType.CS_TECH_CLEAN);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(12, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_SOLDIRES, 0.1f, 5f);
     }
 
     /// <summary>
@@ -176,7 +176,7 @@ public class TechSystem
     {
         CSSoldireTechUpgrade sendData = new CSSoldireTechUpgrade();
 
-        sendData.prototype = 21;
+        sendData.prototype = (int)ProtocolType.CS_SOLDIRETECH_UPGRADE;
         sendData.militype = (int)eMilitype;
         // An item index of -1 asks for the troop type itself to be upgraded; TechUpgrade sends a
         // skill index instead.
@@ -184,7 +184,7 @@ public class TechSystem
 
         //发送信息
         Game.Instance().GetNetMsgSender().Send(sendData, ProtocolType.CS_SOLDIRETECH_UPGRADE);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(12, 0.1f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_SOLDIRES, 0.1f, 5f);
         AudioPlayer.Instance().Play(AUDIO_TYPE.AT_UI_WIDGET, "Common/ceremony");
         AudioPlayer.Instance().Play(AUDIO_TYPE.AT_DELAY, "Resources/Common/Victory");
     }
@@ -196,13 +196,13 @@ public class TechSystem
     {
         CSSoldireTechUpgrade sendData = new CSSoldireTechUpgrade();
 
-        sendData.prototype = 21;
+        sendData.prototype = (int)ProtocolType.CS_SOLDIRETECH_UPGRADE;
         sendData.militype = (int)eMilitype;
         sendData.itemindex = nTechIndex;
 
         //发送信息
         Game.Instance().GetNetMsgSender().Send(sendData, ProtocolType.CS_SOLDIRETECH_UPGRADE);
-        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(12, 0.3f, 5f);
+        Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_SOLDIRES, 0.3f, 5f);
         AudioPlayer.Instance().Play(AUDIO_TYPE.AT_UI_WIDGET, "UI/Tech/UpgradeAudio");
     }
 

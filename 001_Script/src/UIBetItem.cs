@@ -62,7 +62,7 @@ public class UIBetItem : MonoBehaviour {
         sanguoprotocol.GameEvent req = new sanguoprotocol.GameEvent();
         // The request carries the bet's round as its only int parameter. OnRewardOK matches on
         // that same value.
-        req.eventtype = 164;
+        req.eventtype = (int)ProtocolType.CS_CUP_TEAM_GET_REWARD;
         req.intparam = new List<int>();
         req.intparam.Add(m_kBet.round);
         Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_CUP_TEAM_GET_REWARD);

@@ -223,7 +223,7 @@ public class UIConfig : MonoBehaviour
         // is set from that computed value right away rather than re-read, as the stored value may
         // not be updated yet.
         int nValue = PlayerData.Instance().GetReservedInt32Value(4);
-        Singleton<SYSEventSystem>.Instance().SendGameEvent(9003, 1-nValue);
+        Singleton<SYSEventSystem>.Instance().SendGameEvent((int)ProtocolType.CS_CHALLENGE_TOGGLE, 1-nValue);
         RefreshChallengeState(1 - nValue == 1);
     }
 

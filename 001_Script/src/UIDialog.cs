@@ -207,7 +207,7 @@ public class UIDialog : UIScriptBase
                 Singleton<SYSTaskSystem>.Instance().TaskFinished(Singleton<SYSTaskSystem>.Instance().GetCurrentTaskIndex());
                 if (Singleton<SYSTaskSystem>.Instance().GetWaitingState())
                 {
-                    Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(20, 1.5f, 3.0f);
+                    Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_DATA_MYTASKS, 1.5f, 3.0f);
                 }
             }
             else
@@ -215,7 +215,7 @@ public class UIDialog : UIScriptBase
                 Singleton<SYSTaskSystem>.Instance().ExTaskFinished(m_nParam1, Singleton<SYSTaskSystem>.Instance().GetExCurrentTaskIndex(m_nParam1));
                 if (Singleton<SYSTaskSystem>.Instance().GetWaitingState())
                 {
-                    Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg(1976, 1.5f, 3.0f);
+                    Singleton<SYSMsgWaitSystem>.Instance().DisableScreenWaitForMsg((int)ProtocolType.SC_DATA_HOLIDAY_TASKS, 1.5f, 3.0f);
                 }
             }
         }

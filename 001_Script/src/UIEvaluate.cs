@@ -31,7 +31,7 @@ public class UIEvaluate : MonoBehaviour
         // it. The flag is still written every time.
         if (evaluate != SYSInfoSystem.ms_iEvaluate)
         {
-            Singleton<SYSEventSystem>.Instance().SendGameEvent(470, SYSInfoSystem.ms_iEvaluate);
+            Singleton<SYSEventSystem>.Instance().SendGameEvent((int)ProtocolType.CS_EVALUATE, SYSInfoSystem.ms_iEvaluate);
         }
         Singleton<ConfigSystem>.Instance().SetInt(ConfigSystem.ConfigType.Logic_EvaluateFlag, SYSInfoSystem.ms_iEvaluate);
 		

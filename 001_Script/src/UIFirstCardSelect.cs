@@ -169,7 +169,7 @@ public class UIFirstCardSelect : MonoBehaviour
     {
         CSPickFirstCard send = new CSPickFirstCard();
 
-        send.prototype = 31;
+        send.prototype = (int)ProtocolType.CS_PICK_FIRST_CARD;
         // The button index is sent as the card id, which relies on the same matching of button
         // order and table ids.
         send.cardcsvid = m_nCharSelected;

@@ -46,7 +46,7 @@ public class UIGuide_Res_Prod : UIGuideBase
 
             // 发消息
             CSFinishGuide req = new CSFinishGuide();
-            req.prototype = 301;
+            req.prototype = (int)ProtocolType.CS_FINISH_GUIDE;
             // Type 6 marks this resource guide as finished; each guide sends its own type with the
             // same prototype value.
             req.eGuideType = 6;

@@ -38,7 +38,7 @@ public class UIGuide_Restraint : UIGuideBase
     private void OnClick(GameObject kGo)
     {
         sanguoprotocol.CSFinishGuide req = new sanguoprotocol.CSFinishGuide();
-        req.prototype = 301;
+        req.prototype = (int)ProtocolType.CS_FINISH_GUIDE;
         req.eGuideType = 3;
         Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_FINISH_GUIDE);
 

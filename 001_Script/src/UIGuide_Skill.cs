@@ -145,7 +145,7 @@ public class UIGuide_Skill :UIGuideBase
             if (m_nClickBtnTwoCount > 1)
             {
                 CSFinishGuide req = new CSFinishGuide();
-                req.prototype = 301;
+                req.prototype = (int)ProtocolType.CS_FINISH_GUIDE;
                 req.eGuideType = 5;
                 Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_FINISH_GUIDE);
                 Game.Instance().GetGuide().Close();
@@ -158,7 +158,7 @@ public class UIGuide_Skill :UIGuideBase
                 }
 
                 CSFinishGuide req = new CSFinishGuide();
-                req.prototype = 301;
+                req.prototype = (int)ProtocolType.CS_FINISH_GUIDE;
                 req.eGuideType = 5;
                 Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_FINISH_GUIDE);
                 Game.Instance().GetGuide().Close();

@@ -56,7 +56,7 @@ public class UIGuide_Story : UIGuideBase
 
         // 发结束引导穿消息
         CSFinishGuide req = new CSFinishGuide();
-        req.prototype = 301;
+        req.prototype = (int)ProtocolType.CS_FINISH_GUIDE;
         req.eGuideType = 0;
         Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_FINISH_GUIDE);
 

@@ -54,7 +54,7 @@ public class UIGuide_Tech : UIGuideBase
         else
         {
             CSFinishGuide req = new CSFinishGuide();
-            req.prototype = 301;
+            req.prototype = (int)ProtocolType.CS_FINISH_GUIDE;
             req.eGuideType = 1;
             Game.Instance().GetNetMsgSender().Send(req, ProtocolType.CS_FINISH_GUIDE);
 

@@ -438,9 +438,9 @@ public class UIBattleFight : MonoBehaviour
     {
         string strReason = string.Empty;
         // When both checks fail, the missing-card message replaces the system-locked one.
-        if(SYSInfoSystem.Instance().IsOpened(29, false) == false)
+        if(SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_JueXing, false) == false)
         {
-            strReason = SYSInfoSystem.Instance().GetSystemOpenDesc(29);
+            strReason = SYSInfoSystem.Instance().GetSystemOpenDesc((int)ELimitIndex.LI_JueXing);
         }
         if (Singleton<SYSBuduiSystem>.Instance().GetJianghunCard(EBattleType.EBT_None, 0) == SYSCardSystem.INVALID_GUID)
         {

@@ -330,7 +330,7 @@ public class UIBattleResult : MonoBehaviour
 	/// </summary>
 	void ShowReplayBtn()
 	{	
-		if(!SYSInfoSystem.Instance().IsOpened(1016, false))
+		if(!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_BattleRecordCenter, false))
 		{
 			HideReplayBtn(true);
             m_kLabDebug.gameObject.SetActive(SYSServerSystem.Instance().BeConnectLan);

@@ -127,7 +127,7 @@ public class UIBattlefield : MonoBehaviour {
             m_kItem.GetComponent<Collider>().enabled = false;
             m_kSkillFriendCastBtn.GetComponent<Collider>().enabled = false;
         }
-        m_bHarmonized = SYSInfoSystem.Instance().IsOpened(1005, false);
+        m_bHarmonized = SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_PauseBattle, false);
         // The chat listener is added only for team battles, and OnDestroy removes it under the
         // same check.
         if(Singleton<SYSBuzhen>.Instance().IsTeamBattleType()) {
@@ -385,7 +385,7 @@ public class UIBattlefield : MonoBehaviour {
         // whatever level the toggle reached.
         timeScaleLogin = Time.timeScale;
         initTimeScaleDic();        
-        if (!SYSInfoSystem.Instance().IsOpened(1023, true)) {
+        if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Battle_Speed, true)) {
             m_kSwitchTimeSpeed.SetActive(false);
             m_kSwitchTimeSpeed2.SetActive(false);
             return;

@@ -325,7 +325,7 @@ public class UIBudui : UIScriptBase
         if (m_kBtnWeapon != null)
         {
             // The weapon tab is visible only while IsOpened(21, false) reports true.
-            m_kBtnWeapon.gameObject.SetActive(SYSInfoSystem.Instance().IsOpened(21, false));
+            m_kBtnWeapon.gameObject.SetActive(SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Weapon, false));
         }
 
          if (m_kCardPortraitList.Count == 0)

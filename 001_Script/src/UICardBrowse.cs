@@ -175,9 +175,9 @@ public class UICardBrowse : UIScriptBase
     }
     void updateBtnActive()
     {
-        m_kBuduiBtn.SetActive(SYSInfoSystem.Instance().IsOpened(1, false)); //更新布兑的激活状态
+        m_kBuduiBtn.SetActive(SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Troop, false)); //更新布兑的激活状态
 
-        m_kDecomposeBtn.SetActive(SYSInfoSystem.Instance().IsOpened(7, false));//更新分解按钮的激活状态
+        m_kDecomposeBtn.SetActive(SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_CardDecompose, false));//更新分解按钮的激活状态
     }
 
     /// <summary>

@@ -309,7 +309,7 @@ public class UICardOperation : MonoBehaviour
 				case EButtonType.EBT_RebelFate:
 				    // When system 31 is closed no entry is added, leaving a gap in the indices for
 				    // this tab.
-				    if (SYSInfoSystem.Instance().IsOpened(31))
+				    if (SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_RebelFate))
 				        m_kListTitleData[i] = UIManager.Instance().GetTabData(ConstString.UI_Rebel_Fate_01);
 					break;
 			}

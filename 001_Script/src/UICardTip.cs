@@ -55,7 +55,7 @@ public class UICardTip : MonoBehaviour
         m_kTexLogo.transform.localPosition = new Vector3(fOffset, m_kTexLogo.transform.localPosition.y, m_kTexLogo.transform.localPosition.z);
 
         // The comment button needs both a non-empty comment URL and feature 1026 opened.
-        bool bIsOpenDiscuss = (!string.IsNullOrEmpty(Singleton<SdkInterface>.Instance().Data.CardCommentUrl) && SYSInfoSystem.Instance().IsOpened(1026, false));
+        bool bIsOpenDiscuss = (!string.IsNullOrEmpty(Singleton<SdkInterface>.Instance().Data.CardCommentUrl) && SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Card_Discuss, false));
         m_kBtnDiscuss.SetActive(bIsOpenDiscuss);
         if (bIsOpenDiscuss)
         {

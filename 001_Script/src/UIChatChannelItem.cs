@@ -135,8 +135,7 @@ public class UIChatChannelItem : MonoBehaviour
             // the player's guild id is non-zero.
             if (kInfo.channelType == 2)
             {
-                bool flag = SYSInfoSystem.Instance().IsOpened(22, false);
-                if (!flag)
+                if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Guild, false))
                 {
                     SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.UI_Guild_Limit);
                 }

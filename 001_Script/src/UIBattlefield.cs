@@ -141,7 +141,7 @@ public class UIBattlefield : MonoBehaviour {
     }
     private void CreatGeneralTeamChat(int nType) {
         // Only message type 10 creates the mini chat panel. It is created once and then reused.
-        if (nType != 10) {
+        if (nType != (int)EChatMsgType.CMT_TeamFight) {
             return;
         }
         if (m_kObjGeneralTeamChat == null) {

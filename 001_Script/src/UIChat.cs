@@ -265,7 +265,7 @@ public class UIChat : MonoBehaviour
             }
 
             // Without a custom channel filter, channel types 5 and 6 are never listed.
-            if( (m_kListCustChannel == null || m_kListCustChannel.Count == 0) && (kChannelsList[i].channelType == 6 || kChannelsList[i].channelType == 5))
+            if( (m_kListCustChannel == null || m_kListCustChannel.Count == 0) && (kChannelsList[i].channelType == (int)EChatMsgType.CMT_Kungfu || kChannelsList[i].channelType == (int)EChatMsgType.CMT_Kungfu_System))
             {
                 continue;
             }
@@ -284,7 +284,7 @@ public class UIChat : MonoBehaviour
 
             // An unread channel of type 99 shows the new-message state, even when it is the
             // selected channel.
-            if (kChannelsList[i].channelType == 99 && !kChannelsList[i].beRead)
+            if (kChannelsList[i].channelType == (int)EChatMsgType.CMT_Friend && !kChannelsList[i].beRead)
                 m_kChannelList[i].SetState(UIChatChannelItem.EChannelState.ECS_NewMsg);
         }
 
@@ -438,7 +438,7 @@ public class UIChat : MonoBehaviour
 
         // Type 99 is the private channel. Its recipient comes from the selected channel's friend
         // data, which RefreshChannel stores in m_kChannelData.
-        if (m_nSelectChannleType == 99)
+        if (m_nSelectChannleType == (int)EChatMsgType.CMT_Friend)
         {
             nPlayerId = m_kChannelData.kFriendData.iPlayerID;
             nServerId = m_kChannelData.kFriendData.iServerID;

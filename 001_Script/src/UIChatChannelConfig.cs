@@ -111,7 +111,7 @@ public class UIChatChannelConfig : MonoBehaviour
                 break;
 
             // Channel types 5 and 6 get no data, matching how they are hidden in the chat window.
-            if(kChannelsList[i].channelType == 6 || kChannelsList[i].channelType == 5)
+            if(kChannelsList[i].channelType == (int)EChatMsgType.CMT_Kungfu || kChannelsList[i].channelType == (int)EChatMsgType.CMT_Kungfu_System)
             {
                 continue;
             }

@@ -43,7 +43,7 @@ public class UIChatChannelItem : MonoBehaviour
         {
             m_kBtnPrivate.SetActive(false);
             m_kNameLabel.gameObject.SetActive(true);
-            if (rInfo.channelType != 99)
+            if (rInfo.channelType != (int)EChatMsgType.CMT_Friend)
             {
                 m_kBtnItemClose.gameObject.SetActive(false);
             }
@@ -133,7 +133,7 @@ public class UIChatChannelItem : MonoBehaviour
             kInfo.beRead = true;
             // Channel type 2 is the guild channel. It opens only when feature 22 is unlocked and
             // the player's guild id is non-zero.
-            if (kInfo.channelType == 2)
+            if (kInfo.channelType == (int)EChatMsgType.CMT_Group)
             {
                 if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Guild, false))
                 {
@@ -156,7 +156,7 @@ public class UIChatChannelItem : MonoBehaviour
             }
             // Private chats (type 99) also send a delete request for that channel id once they are
             // selected.
-            if (kInfo.channelType == 99)
+            if (kInfo.channelType == (int)EChatMsgType.CMT_Friend)
             {
                 Singleton<SYSChat>.Instance().OnReqDeleteMsg(kInfo.channelID);
             }

@@ -101,7 +101,7 @@ public class UIGeneralTeamChatMiniPanel : UIScriptBase
         List<ChatMessage> kGangChat = new List<ChatMessage>();
         for (int i = 0; i < kMainChatList.Count; ++i)
         {
-            if (kMainChatList[i].m_extraInfo.iChatType == 10)
+            if (kMainChatList[i].m_extraInfo.iChatType == (int)EChatMsgType.CMT_TeamFight)
             {
                 kGangChat.Add(kMainChatList[i]);
 

@@ -291,7 +291,7 @@ public class UIBattleFight : MonoBehaviour
             strEnemy = ConstString.UI_BattleInfo08;
         }
         // Type 22 overrides the enemy name with the rune level id.
-        if (m_kData.type == 22)
+        if (m_kData.type == (int)EBattleType.EBT_RuneLevel)
         {
             strEnemy = string.Format(ConstString.UI_Rune_Level23, Singleton<SYSRuneLevel>.Instance().GetCurLevelId());
         }

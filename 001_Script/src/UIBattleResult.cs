@@ -148,7 +148,7 @@ public class UIBattleResult : MonoBehaviour
         if (m_kBattleData != null)
         {
             // Only battle type 23 tells the date system the battle is over.
-            if (m_kBattleData.type == 23)
+            if (m_kBattleData.type == (int)EBattleType.EBT_Date)
             {
                 Singleton<SYSDate>.Instance().OnReqRoom(EDateOP.ED_BATTLE_OVER, 0, -1);
             }
@@ -299,7 +299,7 @@ public class UIBattleResult : MonoBehaviour
             string name = string.Empty;
             int iHeadId = -1;
 
-            if (m_kBattleData != null && m_kBattleData.type == 25)
+            if (m_kBattleData != null && m_kBattleData.type == (int)EBattleType.EBT_Bandit)
             {
                 name = PlayerData.Instance().GetPlayerName();
                 iHeadId = PlayerData.Instance().GetCharAvatarID();

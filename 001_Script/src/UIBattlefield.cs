@@ -392,8 +392,8 @@ public class UIBattlefield : MonoBehaviour {
         }
 
         // Battle types 11 and 12 always run at normal speed with the toggle hidden.
-        if (m_kData.type == 11
-                || m_kData.type == 12) {
+        if (m_kData.type == (int)EBattleType.EBT_Guild
+                || m_kData.type == (int)EBattleType.EBT_Global) {
             m_kSwitchTimeSpeed.SetActive(false);
             m_kSwitchTimeSpeed2.SetActive(false);
             Time.timeScale = 1.0f;
@@ -722,10 +722,10 @@ public class UIBattlefield : MonoBehaviour {
 
                 // Battle types 3, 4, 5 and 14 add an extra line to the exit warning.
                 switch (m_kData.type) {
-                    case 3:
-                    case 4:
-                    case 5:
-                    case 14:
+                    case (int)EBattleType.EBT_Activity:
+                    case (int)EBattleType.EBT_Arena_PVP:
+                    case (int)EBattleType.EBT_Arena_PVE:
+                    case (int)EBattleType.EBT_Cupcountry_PVP:
                         warningMessage += ConstString.UI_BattleInfo05;
                         break;
                 }

@@ -189,15 +189,15 @@ public class UIActivityPanel3 : MonoBehaviour
     {
 		if (null != m_kActivityItem)
 		{
-			if (m_kActivityItem.nType == 100)
+			if (m_kActivityItem.nType == (int)EActivityType.EAT_URL)
 			{
 				Singleton<UIManager>.Instance().ShowUI(FULLSCREENUI.UI_WebView, true, 0, 0,m_kActivityItem.strParam1, Singleton<SYSActivitySystem>.Instance().GetNormalPostArgs());
 			}
-			else if(m_kActivityItem.nType == 30)
+			else if(m_kActivityItem.nType == (int)EActivityType.EAT_Jiuyan)
 			{
 				JoinJiuyan();
 			}
-			else if(m_kActivityItem.nType == 31)
+			else if(m_kActivityItem.nType == (int)EActivityType.EAT_MainCityEvent)
 			{
 				JoinMainCityEvent();
 			}

@@ -166,7 +166,7 @@ public class UICardShopSheetLottery : MonoBehaviour
         {
             // Type 22 selects this event's activity entry; without an open one, the id and costs
             // keep whatever values they already held.
-            cardShopAct = activityInfo.kActivityInfo.Find(value => value.iType == 22);
+            cardShopAct = activityInfo.kActivityInfo.Find(value => value.iType == (int)EActivityType.EAT_LotterySheet);
         }
         if (cardShopAct != null && Singleton<SYSActivitySystem>.Instance().IsActivtiyOpen(cardShopAct.iID))
         {

@@ -121,7 +121,7 @@ public class UIChallenge : MonoBehaviour {
             SYSAcivityBase kActivity = Singleton<SYSActivitySystem>.Instance().GetAcivity(kItem.id);
             if (kActivity == null)
                 continue;
-            if (kItem.nType == 16
+            if (kItem.nType == (int)EActivityType.EAT_Challenge
                 && kActivity.IsOpen())
             {
                 kActChallenge = Singleton<SYSActivitySystem>.Instance().GetAcivity(kItem.id) as SYSActivityChallenge;

@@ -64,7 +64,7 @@ public class UIGuildActivity : MonoBehaviour
 
             // Looks for the first open activity of type 5 as the yellow battle; if none is open
             // the item gets null.
-            if (activity.nType == 5)
+            if (activity.nType == (int)EActivityType.EAT_YellowBattle)
             {
                  if (kBase.IsOpen())
                  {

@@ -99,7 +99,7 @@ public class SYSRepeat : Singleton<SYSRepeat>
                         continue;
                     // Type 104 needs two params, which fill the first two subtypes. An entry with
                     // fewer params is dropped instead of being padded.
-                    if (rResult[i].resources[k].goodType == 104)
+                    if (rResult[i].resources[k].goodType == (int)ERewardType.RT_Rune)
                     {
                         if (rResult[i].resources[k].param == null || rResult[i].resources[k].param.Count < 2)
                             continue;

@@ -190,7 +190,7 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
         // Only game events of type 9 carry level progress. intparam holds level index, open state,
         // normal stars and hell stars, then optional holiday stars, holiday challenge count and
         // bandit stars.
-        if (kGameEvent.eventtype != 9)
+        if (kGameEvent.eventtype != (int)EGameEvent.GE_Level)
         {
             return;
         }

@@ -499,7 +499,7 @@ public class UIChatContentItem : MonoBehaviour
         }
 
         int iSrcZhanliLevel = SYSInfoSystem.Instance().GetZhanliLevel(m_kMsg.iZhanliLevel);
-        int iZhanliLevel = SYSInfoSystem.Instance().GetZhanliLevel(PlayerData.Instance().GetReservedInt32Value(0));
+        int iZhanliLevel = SYSInfoSystem.Instance().GetZhanliLevel(PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Zhanli_Max));
 
         var dateConfItem = CSVDateConf.Instance().GetItem(1);
         if (dateConfItem == null)

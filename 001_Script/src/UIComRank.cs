@@ -181,7 +181,7 @@ public class UIComRank : MonoBehaviour
             item.head = PlayerData.Instance().GetShowCardCSVID();
             item.playername = PlayerData.Instance().GetPlayerName();
             item.playerID = (int)PlayerData.Instance().GetPlayerID();
-            item.maxZhanli = PlayerData.Instance().GetReservedInt32Value(0);
+            item.maxZhanli = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Zhanli_Max);
         }
 
         // The "my rank" row is a clone of the list item template, created once and reused.

@@ -168,7 +168,7 @@ public class UIConfig : MonoBehaviour
         RefreshEffectState();
         // Challenge acceptance is stored as reserved int 4 of the player data; only the value 1
         // counts as on.
-        int nValue = PlayerData.Instance().GetReservedInt32Value(4);
+        int nValue = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Challenge_Toggle_Flag);
         RefreshChallengeState(nValue == 1);
     }
 
@@ -222,7 +222,7 @@ public class UIConfig : MonoBehaviour
         // The new value is 1 - current, so a stored 0 sends 1 and a stored 1 sends 0; the sprite
         // is set from that computed value right away rather than re-read, as the stored value may
         // not be updated yet.
-        int nValue = PlayerData.Instance().GetReservedInt32Value(4);
+        int nValue = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Challenge_Toggle_Flag);
         Singleton<SYSEventSystem>.Instance().SendGameEvent((int)ProtocolType.CS_CHALLENGE_TOGGLE, 1-nValue);
         RefreshChallengeState(1 - nValue == 1);
     }

@@ -148,7 +148,7 @@ public class UICupCountryElectKing : MonoBehaviour
 	void OnElectConform(GameObject kGo)
 	{
 		//等级过低
-		int nValue = PlayerData.Instance().GetReservedInt32Value(0);
+		int nValue = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Zhanli_Max);
 		if (nValue < m_nElectZhanliMin)
 		{
 			SYSInfoSystem.Instance().AddUIMessageNotice(string.Format(ConstString.UI_CupCountry_Notice75, m_nElectZhanliMin));

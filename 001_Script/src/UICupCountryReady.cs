@@ -260,7 +260,7 @@ public class UICupCountryReady : MonoBehaviour
 
         int nElectZhanli = kCSVCupCountryConf.nElectZhanliMin;
 
-        int nRolePower = PlayerData.Instance().GetReservedInt32Value(0);
+        int nRolePower = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Zhanli_Max);
 
         if (nRolePower < nElectZhanli)
         {

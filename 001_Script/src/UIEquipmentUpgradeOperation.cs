@@ -514,7 +514,7 @@ public class UIEquipmentUpgradeOperation : MonoBehaviour
         string strRed = "[f64848]";
         m_kLabUnLocked.text = string.Format(ConstString.UI_EquipmentNotice05, m_kItem.nLimitZhanli);
         // Reserved int 0 is compared against the table's power limit; the result gates OnMake.
-        m_bLimitZhanliFlag = PlayerData.Instance().GetReservedInt32Value(0) >= m_kItem.nLimitZhanli;
+        m_bLimitZhanliFlag = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Zhanli_Max) >= m_kItem.nLimitZhanli;
         if (m_bLimitZhanliFlag)
         {
             m_kLabUnLocked.text = UT_UIHelper.AddColor(m_kLabUnLocked.text + ConstString.UI_EquipmentNotice06 + "\n", strGreen);

@@ -149,7 +149,7 @@ public class UIEquipmentUpgradeTreeItem : MonoBehaviour
 		
 		int cZhanli = m_kItem.nLimitZhanli;
 	    // Reserved slot 0 is compared against nLimitZhanli as the player's power.
-	    int pZhanli = PlayerData.Instance().GetReservedInt32Value(0);
+	    int pZhanli = PlayerData.Instance().GetReservedInt32Value((int)EReservedData32Type.RDT32_Zhanli_Max);
 	    bCanOpen = pZhanli >= cZhanli ? true : false;
 		
 		// check if has perious quipment

@@ -292,8 +292,8 @@ public class SYSTaskSystem : Singleton<SYSTaskSystem> {
         Vector3 kNPcPos = Vector3.zero;
         if (CityHelper.HasInitializedNpc() && CityHelper.GetNpcPosition(kNpcItem.id, ref kNPcPos))
         {
-            float fDistanceSqure = CityHelper.GetHorizontalDistance(Singleton<GameGlobalData>.Instance().GetPlayerPos(), kNPcPos);
-            if (fDistanceSqure < CityHelper.m_fValidNpcInteractDistance)
+            float fDistance = CityHelper.GetHorizontalDistance(Singleton<GameGlobalData>.Instance().GetPlayerPos(), kNPcPos);
+            if (fDistance < CityHelper.m_fValidNpcInteractDistance)
             {
                 return true;
             }

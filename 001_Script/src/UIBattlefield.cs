@@ -35,7 +35,7 @@ public class UIBattlefield : MonoBehaviour {
     public UILabel m_kLabEnemyMorale;
     public bool bFlagFirstShowBtn = false;
 
-    private bool m_bHarmonized = false; //阵型
+    private bool m_bPauseBattleOpen = false;
 
     private void SetDependenceWithUIEncourage() {
         m_kAddMoraleNum = m_kEncourageRoot.m_kAddMoraleNum;
@@ -127,7 +127,7 @@ public class UIBattlefield : MonoBehaviour {
             m_kItem.GetComponent<Collider>().enabled = false;
             m_kSkillFriendCastBtn.GetComponent<Collider>().enabled = false;
         }
-        m_bHarmonized = SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_PauseBattle, false);
+        m_bPauseBattleOpen = SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_PauseBattle, false);
         // The chat listener is added only for team battles, and OnDestroy removes it under the
         // same check.
         if(Singleton<SYSBuzhen>.Instance().IsTeamBattleType()) {

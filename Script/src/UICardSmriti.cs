@@ -172,8 +172,8 @@ public class UICardSmriti : MonoBehaviour
             if (uIObject != null)
             {
                 UICardSelect component = uIObject.GetComponent<UICardSelect>();
-                component.m_eventOnCardSelect = (OnListItemSelect)Delegate.Combine(component.m_eventOnCardSelect, new OnListItemSelect(this.onSelectLCardOK));
-                component.m_eventOnCardSelectCancel = (OnListItemSelectCancel)Delegate.Combine(component.m_eventOnCardSelectCancel, new OnListItemSelectCancel(this.onSelectLCardCancel));
+                component.m_eventOnCardSelect += new OnListItemSelect(this.onSelectLCardOK);
+                component.m_eventOnCardSelectCancel += new OnListItemSelectCancel(this.onSelectLCardCancel);
                 component.SetParams(generator, ESelectMode.SM_Single, ESelectSortType.SST_None, false, string.Format(ConstString.UI_Card_Filter_Use, new object[0]), false);
             }
         }
@@ -216,8 +216,8 @@ public class UICardSmriti : MonoBehaviour
         if (uIObject != null)
         {
             UICardSelect component = uIObject.GetComponent<UICardSelect>();
-            component.m_eventOnCardSelect = (OnListItemSelect)Delegate.Combine(component.m_eventOnCardSelect, new OnListItemSelect(this.onSelectRCardOK));
-            component.m_eventOnCardSelectCancel = (OnListItemSelectCancel)Delegate.Combine(component.m_eventOnCardSelectCancel, new OnListItemSelectCancel(this.onSelectRCardCancel));
+            component.m_eventOnCardSelect += new OnListItemSelect(this.onSelectRCardOK);
+            component.m_eventOnCardSelectCancel += new OnListItemSelectCancel(this.onSelectRCardCancel);
             component.SetParams(generator, ESelectMode.SM_Single, ESelectSortType.SST_None, false, null, false);
         }
     }

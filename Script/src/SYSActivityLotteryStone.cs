@@ -40,7 +40,7 @@ public class SYSActivityLotteryStone : SYSAcivityBase
             m_iConsumeTicket[i] = consumeItem.nParam3;
         }
 
-        m_bHarmonized = SYSInfoSystem.Instance().IsOpened(1000, false);
+        m_bHarmonized = SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Harmonious, false);
 
         return true;
     }

@@ -110,7 +110,7 @@ public class SYSRankingSystem : Singleton<SYSRankingSystem>
     public void Init()
     {
         MessageDispatcher.Instance().RegeditMsgFunc((int)ProtocolType.SC_TOPLIST_REP, OnRecieveTopList);
-        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7005, OnBroadcastToplistInfo);
+        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Toplist_Champion, OnBroadcastToplistInfo);
     }
 
     public bool OnBroadcastToplistInfo(int nBroadcastID, List<string> strParam, List<int> intParam, out string strOutput)

@@ -37,7 +37,7 @@ public class SYSRuneSystem : Singleton<SYSRuneSystem>
         MessageHelper.AddListener<ItemBag>(MessageName.MN_RuneBag_Sync, OnSyncRune);
         MessageHelper.AddListener<ItemBag, int, bool>(MessageName.MN_RuneBag_Add, OnAddRune);
         MessageHelper.AddListener<ItemBag, int>(MessageName.MN_RuneBag_Decompose, OnDecompose);
-        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(7300, RuneBroadcastParse);
+        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_RUNE_UPGRADE, RuneBroadcastParse);
     }
 
     public void Exit()

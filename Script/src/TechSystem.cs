@@ -25,7 +25,7 @@ public class TechSystem
 
     public static void Init()
     {
-        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc(1001, TechBroadcastParse);
+        Singleton<SYSBroadcastSystem>.Instance().RegisterParseFunc((int)EBroadcastType.EB_Tech, TechBroadcastParse);
     }
 
     public static void UpdateOssLog()

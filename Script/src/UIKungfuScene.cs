@@ -108,7 +108,7 @@ public class UIKungfuScene : MonoBehaviour {
 		// time is 0.
 		m_fRankRefreshTime = Time.time;
 		Singleton<SYSRankingSystem>.Instance().RequestUpdate((int)m_eType);
-		m_kBtnRecord.SetActive( SYSInfoSystem.Instance().IsOpened(1016,false) );
+		m_kBtnRecord.SetActive( SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_BattleRecordCenter,false) );
 	}
 
 	void OnEnable()

@@ -413,7 +413,7 @@ public class UILotteryShow : MonoBehaviour
 
     private void ShowBtnShare()
     {
-        if (SYSInfoSystem.Instance().IsOpened(1017, false)&& SYSInfoSystem.Instance().CanSocialShare())
+        if (SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_Share, false)&& SYSInfoSystem.Instance().CanSocialShare())
         {
             m_kBtnShare.transform.localPosition = BtnSharePos;
             m_kBtnShare.SetActive(true);

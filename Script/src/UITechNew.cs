@@ -214,7 +214,7 @@ public class UITechNew : MonoBehaviour
 			break;
 		case MainPanelType.MPT_BATTLE_ARRAY:
 			m_kTitle.SetTitleType(ERewardType.RT_Money, ERewardType.RT_CardSoul, ERewardType.RT_Zhangong, 0, false, true, 0, 0, 0);
-			if (!SYSInfoSystem.Instance().IsOpened(1027, false))
+			if (!SYSInfoSystem.Instance().IsOpened((int)ELimitIndex.LI_BattleArray, false))
 			{
 				SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.UI_BattleArray_Text04);
 				m_kAnchorPanelLeft.SetLeftTabData(m_kListTitleData, OnChangeType, 0);

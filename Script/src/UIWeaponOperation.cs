@@ -134,7 +134,7 @@ public class UIWeaponOperation : MonoBehaviour {
 		// A refused tab shows a notice and resets the banner to index 0. The active panels are
 		// left unchanged.
 		if( m_eShowType == EWeaponOperationUIType.EWOUT_Upgrade ) {
-			if( !SYSInfoSystem.Instance().IsOpened( 26 ) ) {
+			if( !SYSInfoSystem.Instance().IsOpened( (int)ELimitIndex.LI_WeaponUpgrade ) ) {
 				SYSInfoSystem.Instance().AddUIMessageNotice( ConstString.UI_Weapon_Cannot_Enhance );
 				m_kBgWindow1.SetChoiceBanner (0);
 				return;

@@ -62,6 +62,26 @@ public class ScreenRulesTests : IDisposable
     }
 
     [Fact]
+    public void CardPickerOrdersItsListByTheSortTypePickedFromTheDropdown()
+    {
+        SetCards(new[] { 1, 445, 10, 0 }, new[] { 2, 45, 10, 0 }, new[] { 3, 101, 10, 0 });
+        UICardSelect kSelect = Singleton<UIManager>.Instance().ShowSelectCardUI(true).GetComponent<UICardSelect>();
+        try
+        {
+            kSelect.SetParams(new CardListGenerator(), ESelectMode.SM_Single);
+            UnityEngine.EngineLoop.Step(0.03f);
+            Assert.Equal(new object[] { 1, 2, 3 }, kSelect.m_kUIDragPanel.GetData().ToArray());
+
+            kSelect.m_kSortType[0].SendMessage("OnClick");
+            Assert.Equal(new object[] { 2, 3, 1 }, kSelect.m_kUIDragPanel.GetData().ToArray());
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(kSelect.gameObject);
+        }
+    }
+
+    [Fact]
     public void ControllerNarrowsByEveryFilterAndAnEmptyChoiceFiltersNothing()
     {
         List<int> kAll = SetCards(new[] { 1, 45, 10, 0 }, new[] { 2, 445, 30, 0 }, new[] { 3, 101, 10, 2 });

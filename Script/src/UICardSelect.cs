@@ -169,6 +169,7 @@ public class UICardSelect : MonoBehaviour
             return;
 
         m_eSortType = eType;
+        m_bDirty = true;
 
         UpdateUI();
     }
@@ -452,8 +453,8 @@ public class UICardSelect : MonoBehaviour
     }
 
     /// <summary>
-    /// The list is rebuilt only after SetParams marks it dirty. Sort changes alone do not
-    /// regenerate it here.
+    /// The list is rebuilt only after SetParams or a sort change marks it dirty. The picked sort
+    /// type orders the cards first; the generator's own order breaks ties.
     /// </summary>
     void RefreshData()
     {
@@ -482,6 +483,12 @@ public class UICardSelect : MonoBehaviour
 
         List<int> cardList = new List<int>();
         m_kGenerator.Gen(ref cardList);
+        if (m_eSortType != ESelectSortType.SST_None)
+        {
+            CardSorter kSorter = new CardSorter();
+            kSorter.AddComparer(m_kComparerList[(int)m_eSortType]);
+            kSorter.Sort(ref cardList);
+        }
 
         // The empty slot always goes first, so it sits at row 0.
         if (m_bContainEmpty)

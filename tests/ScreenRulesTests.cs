@@ -82,6 +82,23 @@ public class ScreenRulesTests : IDisposable
     }
 
     [Fact]
+    public void SimpleCardPickerOrdersItsCardIdsByTheSortTypePickedFromTheDropdown()
+    {
+        UISimpleCardSelect kSelect = Singleton<UIManager>.Instance().ShowSimpleSelectCardUI().GetComponent<UISimpleCardSelect>();
+        try
+        {
+            kSelect.SetParams(new List<int> { 445, 45, 101 }, ESelectMode.SM_Single, ESimpleCardSelectTargetType.Zhujiang);
+            UnityEngine.EngineLoop.Step(0.03f);
+            kSelect.m_kSortType[0].SendMessage("OnClick");
+            Assert.Equal(new[] { 45, 101, 445 }, kSelect.m_kUIDragPanel.GetData().ConvertAll(o => ((SimpleCardSelectItemInfo)o).GUID).ToArray());
+        }
+        finally
+        {
+            UnityEngine.Object.DestroyImmediate(kSelect.gameObject);
+        }
+    }
+
+    [Fact]
     public void ControllerNarrowsByEveryFilterAndAnEmptyChoiceFiltersNothing()
     {
         List<int> kAll = SetCards(new[] { 1, 45, 10, 0 }, new[] { 2, 445, 30, 0 }, new[] { 3, 101, 10, 2 });

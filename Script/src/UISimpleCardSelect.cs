@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 
 /// <summary>
@@ -160,6 +161,7 @@ public class UISimpleCardSelect : MonoBehaviour
         // on a change.
         if (m_eSortType == eSortType) { return; }
         m_eSortType = eSortType;
+        m_bDirty = true;
         UpdateUI();
     }
 
@@ -245,8 +247,7 @@ public class UISimpleCardSelect : MonoBehaviour
 
     private void RefreshData()
     {
-        // Only SetParams sets the dirty flag, so a sort-type change alone does not rebuild the
-        // panel data.
+        // SetParams and a sort-type change set the dirty flag.
         if (!m_bDirty) { return; }
         m_bDirty = false;
 
@@ -257,9 +258,22 @@ public class UISimpleCardSelect : MonoBehaviour
             // one position down.
             arrData.Insert(0, new SimpleCardSelectItemInfo(SanguoDef.INVALID_CARD_GUID, m_eTargetType));
         }
-        for (int i = 0; i < m_lCardGuids.Count; i++)
+        // The entries are card table ids, not owned cards, so the picked sort reads their table
+        // rows in the directions of m_kComparerList. Ties keep the caller's order.
+        List<int> lCardIds = m_lCardGuids;
+        if (m_eSortType != ESelectSortType.SST_None)
         {
-            int csvId = m_lCardGuids[i];
+            lCardIds = m_lCardGuids.OrderBy(nId =>
+            {
+                CSVCard.Item kItem = CSVCard.Instance().GetItem(nId);
+                if (kItem == null) { return 0; }
+                if (m_eSortType == ESelectSortType.SST_Quality) { return -kItem.nQuality; }
+                return m_eSortType == ESelectSortType.SST_Country ? kItem.nCountry : kItem.nMiliType;
+            }).ToList();
+        }
+        for (int i = 0; i < lCardIds.Count; i++)
+        {
+            int csvId = lCardIds[i];
             SimpleCardSelectItemInfo itemInfo = new SimpleCardSelectItemInfo(csvId, m_eTargetType);
             arrData.Add(itemInfo);
         }

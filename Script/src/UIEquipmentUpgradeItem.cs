@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// One base-type button and its list of sub-type buttons. A sub-type's list position is the
-/// sub-type ID passed on, so it must match the order in m_kSubTypeList.
+/// One base-type button and its list of sub-type buttons. A sub-type button passes on the sub-type
+/// ID stored at its position in m_kSubTypeList.
 /// </summary>
 public class UIEquipmentUpgradeItem : MonoBehaviour
 {
@@ -77,17 +77,16 @@ public class UIEquipmentUpgradeItem : MonoBehaviour
 				if (m_nBaseType < 0)
 					return;
 
-				// Passes the list index rather than the stored sub-type value.
-				m_kMain.SelectSubItem(m_nBaseType, iIndex);
+				m_kMain.SelectSubItem(m_nBaseType, m_kSubTypeList[iIndex]);
 			}
 		}
 	}
 
-	public void SelectSubItem(int nIndex)
+	public void SelectSubItem(int nSubType)
 	{
 		for (int iIndex = 0; iIndex < m_kSubBtnHighLightList.Count; ++iIndex)
 		{
-			if (iIndex == nIndex)
+			if (m_kSubTypeList[iIndex] == nSubType)
 			{
 				m_kSubBtnHighLightList[iIndex].gameObject.SetActive(true);
 			}

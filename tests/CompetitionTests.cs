@@ -167,4 +167,18 @@ public class CompetitionTests
         Receive((int)SSMsgType.GameEvent, new GameEvent { eventtype = GameEventType.HolidayChallengeCountUpdate, intparam = new List<int> { 1, 3 } });
         Assert.Equal(1, kHoliday.GetHolidayChallengeCount());
     }
+
+    [Fact]
+    public void BookStoreKeepsItsOwnMarketWhenAnotherMarketsReplyArrives()
+    {
+        UnityEngine.GameObject kGo = new UnityEngine.GameObject("BookStore");
+        kGo.SetActive(false);
+        UITrainingBookStore kStore = kGo.AddComponent<UITrainingBookStore>();
+        kStore.SetParamData(1000);
+        Receive((int)ProtocolType.SC_SMARKET_INFO, new SCSMarketInfo { market = new SCSMarket { iMarketCsvId = 7 } });
+        kGo.SendMessage("Update");
+        UnityEngine.Object.Destroy(kGo);
+
+        Assert.Equal(1000, kStore.m_nParam1);
+    }
 }

@@ -147,9 +147,10 @@ public class UITrainingBookStore : UIScriptBase
         int iBookRefreshFlag = PlayerData.Instance().GetDataDirtyFlag(DataTypeIndex.DTI_SMarket);
         if (m_iBookRefreshFlag != iBookRefreshFlag)
         {
-            // The market id is taken from the market system before redrawing so RefreshUI's id
-            // check matches the latest market.
-            m_nParam1 = Singleton<SYSSMarket>.Instance().GetSMarketID();
+            // The market id is taken from the market system only when the screen was opened for
+            // the current market (0); otherwise RefreshUI's id check keeps this store's own id.
+            if (m_nParam1 == 0)
+                m_nParam1 = Singleton<SYSSMarket>.Instance().GetSMarketID();
             m_iBookRefreshFlag = iBookRefreshFlag;
             RefreshUI();
         }

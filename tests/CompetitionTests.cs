@@ -168,6 +168,33 @@ public class CompetitionTests
         Assert.Equal(1, kHoliday.GetHolidayChallengeCount());
     }
 
+    static void Step(System.Func<bool> kDone)
+    {
+        for (int i = 0; i < 300 && !kDone(); ++i)
+        {
+            System.Threading.Thread.Sleep(10);
+            UnityEngine.EngineLoop.Step(0.03f);
+        }
+    }
+
+    [Fact]
+    public void FightOnANonFriendWhoAllowsChallengesGoesToTheFormation()
+    {
+        Step(() => !Game.Instance().IsLoadingScene());
+        UnityEngine.GameObject kGo = new UnityEngine.GameObject("CharInfo");
+        kGo.SetActive(false);
+        kGo.AddComponent<UICharacterInfo>();
+        kGo.SendMessage("OnFight");
+        UnityEngine.Object.Destroy(kGo);
+
+        Assert.Equal(EBattleType.EBT_Casual_Fight, SYSBuzhen.Instance().GetBuzhenBattleType());
+        Assert.True(Game.Instance().IsLoadingScene());
+        SYSBuzhen.Instance().ClearBuzhenData();
+        Step(() => !Game.Instance().IsLoadingScene());
+        Game.Instance().LoadScene(ELevel.LVL_Town);
+        Step(() => !Game.Instance().IsLoadingScene());
+    }
+
     [Fact]
     public void BookStoreKeepsItsOwnMarketWhenAnotherMarketsReplyArrives()
     {

@@ -360,9 +360,9 @@ public class UICharacterInfo : UIScriptBase
 
     void OnFight()
     {
-        // The fight is refused only when the target's challenge-disable flag is false and the
-        // target is not a friend; either a true flag or friendship lets it proceed.
-        if (!m_kPlayerInfo.m_bChallengeDisable && !SYSFriendSystem.Instance().IsMyFriend((int)m_kPlayerInfo.m_nPlayerId))
+        // The fight is refused only when the target has disabled challenges and is not a friend;
+        // friendship lets it proceed.
+        if (m_kPlayerInfo.m_bChallengeDisable && !SYSFriendSystem.Instance().IsMyFriend((int)m_kPlayerInfo.m_nPlayerId))
         {
             SYSInfoSystem.Instance().AddUIMessageNotice(ConstString.ChallengeDenied);
             return;

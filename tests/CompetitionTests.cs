@@ -140,6 +140,21 @@ public class CompetitionTests
     }
 
     [Fact]
+    public void ChallengeActivityPicksEachSingleFactionFromTheRangeOfAll()
+    {
+        SYSActivityChallenge kAll = new SYSActivityChallenge();
+        kAll.Init(new CSVActivity.Item { id = 9, nParam1 = 1 });
+        SYSActivityChallenge kFirst = new SYSActivityChallenge();
+        kFirst.Init(new CSVActivity.Item { id = 9, nParam1 = 2 });
+        SYSActivityChallenge kLast = new SYSActivityChallenge();
+        kLast.Init(new CSVActivity.Item { id = 9, nParam1 = 5 });
+
+        Assert.Equal(new[] { 0 }, kFirst.GetActivityState().ToArray());
+        Assert.Equal(new[] { 3 }, kLast.GetActivityState().ToArray());
+        Assert.Equal(new[] { 0, 1, 2, 3 }, kAll.GetActivityState().ToArray());
+    }
+
+    [Fact]
     public void AccumulationAssetJoinsAndFinishesAStepActivity()
     {
         SYSActivityAccumulation kActivity = new SYSActivityAccumulation();

@@ -11,9 +11,8 @@ public class SYSActivityChallenge : SYSAcivityBase
 
 	public override bool InitEx(CSVActivity.Item rItem)
 	{
-		// Value 1 allows faction indices 0 to 3. Values 2 to 5 each allow one faction, 1 to 4, so
-		// value 5 gives index 4, outside the 0 to 3 range of value 1. Other values leave the list
-		// empty.
+		// Value 1 allows faction indices 0 to 3. Values 2 to 5 each allow one faction, 0 to 3.
+		// Other values leave the list empty.
 		switch (rItem.nParam1)
 		{
 		case 1:
@@ -23,16 +22,16 @@ public class SYSActivityChallenge : SYSAcivityBase
 			}
 			break;
 		case 2:
-			this.m_nCountry.Add(1);
+			this.m_nCountry.Add(0);
 			break;
 		case 3:
-			this.m_nCountry.Add(2);
+			this.m_nCountry.Add(1);
 			break;
 		case 4:
-			this.m_nCountry.Add(3);
+			this.m_nCountry.Add(2);
 			break;
 		case 5:
-			this.m_nCountry.Add(4);
+			this.m_nCountry.Add(3);
 			break;
 		}
 		return true;

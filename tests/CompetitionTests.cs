@@ -211,6 +211,21 @@ public class CompetitionTests
     }
 
     [Fact]
+    public void RuneLevelCountsFloorsUpToTheHighestClearedAsFinished()
+    {
+        Receive((int)ProtocolType.SC_RUNE_INFO, new RuneLevelInfo { iCurLevel = 2, iMaxLevel = 3 });
+        // The shipped rune level config has no rows, so the screen takes the level info and draws nothing.
+        UnityEngine.GameObject kGo = new UnityEngine.GameObject("RuneLevel");
+        kGo.SetActive(false);
+        UIRuneLevel kRune = kGo.AddComponent<UIRuneLevel>();
+        kGo.SendMessage("InitUI");
+        UnityEngine.Object.Destroy(kGo);
+
+        Assert.True(kRune.IsLevelFinished(3));
+        Assert.False(kRune.IsLevelFinished(4));
+    }
+
+    [Fact]
     public void BookStoreKeepsItsOwnMarketWhenAnotherMarketsReplyArrives()
     {
         UnityEngine.GameObject kGo = new UnityEngine.GameObject("BookStore");

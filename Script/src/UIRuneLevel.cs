@@ -507,13 +507,12 @@ public class UIRuneLevel : MonoBehaviour
         {
             return false;
         }
-        // Returns true only for indices above the highest cleared floor, so it is the opposite of
-        // the name.
+        // Floors at or below the highest cleared floor count as finished.
         if (nIndex <= m_kLevelInfo.iMaxLevel)
         {
-            return false;
+            return true;
         }
-        return true;
+        return false;
     }
 
     /// <summary>

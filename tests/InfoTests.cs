@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.IO;
 using sanguoprotocol;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -53,5 +55,27 @@ public class InfoTests
 
         Assert.Equal("a\nb", ConstString.Lan("InfoTests_Two_Lines"));
         Assert.Equal("InfoTests_No_Such_Key", ConstString.Lan("InfoTests_No_Such_Key"));
+    }
+
+    [Fact]
+    public void BattleRewardsAreListedAfterTheNoticeRewards()
+    {
+        Singleton<SYSBattleSystem>.Instance().ClearBattleReward();
+        SYSInfoSystem.Instance().ClearBattleResultNoticeList();
+        SYSInfoSystem.Instance().AddNotice((int)ERewardType.RT_Money, 10, 0, 0);
+        UIBattleResultReward kReward = new GameObject("Reward").AddComponent<UIBattleResultReward>();
+        kReward.m_kGrid = new GameObject("Grid").AddComponent<UIGrid>();
+        EngineLoop.Step(0.03f);
+        Singleton<SYSBattleSystem>.Instance().GetBattleReward().Add(SYSInfoSystem.Instance().FormatReward((int)ERewardType.RT_Money, "0", 30));
+        EngineLoop.Step(0.03f);
+
+        List<string> kShown = new List<string>();
+        foreach (Transform kChild in kReward.m_kGrid.transform)
+        {
+            if (kChild.gameObject.activeSelf) kShown.Add(kChild.GetComponent<UIResIcon>().m_kLabResCount.text);
+        }
+        GameObject.Destroy(kReward.m_kGrid.gameObject);
+        GameObject.Destroy(kReward.gameObject);
+        Assert.Equal(new[] { "x10", "x30" }, kShown);
     }
 }

@@ -40,6 +40,8 @@ public class UIBattleResultReward : MonoBehaviour
         {
             ResData data = SYSInfoSystem.Instance().FormatReward(m_kBattleResultRewardList[i].m_iRewardType, m_kBattleResultRewardList[i].m_iRewardValue2.ToString(),m_kBattleResultRewardList[i].m_iRewardValue);
             m_kBattleResultReward.Add(data);
+            // Notice rewards lead the list, so rewards the battle adds later are shown after them.
+            m_kNormalReward.Add(data);
         }
         SetBattleResultReward();
     }

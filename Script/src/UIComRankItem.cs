@@ -71,10 +71,10 @@ public class UIComRankItem : UIDragBaseItem
         }
 
         m_nPlayerID = m_kData.playerID;
-        // A rank of zero or less, or past the shown count, is shown as the not-ranked text.
-        m_kLabRank.text = m_kData.rank <= 0 || m_kData.rank > m_kData.nMaxCount ? ConstString.UI_CupCountry_Harassing10: m_kData.rank.ToString();
 
         ShowRank();
+        // A rank of zero or less, or past the shown count, is shown as the not-ranked text.
+        m_kLabRank.text = m_kData.rank <= 0 || m_kData.rank > m_kData.nMaxCount ? ConstString.UI_CupCountry_Harassing10: m_kData.rank.ToString();
         ShowPlayerAvatarIcon();
 
         m_kLabName.text = m_kData.playername;
@@ -187,7 +187,8 @@ public class UIComRankItem : UIDragBaseItem
         }
         else
         {
-            // Ranks of zero or less show an empty label here.
+            // Ranks of zero or less show an empty label here; a player row then writes its own
+            // rank text.
             info = m_kData.rank > 0 ? m_kData.rank.ToString() : string.Empty;
             m_kLabRank.text = info;
 

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using sanguoprotocol;
 using UnityEngine;
 using Xunit;
@@ -16,6 +18,31 @@ public class InfoTests
         MemoryStream kStream = new MemoryStream();
         NetReciever.m_kSerializer.Serialize(kStream, kMsg);
         MessageDispatcher.Instance().ProcessMsg((int)eType, kStream.ToArray());
+    }
+
+    // A screen with its public widgets as blank objects, as the engine stand-in fills a placeholder
+    // prefab's; the screen wakes once they are in place.
+    static T Widgets<T>() where T : MonoBehaviour
+    {
+        GameObject go = new GameObject(typeof(T).Name);
+        go.SetActive(false);
+        T kUI = go.AddComponent<T>();
+        foreach (FieldInfo f in typeof(T).GetFields())
+        {
+            Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
+            if (t != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(t) || t.Assembly == typeof(T).Assembly)) continue;
+            Array a = f.GetValue(kUI) as Array;
+            if (a != null && a.Rank > 1) continue;
+            for (int i = 0; i < (a == null ? 1 : a.Length); i++)
+            {
+                GameObject kChild = new GameObject(f.Name);
+                kChild.transform.parent = go.transform;
+                object o = t == typeof(GameObject) ? kChild : (object)kChild.AddComponent(t);
+                if (a == null) f.SetValue(kUI, o); else a.SetValue(o, i);
+            }
+        }
+        go.SetActive(true);
+        return kUI;
     }
 
     [Fact]
@@ -77,5 +104,37 @@ public class InfoTests
         GameObject.Destroy(kReward.m_kGrid.gameObject);
         GameObject.Destroy(kReward.gameObject);
         Assert.Equal(new[] { "x10", "x30" }, kShown);
+    }
+
+    [Fact]
+    public void ArcherPanelShowsItsSpecialAttackAndRadiusTotals()
+    {
+        SCDataSoldiresTech.OneSoldireTech kArcher = PlayerData.Instance().GetDataObject<SCDataSoldiresTech>(DataTypeIndex.DTI_Tech).soldires[(int)EMiliType.MT_GongBing];
+        int nLevel = kArcher.level;
+        List<int> kLevels = kArcher.itemsLevel;
+        CSVTechConfig.Instance().m_kItems[(int)EMiliType.MT_GongBing] = new CSVTechConfig.Item { SldLevel1 = 9101 };
+        CSVSoldier.Instance().m_kItems[9101] = new CSVSoldier.Item { id = 9101, strName = "Archer", strImgName = "", nTech1ID = 9102, nTech2ID = 9102, nTech3ID = 9102, nTech4ID = 9102,
+            nSpAtkType = TechSystem.MiliSpAtkType[(int)EMiliType.MT_GongBing], fSpAtkBonus = 0.5f, nSpAtkRadiusType = TechSystem.MiliSpAtkType[(int)EMiliType.MT_GongBing], fSpAtkRadiusBonus = 0.25f };
+        CSVTech.Instance().m_kItems[9102] = new CSVTech.Item { id = 9102, strTechName = "Volley", strTechImg = "" };
+        UIOneSoldierItem kPanel = Widgets<UIOneSoldierItem>();
+        try
+        {
+            kArcher.level = 1;
+            kArcher.itemsLevel = new List<int> { 0, 0, 0, 0 };
+            foreach (GameObject kBtn in kPanel.m_kTechUpgBtn) kBtn.AddComponent<BoxCollider>();
+            kPanel.SetMiliType(EMiliType.MT_GongBing);
+
+            Assert.Equal(ConstString.AttackEnhance + ": 50% +[03A51b](0%)", kPanel.m_kTotalSpAtkBonus.text);
+            Assert.Equal(ConstString.AttackRangeEnhance + ": 25% +[03A51b](0%)", kPanel.m_kTotalSpAtkRadiusBonus.text);
+        }
+        finally
+        {
+            GameObject.Destroy(kPanel.gameObject);
+            kArcher.level = nLevel;
+            kArcher.itemsLevel = kLevels;
+            CSVTechConfig.Instance().m_kItems.Remove((int)EMiliType.MT_GongBing);
+            CSVSoldier.Instance().m_kItems.Remove(9101);
+            CSVTech.Instance().m_kItems.Remove(9102);
+        }
     }
 }

@@ -247,6 +247,10 @@ public class UIOneSoldierItem : MonoBehaviour
                         + " +" + fontColor + "(" + Mathf.CeilToInt((float)nextTechZhiliBonus * 100) + "%)";
         m_totalBingliBonus.text = ConstString.Strength + ": " + Mathf.CeilToInt((float)beforeTechBingliBonus * 100) + "%"    //it's important to ceil this value. since double value is not really accurate .
                         + " +" + fontColor + "(" + Mathf.CeilToInt((float)nextTechBingliBonus * 100) + "%)";
+        m_kTotalSpAtkBonus.text = ConstString.AttackEnhance + ": " + Mathf.CeilToInt((float)beforeTechSpAtkBonus * 100) + "%"
+                        + " +" + fontColor + "(" + Mathf.CeilToInt((float)nextTechSpAtkBonus * 100) + "%)";
+        m_kTotalSpAtkRadiusBonus.text = ConstString.AttackRangeEnhance + ": " + Mathf.CeilToInt((float)beforeTechSpAtkRadiusBonus * 100) + "%"
+                        + " +" + fontColor + "(" + Mathf.CeilToInt((float)nextTechSpAtkRadiusBonus * 100) + "%)";
 
         int curLevel = PlayerData.Instance().GetDataObject<SCDataSoldiresTech>(DataTypeIndex.DTI_Tech).soldires[(int)m_eMilitype].level;
         for (int i = 0; i < SoldierTechDef.TECH_COUNT; i++)

@@ -137,4 +137,27 @@ public class InfoTests
             CSVTech.Instance().m_kItems.Remove(9102);
         }
     }
+
+    [Fact]
+    public void CardDetailWithoutAbilityDataDropsThePreviousCardsNumbers()
+    {
+        CSVCard.Instance().m_kItems[9201] = new CSVCard.Item { id = 9201, nStyle = 1, nCoopID1 = -1, nCoopID2 = -1, nCoopID3 = -1, nCoopID4 = -1, nCoopID5 = -1, nCoopID6 = -1 };
+        CSVCardStyleBonus.Instance().m_kItems[1] = new CSVCardStyleBonus.Item { id = 1, strStyleName = "Vanguard" };
+        Card kCard = new Card(9201, 1);
+        UICardDetail kDetail = Singleton<UIManager>.Instance().ShowCardDetail();
+        try
+        {
+            kDetail.SetCardData(kCard, 0, new SingleCard { iBaseAtt = new List<CardAttr> { new CardAttr { iWuli = 100, iZhili = 50, iBingli = 80 } } });
+            Assert.Contains("100", kDetail.m_kAttWuli.text);
+            kDetail.SetCardData(kCard, 0, null);
+            Assert.Equal("0", kDetail.m_kAttWuli.text);
+            Assert.Equal("0", kDetail.m_kAttBingli.text);
+        }
+        finally
+        {
+            GameObject.Destroy(kDetail.gameObject);
+            CSVCardStyleBonus.Instance().m_kItems.Remove(1);
+            CSVCard.Instance().m_kItems.Remove(9201);
+        }
+    }
 }

@@ -209,8 +209,8 @@ public class UICardDetail : MonoBehaviour
 
     /// <summary>
     /// Builds the three headline ability strings and the paged breakdown list. It returns early on
-    /// a missing style row or missing SingleCard data, and then the labels keep their old text and
-    /// the attribute page is not refreshed.
+    /// a missing style row or an empty SingleCard attribute list, and then the labels keep their
+    /// old text and the attribute page is not refreshed.
     /// </summary>
     void updateAttr()
     {
@@ -238,43 +238,43 @@ public class UICardDetail : MonoBehaviour
             strJob = ConstString.BuduiUI_WarriorType + "[FFCC33]" + styleData.strStyleName;
 
             // With no valid guid, numbers come only from SingleCard. A bare Card with no
-            // SingleCard returns here with the headline labels left unchanged.
-            if (null == m_kSingleCard || null == m_kSingleCard.iBaseAtt)
-                return;
-           
-            int nTroopWuli = 0;
-            int nTroopZhili = 0;
-            int nTroopBingli = 0;
-            // Index 0 holds the base values and every later entry is a bonus. For example, base
-            // wuli 100 plus entries of 20 and 5 shows as 125 (100 + 25).
-            for (int i = 1; i < m_kSingleCard.iBaseAtt.Count; ++i)
+            // SingleCard shows the default numbers.
+            if (null != m_kSingleCard && null != m_kSingleCard.iBaseAtt)
             {
-                nTroopWuli += m_kSingleCard.iBaseAtt[i].iWuli;
-                nTroopZhili += m_kSingleCard.iBaseAtt[i].iZhili;
-                nTroopBingli += m_kSingleCard.iBaseAtt[i].iBingli;
-            }
+                int nTroopWuli = 0;
+                int nTroopZhili = 0;
+                int nTroopBingli = 0;
+                // Index 0 holds the base values and every later entry is a bonus. For example, base
+                // wuli 100 plus entries of 20 and 5 shows as 125 (100 + 25).
+                for (int i = 1; i < m_kSingleCard.iBaseAtt.Count; ++i)
+                {
+                    nTroopWuli += m_kSingleCard.iBaseAtt[i].iWuli;
+                    nTroopZhili += m_kSingleCard.iBaseAtt[i].iZhili;
+                    nTroopBingli += m_kSingleCard.iBaseAtt[i].iBingli;
+                }
 
-            // This check runs after the loop above, which does nothing for an empty list.
-            if (m_kSingleCard.iBaseAtt.Count < 1)
-                return;
+                // This check runs after the loop above, which does nothing for an empty list.
+                if (m_kSingleCard.iBaseAtt.Count < 1)
+                    return;
 
-            kCardAttrInfo = FormatAttrInfo(m_kSingleCard.iBaseAtt[0].iWuli + nTroopWuli, m_kSingleCard.iBaseAtt[0].iWuli, nTroopWuli,
-                m_kSingleCard.iBaseAtt[0].iZhili + nTroopZhili, m_kSingleCard.iBaseAtt[0].iZhili, nTroopZhili,
-                m_kSingleCard.iBaseAtt[0].iBingli + nTroopBingli, m_kSingleCard.iBaseAtt[0].iBingli, nTroopBingli);
+                kCardAttrInfo = FormatAttrInfo(m_kSingleCard.iBaseAtt[0].iWuli + nTroopWuli, m_kSingleCard.iBaseAtt[0].iWuli, nTroopWuli,
+                    m_kSingleCard.iBaseAtt[0].iZhili + nTroopZhili, m_kSingleCard.iBaseAtt[0].iZhili, nTroopZhili,
+                    m_kSingleCard.iBaseAtt[0].iBingli + nTroopBingli, m_kSingleCard.iBaseAtt[0].iBingli, nTroopBingli);
 
-            for (int i = 0; i < ActiveBonus.Count; ++i)
-            {
-                CardAttrDetailInfo kTmpCardAttrInfo = new CardAttrDetailInfo();
-                kTmpCardAttrInfo.strTitle = SYSCardSystem.Instance().GetCardBonusTitleName( ActiveBonus[i] );
-                // Bonus rows stop at whichever of the two lists is shorter. Row i pairs
-                // ActiveBonus[i]'s title with iBaseAtt[i], so both lists must share the same
-                // order.
-                if (i >= m_kSingleCard.iBaseAtt.Count)
-                    break;
-                kTmpCardAttrInfo.strWuli = m_kSingleCard.iBaseAtt[i].iWuli.ToString();
-                kTmpCardAttrInfo.strZhili = m_kSingleCard.iBaseAtt[i].iZhili.ToString();
-                kTmpCardAttrInfo.strBingli = m_kSingleCard.iBaseAtt[i].iBingli.ToString();
-                m_kListAttrInfo.Add(kTmpCardAttrInfo);
+                for (int i = 0; i < ActiveBonus.Count; ++i)
+                {
+                    CardAttrDetailInfo kTmpCardAttrInfo = new CardAttrDetailInfo();
+                    kTmpCardAttrInfo.strTitle = SYSCardSystem.Instance().GetCardBonusTitleName( ActiveBonus[i] );
+                    // Bonus rows stop at whichever of the two lists is shorter. Row i pairs
+                    // ActiveBonus[i]'s title with iBaseAtt[i], so both lists must share the same
+                    // order.
+                    if (i >= m_kSingleCard.iBaseAtt.Count)
+                        break;
+                    kTmpCardAttrInfo.strWuli = m_kSingleCard.iBaseAtt[i].iWuli.ToString();
+                    kTmpCardAttrInfo.strZhili = m_kSingleCard.iBaseAtt[i].iZhili.ToString();
+                    kTmpCardAttrInfo.strBingli = m_kSingleCard.iBaseAtt[i].iBingli.ToString();
+                    m_kListAttrInfo.Add(kTmpCardAttrInfo);
+                }
             }
 
             

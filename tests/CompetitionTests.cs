@@ -211,6 +211,20 @@ public class CompetitionTests
     }
 
     [Fact]
+    public void ChallengeToggleFlipsTheStoredChallengeFlagNotTheTopPower()
+    {
+        Receive((int)SSMsgType.SC_ReserveDataAssset, new ReservedDataAsset { Int32Data = new List<int> { 1, 0, 0, 0, 0 } });
+        UnityEngine.GameObject kGo = new UnityEngine.GameObject("CharInfo");
+        kGo.SetActive(false);
+        UICharacterInfo kInfo = kGo.AddComponent<UICharacterInfo>();
+        kInfo.m_kSpriteChallenge = kGo.AddComponent<UISprite>();
+        kGo.SendMessage("OnChanllengeToggle", kGo);
+        UnityEngine.Object.Destroy(kGo);
+
+        Assert.Equal("ButtonChoose_Tex", kInfo.m_kSpriteChallenge.spriteName);
+    }
+
+    [Fact]
     public void RuneLevelCountsFloorsUpToTheHighestClearedAsFinished()
     {
         Receive((int)ProtocolType.SC_RUNE_INFO, new RuneLevelInfo { iCurLevel = 2, iMaxLevel = 3 });

@@ -80,6 +80,7 @@ public class BattleEffectController
         _stateMachine.AddState(new BattleEffectState_SkillCast(this));
         _stateMachine.AddState(new BattleEffectState_SkillDescription(this));
         _stateMachine.AddState(new BattleEffectState_Death(this));
+        _stateMachine.AddState(new BattleEffectState_Backstage(this));
 
 		_pendingStateIDs = new List<BattleEffectStateId> ();
 

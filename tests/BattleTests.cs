@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.IO;
 using sanguoprotocol;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
@@ -81,5 +82,22 @@ public class BattleTests
             CSVEquipmentEffect.Instance().m_kItems.Remove(9001);
             CSVEquipmentGolem.Instance().m_kItems.Remove(9002);
         }
+    }
+
+    static WarriorDesc Group(EMiliType eType)
+    {
+        return new WarriorDesc(eType, WarriorDesc.GetBossModel(eType), WarriorDesc.GetSoldireModel(eType), 100f, Vector3.zero, ZHANFA_ID, 45, 0, 1f, 0, 1, false, 0, false);
+    }
+
+    [Fact]
+    public void FormationLoadsATowerAndTheGroupAfterIt()
+    {
+        MilitaryDesc kDef = new MilitaryDesc();
+        kDef.AddGroupDef(Group(EMiliType.MT_Tower));
+        kDef.AddGroupDef(Group(EMiliType.MT_QiangBing));
+        BuzhenWarriorList kList = new BuzhenWarriorList(kDef, ESide.SIDE_Red);
+        Assert.True(kList.IsInitialized);
+        Assert.Equal(2, kList.m_Warriors.Count);
+        kList.ReleaseResource();
     }
 }

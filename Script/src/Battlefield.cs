@@ -1003,12 +1003,7 @@ public class BuzhenWarriorList
             WarriorInBuzhen kGroup = new WarriorInBuzhen(kGroupDef, false, this, side, m_nWarriorCount);
             m_Warriors.Add(m_nWarriorCount, kGroup);
 
-            // The ID counter moves on only for groups whose model type is at or below EBO_ZHEN.
-            // Any other group leaves the counter unchanged, so the next group gets the same ID.
-            if ((int)(CSVUtility.GetModelType(kGroupDef.m_eMiliType)) <= (int)EWarriorModelType.EBO_ZHEN)
-            {
-                m_nWarriorCount++;
-            }
+            m_nWarriorCount++;
 
             i++;
         }

@@ -367,8 +367,11 @@ public class Battlefield : MonoBehaviour
 
     public void CloseBattleMainUI()
     {
-        Destroy(m_kUIBattlefield);
-        m_kUIBattlefield = null;
+        if (null != m_kUIBattlefield)
+        {
+            Destroy(m_kUIBattlefield.gameObject);
+            m_kUIBattlefield = null;
+        }
     }
 
     public void PreCloseBattleResultUI()

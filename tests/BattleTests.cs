@@ -100,4 +100,23 @@ public class BattleTests
         Assert.Equal(2, kList.m_Warriors.Count);
         kList.ReleaseResource();
     }
+
+    static System.WeakReference ReleasedWarrior()
+    {
+        Warrior kWarrior = new Warrior(Group(EMiliType.MT_QiangBing), ESide.SIDE_Red, 1, true);
+        for (int i = 0; i < 20 && !kWarrior.IsInitialized; ++i)
+            EngineLoop.Step(0.03f);
+        kWarrior.ReleaseResource();
+        return new System.WeakReference(kWarrior);
+    }
+
+    [Fact]
+    public void ReleasedWarriorIsNotKeptBySoldierDeathListeners()
+    {
+        System.WeakReference kRef = ReleasedWarrior();
+        System.GC.Collect();
+        System.GC.WaitForPendingFinalizers();
+        System.GC.Collect();
+        Assert.False(kRef.IsAlive);
+    }
 }

@@ -30,6 +30,11 @@ public class AttackTargetMgr
         return m_kTarget.GetMyTarget(nUnitAttack, out kTargetPos);
     }
 
+    public void Release()
+    {
+        m_kTarget.Release();
+    }
+
     /// <summary>
     /// 负责单个部队的目标分配，部队攻击里有设定
     /// 目标用部队类型与部队实体序列号表示
@@ -37,7 +42,7 @@ public class AttackTargetMgr
     public class Target
     {
         /// <summary>
-        /// Subscribes to soldier deaths to free target slots.
+        /// Subscribes to soldier deaths to free target slots, until Release.
         /// </summary>
         public Target(Warrior kWarrior)
         {
@@ -45,7 +50,7 @@ public class AttackTargetMgr
             MessageHelper.AddListener<int, int>(MessageName.MN_SoldireDead, OnMSGSoldireDead);
         }
 
-        ~Target()
+        public void Release()
         {
             MessageHelper.RemoveListener<int, int>(MessageName.MN_SoldireDead, OnMSGSoldireDead);
         }

@@ -498,6 +498,7 @@ public class Warrior : MiliBase
 		Debug.Log("warrior " + this.m_nGlobalIndex + " is destructed");
 		MessageHelper.RemoveListener<FadeBlackCtrl.FadeOP>(MessageName.MN_ObjectFadeBlack, OnMSGObjectFadeBlack);
 		MessageHelper.RemoveListener<int>(MessageName.MN_BattleFrameChanged, OnMSGFrameChange);
+		m_kAttackMgr.Release();
 	}
 		
 	public void SetForce(float fForce)

@@ -119,4 +119,26 @@ public class BattleTests
         System.GC.Collect();
         Assert.False(kRef.IsAlive);
     }
+
+    [Fact]
+    public void UICameraFollowsTheShakeOutsideTheEditor()
+    {
+        GameObject kGo = new GameObject("UICamera");
+        UISingleCamera kCam = kGo.AddComponent<UISingleCamera>();
+        kCam.m_kCam = kGo.AddComponent<Camera>();
+        EngineLoop.Step(0.03f);
+        FxShakeUiCamera.IsShaking = true;
+        FxShakeUiCamera.ShakeLocalPosotion = new Vector3(0.2f, 0f, 0f);
+        try
+        {
+            EngineLoop.Step(0.03f);
+            Assert.Equal(0.2f, kGo.transform.position.x);
+        }
+        finally
+        {
+            FxShakeUiCamera.IsShaking = false;
+            FxShakeUiCamera.ShakeLocalPosotion = Vector3.zero;
+            Object.Destroy(kGo);
+        }
+    }
 }

@@ -20,12 +20,6 @@ public class UISingleCamera : MonoBehaviour
         }
         UpdateSize();
 
-        // Outside the editor Update stops after the first fit, so shaking and live resizing run
-        // only in the editor.
-        if (!Application.isEditor)
-        {
-            enabled = false;
-        }
         _cameraShaked = false;
 
         MessageHelper.AddListener<float, float>(MessageName.MN_ChangeResolution, OnCChangeResolution);

@@ -72,6 +72,15 @@ public class TableTests
 	}
 
 	[Fact]
+	public void MailWithLetterPrefixedBulletCountLoadsWithTheMailsAfterIt()
+	{
+		CSVMail kTable = Build<CSVMail>("h", "h", "id,type,text,title,body,sender,attach,count",
+			"1,1,0,t,b,s,8201,L100000", "2,1,0,t,b,s,3,5");
+		Assert.Equal(100000, kTable.GetItem(1).nAttachmentCount);
+		Assert.Equal(5, kTable.GetItem(2).nAttachmentCount);
+	}
+
+	[Fact]
 	public void DecimalCellReadsAsWrittenUnderACommaDecimalCulture()
 	{
 		// A card row of the table's 61 columns, its first cooperation bonus 1.5, loaded on a device

@@ -41,8 +41,7 @@ public class CSVMail
 		public string strSendName; // 发信人昵称
 		public int nAttachmentType; // 附件type 值与CSVItemType.xml对应
 		/// <summary>
-		/// This column goes through Convert.ToInt32, so a value with a letter prefix throws and
-		/// stops the load.
+		/// A bullet count written with its L prefix keeps the number after the prefix.
 		/// </summary>
 		public int nAttachmentCount; // 附件数量 如果值为L100000 表示是子弹 取子弹表填充82xx类型的物品 数量为填充物品数量
 	}
@@ -172,7 +171,7 @@ public class CSVMail
 						item.nAttachmentType = System.Convert.ToInt32(chars[6]);
 					nCol = 8;
 					if(7 >= chars.Length){ Debug.LogError(string.Format("Column is less than 8 in Line {0} CSVMail", nRow)); strLine = sr.ReadLine(); nRow++; continue; } 
-						item.nAttachmentCount = System.Convert.ToInt32(chars[7]);
+						item.nAttachmentCount = System.Convert.ToInt32(chars[7].TrimStart('L'));
 					// A duplicate id is logged and that row is skipped; the first one is kept.
 					if(m_kItems.ContainsKey(item.id))
 					{

@@ -67,6 +67,7 @@ public class UICupCountryNotice : MonoBehaviour {
     void RefreshUI(CCGuildFlags data)
     {
         m_kCityFlag = data;
+        m_nCityID = (data != null && data.guildFlag != null && data.guildFlag.Count > 0) ? data.guildFlag[0].cityId : 0;
 
         // Rows past the reservation count, or all rows when data is null, get null and are hidden.
         for (int i = 0; i < m_kItemList.Count;i++)

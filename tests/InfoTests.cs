@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Reflection;
 using sanguoprotocol;
 using UnityEngine;
 using Xunit;
@@ -18,31 +16,6 @@ public class InfoTests
         MemoryStream kStream = new MemoryStream();
         NetReciever.m_kSerializer.Serialize(kStream, kMsg);
         MessageDispatcher.Instance().ProcessMsg((int)eType, kStream.ToArray());
-    }
-
-    // A screen with its public widgets as blank objects, as the engine stand-in fills a placeholder
-    // prefab's; the screen wakes once they are in place.
-    static T Widgets<T>() where T : MonoBehaviour
-    {
-        GameObject go = new GameObject(typeof(T).Name);
-        go.SetActive(false);
-        T kUI = go.AddComponent<T>();
-        foreach (FieldInfo f in typeof(T).GetFields())
-        {
-            Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
-            if (t != typeof(GameObject) && (!typeof(Component).IsAssignableFrom(t) || t.Assembly == typeof(T).Assembly)) continue;
-            Array a = f.GetValue(kUI) as Array;
-            if (a != null && a.Rank > 1) continue;
-            for (int i = 0; i < (a == null ? 1 : a.Length); i++)
-            {
-                GameObject kChild = new GameObject(f.Name);
-                kChild.transform.parent = go.transform;
-                object o = t == typeof(GameObject) ? kChild : (object)kChild.AddComponent(t);
-                if (a == null) f.SetValue(kUI, o); else a.SetValue(o, i);
-            }
-        }
-        go.SetActive(true);
-        return kUI;
     }
 
     [Fact]
@@ -116,7 +89,7 @@ public class InfoTests
         CSVSoldier.Instance().m_kItems[9101] = new CSVSoldier.Item { id = 9101, strName = "Archer", strImgName = "", nTech1ID = 9102, nTech2ID = 9102, nTech3ID = 9102, nTech4ID = 9102,
             nSpAtkType = TechSystem.MiliSpAtkType[(int)EMiliType.MT_GongBing], fSpAtkBonus = 0.5f, nSpAtkRadiusType = TechSystem.MiliSpAtkType[(int)EMiliType.MT_GongBing], fSpAtkRadiusBonus = 0.25f };
         CSVTech.Instance().m_kItems[9102] = new CSVTech.Item { id = 9102, strTechName = "Volley", strTechImg = "" };
-        UIOneSoldierItem kPanel = Widgets<UIOneSoldierItem>();
+        UIOneSoldierItem kPanel = UnityEngine.Object.Instantiate(Resources.Prefab("UIOneSoldierItem", typeof(UIOneSoldierItem).FullName)).GetComponent<UIOneSoldierItem>();
         try
         {
             kArcher.level = 1;

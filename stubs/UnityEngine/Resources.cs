@@ -80,7 +80,8 @@ namespace UnityEngine
 			return o;
 		}
 
-		static GameObject Prefab(string strName, string strText)
+		// Also reached by tests for a screen no placeholder file holds.
+		public static GameObject Prefab(string strName, string strText)
 		{
 			GameObject go = AssetObject(strName, null);
 			go.m_bActiveSelf = false;
